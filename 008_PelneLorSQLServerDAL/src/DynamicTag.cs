@@ -1,0 +1,9 @@
+using PelneLor.IDAL;
+
+namespace PelneLor.SQLServerDAL
+{
+    public class DynamicTag:IDynamicTag
+    {
+        public DynamicTag() { }
+    }
+}

@@ -1,0 +1,144 @@
+<%@ Page Language="C#" AutoEventWireup="true"  Debug="true" ValidateRequest="false"
+    Inherits="PelneLor.Web.Admin.PayTerrace.BankAccount_list" %>
+<%@ Import Namespace="PelneLor.Common" %>
+<%@ Register TagPrefix="uc1" TagName="PageNavigator" Src="../Control/PageNavigator.ascx" %>
+<!DOCTYPE html PUBLIC "-//W3C//DTD XHTML 1.0 Transitional//EN" "http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd">
+<html xmlns="http://www.w3.org/1999/xhtml">
+<head id="Head1" runat="server">
+    <title>接口列表</title>
+    <link href="../style/admin_style.css" type="text/css" rel="stylesheet" />
+</head>
+<body>
+    <form id="form1" runat="server" autocomplete="off">
+    <div class="optitle">
+        当前位置：国际支付系统 》 操作接口列表
+    </div>
+    <div id="opzone">
+        请填写搜索到此系统的账号数据
+    </div>
+    <!--添加-->
+    <div id="tab_05">
+        <table width="100%" border="0" cellspacing="0" cellpadding="0">
+            <tr>
+                <td height="35" width="25%">
+                    管理员姓名：
+                    <asp:TextBox ID="TextBox3" CssClass="tboption" Width="80" runat="server" value="" />
+                </td>
+                <td>
+                    会员类型：
+                    <asp:TextBox ID="TextBox2" CssClass="tboption" Width="80" runat="server" />
+                </td>
+                <td>
+                    关键字：
+                    <asp:TextBox ID="TextBox1" CssClass="tboption" Width="250px" runat="server" />
+                    <asp:Button ID="Button1" runat="server" CssClass="buttoncss" 
+                        Text="搜索帐号" onclick="Button1_Click" />
+                        <asp:Label ID="Label1" runat="server" Font-Bold="True" ForeColor="#CC0000"></asp:Label>
+                </td>
+                <td>
+                    排序：
+                    <asp:DropDownList ID="DropDownList1" runat="server" CssClass="drpoption">
+                        <asp:ListItem Value="BC_Bankname">平台名称</asp:ListItem>
+                         <asp:ListItem Value="BC_Bankac">平台账号</asp:ListItem>
+                        <asp:ListItem Value="BC_AdditionTime">添加时间</asp:ListItem>
+                        <asp:ListItem Value="BC_UpdateTime">更新时间</asp:ListItem>
+                    </asp:DropDownList>
+                    <asp:Button ID="Button3" runat="server" OnClick="Button3_Click" CssClass="buttoncss" 
+                        Text="顺序" />
+                    <asp:Button ID="Button4" runat="server" OnClick="Button4_Click" CssClass="buttoncss" 
+                        Text="降序" />
+                </td>
+            </tr>
+        </table>
+    </div>
+    <!--内容列表-->
+    <div id="tab_02">
+        <asp:Repeater ID="BankAccount" OnItemCommand="DataList1_ItemCommand" runat="server">
+            <HeaderTemplate>
+                <table width="100%" border="0" cellspacing="0" cellpadding="0" class="tableframe">
+                    <tr>
+                        <td width="10%">
+                            <div align="center">
+                                选择
+                            </div>
+                        </td>
+                        <td width="20%">
+                            <div align="center">
+                                平台名称
+                            </div>
+                        </td>
+                        <td width="20%">
+                            <div align="center">
+                                平台账号
+                            </div>
+                        </td>
+                        <td width="10%">
+                            <div align="center">
+                                华币
+                            </div>
+                        </td>
+                         <td width="10%">
+                            <div align="center">
+                                人民币
+                            </div>
+                        </td>
+                         <td width="10%">
+                            <div align="center">
+                                美元
+                            </div>
+                        </td>
+                        <td width="10%">
+                            <div align="center">
+                                操作人
+                            </div>
+                        </td>
+                    </tr>
+            </HeaderTemplate>
+            <ItemTemplate>
+                <tr class="dataViews" bgcolor="<%# Eval("AddTitleColor")%>"  onmouseout="javascript:this.bgColor='<%# Eval("AddTitleColor")%>'">
+                    <td height="20" class="datalistbg">
+                        <div align="center">
+                            <input type="checkbox" name="selectbox" PowerDel='<%#GetPowerStr("del")%>' value="<%# Eval("BC_ID")%>">
+                        </div>
+                    </td>
+                    <td valign="middle" class="datalistbg">
+                        <div align="center">
+                            <%# Eval("BC_Bankname")%>
+                        </div>
+                    </td>
+                    <td height="20" class="datalistbg">
+                        <div align="center">
+                            <%# Eval("BC_Bankac")%>
+                        </div>
+                    </td>
+                    <td valign="middle" class="datalistbg">
+                        <div align="center">
+                            <%# SiteConfig.strBtoB%> <%# Eval("BC_MoneyB") %>
+                        </div>
+                    </td>
+                    <td valign="middle" class="datalistbg">
+                        <div align="center">
+                           ￥ <%# Eval("BC_MoneyRMB")%>
+                        </div>
+                    </td>
+                    <td valign="middle" class="datalistbg">
+                        <div align="center">
+                           $ <%# Eval("BC_MoneyUSD")%>
+                        </div>
+                    </td>
+                    <td valign="middle" class="datalistbg">
+                        <div align="center">
+                            <%# Putout(Eval("BC_PutoutTypeID"), Eval("BC_PutoutID"))%>
+                        </div>
+                    </td>
+                </tr>
+            </ItemTemplate>
+            <FooterTemplate>
+                </table>
+            </FooterTemplate>
+        </asp:Repeater>
+        <uc1:PageNavigator ID="PageNavigator1" runat="server" />
+    </div>
+    </form>
+</body>
+</html>

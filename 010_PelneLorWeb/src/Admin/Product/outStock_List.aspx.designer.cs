@@ -1,0 +1,13 @@
+namespace PelneLor.Web.Admin.Product
+{
+    public partial class outStock_List
+    {
+        protected global::System.Web.UI.WebControls.Repeater Questionlists;
+
+        protected global::System.Web.UI.WebControls.Button btnOpreate;
+
+        protected global::PelneLor.Web.Admin.Control.PageNavigator PageNavigator1;
+
+        protected global::System.Web.UI.WebControls.Label lblTitle;
+    }
+}

@@ -1,0 +1,8 @@
+namespace PelneLor.Web.Admin.Questionnaire
+{
+    public partial class QuestionList
+    {
+        protected global::System.Web.UI.WebControls.Repeater Questionlists;
+        protected global::PelneLor.Web.Admin.Control.PageNavigator PageNavigator1;
+    }
+}

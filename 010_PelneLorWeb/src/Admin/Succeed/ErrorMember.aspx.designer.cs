@@ -1,0 +1,11 @@
+namespace PelneLor.Web.Admin.Succeed {
+
+    public partial class ErrorMember {
+
+        protected global::System.Web.UI.HtmlControls.HtmlHead Head1;
+
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+
+        protected global::System.Web.UI.WebControls.Label Label2;
+    }
+}

@@ -1,0 +1,9 @@
+namespace PelneLor.Web.Admin.Succeed
+{
+    public partial class ErrorOrder
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlHead Head1;
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected global::System.Web.UI.WebControls.Label Label2;
+    }
+}

@@ -1,0 +1,32 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using PelneLor.BLL;
+using PelneLor.Model;
+using PelneLor.Common;
+
+namespace PelneLor.Web.Admin.Succeed
+{
+    public partial class Succeed : System.Web.UI.Page
+    {
+        protected string Key;
+        protected string Url;
+        protected string Back;
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            if (!IsPostBack)
+            {
+                if (Request.QueryString["Key"] != string.Empty)
+                {
+                    Key = Request.QueryString["Key"].ToString();
+                    Url = Request.QueryString["Url"].ToString();
+                    Back = Request.UrlReferrer.ToString();
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,18 @@
+namespace PelneLor.Web.Admin.Templates
+{
+    public partial class Mo_TemplateContent_Modi
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected global::System.Web.UI.WebControls.Label msg;
+        protected global::System.Web.UI.WebControls.TextBox MO_Name;
+        protected global::System.Web.UI.WebControls.DropDownList TP_List;
+        protected global::System.Web.UI.WebControls.Label msgkind;
+        protected global::System.Web.UI.HtmlControls.HtmlInputHidden channelBak;
+        protected global::System.Web.UI.HtmlControls.HtmlInputHidden typeBak;
+        protected global::System.Web.UI.WebControls.TextBox templateContent;
+        protected global::System.Web.UI.WebControls.CheckBox isDefault;
+        protected global::System.Web.UI.WebControls.Label msgbtn;
+        protected global::System.Web.UI.WebControls.Button ModiBtn;
+        protected global::System.Web.UI.WebControls.Button viewBtn;
+    }
+}

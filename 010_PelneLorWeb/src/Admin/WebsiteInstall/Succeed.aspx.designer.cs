@@ -1,0 +1,9 @@
+namespace PelneLor.Web.Admin.WebsiteInstall
+{
+
+    public partial class Succeed
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected global::System.Web.UI.WebControls.Label Label2;
+    }
+}

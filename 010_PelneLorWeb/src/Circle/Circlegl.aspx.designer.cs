@@ -1,0 +1,7 @@
+namespace PelneLor.Web.Circle {
+
+    public partial class Circlegl {
+
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    }
+}

@@ -1,0 +1,8 @@
+namespace PelneLor.Web
+{
+    public partial class Default
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlHead Head1;
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    }
+}

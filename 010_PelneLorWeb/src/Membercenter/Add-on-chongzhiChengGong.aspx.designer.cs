@@ -1,0 +1,8 @@
+namespace PelneLor.Web.Membercenter
+{
+    public partial class chongzhiChengGong
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected global::System.Web.UI.WebControls.Label Label1;
+    }
+}

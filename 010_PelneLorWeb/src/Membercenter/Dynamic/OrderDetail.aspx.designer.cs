@@ -1,0 +1,7 @@
+namespace PelneLor.Web.Membercenter.Dynamic
+{
+    public partial class OrderDetail
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    }
+}

@@ -1,0 +1,9 @@
+namespace PelneLor.Web.Membercenter.Dynamic
+{
+    public partial class OrderList
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected global::System.Web.UI.WebControls.Repeater MembersOrderList;
+        protected global::PelneLor.Web.Admin.Control.PageNavigator PageNavigator1;
+    }
+}

@@ -1,0 +1,39 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using PelneLor.Common;
+using PelneLor.BLL;
+
+namespace PelneLor.Web.Membercenter.Dynamic
+{
+    public partial class InvoInfo :System.Web.UI.Page
+    {
+        InvoiceItem invoBll = new InvoiceItem();
+
+        public static string orderId = "";
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            if (!IsPostBack || (Request["Event"] != null && Request["Event"] != ""))
+            {
+                if (!string.IsNullOrEmpty(Request.QueryString["OrderID"]))
+                {
+                    orderId = WebUtility.replaceStr(Request.QueryString["OrderID"]);
+                    BindInvoInfo(orderId);
+                }
+                else
+                {
+                    Response.Redirect("orderList.aspx");
+                }
+            }
+        }
+        private void BindInvoInfo(string orderID)
+        {
+
+            string where = string.Format(" OrderID = '{0}'", orderId.Replace("'", "''"));
+            Repeater2.DataSource = invoBll.GetList(where);
+            Repeater2.DataBind();
+        }
+    }
+}

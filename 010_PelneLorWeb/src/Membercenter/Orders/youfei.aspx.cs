@@ -1,0 +1,24 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using PelneLor.Model;
+using PelneLor.BLL;
+using PelneLor.TemplateAction;
+using PelneLor.Common;
+
+namespace PelneLor.Web.Membercenter.Orders
+{
+    public class youfei : System.Web.UI.Page
+    {
+        protected HtmlForm form1;
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace PelneLor.Web.Membercenter.Shop
+{
+    public partial class ProductList
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected global::System.Web.UI.WebControls.Repeater Productlists;
+        protected global::PelneLor.Web.Admin.Control.PageNavigator PageNavigator1;
+    }
+}

@@ -1,0 +1,9 @@
+namespace PelneLor.Web.Membercenter {
+
+    public partial class DefaultLinkman {
+
+        protected global::System.Web.UI.HtmlControls.HtmlHead Head1;
+
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    }
+}

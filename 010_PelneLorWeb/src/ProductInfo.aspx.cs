@@ -1,0 +1,22 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+
+namespace PelneLor.Web
+{
+    public partial class ProductInfo : System.Web.UI.Page
+    {
+        protected System.Web.UI.HtmlControls.HtmlForm form1;
+         
+        protected void Page_Load(object sender, EventArgs e)
+        {
+
+        }
+
+         
+    }
+}

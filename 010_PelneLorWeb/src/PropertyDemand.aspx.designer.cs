@@ -1,0 +1,7 @@
+namespace PelneLor.Web
+{
+    public partial class PropertyDemand
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    }
+}

@@ -1,0 +1,7 @@
+namespace PelneLor.Web.Storeshop
+{
+    public partial class shopss
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using PelneLor.TemplateAction;
+
+namespace PelneLor.Web
+{
+    public partial class comment : System.Web.UI.Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            Response.Write(PelneLor_TemplateReplace.GetAnalysisContent(FunctionActionXml.Goods, 4));
+        }
+    }
+}

@@ -1,0 +1,23 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using PelneLor.BLL.Handler;
+using PelneLor.Common;
+using PelneLor.TemplateAction;
+namespace PelneLor.Web
+{
+    /// <summary>
+    /// 查询订单
+    /// </summary>
+    public class orderSearch :System.Web.UI.Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            Response.Write(TemplateDo.GetAnalysisContent(9, 23));
+        }
+    }
+}
