@@ -10,7 +10,6 @@ using System.Text;
 using System.Data;
 using System.Web.Profile;
 using PelneLor.Common;
-using PelneLor.Web.ProfileCommon;
 using PelneLor.TemplateAction;
 
 namespace PelneLor.Web

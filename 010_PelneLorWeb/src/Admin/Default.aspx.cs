@@ -184,7 +184,7 @@ namespace PelneLor.Web.Admin
                 msg.Text = "温馨提示：对不起！登录失败，请重新登录！";
                 msg.Visible = true;
             }
-            if (isTrue) Response.Redirect("Systemindex.aspx", true);
+            if (isTrue) Response.Redirect("index.aspx", true);
         }
     }
 }

@@ -14,7 +14,7 @@ namespace PelneLor.Web.Admin
     public partial class ShortcutNavAdd : System.Web.UI.Page
     {
         private BLL.ShortcutNav snBll = new BLL.ShortcutNav();
-        private Shop.Web.UI.BasePage bp = null;
+        private global::Shop.Web.UI.BasePage bp = null;
         protected void Page_Load(object sender, EventArgs e)
         {
             if (!this.Page.IsPostBack)
@@ -104,7 +104,7 @@ namespace PelneLor.Web.Admin
             }
             try
             {
-                bp = new Shop.Web.UI.BasePage();
+                bp = new global::Shop.Web.UI.BasePage();
                 Button temp = (Button)sender;
                 if (WebUtility.isNumeric(temp.CommandArgument))
                 {

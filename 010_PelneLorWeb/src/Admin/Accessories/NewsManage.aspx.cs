@@ -16,14 +16,14 @@ namespace PelneLor.Web.Admin.Accessories
 {
     public partial class NewsManage : System.Web.UI.Page
     {
-        Shop.Web.UI.BasePage bp = null;
+        global::Shop.Web.UI.BasePage bp = null;
         PelneLor.BLL.Shortnews dataCA = new PelneLor.BLL.Shortnews();
         public PageSet ps;
         protected void Page_Load(object sender, System.EventArgs e)
         {
             if (!PowerTree.PowerPass.isPass("013003000", PowerTree.PowerPanel.PowerType.查看))
             {
-                bp = new Shop.Web.UI.BasePage(); //扩展类
+                bp = new global::Shop.Web.UI.BasePage(); //扩展类
                 bp.PageError("对不起，你没有查看此页面的权限！", "../index.aspx");
             }
 
@@ -118,7 +118,7 @@ namespace PelneLor.Web.Admin.Accessories
             //判断是否有短消息删除权限
             if (!PowerTree.PowerPass.isPass("013003003", PowerTree.PowerPanel.PowerType.删除))
             {
-                bp = new Shop.Web.UI.BasePage(); //扩展类
+                bp = new global::Shop.Web.UI.BasePage(); //扩展类
                 bp.PageError("对不起，你没有删除短消息的权限！", "../index.aspx");
             }
             PelneLor.Model.Shortnews _Mod = new PelneLor.Model.Shortnews();

@@ -24,7 +24,7 @@ namespace PelneLor.Web.Admin.Area
             //判断是否有权限操作
             if (!PowerPass.isPass("009006000", PowerType.View))
             {
-                bp = new Shop.Web.UI.BasePage();
+                bp = new global::Shop.Web.UI.BasePage();
                 bp.PageError("对不起，你没有查看该页面的权限！", "../index.aspx");
             }
             if (!IsPostBack)
@@ -70,7 +70,7 @@ namespace PelneLor.Web.Admin.Area
                     }
                     else
                     {
-                        bp = new Shop.Web.UI.BasePage();
+                        bp = new global::Shop.Web.UI.BasePage();
                         bp.PageError("对不起，你没有＂启用/关闭＂分站的权限！", "../index.aspx");
                     }
                     break;
@@ -96,7 +96,7 @@ namespace PelneLor.Web.Admin.Area
                     }
                     else
                     {
-                        bp = new Shop.Web.UI.BasePage();
+                        bp = new global::Shop.Web.UI.BasePage();
                         bp.PageError("对不起，你没有删除分站的权限！", "../index.aspx");
                     }
                     break;

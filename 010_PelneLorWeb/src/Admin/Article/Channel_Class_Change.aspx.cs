@@ -17,7 +17,7 @@ namespace PelneLor.Web.Admin.Article
         private string _channelID = "";
 
         public string channelBar = "";
-        private Shop.Web.UI.BasePage bp = null;
+        private global::Shop.Web.UI.BasePage bp = null;
         private string ClassID
         {
             get { return _classID; }
@@ -32,7 +32,7 @@ namespace PelneLor.Web.Admin.Article
         {
             if (!PowerPass.isPass("012002007", PowerType.Update))
             {
-                bp = new Shop.Web.UI.BasePage();
+                bp = new global::Shop.Web.UI.BasePage();
                 bp.PageError("对不起，你没有移动频道分类的权限！", "../index.aspx");
             }
             if (!string.IsNullOrEmpty(Request["Class_ID"]) && !string.IsNullOrEmpty(Request["channelID"]))

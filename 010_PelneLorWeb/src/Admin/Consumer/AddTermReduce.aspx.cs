@@ -10,7 +10,7 @@ namespace PelneLor.Web.Admin.Consumer
 {
     public partial class AddTermReduce : System.Web.UI.Page
     {
-        Shop.Web.UI.BasePage bp = new Shop.Web.UI.BasePage();
+        global::Shop.Web.UI.BasePage bp = new global::Shop.Web.UI.BasePage();
 
         UserCommon datab = new UserCommon();
         MemberRand dataCAa = new MemberRand();

@@ -9,7 +9,7 @@ namespace PelneLor.Web.Admin.Consumer
 {
     public partial class AddTermdg : System.Web.UI.Page
     {
-        Shop.Web.UI.BasePage bp = new Shop.Web.UI.BasePage();
+        global::Shop.Web.UI.BasePage bp = new global::Shop.Web.UI.BasePage();
         private int radiobutton = 1;
         protected void Page_Load(object sender, EventArgs e)
         {

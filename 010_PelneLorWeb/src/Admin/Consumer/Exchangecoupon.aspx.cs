@@ -10,7 +10,7 @@ namespace PelneLor.Web.Admin.Consumer
 {
     public partial class Exchangecoupon : System.Web.UI.Page
     {
-        Shop.Web.UI.BasePage bp = new Shop.Web.UI.BasePage();
+        global::Shop.Web.UI.BasePage bp = new global::Shop.Web.UI.BasePage();
         protected void Page_Load(object sender, EventArgs e)
         {
 

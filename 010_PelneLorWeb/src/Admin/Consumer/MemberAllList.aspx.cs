@@ -27,7 +27,7 @@ namespace PelneLor.Web.Admin.Consumer
 
         PelneLor.BLL.UserInfoNote ff = new PelneLor.BLL.UserInfoNote();
         PelneLor.Model.UserInfoNote fk = new PelneLor.Model.UserInfoNote();
-        Shop.Web.UI.BasePage bp = null;
+        global::Shop.Web.UI.BasePage bp = null;
         #endregion
         protected void Page_Load(object sender, EventArgs e)
         {
@@ -76,7 +76,7 @@ namespace PelneLor.Web.Admin.Consumer
                         {
                             if (!PowerTree.PowerPass.isPass("008001006", PowerTree.PowerPanel.PowerType.locked))
                             {
-                                bp = new Shop.Web.UI.BasePage();
+                                bp = new global::Shop.Web.UI.BasePage();
                                 bp.PageError("对不起，你没有修改会员状态的权限！", "../index.aspx");
                             }
                             t_pro = Convert.ToInt32(Request["pro_sz"]);
@@ -122,7 +122,7 @@ namespace PelneLor.Web.Admin.Consumer
 
             if (!PowerTree.PowerPass.isPass("008001000", PowerTree.PowerPanel.PowerType.view))
             {
-                bp = new Shop.Web.UI.BasePage();
+                bp = new global::Shop.Web.UI.BasePage();
                 bp.PageError("对不起，你没有查看此页面的权限！", "../index.aspx");
             }
             //**********取出用户类型**********
@@ -213,7 +213,7 @@ namespace PelneLor.Web.Admin.Consumer
         {
             if (!PowerTree.PowerPass.isPass("008001003", PowerTree.PowerPanel.PowerType.del))
             {
-                bp = new Shop.Web.UI.BasePage();
+                bp = new global::Shop.Web.UI.BasePage();
                 bp.PageError("对不起，你没有删除普通会员的权限！", "../index.aspx");
             }
             string[] items = sid.Split(',');

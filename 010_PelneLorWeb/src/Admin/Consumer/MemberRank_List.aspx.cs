@@ -15,14 +15,14 @@ namespace PelneLor.Web.Admin.Consumer
 {
     public partial class MemberRank_List : System.Web.UI.Page
     {
-        private Shop.Web.UI.BasePage bp=null;
+        private global::Shop.Web.UI.BasePage bp=null;
         public PageSet ps;
         protected void Page_Load(object sender, EventArgs e)
         {
             bool hasPower = PowerTree.PowerPass.isPass("008004000", PowerTree.PowerControl.Const_Power_PageView);
             if (!hasPower)
             {
-                this.bp = new Shop.Web.UI.BasePage();
+                this.bp = new global::Shop.Web.UI.BasePage();
                 bp.PageError("对不起，你没有查看该页面的权限！", "../index.aspx");
             }
 

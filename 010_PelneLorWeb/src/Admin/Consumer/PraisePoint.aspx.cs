@@ -11,7 +11,7 @@ namespace PelneLor.Web.Admin.Consumer
     public partial class PraisePoint : System.Web.UI.Page
     {
         #region 工厂成员
-        Shop.Web.UI.BasePage bp = new Shop.Web.UI.BasePage();
+        global::Shop.Web.UI.BasePage bp = new global::Shop.Web.UI.BasePage();
         PelneLor.BLL.MemberRand dataCAa = new PelneLor.BLL.MemberRand();
         private PelneLor.BLL.UserCommon ucBll = new PelneLor.BLL.UserCommon();
         private List<PelneLor.Model.UserCommon> ucList = null;

@@ -15,7 +15,7 @@ namespace PelneLor.Web.Admin.Consumer
 {
     public partial class PraisePointReduce : System.Web.UI.Page
     {
-        Shop.Web.UI.BasePage bp = new Shop.Web.UI.BasePage();
+        global::Shop.Web.UI.BasePage bp = new global::Shop.Web.UI.BasePage();
         PelneLor.BLL.MemberRand dataCAa = new PelneLor.BLL.MemberRand();
         PelneLor.BLL.UserCommon ucBll = new PelneLor.BLL.UserCommon();
 

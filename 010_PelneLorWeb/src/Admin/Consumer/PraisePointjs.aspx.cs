@@ -26,7 +26,7 @@ namespace PelneLor.Web.Admin.Consumer
 
         #region 检查以及绑定
 
-        Shop.Web.UI.BasePage bp = new Shop.Web.UI.BasePage();
+        global::Shop.Web.UI.BasePage bp = new global::Shop.Web.UI.BasePage();
         protected void Page_Load(object sender, EventArgs e)
         {
             if ((Request["hydhid"]) != null)

@@ -16,7 +16,7 @@ namespace PelneLor.Web.Admin.Consumer
     {
         PelneLor.BLL.Role dataCA = new PelneLor.BLL.Role();
         public  PageSet ps;
-        Shop.Web.UI.BasePage bp = null;
+        global::Shop.Web.UI.BasePage bp = null;
 
 
         protected void Page_Load(object sender, EventArgs e)
@@ -47,7 +47,7 @@ namespace PelneLor.Web.Admin.Consumer
             {
                 if (!PowerPass.isPass("007002000", PowerPanel.PowerType.View))
                 {
-                    bp = new Shop.Web.UI.BasePage();
+                    bp = new global::Shop.Web.UI.BasePage();
                     bp.PageError("对不起，你没有查看此页面的权限！", "../index.aspx");
                 }
             #endregion

@@ -13,12 +13,12 @@ namespace PelneLor.Web.Admin.Consumer
 {
     public partial class RoleMember : System.Web.UI.Page
     {
-        private Shop.Web.UI.BasePage bp=null;
+        private global::Shop.Web.UI.BasePage bp=null;
         protected void Page_Load(object sender, EventArgs e)
         {
             if (!PowerTree.PowerPass.isPass("007002006", PowerTree.PowerControl.Const_Power_UpdatePower))
             {
-                this.bp = new Shop.Web.UI.BasePage();
+                this.bp = new global::Shop.Web.UI.BasePage();
                 bp.PageError("对不起，你没有设置此项的权限！", "../index.aspx");
             }
 

@@ -23,7 +23,7 @@ namespace PelneLor.Web.Admin.Consumer
 
         public PageSet ps = null;
 
-        private Shop.Web.UI.BasePage bp=null;
+        private global::Shop.Web.UI.BasePage bp=null;
 
         private static int userType = 0;
 
@@ -47,7 +47,7 @@ namespace PelneLor.Web.Admin.Consumer
                     }
                     if (!PowerTree.PowerPass.isPass(pid, PowerTree.PowerControl.Const_Power_PageView))
                     {
-                        this.bp = new Shop.Web.UI.BasePage();
+                        this.bp = new global::Shop.Web.UI.BasePage();
                         bp.PageError("对不起，你没有查看该页面的权限！", "../index.aspx");
                     }
                    

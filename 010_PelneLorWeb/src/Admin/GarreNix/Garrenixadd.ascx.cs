@@ -16,7 +16,7 @@ namespace PelneLor.Web.Admin.GarreNix
         protected System.Web.UI.WebControls.Button Button1;
         protected System.Web.UI.WebControls.Label Label1;
         //BasePage 公用页面基类
-        Shop.Web.UI.BasePage bp = null;
+        global::Shop.Web.UI.BasePage bp = null;
         //调用分类类
         PelneLor.BLL.Garrenix dataCA = new PelneLor.BLL.Garrenix();
         protected void Page_Load(object sender, EventArgs e)
@@ -25,7 +25,7 @@ namespace PelneLor.Web.Admin.GarreNix
             {
                 if (!PowerTree.PowerPass.isPass("013007004", PowerTree.PowerPanel.PowerType.Edit))
                 {
-                    bp = new Shop.Web.UI.BasePage();
+                    bp = new global::Shop.Web.UI.BasePage();
                     bp.PageError("对不起，你没有修改圈子类别权限！", "../index.aspx");
                 }
                 ProductCategires.Text = "修改圈子分类";
@@ -48,7 +48,7 @@ namespace PelneLor.Web.Admin.GarreNix
             {
                 if (!PowerTree.PowerPass.isPass("013007002", PowerTree.PowerPanel.PowerType.Create))
                 {
-                    bp = new Shop.Web.UI.BasePage();
+                    bp = new global::Shop.Web.UI.BasePage();
                     bp.PageError("对不起，你没有添加圈子类别权限！", "../index.aspx");
                 }
             }
@@ -78,7 +78,7 @@ namespace PelneLor.Web.Admin.GarreNix
             {
                 if (!PowerTree.PowerPass.isPass("013007004", PowerTree.PowerPanel.PowerType.Create))
                 {
-                    bp = new Shop.Web.UI.BasePage();
+                    bp = new global::Shop.Web.UI.BasePage();
                     bp.PageError("对不起，你没有修改权限！", "../index.aspx");
                 }
                 List<PelneLor.Model.Garrenix> list11 = dataCA.GetListByColumn("ID", ViewState["ID"].ToString());
@@ -98,14 +98,14 @@ namespace PelneLor.Web.Admin.GarreNix
                 }
                 modelA.ID = Convert.ToInt32(ViewState["ID"]);
                 dataCA.Amend(modelA);
-                bp = new Shop.Web.UI.BasePage();
+                bp = new global::Shop.Web.UI.BasePage();
                 bp.PageRight("圈子类型修改成功。", "Garrenixlist.aspx");
             }
             else
             {
                 
                 dataCA.Create(modelA);
-                bp = new Shop.Web.UI.BasePage();
+                bp = new global::Shop.Web.UI.BasePage();
                 bp.PageRight("圈子类型添加成功。<li><a href='Garrenixadd.aspx'>继续添加</a></li>", "Garrenixlist.aspx");
             }
             tbCategriesName.Text = string.Empty;

@@ -19,12 +19,12 @@ namespace PelneLor.Web.Admin.GarreNix
     public class Garrenixlist : System.Web.UI.Page
     {
         public string allNodes = "";
-        private Shop.Web.UI.BasePage bp = null;//用于页面提示信息
+        private global::Shop.Web.UI.BasePage bp = null;//用于页面提示信息
         protected void Page_Load(object sender, EventArgs e)
         {
             if(!PowerTree.PowerPass.isPass("013007000", PowerTree.PowerPanel.PowerType.ViewPower))
             {
-                bp = new Shop.Web.UI.BasePage();
+                bp = new global::Shop.Web.UI.BasePage();
                 bp.PageError("对不起，你没有查看圈子列表权限！", "../index.aspx");
             }
            
@@ -62,7 +62,7 @@ namespace PelneLor.Web.Admin.GarreNix
         {
             if(!PowerTree.PowerPass.isPass("013007003", PowerTree.PowerPanel.PowerType.DeletePower))
             {
-                bp = new Shop.Web.UI.BasePage();
+                bp = new global::Shop.Web.UI.BasePage();
                 bp.PageError("对不起，你没有删除圈子分类权限！", "../index.aspx");
             }
              int ID =Convert.ToInt32(IDStr.Substring(IDStr.IndexOf("_", 0) + 1, IDStr.Length - IDStr.IndexOf("_", 0) - 1));

@@ -19,7 +19,7 @@ namespace PelneLor.Web.Admin.OrderCard
     {
         PelneLor.Model.OrderCard data = new PelneLor.Model.OrderCard();
         PelneLor.BLL.OrderCard datad = new PelneLor.BLL.OrderCard();
-        Shop.Web.UI.BasePage bp = new Shop.Web.UI.BasePage();
+        global::Shop.Web.UI.BasePage bp = new global::Shop.Web.UI.BasePage();
         protected void Page_Load(object sender, EventArgs e)
         {
             SelectProduct1.DsType = "7";

@@ -17,7 +17,7 @@ namespace PelneLor.Web.Admin.PayTerrace
     public partial class BankAccount : System.Web.UI.Page
     {
         private PelneLor.BLL.BankAccount dataCA = new BLL.BankAccount();
-        private Shop.Web.UI.BasePage bp = new Shop.Web.UI.BasePage();
+        private global::Shop.Web.UI.BasePage bp = new global::Shop.Web.UI.BasePage();
         protected void Page_Load(object sender, EventArgs e)
         {
             if (!IsPostBack)

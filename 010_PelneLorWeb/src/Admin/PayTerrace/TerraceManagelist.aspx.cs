@@ -20,14 +20,14 @@ namespace PelneLor.Web.Admin.PayTerrace
         protected Button Button2;
         protected Repeater TerraceManage;
         protected PelneLor.Web.Admin.Control.PageNavigator PageNavigator1;
-        private Shop.Web.UI.BasePage bp = null;
+        private global::Shop.Web.UI.BasePage bp = null;
         private PelneLor.BLL.TerraceManage datat = new PelneLor.BLL.TerraceManage();//实例化业务类
         protected void Page_Load(object sender, EventArgs e)
         {
             AjaxPro.Utility.RegisterTypeForAjax(typeof(TerraceManagelist));
             if (!PowerPass.isPass("009002000", PowerPanel.PowerType.View))  //判断是否有查看权限
             {
-                bp = new Shop.Web.UI.BasePage();
+                bp = new global::Shop.Web.UI.BasePage();
                 bp.PageError("对不起，你没有查看此页面的权限！", "../index.aspx");
             }
 
@@ -46,7 +46,7 @@ namespace PelneLor.Web.Admin.PayTerrace
                 {
                     if (!PowerPass.isPass("009002003", PowerPanel.PowerType.Delete))  //判断是否有删除权限
                     {
-                        bp = new Shop.Web.UI.BasePage();
+                        bp = new global::Shop.Web.UI.BasePage();
                         bp.PageError("对不起，你没有删除此项的权限！", "../index.aspx");
                     }
                     else

@@ -15,7 +15,7 @@ namespace PelneLor.Web.Admin.Product
     public class CategoryPro : System.Web.UI.Page
     {
         private PelneLor.BLL.Product BLL = new PelneLor.BLL.Product();
-        private Shop.Web.UI.BasePage bp = null;
+        private global::Shop.Web.UI.BasePage bp = null;
         protected GridView gvProduct;
         private static string cid="";
         public PageSet ps;
@@ -121,7 +121,7 @@ namespace PelneLor.Web.Admin.Product
         {
             if (!PowerPass.isPass("001008003", PowerPanel.PowerType.Delete))  //判断是否有删除权限
             {
-                bp = new Shop.Web.UI.BasePage();
+                bp = new global::Shop.Web.UI.BasePage();
                 bp.PageError("对不起，你没有删除商品的权限！", "../index.aspx");
             }
 
@@ -144,7 +144,7 @@ namespace PelneLor.Web.Admin.Product
         {
             if (!PowerPass.isPass("001008006", PowerPanel.PowerType.Recover))  //判断是否有复制权限
             {
-                bp = new Shop.Web.UI.BasePage();
+                bp = new global::Shop.Web.UI.BasePage();
                 bp.PageError("对不起，你没有复制商品的权限！", "../index.aspx");
             }
 
@@ -164,7 +164,7 @@ namespace PelneLor.Web.Admin.Product
 
             if (!PowerPass.isPass("001008003", PowerPanel.PowerType.Delete))  //判断是否有删除权限
             {
-                bp = new Shop.Web.UI.BasePage();
+                bp = new global::Shop.Web.UI.BasePage();
                 bp.PageError("对不起，你没有删除商品的权限！", "../index.aspx");
             }
 
@@ -184,7 +184,7 @@ namespace PelneLor.Web.Admin.Product
 
             if (!PowerPass.isPass("001008007", PowerPanel.PowerType.Recover))  //判断是否有回收站权限
             {
-                bp = new Shop.Web.UI.BasePage();
+                bp = new global::Shop.Web.UI.BasePage();
                 bp.PageError("对不起，你没有把商品删入回收站的权限！", "../index.aspx");
             }
 

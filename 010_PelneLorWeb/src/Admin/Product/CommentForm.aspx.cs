@@ -23,7 +23,7 @@ namespace PelneLor.Web.Admin.Product
         protected System.Web.UI.WebControls.Button btnAdd;
         protected System.Web.UI.WebControls.Label lblTitle;
 
-        Shop.Web.UI.BasePage bp = null;
+        global::Shop.Web.UI.BasePage bp = null;
         PelneLor.Model.PelneLor_CommentBook model = new PelneLor.Model.PelneLor_CommentBook();
         PelneLor.BLL.PelneLor_CommentBook BLL = new PelneLor.BLL.PelneLor_CommentBook();
         #region//返回值
@@ -36,7 +36,7 @@ namespace PelneLor.Web.Admin.Product
             {
                 if (!PowerTree.PowerPass.isPass("013003004", PowerTree.PowerPanel.PowerType.edit))
                 {
-                    bp = new Shop.Web.UI.BasePage();
+                    bp = new global::Shop.Web.UI.BasePage();
                     bp.PageError("对不起，你没有编辑评论表单的权限！", "../index.aspx");
                 }
             }
@@ -44,7 +44,7 @@ namespace PelneLor.Web.Admin.Product
             {
                 if (!PowerTree.PowerPass.isPass("013003002", PowerTree.PowerPanel.PowerType.add))
                 {
-                    bp = new Shop.Web.UI.BasePage();
+                    bp = new global::Shop.Web.UI.BasePage();
                     bp.PageError("对不起，你没有添加评论表单的权限！", "../index.aspx");
                 }
             }
@@ -80,19 +80,19 @@ namespace PelneLor.Web.Admin.Product
             {
                 model.CF_ID = int.Parse(Request.QueryString["CF_ID"]);
                 BLL.Amend(model);
-                bp = new Shop.Web.UI.BasePage();
+                bp = new global::Shop.Web.UI.BasePage();
                 bp.PageRight("=商品评论表单修改成功。", "CommentForm_List.aspx");
             }
             else
             {
                 if (BLL.Create(model) == 0)
                 {
-                    bp = new Shop.Web.UI.BasePage();
+                    bp = new global::Shop.Web.UI.BasePage();
                     bp.PageRight("=商品评论表单定制成功。", "CommentForm_List.aspx");
                 }
                 else
                 {
-                    bp = new Shop.Web.UI.BasePage();
+                    bp = new global::Shop.Web.UI.BasePage();
                     bp.PageError("对不起，添加失败，请重试！", "CommentForm_List.aspx");
                 }
             }
@@ -124,7 +124,7 @@ namespace PelneLor.Web.Admin.Product
                 }
                 catch (Exception ex)
                 {
-                    bp = new Shop.Web.UI.BasePage();
+                    bp = new global::Shop.Web.UI.BasePage();
                     bp.PageError(ex.Message, "CommentForm_List.aspx");
                 }
             }

@@ -15,7 +15,7 @@ namespace PelneLor.Web.Admin.Product
     public class Comment_List : System.Web.UI.Page
     {
         protected Repeater Questionlists;
-        private Shop.Web.UI.BasePage bp = null;
+        private global::Shop.Web.UI.BasePage bp = null;
         protected Button btnOpreate;
         protected PelneLor.Web.Admin.Control.PageNavigator PageNavigator1;
         protected Label lblTitle;
@@ -25,7 +25,7 @@ namespace PelneLor.Web.Admin.Product
         {
             if (!PowerPass.isPass("013005001", PowerPanel.PowerType.View))  //判断是否有查看权限
             {
-                bp = new Shop.Web.UI.BasePage();
+                bp = new global::Shop.Web.UI.BasePage();
                 bp.PageError("对不起，你没有查看此页面的权限！", "../index.aspx");
             }
             this.PageNavigator1.OnPageChange += new PelneLor.Web.Admin.Control.PageChangeHandler(PageNavigator1_PageChange);

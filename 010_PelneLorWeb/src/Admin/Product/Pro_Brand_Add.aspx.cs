@@ -10,7 +10,7 @@ namespace PelneLor.Web.Admin.Product
     public partial class Pro_Brand_Add : System.Web.UI.Page
     {
         PelneLor.BLL.Pro_Brand ProB = new PelneLor.BLL.Pro_Brand();
-        Shop.Web.UI.BasePage bp = new Shop.Web.UI.BasePage();
+        global::Shop.Web.UI.BasePage bp = new global::Shop.Web.UI.BasePage();
         protected void Page_Load(object sender, EventArgs e)
         {
             //AjaxPro

@@ -16,7 +16,7 @@ namespace PelneLor.Web.Admin.Product
 {
     public partial class Tag_List : System.Web.UI.Page
     {
-        Shop.Web.UI.BasePage bp = new Shop.Web.UI.BasePage();
+        global::Shop.Web.UI.BasePage bp = new global::Shop.Web.UI.BasePage();
         PelneLor_Tag BLL = new PelneLor_Tag();
         public PageSet ps;
         protected void Page_Load(object sender, EventArgs e)
@@ -24,7 +24,7 @@ namespace PelneLor.Web.Admin.Product
             //权限检查
             if (!PowerTree.PowerPass.isPass("013005001", PowerTree.PowerPanel.PowerType.read))
             {
-                bp = new Shop.Web.UI.BasePage();
+                bp = new global::Shop.Web.UI.BasePage();
                 bp.PageError("对不起，你没有查看此页面的权限！", "../index.aspx");
             }
             PageNavigator1.OnPageChange += new PageChangeHandler(PageNavigator1_PageChange);

@@ -24,7 +24,7 @@ namespace PelneLor.Web.Admin.Product
         protected Button Button1;
 
         PelneLor.BLL.Wholesale bll = new PelneLor.BLL.Wholesale();
-        Shop.Web.UI.BasePage bp = new Shop.Web.UI.BasePage();
+        global::Shop.Web.UI.BasePage bp = new global::Shop.Web.UI.BasePage();
         /// <summary>
         /// WS_ID
         /// </summary>

@@ -15,7 +15,7 @@ namespace PelneLor.Web.Admin.Product
     public partial class WholesaleList : System.Web.UI.Page
     {
         PelneLor.BLL.Wholesale bll = new PelneLor.BLL.Wholesale();
-        Shop.Web.UI.BasePage bp = null;
+        global::Shop.Web.UI.BasePage bp = null;
         public PageSet ps;
         protected void Page_Load(object sender, EventArgs e)
         {
@@ -23,7 +23,7 @@ namespace PelneLor.Web.Admin.Product
 
             if (!PowerTree.PowerPass.isPass("002004000", PowerTree.PowerPanel.PowerType.read))
             {
-                bp = new Shop.Web.UI.BasePage();
+                bp = new global::Shop.Web.UI.BasePage();
                 bp.PageError("对不起，你没有查看此页面的权限！", "../index.aspx");
             }
 

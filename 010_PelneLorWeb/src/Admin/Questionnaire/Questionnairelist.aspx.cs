@@ -14,7 +14,7 @@ namespace PelneLor.Web.Admin.Questionnaire
     public partial class Questionnairelist : System.Web.UI.Page
     {
         PelneLor.BLL.Questionnaire dataCA = new PelneLor.BLL.Questionnaire();
-        Shop.Web.UI.BasePage bp = null;
+        global::Shop.Web.UI.BasePage bp = null;
         public PageSet ps;
         protected void Page_Load(object sender, EventArgs e)
         {
@@ -35,7 +35,7 @@ namespace PelneLor.Web.Admin.Questionnaire
             {
                 if (!PowerTree.PowerPass.isPass("013002000", PowerTree.PowerPanel.PowerType.read))
                 {
-                    bp = new Shop.Web.UI.BasePage();
+                    bp = new global::Shop.Web.UI.BasePage();
                     bp.PageError("对不起，你没有查看该页面的权限！", "../index.aspx");
                 }
 

@@ -17,7 +17,7 @@ namespace PelneLor.Web.Admin.ShopThemes
         PelneLor.BLL.PelneLor_ShopCss shopcss = new PelneLor.BLL.PelneLor_ShopCss();
         PelneLor.Model.PelneLor_ShopCss model = new PelneLor.Model.PelneLor_ShopCss();
 
-        Shop.Web.UI.BasePage bp = new Shop.Web.UI.BasePage();
+        global::Shop.Web.UI.BasePage bp = new global::Shop.Web.UI.BasePage();
         protected void Page_Load(object sender, EventArgs e)
         {
             if (!IsPostBack)
@@ -28,7 +28,7 @@ namespace PelneLor.Web.Admin.ShopThemes
                 {
                     if (!PowerTree.PowerPass.isPass("015003004", PowerTree.PowerPanel.PowerType.edit))
                     {
-                        bp = new Shop.Web.UI.BasePage();
+                        bp = new global::Shop.Web.UI.BasePage();
                         bp.PageError("对不起，你没有修改店铺样式的权限！", "../index.aspx");
                     }
 
@@ -40,7 +40,7 @@ namespace PelneLor.Web.Admin.ShopThemes
                 {
                     if (!PowerTree.PowerPass.isPass("015003002", PowerTree.PowerPanel.PowerType.add))
                     {
-                        bp = new Shop.Web.UI.BasePage();
+                        bp = new global::Shop.Web.UI.BasePage();
                         bp.PageError("对不起，你没有删除店铺样式的权限！", "../index.aspx");
                     }
                 }

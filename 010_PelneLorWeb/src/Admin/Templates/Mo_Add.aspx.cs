@@ -13,7 +13,7 @@ namespace PelneLor.Web.Admin.Templates
 {
     public partial class Mo_Add : System.Web.UI.Page
     {
-        private Shop.Web.UI.BasePage bp = null;
+        private global::Shop.Web.UI.BasePage bp = null;
 
         protected void Page_Load(object sender, EventArgs e)
         {
@@ -22,7 +22,7 @@ namespace PelneLor.Web.Admin.Templates
             WebUtility.WebControlOnblur(ProgrammeDes);
             if (!PowerTree.PowerPass.isPass("010001002", PowerTree.PowerPanel.PowerType.AddPower))
             {
-                bp = new Shop.Web.UI.BasePage();
+                bp = new global::Shop.Web.UI.BasePage();
                 bp.PageError("对不起，你没有添加模板方案的权限！", "../index.aspx");
             }
         }

@@ -16,13 +16,13 @@ namespace PelneLor.Web.Admin.WebsiteInstall
     /// </summary>
     public partial class DiagramEstablish : System.Web.UI.Page
     {
-        private Shop.Web.UI.BasePage bp = null;//用于页面提示信息
+        private global::Shop.Web.UI.BasePage bp = null;//用于页面提示信息
 
         protected void Page_Load(object sender, EventArgs e)
         {
             if(!PowerTree.PowerPass.isPass("009001011", PowerTree.PowerPanel.PowerType.ViewPower))
             {
-                bp = new Shop.Web.UI.BasePage();
+                bp = new global::Shop.Web.UI.BasePage();
                 bp.PageError("对不起，你没有查看此页面的权限！", "../index.aspx");
             }
    
@@ -60,7 +60,7 @@ namespace PelneLor.Web.Admin.WebsiteInstall
 
             if (!PowerTree.PowerPass.isPass("009001015", PowerTree.PowerPanel.PowerType.ModifyPower))
             {
-                bp = new Shop.Web.UI.BasePage();
+                bp = new global::Shop.Web.UI.BasePage();
                 bp.PageError("对不起，你没有修改缩略图参数配置的权限！", "../index.aspx");
             }
             PelneLor.BLL.DiagramEstablish bll = new PelneLor.BLL.DiagramEstablish();
@@ -78,7 +78,7 @@ namespace PelneLor.Web.Admin.WebsiteInstall
                 }
                 else
                 {
-                    bp = new Shop.Web.UI.BasePage();
+                    bp = new global::Shop.Web.UI.BasePage();
                     bp.PageError("水印图片上传失败！","DiagramEstablish.aspx");
                     Response.End();
                 }
@@ -107,7 +107,7 @@ namespace PelneLor.Web.Admin.WebsiteInstall
 
                 if (bll.Amend(model) > 0)
                 {
-                    bp = new Shop.Web.UI.BasePage();
+                    bp = new global::Shop.Web.UI.BasePage();
                     bp.PageRight("修改成功。", "DiagramEstablish.aspx");
                 }
             }

@@ -44,7 +44,7 @@ namespace PelneLor.Web.Membercenter.Dynamic
         /// <summary>
         /// 页面继承类
         /// </summary>
-        private Shop.Web.UI.BasePage bp = new Shop.Web.UI.BasePage();
+        private global::Shop.Web.UI.BasePage bp = new global::Shop.Web.UI.BasePage();
         private PelneLor.BLL.UserCommon ucBll = new BLL.UserCommon();
         protected void Page_Load(object sender, EventArgs e)
         {

@@ -27,7 +27,7 @@ namespace PelneLor.Web.Membercenter.Dynamic
         PelneLor.BLL.RemittanceInfo Remibll = new PelneLor.BLL.RemittanceInfo();
         PelneLor.BLL.PaymentMoney paymbll = new PelneLor.BLL.PaymentMoney();
         PelneLor.BLL.PrepayMoney prepbll = new PelneLor.BLL.PrepayMoney();
-        Shop.Web.UI.BasePage bp = new Shop.Web.UI.BasePage();
+        global::Shop.Web.UI.BasePage bp = new global::Shop.Web.UI.BasePage();
         PelneLor.BLL.Orders bll = new PelneLor.BLL.Orders();
         PelneLor.BLL.MemberInfo membBll = new PelneLor.BLL.MemberInfo();
         PelneLor.BLL.UserInAndExp uiaeBll = new PelneLor.BLL.UserInAndExp();

@@ -20,7 +20,7 @@ namespace PelneLor.Web.Admin.Article.InforChannel
         protected TextBox txtContent;
         protected Button submit;
 
-        private Shop.Web.UI.BasePage bp = null;
+        private global::Shop.Web.UI.BasePage bp = null;
 
         protected void Page_Load(object sender, EventArgs e)
         {
@@ -38,7 +38,7 @@ namespace PelneLor.Web.Admin.Article.InforChannel
                     // right on a different code.
                     if (!PowerPass.isPass("009005004", PowerPanel.PowerType.Edit))
                     {
-                        bp = new Shop.Web.UI.BasePage();
+                        bp = new global::Shop.Web.UI.BasePage();
                         bp.PageError("对不起，你没有修改频道模板的权限！", "../index.aspx");
                     }
                     strTitle = "频道模板修改";
@@ -48,7 +48,7 @@ namespace PelneLor.Web.Admin.Article.InforChannel
                 {
                     if (!PowerPass.isPass("009005002", PowerPanel.PowerType.Append))
                     {
-                        bp = new Shop.Web.UI.BasePage();
+                        bp = new global::Shop.Web.UI.BasePage();
                         bp.PageError("对不起，你没有添加频道模板的权限！", "../index.aspx");
                     }
                 }

@@ -17,7 +17,7 @@ namespace PelneLor.Web.Admin.Article.InforChannel
 {
     public partial class ChannelAnd : System.Web.UI.Page
     {
-        private Shop.Web.UI.BasePage bp = null;
+        private global::Shop.Web.UI.BasePage bp = null;
         protected void Page_Load(object sender, EventArgs e)
         {
             if (!IsPostBack)
@@ -28,7 +28,7 @@ namespace PelneLor.Web.Admin.Article.InforChannel
                     //权限判断
                     if (!PowerPass.isPass("009004004", PowerType.Edit))
                     {
-                        bp = new Shop.Web.UI.BasePage();
+                        bp = new global::Shop.Web.UI.BasePage();
                         bp.PageError("对不起，你没有修改频道的权限！", "../index.aspx");
                     }
                     title = "频道修改";
@@ -40,7 +40,7 @@ namespace PelneLor.Web.Admin.Article.InforChannel
                     //权限判断
                     if (!PowerPass.isPass("009004002", PowerType.Add))
                     {
-                        bp = new Shop.Web.UI.BasePage();
+                        bp = new global::Shop.Web.UI.BasePage();
                         bp.PageError("对不起，你没有添加频道的权限！", "../index.aspx");
                     }
                 }

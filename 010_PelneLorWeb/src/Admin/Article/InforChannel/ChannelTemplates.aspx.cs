@@ -11,14 +11,14 @@ namespace PelneLor.Web.Admin.Article.InforChannel
 {
     public partial class ChannelTemplates : System.Web.UI.Page
     {
-        Shop.Web.UI.BasePage bp = null;
+        global::Shop.Web.UI.BasePage bp = null;
         protected void Page_Load(object sender, EventArgs e)
         {
             ((System.Web.UI.WebControls.Label)Master.FindControl("lblName")).Text = "频道模板管理&nbsp;&nbsp;&nbsp;<a href='CTAdd.aspx'>[添加频道模板]</a>";
 
             if (!PowerTree.PowerPass.isPass("009005000", PowerTree.PowerPanel.PowerType.View))
             {
-                bp = new Shop.Web.UI.BasePage();
+                bp = new global::Shop.Web.UI.BasePage();
                 bp.PageError("对不起，你没有查看该页面的权限！", "../index.aspx");
             }
 
@@ -46,7 +46,7 @@ namespace PelneLor.Web.Admin.Article.InforChannel
                     case "Del":
                         if (!PowerTree.PowerPass.isPass("009004003", PowerTree.PowerPanel.PowerType.Del))
                         {
-                            bp = new Shop.Web.UI.BasePage();
+                            bp = new global::Shop.Web.UI.BasePage();
                             bp.PageError("对不起，你没有删除频道模板的权限！", "../index.aspx");
                         }
                         else
@@ -58,7 +58,7 @@ namespace PelneLor.Web.Admin.Article.InforChannel
                     case "Use":
                         if (!PowerTree.PowerPass.isPass("009005006", PowerTree.PowerPanel.PowerType.Use))
                         {
-                            bp = new Shop.Web.UI.BasePage();
+                            bp = new global::Shop.Web.UI.BasePage();
                             bp.PageError("对不起，你没有修改頻道模板使用状态的权限！", "../index.aspx");
                         }
                         else

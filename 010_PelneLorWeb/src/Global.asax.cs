@@ -1,0 +1,43 @@
+using System;
+using System.Text.RegularExpressions;
+using System.Web;
+
+namespace PelneLor.Web
+{
+    /// <summary>
+    /// 站点应用程序：把页面和模板中生成的 .html 链接重写到对应的页面
+    /// </summary>
+    public class Global : HttpApplication
+    {
+        /// <summary>
+        /// 重写规则：{ 匹配的虚拟路径, 重写后的地址 }
+        /// </summary>
+        private static readonly string[][] RewriteRules = new string[][]
+        {
+            new string[] { @"^~/ProductContent_(\d+)\.html$", "~/ProductContent.aspx?ID=$1" },
+            new string[] { @"^~/compare_(\d+)\.html$", "~/compare.aspx?ID=$1" },
+            new string[] { @"^~/BrandList_(\d+)\.html$", "~/BrandList.aspx?ID=$1" },
+            new string[] { @"^~/search_.*\.html$", "~/search.aspx" },
+            new string[] { @"^~/Reg\.html$", "~/Reg.aspx" }
+        };
+
+        protected void Application_BeginRequest(object sender, EventArgs e)
+        {
+            string path = Request.AppRelativeCurrentExecutionFilePath;
+            foreach (string[] rule in RewriteRules)
+            {
+                if (Regex.IsMatch(path, rule[0], RegexOptions.IgnoreCase))
+                {
+                    string url = Regex.Replace(path, rule[0], rule[1], RegexOptions.IgnoreCase);
+                    string query = Request.Url.Query.TrimStart('?');
+                    if (query.Length > 0)
+                    {
+                        url += (url.Contains("?") ? "&" : "?") + query;
+                    }
+                    Context.RewritePath(url);
+                    return;
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,40 @@
+#!/usr/bin/env bash
+# Starts the site: builds what changed, then the SQL Server stand-in (127.0.0.1:1433), fastcgi-mono-server4
+# (127.0.0.1:9000) serving 010_PelneLorWeb/src and nginx (127.0.0.1:8080). Logs and pid files go to .data/.
+set -eu
+cd "$(dirname "$0")"
+root=$(pwd)
+mkdir -p .data/nginx
+./stop.sh >/dev/null 2>&1 || true
+
+wait_port() {  # port seconds name
+    for _ in $(seq "$2"); do
+        if (echo > "/dev/tcp/127.0.0.1/$1") 2>/dev/null; then return 0; fi
+        sleep 1
+    done
+    echo "$3 did not open port $1; see .data/$3.log" >&2
+    exit 1
+}
+
+web_dll=010_PelneLorWeb/src/bin/PelneLor.Web.dll
+if [ ! -f "$web_dll" ] || [ -n "$(find . -path ./.data -prune -o \( -name '*.cs' -o -name '*.csproj' -o -name '*.props' \) -newer "$web_dll" -print -quit)" ]; then
+    echo "Building PelneLor.sln ..."
+    dotnet build PelneLor.sln -nologo -v q
+fi
+
+sql_dll=$(dotnet msbuild stubs/SqlServer/*.csproj -nologo -getProperty:TargetPath)
+echo "Starting the SQL Server stand-in on 127.0.0.1:1433 ..."
+nohup dotnet "$sql_dll" --port 1433 --data .data/pelnelor.db --init 011_PelneLorDatabase > .data/sqlserver.log 2>&1 &
+echo $! > .data/sqlserver.pid
+wait_port 1433 120 sqlserver
+
+echo "Starting fastcgi-mono-server4 on 127.0.0.1:9000 ..."
+MONO_IOMAP=all nohup fastcgi-mono-server4 "/applications=/:$root/010_PelneLorWeb/src/" /socket=tcp:127.0.0.1:9000 > .data/fastcgi.log 2>&1 &
+echo $! > .data/fastcgi.pid
+wait_port 9000 60 fastcgi
+
+echo "Starting nginx on 127.0.0.1:8080 ..."
+nginx -p "$root" -c deploy/nginx.conf -e .data/nginx-error.log
+wait_port 8080 10 nginx-error
+
+echo "PelneLor is up: http://127.0.0.1:8080/  (admin: http://127.0.0.1:8080/Admin/Default.aspx)"
