@@ -118,7 +118,7 @@ namespace AjaxPro
                     }
                     args[i] = Convert(value, ps[i].ParameterType);
                 }
-                answer["value"] = method.Invoke(Activator.CreateInstance(type), args);
+                answer["value"] = method.Invoke(CreatePage(context, type), args);
                 answer["error"] = null;
             }
             catch (Exception ex)
@@ -128,6 +128,28 @@ namespace AjaxPro
                 answer["error"] = new Dictionary<string, object> { { "Message", inner.Message }, { "Type", inner.GetType().FullName } };
             }
             return json.Serialize(answer);
+        }
+
+        /// <summary>
+        /// A new instance of the page class. A page made outside the page pipeline has no Request or Response, so it
+        /// is handed the current context the way the framework does before it runs a page (Mono: SetContext,
+        /// .NET Framework: SetIntrinsics), which lets the methods read Request[...] as in a page request.
+        /// </summary>
+        private static object CreatePage(HttpContext context, Type type)
+        {
+            object target = Activator.CreateInstance(type);
+            if (target is System.Web.UI.Page)
+            {
+                BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+                Type[] args = new Type[] { typeof(HttpContext) };
+                MethodInfo setContext = typeof(System.Web.UI.Page).GetMethod("SetContext", flags, null, args, null)
+                    ?? typeof(System.Web.UI.Page).GetMethod("SetIntrinsics", flags, null, args, null);
+                if (setContext != null)
+                {
+                    setContext.Invoke(target, new object[] { context });
+                }
+            }
+            return target;
         }
 
         private static object Convert(object value, Type to)
