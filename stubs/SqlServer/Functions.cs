@@ -1,0 +1,135 @@
+// Stands in for Microsoft SQL Server: its built-in functions that SQLite lacks or does differently (dates kept as
+// 'yyyy-MM-dd HH:mm:ss.fff' text, case-insensitive CHARINDEX/REPLACE, LEN, CONVERT styles), registered on each connection.
+using System.Globalization;
+using System.Text;
+using System.Text.RegularExpressions;
+using Microsoft.Data.Sqlite;
+
+namespace SqlServerStandIn;
+
+static class Functions
+{
+    static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
+
+    static string S(object v) => v is null or DBNull ? null : SqlType.Text(v);
+    static DateTime? D(object v) => v is null or DBNull ? null : SqlType.ParseDate(v);
+    static long L(object v) => Convert.ToInt64(v is string s ? double.Parse(s, Inv) : v, Inv);
+    static bool Null(object[] a) => a.Any(x => x is null or DBNull);
+
+    static void F(SqliteConnection c, string name, Func<object[], object> fn, bool nullIn = true) =>
+        c.CreateFunction<object>(name, a => nullIn && Null(a) ? DBNull.Value : fn(a) ?? DBNull.Value, false);
+
+    public static void Register(SqliteConnection c, Session s)
+    {
+        F(c, "t_todate", a => SqlType.FormatDate(D(a[0]).Value));
+        F(c, "t_datepart", a => (long)DatePart(S(a[0]), D(a[1]).Value));
+        F(c, "t_datename", a => S(a[0]).ToLowerInvariant() is "month" or "mm" or "m" ? D(a[1]).Value.ToString("MMMM", Inv)
+            : S(a[0]).ToLowerInvariant() is "weekday" or "dw" ? D(a[1]).Value.DayOfWeek.ToString() : DatePart(S(a[0]), D(a[1]).Value).ToString(Inv));
+        F(c, "t_datediff", a => DateDiff(S(a[0]), D(a[1]).Value, D(a[2]).Value));
+        F(c, "t_dateadd", a => SqlType.FormatDate(DateAdd(S(a[0]), L(a[1]), D(a[2]).Value)));
+        F(c, "t_convert", a => ConvertDate(D(a[0]).Value, (int)L(a[1])));
+        F(c, "t_len", a => (long)S(a[0]).TrimEnd(' ').Length);
+        F(c, "t_datalength", a => (long)(a[0] is byte[] b ? b.Length : Encoding.Unicode.GetByteCount(S(a[0]))));
+        F(c, "t_right", a => { var t = S(a[0]); var n = (int)Math.Max(0, L(a[1])); return n >= t.Length ? t : t[^n..]; });
+        F(c, "t_replace", a => S(a[1]).Length == 0 ? S(a[0]) : S(a[0]).Replace(S(a[1]), S(a[2]), StringComparison.OrdinalIgnoreCase));
+        F(c, "t_charindex", a =>
+        {
+            var sub = S(a[0]); var t = S(a[1]); int start = a.Length > 2 ? (int)Math.Max(1, L(a[2])) : 1;
+            return start > t.Length + 1 ? 0L : (long)(t.IndexOf(sub, start - 1, StringComparison.OrdinalIgnoreCase) + 1);
+        });
+        F(c, "t_patindex", a =>
+        {
+            var p = S(a[0]);
+            var rx = Regex.Escape(p.Trim('%')).Replace("%", ".*").Replace("_", ".").Replace(@"\[", "[");
+            rx = (p.StartsWith('%') ? "" : "^") + "(" + rx + ")" + (p.EndsWith('%') ? "" : "$");
+            var m = Regex.Match(S(a[1]), rx, RegexOptions.IgnoreCase | RegexOptions.Singleline);
+            return m.Success ? (long)(m.Groups[1].Index + 1) : 0L;
+        });
+        F(c, "t_replicate", a => string.Concat(Enumerable.Repeat(S(a[0]), (int)Math.Max(0, L(a[1])))));
+        F(c, "t_reverse", a => new string(S(a[0]).Reverse().ToArray()));
+        F(c, "t_stuff", a =>
+        {
+            var t = S(a[0]); int st = (int)L(a[1]) - 1, len = (int)L(a[2]);
+            if (st < 0 || st > t.Length) return null;
+            return t[..st] + S(a[3]) + t[Math.Min(t.Length, st + len)..];
+        });
+        F(c, "t_str", a => Convert.ToDouble(a[0], Inv).ToString("F" + (a.Length > 2 ? L(a[2]) : 0), Inv).PadLeft(a.Length > 1 ? (int)L(a[1]) : 10));
+        F(c, "t_floor", a => a[0] is long ? a[0] : Math.Floor(Convert.ToDouble(a[0], Inv)));
+        F(c, "t_ceiling", a => a[0] is long ? a[0] : Math.Ceiling(Convert.ToDouble(a[0], Inv)));
+        F(c, "t_power", a => a[0] is long && a[1] is long ? (long)Math.Pow(L(a[0]), L(a[1])) : Math.Pow(Convert.ToDouble(a[0], Inv), Convert.ToDouble(a[1], Inv)));
+        F(c, "t_math", a => S(a[0]) switch
+        {
+            "rand" => Random.Shared.NextDouble(), "sqrt" => Math.Sqrt(Convert.ToDouble(a[1], Inv)), "exp" => Math.Exp(Convert.ToDouble(a[1], Inv)),
+            "log" => Math.Log(Convert.ToDouble(a[1], Inv)), _ => Math.Log10(Convert.ToDouble(a[1], Inv))
+        });
+        F(c, "t_tobit", a => SqlType.Bit.ToStored(a[0]));
+        F(c, "t_tostr", a => a[0] is double d && L(a[1]) >= 0 ? ((decimal)d).ToString("F" + L(a[1]), Inv) : SqlType.Text(a[0]), false);
+        F(c, "t_newid", a => Guid.NewGuid().ToString().ToUpperInvariant(), false);
+        F(c, "t_isnumeric", a => a[0] is long or double || double.TryParse(S(a[0]), NumberStyles.Float, Inv, out _) ? 1L : 0L, false);
+        F(c, "t_isdate", a => { try { return D(a[0]) != null ? 1L : 0L; } catch (SqlError) { return 0L; } }, false);
+        F(c, "t_object_id", a =>
+        {
+            var n = S(a[0]).Split('.').Last().Trim('[', ']');
+            return s.FindTable(n) != null || s.Cat.Exists(n) ? (long)s.Cat.ObjectId(n) : null;
+        });
+        F(c, "t_ident_current", a =>
+        {
+            var t = s.FindTable(S(a[0]).Split('.').Last().Trim('[', ']'));
+            if (t?.Identity == null) return null;
+            using var cmd = c.CreateCommand();
+            cmd.CommandText = $"SELECT max({Translator.Q(t.Identity)}) FROM {t.SqliteName}";
+            return cmd.ExecuteScalar();
+        });
+        F(c, "t_udf", a => s.CallFunction(S(a[0]), a[1..]), false);
+    }
+
+    static string Part(string p) => p.ToLowerInvariant() switch
+    {
+        "yy" or "yyyy" => "year", "qq" or "q" => "quarter", "mm" or "m" => "month", "dy" or "y" => "dayofyear",
+        "dd" or "d" => "day", "wk" or "ww" => "week", "dw" or "w" => "weekday", "hh" => "hour", "mi" or "n" => "minute",
+        "ss" or "s" => "second", "ms" => "millisecond", var x => x
+    };
+
+    static int DatePart(string part, DateTime d) => Part(part) switch
+    {
+        "year" => d.Year, "quarter" => (d.Month - 1) / 3 + 1, "month" => d.Month, "dayofyear" => d.DayOfYear, "day" => d.Day,
+        "week" => (d.DayOfYear - 1 + (int)new DateTime(d.Year, 1, 1).DayOfWeek) / 7 + 1, "weekday" => (int)d.DayOfWeek + 1,
+        "hour" => d.Hour, "minute" => d.Minute, "second" => d.Second, "millisecond" => d.Millisecond,
+        _ => throw new SqlError(155, $"'{part}' is not a recognized datepart option.")
+    };
+
+    static long DateDiff(string part, DateTime a, DateTime b) => Part(part) switch
+    {
+        "year" => b.Year - a.Year,
+        "quarter" => (b.Year * 4 + (b.Month - 1) / 3) - (a.Year * 4 + (a.Month - 1) / 3),
+        "month" => (b.Year * 12 + b.Month) - (a.Year * 12 + a.Month),
+        "day" or "dayofyear" => (b.Date - a.Date).Days,
+        "week" => ((b.Date.AddDays(-(int)b.DayOfWeek)) - (a.Date.AddDays(-(int)a.DayOfWeek))).Days / 7,
+        "hour" => (long)(Trunc(b, TimeSpan.TicksPerHour) - Trunc(a, TimeSpan.TicksPerHour)) / TimeSpan.TicksPerHour,
+        "minute" => (long)(Trunc(b, TimeSpan.TicksPerMinute) - Trunc(a, TimeSpan.TicksPerMinute)) / TimeSpan.TicksPerMinute,
+        "second" => (long)(Trunc(b, TimeSpan.TicksPerSecond) - Trunc(a, TimeSpan.TicksPerSecond)) / TimeSpan.TicksPerSecond,
+        "millisecond" => (long)(b - a).TotalMilliseconds,
+        _ => throw new SqlError(155, $"'{part}' is not a recognized datediff option.")
+    };
+
+    static long Trunc(DateTime d, long unit) => d.Ticks / unit * unit;
+
+    static DateTime DateAdd(string part, long n, DateTime d) => Part(part) switch
+    {
+        "year" => d.AddYears((int)n), "quarter" => d.AddMonths((int)n * 3), "month" => d.AddMonths((int)n),
+        "day" or "dayofyear" or "weekday" => d.AddDays(n), "week" => d.AddDays(7 * n), "hour" => d.AddHours(n),
+        "minute" => d.AddMinutes(n), "second" => d.AddSeconds(n), "millisecond" => d.AddMilliseconds(n),
+        _ => throw new SqlError(155, $"'{part}' is not a recognized dateadd option.")
+    };
+
+    static string ConvertDate(DateTime d, int style) => style switch
+    {
+        1 => d.ToString("MM/dd/yy", Inv), 101 => d.ToString("MM/dd/yyyy", Inv), 2 => d.ToString("yy.MM.dd", Inv),
+        102 => d.ToString("yyyy.MM.dd", Inv), 3 => d.ToString("dd/MM/yy", Inv), 103 => d.ToString("dd/MM/yyyy", Inv),
+        8 or 108 => d.ToString("HH:mm:ss", Inv), 11 => d.ToString("yy/MM/dd", Inv), 111 => d.ToString("yyyy/MM/dd", Inv),
+        12 => d.ToString("yyMMdd", Inv), 112 => d.ToString("yyyyMMdd", Inv), 20 or 120 => d.ToString("yyyy-MM-dd HH:mm:ss", Inv),
+        21 or 121 => d.ToString("yyyy-MM-dd HH:mm:ss.fff", Inv), 23 => d.ToString("yyyy-MM-dd", Inv),
+        126 => d.ToString("yyyy-MM-ddTHH:mm:ss.fff", Inv),
+        _ => d.ToString("MMM ", Inv) + d.Day.ToString(Inv).PadLeft(2) + d.ToString(" yyyy ", Inv) + d.ToString("h:mmtt", Inv).PadLeft(7)
+    };
+}
