@@ -16,13 +16,17 @@ wait_port() {  # port seconds name
     exit 1
 }
 
-web_dll=010_PelneLorWeb/src/bin/PelneLor.Web.dll
-if [ ! -f "$web_dll" ] || [ -n "$(find . -path ./.data -prune -o \( -name '*.cs' -o -name '*.csproj' -o -name '*.props' \) -newer "$web_dll" -print -quit)" ]; then
-    echo "Building PelneLor.sln ..."
-    dotnet build PelneLor.sln -nologo -v q
-fi
+# build_if_changed <output dll> <project> <source folder>: builds when the output is missing or older than a source
+build_if_changed() {
+    if [ ! -f "$1" ] || [ -n "$(find "$3" \( -name bin -o -name obj -o -name .data -o -name tests \) -prune -o \( -name '*.cs' -o -name '*.csproj' -o -name '*.props' \) -newer "$1" -print -quit)" ]; then
+        echo "Building $2 ..."
+        dotnet build "$2" -nologo -v q
+    fi
+}
+build_if_changed 010_PelneLorWeb/src/bin/PelneLor.Web.dll PelneLor.sln .
+sql_dll=$(dotnet msbuild stubs/SqlServer/SqlServer.csproj -nologo -getProperty:TargetPath)
+build_if_changed "$sql_dll" stubs/SqlServer/SqlServer.csproj stubs/SqlServer
 
-sql_dll=$(dotnet msbuild stubs/SqlServer/*.csproj -nologo -getProperty:TargetPath)
 echo "Starting the SQL Server stand-in on 127.0.0.1:1433 ..."
 nohup dotnet "$sql_dll" --port 1433 --data .data/pelnelor.db --init 011_PelneLorDatabase > .data/sqlserver.log 2>&1 &
 echo $! > .data/sqlserver.pid
