@@ -580,13 +580,14 @@ sealed class Session : IDisposable
 
     public static SqlError Map(SqliteException e)
     {
-        var m = e.Message;
+        var m = System.Text.RegularExpressions.Regex.Replace(e.Message, @"^SQLite Error \d+: '(.*)'\.?$", "$1", System.Text.RegularExpressions.RegexOptions.Singleline);
+        string Last() => m.Split(':').Last().Trim().Split('.').Last();
         if (m.Contains("UNIQUE constraint failed") || m.Contains("PRIMARY KEY"))
-            return new SqlError(2627, "Violation of PRIMARY KEY or UNIQUE KEY constraint. Cannot insert duplicate key. (" + m + ")", 14);
+            return new SqlError(2627, $"Violation of PRIMARY KEY constraint. Cannot insert duplicate key ({m}).", 14);
         if (m.Contains("NOT NULL constraint failed"))
-            return new SqlError(515, "Cannot insert the value NULL into column '" + m.Split('.').Last().Trim('\'', ' ') + "'; column does not allow nulls. INSERT fails.");
-        if (m.Contains("no such column")) return new SqlError(207, "Invalid column name '" + m.Split(':').Last().Trim().Trim('\'') + "'.");
-        if (m.Contains("no such table")) return new SqlError(208, "Invalid object name '" + m.Split(':').Last().Trim().Trim('\'') + "'.");
+            return new SqlError(515, $"Cannot insert the value NULL into column '{Last()}'; column does not allow nulls. INSERT fails.");
+        if (m.Contains("no such column")) return new SqlError(207, $"Invalid column name '{Last()}'.");
+        if (m.Contains("no such table")) return new SqlError(208, $"Invalid object name '{Last()}'.");
         if (m.Contains("database is locked") || m.Contains("busy")) return new SqlError(1222, "Lock request time out period exceeded.");
         return new SqlError(50000, m);
     }

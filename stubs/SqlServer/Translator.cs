@@ -396,7 +396,8 @@ sealed class Translator
     {
         ColumnReferenceExpression c => c.MultiPartIdentifier.Identifiers[0].Value,
         StringLiteral s => s.Value,
-        _ => throw Unsupported(e)
+        IdentifierLiteral i => i.Value,
+        _ => throw new SqlError(155, $"'{Text(e)}' is not a recognized datepart option ({e.GetType().Name}).")
     };
 
     X Function(FunctionCall f, Scope sc)
