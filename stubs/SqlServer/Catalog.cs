@@ -120,7 +120,7 @@ sealed record SqlType(TK Kind, int Length = 0, byte Precision = 0, byte Scale = 
                 case TK.Guid: return v.ToString();
                 case TK.Binary: case TK.VarBinary: case TK.Image: return v is string sb ? System.Text.Encoding.Unicode.GetBytes(sb) : v;
                 case TK.Null: return v is DateTime dn ? FormatDate(dn) : v is bool bn ? (bn ? 1L : 0L) : v is decimal dc ? (double)dc : v;
-                default: return Text(v, this);
+                default: return Text(v);
             }
         }
         catch (Exception e) when (e is FormatException or OverflowException or InvalidCastException)

@@ -80,7 +80,7 @@ sealed class Session : IDisposable
                 var f = new Frame { Proc = "sp_executesql" };
                 var decl = ps.Count > 1 ? ps[1].Value as string : null;
                 var defs = string.IsNullOrWhiteSpace(decl) ? new List<ParamDef>() : DeclaredParams(decl);
-                foreach (var p in ps.Skip(2))
+                foreach (var p in ps.Skip(2).Where(p => !p.Default || p.Output))
                 {
                     var d = defs.Find(x => x.Name.Equals(p.Name, StringComparison.OrdinalIgnoreCase))
                         ?? throw new SqlError(8178, $"The parameterized query expects the parameter '{p.Name}', which was not supplied.");
@@ -95,7 +95,7 @@ sealed class Session : IDisposable
             else
             {
                 var def = Cat.Procs.GetValueOrDefault(proc) ?? throw new SqlError(2812, $"Could not find stored procedure '{proc}'.");
-                var args = ps.Select(p => (p.Name, p.Value, p.Output)).ToList();
+                var args = ps.Select(p => (p.Name, p.Default && !p.Output ? (object)DBNull.Value : p.Value, p.Output)).ToList();
                 var (ret, outs) = CallProc(def, args, null);
                 Out.ReturnStatus(ret);
                 for (int i = 0; i < ps.Count; i++)
@@ -391,7 +391,11 @@ sealed class Session : IDisposable
             else pd = i < def.Params.Count ? def.Params[i] : throw new SqlError(8144, $"Procedure or function {def.Name} has too many arguments specified.");
             if (output && !pd.Output) throw new SqlError(8162, $"The formal parameter \"{pd.Name}\" was not declared as an OUTPUT parameter, but the actual parameter passed in requested output.");
             bound[i] = pd;
-            if (value is DBNull && pd.Default != null) continue;
+            if (value is DBNull) // DEFAULT
+            {
+                if (pd.Default != null) continue;
+                throw new SqlError(201, $"Procedure or function '{def.Name}' expects parameter '{pd.Name}', which was not supplied.");
+            }
             pf.Vars[pd.Name] = new Var { Type = pd.Type, Value = Truncate(pd.Type, pd.Type.ToStored(value)) };
         }
         foreach (var pd in def.Params.Where(p => !pf.Vars.ContainsKey(p.Name)))

@@ -20,7 +20,7 @@ interface ISink
 /// <summary>One RPC parameter as the client sent it.</summary>
 sealed class RpcParam
 {
-    public string Name; public bool Output; public SqlType Type; public object Value;
+    public string Name; public bool Output, Default; public SqlType Type; public object Value;
 }
 
 static class Tok
@@ -193,7 +193,8 @@ sealed class TdsConnection : ISink
             while (r.Pos < d.Length && d[r.Pos] != 0xFF && d[r.Pos] != 0x80)
             {
                 var p = new RpcParam { Name = r.Unicode(r.Byte()) };
-                p.Output = (r.Byte() & 1) != 0;
+                int flags = r.Byte();
+                p.Output = (flags & 1) != 0; p.Default = (flags & 2) != 0;
                 (p.Type, p.Value) = r.TypedValue();
                 ps.Add(p);
             }

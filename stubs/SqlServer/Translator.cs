@@ -489,6 +489,7 @@ sealed class Translator
     X Cast(X x, DataTypeReference dt, X? style, ScalarExpression src)
     {
         var t = SqlType.From(dt);
+        if (t.IsString && dt is SqlDataTypeReference { Parameters.Count: 0 }) t = t with { Length = 30 };
         string sql;
         if (t.IsInteger && t.Kind != TK.Bit) sql = x.Type.IsDate ? $"CAST(julianday({x.Sql}) - julianday('1900-01-01') AS INTEGER)" : $"CAST({x.Sql} AS INTEGER)";
         else if (t.Kind == TK.Bit) sql = $"t_tobit({x.Sql})";
@@ -502,7 +503,6 @@ sealed class Translator
                 : x.Type.IsInteger ? $"CAST({x.Sql} AS TEXT)"
                 : $"t_tostr({x.Sql},{(x.Type.Kind == TK.Decimal ? x.Type.Scale : x.Type.Kind is TK.Money or TK.SmallMoney ? 2 : -1)})";
             if (t.Length > 0) sql = $"substr({sql},1,{t.Length})";
-            if (dt is SqlDataTypeReference { Parameters.Count: 0 }) t = t with { Length = 30 };
         }
         else sql = x.Sql;
         return new X(sql, t);
