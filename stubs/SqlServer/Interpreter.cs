@@ -26,6 +26,7 @@ sealed class Session : IDisposable
     public readonly Catalog Cat;
     public readonly SqliteConnection Db;
     public string Database = "PelneLor";
+    public Func<bool> Cancelled = () => false;
     readonly ISink Out;
     readonly Dictionary<string, TableInfo> temps = new(StringComparer.OrdinalIgnoreCase);
     int tranCount, dones;
@@ -146,6 +147,7 @@ sealed class Session : IDisposable
     {
         foreach (var st in list)
         {
+            if (Cancelled()) throw new CancelledException();
             var r = Exec(st, f);
             if (r != Flow.Next) return r;
         }
@@ -192,9 +194,9 @@ sealed class Session : IDisposable
                 if (Cond(i.Predicate, f)) return Exec(i.ThenStatement, f);
                 return i.ElseStatement != null ? Exec(i.ElseStatement, f) : Flow.Next;
             case WhileStatement w:
-                for (int guard = 0; Cond(w.Predicate, f); guard++)
+                while (Cond(w.Predicate, f))
                 {
-                    if (guard > 1_000_000) throw new SqlError(50000, "WHILE loop ran too long.");
+                    if (Cancelled()) throw new CancelledException();
                     var r = Exec(w.Statement, f);
                     if (r == Flow.Break) break;
                     if (r == Flow.Return) return r;

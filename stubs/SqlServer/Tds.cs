@@ -17,6 +17,9 @@ interface ISink
     void ReturnValue(int ordinal, string name, SqlType type, object value);
 }
 
+/// <summary>Thrown when the client cancels the running request (attention).</summary>
+sealed class CancelledException : Exception { }
+
 /// <summary>One RPC parameter as the client sent it.</summary>
 sealed class RpcParam
 {
@@ -55,32 +58,48 @@ sealed class TdsConnection : ISink
             {
                 var (type, status, data) = ReadMessage();
                 if (data == null) return;
+                // While a request runs, the next header is already awaited: an attention stops the request.
+                header = Task.Run(() => ReadExactly(hdr, 8));
+                bool cancelled = false;
                 try { Handle(type, status, data); }
                 catch (IOException) { throw; }
+                catch (CancelledException) { cancelled = true; }
                 catch (Exception e)
                 {
                     Console.Error.WriteLine("stand-in: " + e);
                     Error(new SqlError(50000, e.Message), null);
                     Done(Tok.Done, Tok.Err, 0, 0);
                 }
+                if (cancelled || Attention)
+                {
+                    ReadMessage();
+                    Done(Tok.Done, Tok.Attn, 0, 0);
+                }
                 Flush();
             }
         }
         catch (IOException) { }
         catch (SocketException) { }
+        catch (AggregateException) { }
         finally { session?.Dispose(); net.Dispose(); }
     }
 
+    /// <summary>True once the client has sent an attention (cancel) during the running request.</summary>
+    public bool Attention => header is { IsCompleted: true } h && h.Result && hdr[0] == 0x06;
+
     #region Reading
+    readonly byte[] hdr = new byte[8];
+    Task<bool> header;
+
     (byte, byte, byte[]) ReadMessage()
     {
         var body = new MemoryStream();
-        var hdr = new byte[8];
         byte type = 0, status0 = 0;
         bool first = true;
         while (true)
         {
-            if (!ReadExactly(hdr, 8)) return (0, 0, null);
+            if (header != null) { if (!header.Result) return (0, 0, null); header = null; }
+            else if (!ReadExactly(hdr, 8)) return (0, 0, null);
             int len = BinaryPrimitives.ReadUInt16BigEndian(hdr.AsSpan(2));
             var payload = new byte[len - 8];
             if (!ReadExactly(payload, payload.Length)) return (0, 0, null);
@@ -143,6 +162,7 @@ sealed class TdsConnection : ISink
         if (db.Length == 0) db = "PelneLor";
         if (requested >= 512 && requested <= 32767) packetSize = requested;
         session = server.OpenSession(this);
+        session.Cancelled = () => Attention;
         session.Database = db;
         EnvChange(1, Encoding.Unicode.GetBytes(db), Encoding.Unicode.GetBytes("master"), false);
         EnvChange(7, Collation, Array.Empty<byte>(), true);
