@@ -159,9 +159,9 @@ sealed class Session : IDisposable
         switch (st)
         {
             case SelectStatement s: Select(s, f); break;
-            case InsertStatement i: Dml(f, Tok.CmdInsert, i.InsertSpecification.InsertSource is ExecuteInsertSource ? throw Unsupported(i) : new Translator(this, f), t => t.Insert(i.InsertSpecification)); break;
-            case UpdateStatement u: Dml(f, Tok.CmdUpdate, new Translator(this, f), t => t.Update(u.UpdateSpecification)); break;
-            case DeleteStatement d: Dml(f, Tok.CmdDelete, new Translator(this, f), t => t.Delete(d.DeleteSpecification)); break;
+            case InsertStatement i: Dml(f, Tok.CmdInsert, i.InsertSpecification.InsertSource is ExecuteInsertSource ? throw Unsupported(i) : i.WithCtesAndXmlNamespaces, t => t.Insert(i.InsertSpecification)); break;
+            case UpdateStatement u: Dml(f, Tok.CmdUpdate, u.WithCtesAndXmlNamespaces, t => t.Update(u.UpdateSpecification)); break;
+            case DeleteStatement d: Dml(f, Tok.CmdDelete, d.WithCtesAndXmlNamespaces, t => t.Delete(d.DeleteSpecification)); break;
             case DeclareVariableStatement d:
                 foreach (var v in d.Declarations)
                 {
@@ -272,7 +272,9 @@ sealed class Session : IDisposable
     void Select(SelectStatement s, Frame f)
     {
         var tr = new Translator(this, f);
+        var with = tr.With(s.WithCtesAndXmlNamespaces);
         var q = tr.Select(s.QueryExpression, null);
+        q.Sql = with + q.Sql;
         if (s.Into != null)
         {
             var name = s.Into.BaseIdentifier.Value;
@@ -312,9 +314,12 @@ sealed class Session : IDisposable
         Done(f, Tok.CmdSelect, n);
     }
 
-    void Dml(Frame f, ushort kind, Translator tr, Func<Translator, (string Sql, TableInfo Table)> build)
+    void Dml(Frame f, ushort kind, WithCtesAndXmlNamespaces with, Func<Translator, (string Sql, TableInfo Table)> build)
     {
+        var tr = new Translator(this, f);
+        var w = tr.With(with);
         var (sql, table) = build(tr);
+        sql = w + sql;
         using var cmd = Command(sql, tr.Params, f);
         int n = cmd.ExecuteNonQuery();
         rowCount = n;

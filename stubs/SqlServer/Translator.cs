@@ -33,8 +33,26 @@ sealed class Translator
     public static string Text(TSqlFragment f) => f.ScriptTokenStream == null ? f.GetType().Name :
         string.Concat(Enumerable.Range(f.FirstTokenIndex, f.LastTokenIndex - f.FirstTokenIndex + 1).Select(i => f.ScriptTokenStream[i].Text));
 
-    public TableInfo Table(SchemaObjectName n) =>
-        S.FindTable(n.BaseIdentifier.Value) ?? throw new SqlError(208, $"Invalid object name '{n.BaseIdentifier.Value}'.");
+    readonly Dictionary<string, TableInfo> ctes = new(StringComparer.OrdinalIgnoreCase);
+
+    public TableInfo Table(SchemaObjectName n) => (n.SchemaIdentifier == null ? ctes.GetValueOrDefault(n.BaseIdentifier.Value) : null)
+        ?? S.FindTable(n.BaseIdentifier.Value) ?? throw new SqlError(208, $"Invalid object name '{n.BaseIdentifier.Value}'.");
+
+    /// <summary>WITH name(cols) AS (query), ... (not recursive): the names become tables of this statement.</summary>
+    public string With(WithCtesAndXmlNamespaces w)
+    {
+        if (w == null) return "";
+        var parts = new List<string>();
+        foreach (var cte in w.CommonTableExpressions)
+        {
+            var q = Select(cte.QueryExpression, null);
+            var name = cte.ExpressionName.Value;
+            var cols = q.Columns.Select((c, i) => new ColumnInfo(cte.Columns.Count > i ? cte.Columns[i].Value : c.Name, c.Type)).ToList();
+            ctes[name] = new TableInfo { Name = name, SqliteName = Q(name), Columns = cols };
+            parts.Add($"{Q(name)}({string.Join(",", cols.Select(c => Q(c.Name)))}) AS ({q.Sql})");
+        }
+        return "WITH " + string.Join(", ", parts) + " ";
+    }
 
     string Var(string name)
     {
