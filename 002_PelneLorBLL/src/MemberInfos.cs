@@ -19,29 +19,29 @@ namespace PelneLor.BLL
         {
             return CO.userExist(userName);
         }
-        public int Create(MemberInfo mo)
+        public int Create(PelneLor.Model.MemberInfo mo)
         {
             return CO.Create(mo);
         }
-        public int Amend(MemberInfo mo)//会员编辑
+        public int Amend(PelneLor.Model.MemberInfo mo)//会员编辑
         {
             return CO.Amend(mo);
         }
-        public int Amenddj(MemberInfo mo)//编辑会员等级
+        public int Amenddj(PelneLor.Model.MemberInfo mo)//编辑会员等级
         {
             return CO.Amenddj(mo);
         }
         //编辑会员名称
-        public int Amendje(MemberInfo mo)
+        public int Amendje(PelneLor.Model.MemberInfo mo)
         {
             return CO.Amendje(mo);
         }
         //修改会员密码
-        public int Amendrq(MemberInfo mo)
+        public int Amendrq(PelneLor.Model.MemberInfo mo)
         {
             return CO.Amendrq(mo);
         }
-        public int Amendhyz(MemberInfo mo)//编辑会员状态
+        public int Amendhyz(PelneLor.Model.MemberInfo mo)//编辑会员状态
         {
             return CO.Amendhyz(mo);
         }
@@ -61,20 +61,20 @@ namespace PelneLor.BLL
             // call.
             return CO.Amend(userName, columnName, value, columnName1, value1);
         }
-        public int Delect(MemberInfo mo)
+        public int Delect(PelneLor.Model.MemberInfo mo)
         {
             // Named Delect but forwards to Delete, so search for both names when tracing deletes.
             return CO.Delete(mo);
         }
-        public List<MemberInfo> GetAll()
+        public List<PelneLor.Model.MemberInfo> GetAll()
         {
             return CO.GetAll();
         }
-        public List<MemberInfo> GetListByColumn(string columnName, object value)
+        public List<PelneLor.Model.MemberInfo> GetListByColumn(string columnName, object value)
         {
             return CO.GetListByColumn(columnName, value);
         }
-        public List<MemberInfo> GetListByColumns(string columnName, object value, string columnName1, object value1)
+        public List<PelneLor.Model.MemberInfo> GetListByColumns(string columnName, object value, string columnName1, object value1)
         {
             return CO.GetListByColumns(columnName, value, columnName1, value1);
         }
@@ -93,7 +93,7 @@ namespace PelneLor.BLL
         /// <summary>
         /// 快速搜索
         /// </summary>
-        public List<MemberInfo> QuickSearch(string columnName, string searchKey)
+        public List<PelneLor.Model.MemberInfo> QuickSearch(string columnName, string searchKey)
         {
             return CO.QuickSearch(columnName, searchKey);
         }
@@ -101,7 +101,7 @@ namespace PelneLor.BLL
         /// <summary>
         /// 按条件快速搜索
         /// </summary>
-        public List<MemberInfo> GetListByColumn(string columnName, object value, string columnName1, string searchKey)
+        public List<PelneLor.Model.MemberInfo> GetListByColumn(string columnName, object value, string columnName1, string searchKey)
         {
             return CO.GetListByColumn(columnName, value, columnName1, searchKey);
         }

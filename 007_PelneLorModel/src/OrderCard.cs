@@ -12,7 +12,7 @@ namespace PelneLor.Model
         /// <summary>
         /// Each instance holds its own SymmetricMethod, used only by the two password getters.
         /// </summary>
-        LandaRen.SymmetricMethod pw = new LandaRen.SymmetricMethod();
+        TryCode.SymmetricMethod pw = new TryCode.SymmetricMethod();
         #region Model
         private int ocw_ID;
         private int? ocw_OCOrPro;

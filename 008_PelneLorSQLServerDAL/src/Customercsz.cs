@@ -65,7 +65,7 @@ namespace PelneLor.SQLServerDAL
                                    new SqlParameter("@CP_ID",yx_ID)
                                 }; 
             // Only the first result table is read, and any further result sets are ignored.
-            DataTable dt = SqlHelper.ExecuteDataSet(PelneLor.DBUtility.Configuration.ConnectionString, CommandType.StoredProcedure, "PelneLor_CustomerPz_GetModel",pars).Tables[0];
+            DataTable dt = SqlHelper.ExecuteDataSet(Configuration.ConnectionString, CommandType.StoredProcedure, "PelneLor_CustomerPz_GetModel",pars).Tables[0];
             return LoadListFromDataTable(dt.DefaultView);
         }
         public System.Collections.Generic.List<Model.Customercsz> Getwt(string wone, string wtwo, string hdone, string hdtwo)
@@ -77,7 +77,7 @@ namespace PelneLor.SQLServerDAL
                                    ,new SqlParameter("@CP_Wthdone",hdone)
                                    ,new SqlParameter("@CP_Wthdtwo",hdtwo)
                                 }; 
-            DataTable dt = SqlHelper.ExecuteDataSet(PelneLor.DBUtility.Configuration.ConnectionString, CommandType.StoredProcedure, "PelneLor_CustomerPz_GetModel",pars).Tables[0];
+            DataTable dt = SqlHelper.ExecuteDataSet(Configuration.ConnectionString, CommandType.StoredProcedure, "PelneLor_CustomerPz_GetModel",pars).Tables[0];
             return LoadListFromDataTable(dt.DefaultView);
         }
         #endregion
@@ -105,7 +105,7 @@ namespace PelneLor.SQLServerDAL
         public System.Collections.Generic.List<Model.Customercsz> GetAll()
         { 
             // Calls the list procedure without parameters and returns every record it yields.
-            DataTable dt = SqlHelper.ExecuteDataSet(PelneLor.DBUtility.Configuration.ConnectionString, CommandType.StoredProcedure, "PelneLor_CustomerPz_GetList").Tables[0];
+            DataTable dt = SqlHelper.ExecuteDataSet(Configuration.ConnectionString, CommandType.StoredProcedure, "PelneLor_CustomerPz_GetList").Tables[0];
             return LoadListFromDataTable(dt.DefaultView);
         }
         #endregion

@@ -19,7 +19,7 @@ namespace PelneLor.SQLServerDAL
 		public int Create(PelneLor.Model.Pro_Auction Proc)
 		{
 			SqlParameter[] prams = (SqlParameter[])ValueParas(Proc);
-			return Convert.ToInt32(SqlHelper.ExecuteScalar(PelneLor.DBUtility.Configuration.ConnectionString, CommandType.StoredProcedure, "PelneLor_Auction_ADD", prams));
+			return Convert.ToInt32(SqlHelper.ExecuteScalar(Configuration.ConnectionString, CommandType.StoredProcedure, "PelneLor_Auction_ADD", prams));
 		}
 
 		public int Delete(PelneLor.Model.Pro_Auction Proc)
@@ -28,12 +28,12 @@ namespace PelneLor.SQLServerDAL
 			{
 				new SqlParameter("@Auc_ID", Proc.Auc_ID)
 			};
-			return Convert.ToInt32(SqlHelper.ExecuteNonQuery(PelneLor.DBUtility.Configuration.ConnectionString, CommandType.StoredProcedure, "PelneLor_Auction_Delete", prams));
+			return Convert.ToInt32(SqlHelper.ExecuteNonQuery(Configuration.ConnectionString, CommandType.StoredProcedure, "PelneLor_Auction_Delete", prams));
 		}
 
 		public int Amend(PelneLor.Model.Pro_Auction Proc)
 		{
-			return Convert.ToInt32(SqlHelper.ExecuteNonQuery(PelneLor.DBUtility.Configuration.ConnectionString, CommandType.StoredProcedure, "PelneLor_Auction_Update", (SqlParameter[])UpdateWherePara(Proc)));
+			return Convert.ToInt32(SqlHelper.ExecuteNonQuery(Configuration.ConnectionString, CommandType.StoredProcedure, "PelneLor_Auction_Update", (SqlParameter[])UpdateWherePara(Proc)));
 		}
 
 		public List<PelneLor.Model.Pro_Auction> GetId(int yx_ID)
@@ -42,7 +42,7 @@ namespace PelneLor.SQLServerDAL
 			{
 				new SqlParameter("@Auc_ID", yx_ID)
 			};
-			DataTable uct=SqlHelper.ExecuteDataSet(PelneLor.DBUtility.Configuration.ConnectionString, CommandType.StoredProcedure, "PelneLor_Auction_GetModel", prams).Tables[0];
+			DataTable uct=SqlHelper.ExecuteDataSet(Configuration.ConnectionString, CommandType.StoredProcedure, "PelneLor_Auction_GetModel", prams).Tables[0];
 			return LoadListFromDataTable(uct.DefaultView);
 		}
 
@@ -58,7 +58,7 @@ namespace PelneLor.SQLServerDAL
 
 		public List<PelneLor.Model.Pro_Auction> GetAll()
 		{
-			DataTable uct = SqlHelper.ExecuteDataSet(PelneLor.DBUtility.Configuration.ConnectionString, CommandType.StoredProcedure, "PelneLor_Auction_GetList").Tables[0];
+			DataTable uct = SqlHelper.ExecuteDataSet(Configuration.ConnectionString, CommandType.StoredProcedure, "PelneLor_Auction_GetList").Tables[0];
 			return LoadListFromDataTable(uct.DefaultView);
 		}
 		

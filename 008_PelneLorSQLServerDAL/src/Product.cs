@@ -207,7 +207,7 @@ namespace PelneLor.SQLServerDAL
         public int Amend(PelneLor.Model.Product Pro)
         {
 
-            SqlParameter[] parameters = UpdatePara(Pro);
+            SqlParameter[] parameters = (SqlParameter[])UpdatePara(Pro);
             return Convert.ToInt32(SqlHelper.ExecuteScalar(Configuration.ConnectionString, CommandType.StoredProcedure
 , "PelneLor_ProductModify", parameters));
         }

@@ -127,7 +127,7 @@ namespace PelneLor.SQLServerDAL
 				{
 					new SqlParameter("@Today", DateTime.Now.Date)
 				};
-			SqlDataReader sqldrr = SqlHelper.ExecuteReader(PelneLor.DBUtility.Configuration.ConnectionString, CommandType.Text, sqlq, pramsq);
+			SqlDataReader sqldrr = SqlHelper.ExecuteReader(Configuration.ConnectionString, CommandType.Text, sqlq, pramsq);
 			while (sqldrr.Read())
 			{
 				sb.Append("<li class=\"voteTitle\">" + sqldrr["QA_Name"] + "</li>");
@@ -140,7 +140,7 @@ namespace PelneLor.SQLServerDAL
 						new SqlParameter("@QuestionID", Convert.ToString(sqldrr["QA_ID"])),
 						new SqlParameter("@Area", Area ?? string.Empty)
 					};
-				SqlDataReader sqldrs = SqlHelper.ExecuteReader(PelneLor.DBUtility.Configuration.ConnectionString, CommandType.Text, strs, prams);
+				SqlDataReader sqldrs = SqlHelper.ExecuteReader(Configuration.ConnectionString, CommandType.Text, strs, prams);
 				while (sqldrs.Read())
 				{
 					if (Convert.ToString(sqldrs["QuestionType"]) == "3")
@@ -169,7 +169,7 @@ namespace PelneLor.SQLServerDAL
 			string sqlu = "update PelneLor_QuestionList set QuestionVoteNum=QuestionVoteNum+1 where ID in (" + string.Join(",", names) + ")";
 			try
 			{
-				SqlHelper.ExecuteNonQuery(PelneLor.DBUtility.Configuration.ConnectionString, CommandType.Text, sqlu, prams);
+				SqlHelper.ExecuteNonQuery(Configuration.ConnectionString, CommandType.Text, sqlu, prams);
 				return 1;
 			}
 			catch
@@ -190,7 +190,7 @@ namespace PelneLor.SQLServerDAL
 					new SqlParameter("@Today", DateTime.Now.Date)
 				};
 			//先读取文章投票表
-			SqlDataReader sqldr = SqlHelper.ExecuteReader(PelneLor.DBUtility.Configuration.ConnectionString, CommandType.Text, sql, pramsq);
+			SqlDataReader sqldr = SqlHelper.ExecuteReader(Configuration.ConnectionString, CommandType.Text, sql, pramsq);
 			int j = 1;//计数
 			while (sqldr.Read())
 			{
@@ -203,14 +203,14 @@ namespace PelneLor.SQLServerDAL
 						new SqlParameter("@QuestionID", Convert.ToString(sqldr["QA_ID"])),
 						new SqlParameter("@Area", Area ?? string.Empty)
 					};
-				int votenums = Convert.ToInt32(SqlHelper.ExecuteScalar(PelneLor.DBUtility.Configuration.ConnectionString, CommandType.Text, count, pramsCount));
+				int votenums = Convert.ToInt32(SqlHelper.ExecuteScalar(Configuration.ConnectionString, CommandType.Text, count, pramsCount));
 				sb.Append("<tr><td colspan=\"2\" algin=\"center\"><span class=\"showVoteTitleC\">调查项目：</span><span class=\"showVoteTitle\">" + sqldr["QA_Name"] + "</span>&nbsp;&nbsp;&nbsp;&nbsp;<span class=\"showVoteCountC\">投票总数：</span><span class=\"showVoteCount\">"+votenums+"</span></td></tr>");
 				SqlParameter[] prams =
 					{
 						new SqlParameter("@QuestionID", Convert.ToString(sqldr["QA_ID"])),
 						new SqlParameter("@Area", Area ?? string.Empty)
 					};
-					SqlDataReader sqldrs = SqlHelper.ExecuteReader(PelneLor.DBUtility.Configuration.ConnectionString, CommandType.Text, strs, prams);
+					SqlDataReader sqldrs = SqlHelper.ExecuteReader(Configuration.ConnectionString, CommandType.Text, strs, prams);
 					while (sqldrs.Read())
 					{
 						int voteNum = Convert.ToInt32(sqldrs["QuestionVoteNum"].ToString());

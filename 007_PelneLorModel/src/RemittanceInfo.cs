@@ -1,0 +1,156 @@
+using System;
+using System.Data;
+
+namespace PelneLor.Model
+{
+    /// <summary>
+    /// 银行汇款记录 (table PelneLor_RemittanceInfo)
+    /// </summary>
+    public class RemittanceInfo : ModelBase
+    {
+        #region Model
+        private int? _id;
+        private string _orderid;
+        private string _username;
+        private DateTime? _remittancedate;
+        private decimal? _remittancemoney;
+        private int? _remintancebank;
+        private decimal? _presentticket;
+        private string _remark;
+        private string _informmode;
+        private DateTime? _notedate;
+        private string _notename;
+
+        public RemittanceInfo()
+        { }
+
+        /// <summary>
+        /// 从数据行读取
+        /// </summary>
+        public RemittanceInfo(DataRow row)
+        {
+            LoadFromRow(row);
+        }
+        /// <summary>
+        /// 编号
+        /// </summary>
+        public int? ID
+        {
+            set { _id = value; }
+            get { return _id; }
+        }
+        /// <summary>
+        /// 订单号
+        /// </summary>
+        public string OrderID
+        {
+            set { _orderid = value; }
+            get { return _orderid; }
+        }
+        /// <summary>
+        /// 汇款人
+        /// </summary>
+        public string UserName
+        {
+            set { _username = value; }
+            get { return _username; }
+        }
+        /// <summary>
+        /// 汇款日期
+        /// </summary>
+        public DateTime? RemittanceDate
+        {
+            set { _remittancedate = value; }
+            get { return _remittancedate; }
+        }
+        /// <summary>
+        /// 汇款金额
+        /// </summary>
+        public decimal? RemittanceMoney
+        {
+            set { _remittancemoney = value; }
+            get { return _remittancemoney; }
+        }
+        /// <summary>
+        /// 汇入银行
+        /// </summary>
+        public int? RemintanceBank
+        {
+            set { _remintancebank = value; }
+            get { return _remintancebank; }
+        }
+        /// <summary>
+        /// 赠送点券
+        /// </summary>
+        public decimal? PresentTicket
+        {
+            set { _presentticket = value; }
+            get { return _presentticket; }
+        }
+        /// <summary>
+        /// 备注
+        /// </summary>
+        public string Remark
+        {
+            set { _remark = value; }
+            get { return _remark; }
+        }
+        /// <summary>
+        /// 通知方式
+        /// </summary>
+        public string InformMode
+        {
+            set { _informmode = value; }
+            get { return _informmode; }
+        }
+        /// <summary>
+        /// 录入时间
+        /// </summary>
+        public DateTime? NoteDate
+        {
+            set { _notedate = value; }
+            get { return _notedate; }
+        }
+        /// <summary>
+        /// 录入者
+        /// </summary>
+        public string NoteName
+        {
+            set { _notename = value; }
+            get { return _notename; }
+        }
+        #endregion Model
+
+        /// <summary>
+        /// DBNull leaves the property as it was. Some queries of this table select no PersistStatus
+        /// column, so it is read only when the row has one.
+        /// </summary>
+        protected void LoadFromRow(DataRow row)
+        {
+            if (!row["ID"].Equals(DBNull.Value))
+                this.ID = Convert.ToInt32(row["ID"]);
+            if (!row["OrderID"].Equals(DBNull.Value))
+                this.OrderID = Convert.ToString(row["OrderID"]);
+            if (!row["UserName"].Equals(DBNull.Value))
+                this.UserName = Convert.ToString(row["UserName"]);
+            if (!row["RemittanceDate"].Equals(DBNull.Value))
+                this.RemittanceDate = Convert.ToDateTime(row["RemittanceDate"]);
+            if (!row["RemittanceMoney"].Equals(DBNull.Value))
+                this.RemittanceMoney = Convert.ToDecimal(row["RemittanceMoney"]);
+            if (!row["RemintanceBank"].Equals(DBNull.Value))
+                this.RemintanceBank = Convert.ToInt32(row["RemintanceBank"]);
+            if (!row["PresentTicket"].Equals(DBNull.Value))
+                this.PresentTicket = Convert.ToDecimal(row["PresentTicket"]);
+            if (!row["Remark"].Equals(DBNull.Value))
+                this.Remark = Convert.ToString(row["Remark"]);
+            if (!row["InformMode"].Equals(DBNull.Value))
+                this.InformMode = Convert.ToString(row["InformMode"]);
+            if (!row["NoteDate"].Equals(DBNull.Value))
+                this.NoteDate = Convert.ToDateTime(row["NoteDate"]);
+            if (!row["NoteName"].Equals(DBNull.Value))
+                this.NoteName = Convert.ToString(row["NoteName"]);
+            if (row.Table.Columns.Contains("PersistStatus"))
+                this.PersistStatus = (ModelBase.EnumPersistStatus)row["PersistStatus"];
+        }
+    }
+}
