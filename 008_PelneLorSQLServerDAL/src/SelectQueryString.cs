@@ -6,8 +6,13 @@ using System.Web;
 
 namespace PelneLor.SQLServerDAL
 {
-    public class SelectQueryString
+    public class SelectQueryString : PelneLor.IDAL.ISelectQueryString
     {
+        DataTable PelneLor.IDAL.ISelectQueryString.GetRecord(string Eyes, string XmlName)
+        {
+            return GetRecord(Eyes, XmlName);
+        }
+
         /// <summary>
         /// 数据必须传到所选遇存储过程：PelneLor_GetCommonQuery
         /// </summary>
