@@ -90,7 +90,7 @@ GO
 /* 批量删除 4 一段时间: messages sent more than 30 days ago */
 CREATE PROCEDURE PelneLor_Manage_DeleteIDy
 AS
-DELETE FROM PelneLor_Manage WHERE NM_SendoutTime < DATEADD(day, -30, GETDATE())
+DELETE FROM PelneLor_Manage WHERE NM_SendoutTime < GETDATE() - 30
 GO
 
 /* 批量删除 5 清空所有 */
