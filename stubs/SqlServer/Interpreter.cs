@@ -26,6 +26,7 @@ sealed class Session : IDisposable
     public readonly Catalog Cat;
     public readonly SqliteConnection Db;
     public string Database = "PelneLor";
+    public Func<bool> Cancelled = () => false;
     readonly ISink Out;
     readonly Dictionary<string, TableInfo> temps = new(StringComparer.OrdinalIgnoreCase);
     int tranCount, dones;
@@ -80,7 +81,7 @@ sealed class Session : IDisposable
                 var f = new Frame { Proc = "sp_executesql" };
                 var decl = ps.Count > 1 ? ps[1].Value as string : null;
                 var defs = string.IsNullOrWhiteSpace(decl) ? new List<ParamDef>() : DeclaredParams(decl);
-                foreach (var p in ps.Skip(2))
+                foreach (var p in ps.Skip(2).Where(p => !p.Default || p.Output))
                 {
                     var d = defs.Find(x => x.Name.Equals(p.Name, StringComparison.OrdinalIgnoreCase))
                         ?? throw new SqlError(8178, $"The parameterized query expects the parameter '{p.Name}', which was not supplied.");
@@ -95,7 +96,7 @@ sealed class Session : IDisposable
             else
             {
                 var def = Cat.Procs.GetValueOrDefault(proc) ?? throw new SqlError(2812, $"Could not find stored procedure '{proc}'.");
-                var args = ps.Select(p => (p.Name, p.Value, p.Output)).ToList();
+                var args = ps.Select(p => (p.Name, p.Default && !p.Output ? (object)DBNull.Value : p.Value, p.Output)).ToList();
                 var (ret, outs) = CallProc(def, args, null);
                 Out.ReturnStatus(ret);
                 for (int i = 0; i < ps.Count; i++)
@@ -146,6 +147,7 @@ sealed class Session : IDisposable
     {
         foreach (var st in list)
         {
+            if (Cancelled()) throw new CancelledException();
             var r = Exec(st, f);
             if (r != Flow.Next) return r;
         }
@@ -157,9 +159,9 @@ sealed class Session : IDisposable
         switch (st)
         {
             case SelectStatement s: Select(s, f); break;
-            case InsertStatement i: Dml(f, Tok.CmdInsert, i.InsertSpecification.InsertSource is ExecuteInsertSource ? throw Unsupported(i) : new Translator(this, f), t => t.Insert(i.InsertSpecification)); break;
-            case UpdateStatement u: Dml(f, Tok.CmdUpdate, new Translator(this, f), t => t.Update(u.UpdateSpecification)); break;
-            case DeleteStatement d: Dml(f, Tok.CmdDelete, new Translator(this, f), t => t.Delete(d.DeleteSpecification)); break;
+            case InsertStatement i: Dml(f, Tok.CmdInsert, i.InsertSpecification.InsertSource is ExecuteInsertSource ? throw Unsupported(i) : i.WithCtesAndXmlNamespaces, t => t.Insert(i.InsertSpecification)); break;
+            case UpdateStatement u: Dml(f, Tok.CmdUpdate, u.WithCtesAndXmlNamespaces, t => t.Update(u.UpdateSpecification)); break;
+            case DeleteStatement d: Dml(f, Tok.CmdDelete, d.WithCtesAndXmlNamespaces, t => t.Delete(d.DeleteSpecification)); break;
             case DeclareVariableStatement d:
                 foreach (var v in d.Declarations)
                 {
@@ -192,9 +194,9 @@ sealed class Session : IDisposable
                 if (Cond(i.Predicate, f)) return Exec(i.ThenStatement, f);
                 return i.ElseStatement != null ? Exec(i.ElseStatement, f) : Flow.Next;
             case WhileStatement w:
-                for (int guard = 0; Cond(w.Predicate, f); guard++)
+                while (Cond(w.Predicate, f))
                 {
-                    if (guard > 1_000_000) throw new SqlError(50000, "WHILE loop ran too long.");
+                    if (Cancelled()) throw new CancelledException();
                     var r = Exec(w.Statement, f);
                     if (r == Flow.Break) break;
                     if (r == Flow.Return) return r;
@@ -270,7 +272,9 @@ sealed class Session : IDisposable
     void Select(SelectStatement s, Frame f)
     {
         var tr = new Translator(this, f);
+        var with = tr.With(s.WithCtesAndXmlNamespaces);
         var q = tr.Select(s.QueryExpression, null);
+        q.Sql = with + q.Sql;
         if (s.Into != null)
         {
             var name = s.Into.BaseIdentifier.Value;
@@ -310,9 +314,12 @@ sealed class Session : IDisposable
         Done(f, Tok.CmdSelect, n);
     }
 
-    void Dml(Frame f, ushort kind, Translator tr, Func<Translator, (string Sql, TableInfo Table)> build)
+    void Dml(Frame f, ushort kind, WithCtesAndXmlNamespaces with, Func<Translator, (string Sql, TableInfo Table)> build)
     {
+        var tr = new Translator(this, f);
+        var w = tr.With(with);
         var (sql, table) = build(tr);
+        sql = w + sql;
         using var cmd = Command(sql, tr.Params, f);
         int n = cmd.ExecuteNonQuery();
         rowCount = n;
@@ -391,7 +398,11 @@ sealed class Session : IDisposable
             else pd = i < def.Params.Count ? def.Params[i] : throw new SqlError(8144, $"Procedure or function {def.Name} has too many arguments specified.");
             if (output && !pd.Output) throw new SqlError(8162, $"The formal parameter \"{pd.Name}\" was not declared as an OUTPUT parameter, but the actual parameter passed in requested output.");
             bound[i] = pd;
-            if (value is DBNull && pd.Default != null) continue;
+            if (value is DBNull) // DEFAULT
+            {
+                if (pd.Default != null) continue;
+                throw new SqlError(201, $"Procedure or function '{def.Name}' expects parameter '{pd.Name}', which was not supplied.");
+            }
             pf.Vars[pd.Name] = new Var { Type = pd.Type, Value = Truncate(pd.Type, pd.Type.ToStored(value)) };
         }
         foreach (var pd in def.Params.Where(p => !pf.Vars.ContainsKey(p.Name)))
@@ -580,13 +591,14 @@ sealed class Session : IDisposable
 
     public static SqlError Map(SqliteException e)
     {
-        var m = e.Message;
+        var m = System.Text.RegularExpressions.Regex.Replace(e.Message, @"^SQLite Error \d+: '(.*)'\.?$", "$1", System.Text.RegularExpressions.RegexOptions.Singleline);
+        string Last() => m.Split(':').Last().Trim().Split('.').Last();
         if (m.Contains("UNIQUE constraint failed") || m.Contains("PRIMARY KEY"))
-            return new SqlError(2627, "Violation of PRIMARY KEY or UNIQUE KEY constraint. Cannot insert duplicate key. (" + m + ")", 14);
+            return new SqlError(2627, $"Violation of PRIMARY KEY constraint. Cannot insert duplicate key ({m}).", 14);
         if (m.Contains("NOT NULL constraint failed"))
-            return new SqlError(515, "Cannot insert the value NULL into column '" + m.Split('.').Last().Trim('\'', ' ') + "'; column does not allow nulls. INSERT fails.");
-        if (m.Contains("no such column")) return new SqlError(207, "Invalid column name '" + m.Split(':').Last().Trim().Trim('\'') + "'.");
-        if (m.Contains("no such table")) return new SqlError(208, "Invalid object name '" + m.Split(':').Last().Trim().Trim('\'') + "'.");
+            return new SqlError(515, $"Cannot insert the value NULL into column '{Last()}'; column does not allow nulls. INSERT fails.");
+        if (m.Contains("no such column")) return new SqlError(207, $"Invalid column name '{Last()}'.");
+        if (m.Contains("no such table")) return new SqlError(208, $"Invalid object name '{Last()}'.");
         if (m.Contains("database is locked") || m.Contains("busy")) return new SqlError(1222, "Lock request time out period exceeded.");
         return new SqlError(50000, m);
     }

@@ -33,8 +33,26 @@ sealed class Translator
     public static string Text(TSqlFragment f) => f.ScriptTokenStream == null ? f.GetType().Name :
         string.Concat(Enumerable.Range(f.FirstTokenIndex, f.LastTokenIndex - f.FirstTokenIndex + 1).Select(i => f.ScriptTokenStream[i].Text));
 
-    public TableInfo Table(SchemaObjectName n) =>
-        S.FindTable(n.BaseIdentifier.Value) ?? throw new SqlError(208, $"Invalid object name '{n.BaseIdentifier.Value}'.");
+    readonly Dictionary<string, TableInfo> ctes = new(StringComparer.OrdinalIgnoreCase);
+
+    public TableInfo Table(SchemaObjectName n) => (n.SchemaIdentifier == null ? ctes.GetValueOrDefault(n.BaseIdentifier.Value) : null)
+        ?? S.FindTable(n.BaseIdentifier.Value) ?? throw new SqlError(208, $"Invalid object name '{n.BaseIdentifier.Value}'.");
+
+    /// <summary>WITH name(cols) AS (query), ... (not recursive): the names become tables of this statement.</summary>
+    public string With(WithCtesAndXmlNamespaces w)
+    {
+        if (w == null) return "";
+        var parts = new List<string>();
+        foreach (var cte in w.CommonTableExpressions)
+        {
+            var q = Select(cte.QueryExpression, null);
+            var name = cte.ExpressionName.Value;
+            var cols = q.Columns.Select((c, i) => new ColumnInfo(cte.Columns.Count > i ? cte.Columns[i].Value : c.Name, c.Type)).ToList();
+            ctes[name] = new TableInfo { Name = name, SqliteName = Q(name), Columns = cols };
+            parts.Add($"{Q(name)}({string.Join(",", cols.Select(c => Q(c.Name)))}) AS ({q.Sql})");
+        }
+        return "WITH " + string.Join(", ", parts) + " ";
+    }
 
     string Var(string name)
     {
@@ -396,7 +414,8 @@ sealed class Translator
     {
         ColumnReferenceExpression c => c.MultiPartIdentifier.Identifiers[0].Value,
         StringLiteral s => s.Value,
-        _ => throw Unsupported(e)
+        IdentifierLiteral i => i.Value,
+        _ => throw new SqlError(155, $"'{Text(e)}' is not a recognized datepart option ({e.GetType().Name}).")
     };
 
     X Function(FunctionCall f, Scope sc)
@@ -488,6 +507,7 @@ sealed class Translator
     X Cast(X x, DataTypeReference dt, X? style, ScalarExpression src)
     {
         var t = SqlType.From(dt);
+        if (t.IsString && dt is SqlDataTypeReference { Parameters.Count: 0 }) t = t with { Length = 30 };
         string sql;
         if (t.IsInteger && t.Kind != TK.Bit) sql = x.Type.IsDate ? $"CAST(julianday({x.Sql}) - julianday('1900-01-01') AS INTEGER)" : $"CAST({x.Sql} AS INTEGER)";
         else if (t.Kind == TK.Bit) sql = $"t_tobit({x.Sql})";
@@ -501,7 +521,6 @@ sealed class Translator
                 : x.Type.IsInteger ? $"CAST({x.Sql} AS TEXT)"
                 : $"t_tostr({x.Sql},{(x.Type.Kind == TK.Decimal ? x.Type.Scale : x.Type.Kind is TK.Money or TK.SmallMoney ? 2 : -1)})";
             if (t.Length > 0) sql = $"substr({sql},1,{t.Length})";
-            if (dt is SqlDataTypeReference { Parameters.Count: 0 }) t = t with { Length = 30 };
         }
         else sql = x.Sql;
         return new X(sql, t);
