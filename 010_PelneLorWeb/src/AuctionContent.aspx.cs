@@ -8,7 +8,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using PelneLor.BLL;
 using PelneLor.Common;
-using PelneLor.Log;
 using PelneLor.Model;
 using PelneLor.TemplateAction;
 using AjaxPro;
@@ -34,7 +33,7 @@ namespace PelneLor.Web
         }
         protected string AuctionContents(string Shtml, string ProId)
         {
-            return PelneLor.TemplateAction.Product.AuctionContent(Shtml, ProId, 1);
+            return PelneLor.TemplateAction.PelneLor_Product.AuctionContent(Shtml, ProId, 1);
         }
 
         [AjaxPro.AjaxMethod]

@@ -2,7 +2,7 @@ using System;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using PelneLor.Common.WebPublic;
+using static PelneLor.Common.WebPublic;
 using PelneLor.TemplateAction;
 
 
@@ -10,7 +10,7 @@ namespace PelneLor.Web
 {
     public partial class BrandList : System.Web.UI.Page
     {
-        PelneLor.TemplateAction.Product tp = new TemplateAction.Product();
+        PelneLor.TemplateAction.PelneLor_Product tp = new TemplateAction.PelneLor_Product();
         PelneLor.Common.WebPublic str = new Common.WebPublic();
         protected void Page_Load(object sender, EventArgs e)
         {

@@ -14,7 +14,7 @@ namespace PelneLor.Web
     public partial class PointCard : System.Web.UI.Page
     {
         protected System.Web.UI.HtmlControls.HtmlForm form1;
-        Product tp = new Product();
+        PelneLor_Product tp = new PelneLor_Product();
         protected void Page_Load(object sender, EventArgs e)
         {
             if (Request.Form["Option"] != null && !Request.Form["Option"].Trim().Equals("") && Request.Form["OF"] != null && !Request.Form["OF"].Trim().Equals(""))

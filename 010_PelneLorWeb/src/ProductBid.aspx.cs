@@ -54,7 +54,7 @@ namespace PelneLor.Web
         /// <returns>返回替换内容数据</returns>
         protected string AuctionContents(string Shtml, string ProId)
         {
-            return (PelneLor.TemplateAction.Product.AuctionContent(Shtml, ProId,1));  
+            return (PelneLor.TemplateAction.PelneLor_Product.AuctionContent(Shtml, ProId,1));  
         }
         /// <summary>
         /// 判断是否登陆

@@ -37,7 +37,7 @@ namespace PelneLor.Web
                 {
                     String PI = Request.Form["PI"].Trim();
                     String proID = Request.Form["ProID"].Trim();
-                    String AppraiseStr = PelneLor_Info.Appraise("TitleOrCon", proID, Convert.ToInt32(PI));
+                    String AppraiseStr = Info.Appraise("TitleOrCon", proID, Convert.ToInt32(PI));
                     Response.Write(PelneLor_Common.AngloChinese(AppraiseStr));
                 }
                 Response.End();

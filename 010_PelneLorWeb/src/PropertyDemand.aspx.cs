@@ -13,7 +13,7 @@ namespace PelneLor.Web
 {
     public partial class PropertyDemand : System.Web.UI.Page
     {
-        private Product tp = new Product();
+        private PelneLor_Product tp = new PelneLor_Product();
         protected void Page_Load(object sender, EventArgs e)
         {
             if (Request.Form["Option"] != null && !Request.Form["Option"].Trim().Equals("") && Request.Form["OF"] != null && !Request.Form["OF"].Trim().Equals(""))

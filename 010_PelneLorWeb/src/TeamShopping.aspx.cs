@@ -1,13 +1,12 @@
 using System;
 using PelneLor.Common;
 using PelneLor.TemplateAction;
-using PelneLor.Web.UI;
 
 namespace PelneLor.Web
 {
     public partial class TeamShopping : System.Web.UI.Page
     {
-        PelneLor.TemplateAction.Product tp = new PelneLor.TemplateAction.Product();
+        PelneLor.TemplateAction.PelneLor_Product tp = new PelneLor.TemplateAction.PelneLor_Product();
         public static int typeid = 0;
         protected void Page_Load(object sender, EventArgs e)
         {
@@ -55,7 +54,7 @@ namespace PelneLor.Web
         private void MainContent(string OrderFiled, string PageIndex, string ClassId)
         {
          
-             Response.Write(tp.GroupBuy(OrderFiled, Convert.ToInt32(PageIndex), ClassId, TeamShopping.typeid));
+             Response.Write(PelneLor.TemplateAction.PelneLor_Product.GroupBuy(OrderFiled, Convert.ToInt32(PageIndex), ClassId, TeamShopping.typeid));
          }
 
 

@@ -17,7 +17,7 @@ namespace PelneLor.Web
     public class groupBuy : System.Web.UI.Page
     {
         protected System.Web.UI.HtmlControls.HtmlForm form1;
-        Pro_Brand pb = new PelneLor.BLL.Pro_Brand();
+        PelneLor.BLL.Pro_Brand pb = new PelneLor.BLL.Pro_Brand();
         PelneLor.BLL.Product pd = new PelneLor.BLL.Product();
         int proID = System.Convert.ToInt32(HttpContext.Current.Request.QueryString["ID"]);
         public string classID = "";

@@ -11,7 +11,7 @@ namespace PelneLor.Web
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-            PelneLor_Comment comm = new PelneLor_Comment();
+            PelneLor.BLL.PelneLor_Comment comm = new PelneLor.BLL.PelneLor_Comment();
 
             string action = Request.QueryString["act"];
             int cid = Convert.ToInt32(Request.QueryString["cmt_ID"]);

@@ -5,7 +5,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using PelneLor.BLL.Handler;
 using PelneLor.Common;
 using PelneLor.TemplateAction;
 namespace PelneLor.Web

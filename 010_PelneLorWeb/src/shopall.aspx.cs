@@ -1,5 +1,4 @@
 using System;
-using PelneLor.Web.UI;
 using System.Xml.XPath;
 using System.Data;
 using System.Text;

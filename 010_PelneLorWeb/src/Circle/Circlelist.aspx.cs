@@ -8,9 +8,7 @@ using System.Web.UI.HtmlControls;
 using PelneLor.BLL;
 using PelneLor.Model;
 using System.Collections.Generic;
-using ControlFactory.BasePage;
 using PelneLor.TemplateAction;
-using ControlFactory;
 using System.Text;
 
 namespace PelneLor.Web.Circle

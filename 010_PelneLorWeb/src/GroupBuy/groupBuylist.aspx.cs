@@ -16,7 +16,7 @@ namespace PelneLor.Web.GroupBuy
     public class groupBuylist : System.Web.UI.Page
     {
         public static int typeid = 0;
-        PelneLor.TemplateAction.Product tp = new PelneLor.TemplateAction.Product();
+        PelneLor.TemplateAction.PelneLor_Product tp = new PelneLor.TemplateAction.PelneLor_Product();
         protected void Page_Load(object sender, EventArgs e)
         {
             if (WebUtility.isNumeric(Request.Params["viewtype"]))
@@ -59,7 +59,7 @@ namespace PelneLor.Web.GroupBuy
         }
         void MainContent(string OrderFiled, string PageIndex, string ClassId)
         {
-            Response.Write(tp.GroupBuy(OrderFiled, Convert.ToInt32(PageIndex), ClassId, typeid));
+            Response.Write(PelneLor.TemplateAction.PelneLor_Product.GroupBuy(OrderFiled, Convert.ToInt32(PageIndex), ClassId, typeid));
         }
         void Commend()
         {

@@ -97,10 +97,10 @@ namespace PelneLor.Web.Membercenter
                 //判断是否存在此订单ID下的数据
                 if (items.Count > 0)
                 {
-                    foreach (CartItemInfo item in items)
+                    foreach (CartItemInfo cartItem in items)
                     {
 
-                        CartItemInfo Sitem = item;
+                        CartItemInfo Sitem = cartItem;
 
                         List<PelneLor.Model.LineItem> LItems = LBll.GetListByColumn("OrderId", orderId, "ProductID", Sitem.ProductId);
 

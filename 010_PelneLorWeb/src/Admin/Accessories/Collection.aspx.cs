@@ -6,7 +6,6 @@ using System.Web.UI.WebControls;
 using Shop.Web.UI;
 using PelneLor.Common;
 using PowerTree;
-using PelneLor.Web.Admin.ASCX;
 namespace PelneLor.Web.Admin.Accessories
 {
     public partial class Collection : System.Web.UI.Page

@@ -55,7 +55,7 @@ namespace PelneLor.Web.Admin.Article
         {
             if (ClassId != "" && action == "del")
             {
-                VelvilixChannelClass bll = new VelvilixChannelClass();
+                PelneLor.BLL.VelvilixChannelClass bll = new PelneLor.BLL.VelvilixChannelClass();
                 if (bll.DeleteChannelClass(ClassId) == 0)
                 {
                     HttpContext.Current.Response.Redirect(HttpContext.Current.Request.UrlReferrer.ToString());

@@ -17,18 +17,18 @@ namespace PelneLor.Web.Admin.Consumer
             if (!this.Page.IsPostBack)
             {
                 //配置参数
-                if (Common.WebUtility.isNumeric(Request.Params["memID"]) & !String.IsNullOrEmpty(Request.Params["memName"]))
+                if (PelneLor.Common.WebUtility.isNumeric(Request.Params["memID"]) & !String.IsNullOrEmpty(Request.Params["memName"]))
                 {
                     Button1.CommandArgument = Request.Params["memID"];  //会员ID
                     Button1.CommandName = Request.Params["memName"];    //会员名称
                 }
-                if (Common.WebUtility.isNumeric(Request.Params["ID"]) & Common.WebUtility.isNumeric(Request.Params["proID"]))
+                if (PelneLor.Common.WebUtility.isNumeric(Request.Params["ID"]) & PelneLor.Common.WebUtility.isNumeric(Request.Params["proID"]))
                 {
                     BindModelInfo(Convert.ToInt32(Request.Params["ID"]), Convert.ToInt32(Request.Params["proID"]));
                 }
                 else
                 {
-                    Common.alert.ShowAndBack(this.Page, "请选择对应的请求。");
+                    PelneLor.Common.alert.ShowAndBack(this.Page, "请选择对应的请求。");
                 }
 
 
@@ -63,7 +63,7 @@ namespace PelneLor.Web.Admin.Consumer
             }
             else
             {
-                Common.alert.ShowAndBack(this.Page, "数据为空.");
+                PelneLor.Common.alert.ShowAndBack(this.Page, "数据为空.");
 
             }
         }
@@ -73,7 +73,7 @@ namespace PelneLor.Web.Admin.Consumer
         {
             //取得当前状态
             string retstr = string.Empty;
-            if (Common.WebUtility.isNumeric(obj))
+            if (PelneLor.Common.WebUtility.isNumeric(obj))
             {
                 switch (Convert.ToInt32(obj.ToString()))
                 {
@@ -109,7 +109,7 @@ namespace PelneLor.Web.Admin.Consumer
         protected void Button1_Click(object sender, EventArgs e)
         {
             Button curBtn = (Button)sender;
-            int memID = Common.WebUtility.isNumeric(curBtn.CommandArgument) ? Convert.ToInt32(curBtn.CommandArgument) : 0;
+            int memID = PelneLor.Common.WebUtility.isNumeric(curBtn.CommandArgument) ? Convert.ToInt32(curBtn.CommandArgument) : 0;
             string memName = String.IsNullOrEmpty(curBtn.CommandName) ? "" : Convert.ToString(curBtn.CommandName);
             PelneLor.BLL.Shortnews newsbll = new BLL.Shortnews();
             Model.Shortnews newsmodel = new Model.Shortnews();
@@ -119,13 +119,13 @@ namespace PelneLor.Web.Admin.Consumer
             newsmodel.NM_SendoutTime = DateTime.Now;
             newsmodel.NM_Appearance = 1;
             newsmodel.NM_Read = 0;
-            newsmodel.NM_Headline = Common.WebUtility.replaceStr(TextBox2.Text.Trim());//邮件标题
+            newsmodel.NM_Headline = PelneLor.Common.WebUtility.replaceStr(TextBox2.Text.Trim());//邮件标题
             newsmodel.NM_Text = Server.HtmlEncode(TextBox1.Text.Trim());
             //新建
             try
             {
                 newsbll.Create(newsmodel);
-                Common.alert.ShowAndBack(this.Page, "你的邮件已经发送成功.");
+                PelneLor.Common.alert.ShowAndBack(this.Page, "你的邮件已经发送成功.");
             }
             catch (SystemException ex)
             {

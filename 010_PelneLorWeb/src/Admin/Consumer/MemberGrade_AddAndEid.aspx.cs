@@ -86,7 +86,7 @@ namespace PelneLor.Web.Admin.Consumer
                 }
                 else
                 {
-                    Common.alert.show("上传失败！" + path);
+                    PelneLor.Common.alert.show("上传失败！" + path);
                 }
             }
             else

@@ -30,6 +30,8 @@ namespace PelneLor.Web.Admin.Consumer
 
         protected global::System.Web.UI.WebControls.RadioButtonList rbTheWther;
 
+        protected global::System.Web.UI.WebControls.FileUpload FileUpload1;
+
         protected global::System.Web.UI.WebControls.Label Label1;
     }
 }

@@ -7,7 +7,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using Shop.Web.UI;
 using PowerTree;
-using PelneLor.Web.Admin.ASCX;
 namespace PelneLor.Web.Admin.Consumer
 {
     public partial class PayoutMoney : System.Web.UI.Page

@@ -4,7 +4,6 @@ using System.Web;
 using PelneLor.BLL;
 using PelneLor.Common;
 using PowerTree;
-using PelneLor.Web.Admin.ASCX;
 
 namespace PelneLor.Web.Admin.Consumer
 {

@@ -6,7 +6,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using PelneLor.BLL;
-using ControlFactory;
 using PelneLor.Web.Admin.Control;
 
 namespace PelneLor.Web.Admin.GarreNix

@@ -9,7 +9,7 @@ namespace PelneLor.Web.Admin.Masterpage
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-            if (PowerTree.AdministrorManager.Get() == null)
+            if (string.IsNullOrEmpty(PowerTree.AdministrorManager.Get().AdminName))
             {  
                 alert.RedirectUrl("../Default.aspx");
             }

@@ -14,7 +14,7 @@ public partial class PagesMian : System.Web.UI.MasterPage
 {
 protected void Page_Load(object sender, EventArgs e)
     {
-        if (AdministrorManager.Get() == null)
+        if (string.IsNullOrEmpty(AdministrorManager.Get().AdminName))
         {
             alert.RedirectUrl("../Default.aspx");
         }

@@ -23,7 +23,7 @@ namespace PelneLor.Web.Admin.Orders
         protected void Page_Load(object sender, EventArgs e)
         {
 
-            if (PowerTree.AdministrorManager.Get() == null)
+            if (string.IsNullOrEmpty(PowerTree.AdministrorManager.Get().AdminName))
             {
                 Response.Redirect("../index.aspx", true);
             }

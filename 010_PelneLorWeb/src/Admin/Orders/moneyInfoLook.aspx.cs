@@ -8,7 +8,7 @@ using System.Web.UI.HtmlControls;
 using PelneLor.BLL;
 using PelneLor.Common;
 using PelneLor.Model;
-using PelneLor.Common.StatuEnum;
+using static PelneLor.Common.StatuEnum;
 
 namespace PelneLor.Web.Admin.Orders
 {

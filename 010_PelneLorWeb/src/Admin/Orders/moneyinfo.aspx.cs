@@ -24,7 +24,7 @@ namespace PelneLor.Web.Admin.Orders
         public static string orderID = "";
         protected void Page_Load(object sender, EventArgs e)
         {
-            if (AdministrorManager.Get() == null)
+            if (string.IsNullOrEmpty(AdministrorManager.Get().AdminName))
             {
                 Response.Redirect("../index.aspx", true);
             }

@@ -12,7 +12,7 @@ using PelneLor.BLL;
 using PelneLor.Common;
 using PelneLor.Model;
 using System.Text.RegularExpressions;
-using PelneLor.Common.StatuEnum;
+using static PelneLor.Common.StatuEnum;
 using Shop.Web.UI;
 using PowerTree;
 

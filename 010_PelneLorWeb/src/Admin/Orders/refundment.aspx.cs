@@ -119,7 +119,7 @@ namespace PelneLor.Web.Admin.Orders
             decimal txt = Convert.ToDecimal(this.TextBox4.Text.Trim());
             if (txt > (remiPrice + paymPrice + prepPrice))
             {
-                Common.alert.ShowAndRedirectgo(this, "退订订单金额不能大于已付款金额！", "refundment.aspx?OrderID=" + orderId);
+                PelneLor.Common.alert.ShowAndRedirectgo(this, "退订订单金额不能大于已付款金额！", "refundment.aspx?OrderID=" + orderId);
             }
             else
             {

@@ -17,7 +17,7 @@ namespace PelneLor.Web.Admin.Orders
         protected System.Web.UI.HtmlControls.HtmlForm form1;
         protected System.Web.UI.WebControls.Repeater Repeater4;
 
-        OrderTransfer tranBll = new OrderTransfer();
+        PelneLor.BLL.OrderTransfer tranBll = new PelneLor.BLL.OrderTransfer();
         public static string orderId = "";
         protected void Page_Load(object sender, EventArgs e)
         {

@@ -9,6 +9,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Text;
 using PelneLor.Common;
+using ImageAlign = PelneLor.Common.ImageAlign;
 using PelneLor.Model;
 using PelneLor.BLL;
 

@@ -30,7 +30,7 @@ namespace PelneLor.Web.Admin.Product
                 bp.PageError("对不起，你没有修改商品的权限！", "../index.aspx");
             }
 
-            PageNavigator1.OnPageChange += new Control.PageChangeHandler(PageNavigator1_PageChange);
+            PageNavigator1.OnPageChange += new Admin.Control.PageChangeHandler(PageNavigator1_PageChange);
 
             if (Request["act"] == "del" && !string.IsNullOrEmpty(Request["OOS_ID"]))
             {
@@ -67,7 +67,7 @@ namespace PelneLor.Web.Admin.Product
         protected void StartLoad(int PageIndex)
         {
             int TotalCount = 0, Pages = 0;
-            List<PelneLor.Model.PelneLor_OutOfStock> QuestionList = BLL.GetList("", PageIndex, PageSet.PageSize, ref TotalCount, ref Pages);
+            List<PelneLor.Model.PelneLor_OutOfStock> QuestionList = BLL.GetList("", PageIndex, PageSet.PageSize, out TotalCount, out Pages);
 
             PageNavigator1.PageCount = Pages;
             PageNavigator1.PageIndex = PageIndex;

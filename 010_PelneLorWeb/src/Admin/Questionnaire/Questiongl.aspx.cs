@@ -11,7 +11,7 @@ namespace PelneLor.Web.Admin.Questionnaire
         protected void Page_Load(object sender, EventArgs e)
         {
             string strID = Request.QueryString["ID"];
-            QuestionList q = new QuestionList();
+            PelneLor.BLL.QuestionList q = new PelneLor.BLL.QuestionList();
             string s = q.GetId(Convert.ToInt32(strID)).QuestionDiscription;
             if (Request.QueryString["SurveyID"] == "1" || Request.QueryString["SurveyID"] == "2")
             {
@@ -104,7 +104,7 @@ namespace PelneLor.Web.Admin.Questionnaire
         {
             string strID = Request.QueryString["ID"];
             string sid = Request.QueryString["SurveyID"];
-            QuestionList q = new QuestionList();
+            PelneLor.BLL.QuestionList q = new PelneLor.BLL.QuestionList();
             if(Request.QueryString["SurveyID"]=="1"||Request.QueryString["SurveyID"]=="2")
             { 
 
@@ -129,7 +129,7 @@ namespace PelneLor.Web.Admin.Questionnaire
                         strDiscription = strDiscription + "|" + itemname;
                     }
                 }
-                QuestionList q2 = new QuestionList();
+                PelneLor.BLL.QuestionList q2 = new PelneLor.BLL.QuestionList();
                 q2.Amend(Convert.ToInt32(strID), "QuestionDiscription", strDiscription);
             }
 

@@ -10,7 +10,6 @@ using System.Text;
 using PelneLor.Common;
 using PelneLor.BLL;
 using PelneLor.Model;
-using PelneLor.Log;
 using PelneLor.SQLServerDAL;
 
 namespace PelneLor.Web.Admin.WebsiteInstall

@@ -7,7 +7,7 @@ using PowerTree;
 using PowerTree.PowerPanel;
 using Shop.Web.UI;
 using PelneLor.Common;
-using PelneLor.Common.WebPublic;
+using static PelneLor.Common.WebPublic;
 
 
 namespace PelneLor.Web.Admin.WebsiteInstall

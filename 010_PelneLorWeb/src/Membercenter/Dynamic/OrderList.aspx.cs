@@ -10,7 +10,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using PelneLor.BLL;
 using PelneLor.Common;
-using PelneLor.Common.StatuEnum;
+using static PelneLor.Common.StatuEnum;
 using PelneLor.DBUtility;
 using PelneLor.Model;
 using PelneLor.Web.Admin.Control;

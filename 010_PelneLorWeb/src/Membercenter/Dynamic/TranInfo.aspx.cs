@@ -19,7 +19,7 @@ namespace PelneLor.Web.Membercenter.Dynamic
 		protected HtmlForm form1;
 		protected Repeater Repeater4;
 		public static string orderId = "";
-		OrderTransfer tranBll = new OrderTransfer();
+		PelneLor.BLL.OrderTransfer tranBll = new PelneLor.BLL.OrderTransfer();
 
 		protected void Page_Load(object sender, EventArgs e)
 		{

@@ -22,7 +22,7 @@ namespace PelneLor.Web.Membercenter.Dynamic
                     Response.End();
                 }
                 string tmpUrl = "";
-                Orders bll = new Orders();
+                PelneLor.BLL.Orders bll = new PelneLor.BLL.Orders();
                 string id = WebPublic.InputTexts(Request.QueryString["OrdersID"]);
                 PelneLor.Model.Orders model = bll.GetId(id);
                 if (model != null)

@@ -5,7 +5,7 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using PelneLor.Common.WebPublic;
+using static PelneLor.Common.WebPublic;
 
 namespace PelneLor.Web.configuration.system
 {
