@@ -23,7 +23,7 @@ build_if_changed() {
         dotnet build "$2" -nologo -v q
     fi
 }
-build_if_changed 010_PelneLorWeb/src/bin/PelneLor.Web.dll PelneLor.sln .
+build_if_changed 010_PelneLorWeb/src/bin/PelneLor.Web.dll 010_PelneLorWeb/PelneLorWeb.csproj .
 sql_dll=$(dotnet msbuild stubs/SqlServer/SqlServer.csproj -nologo -getProperty:TargetPath)
 build_if_changed "$sql_dll" stubs/SqlServer/SqlServer.csproj stubs/SqlServer
 

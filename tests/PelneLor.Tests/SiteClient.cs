@@ -1,0 +1,109 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Text.RegularExpressions;
+
+namespace PelneLor.Tests
+{
+    /// <summary>
+    /// A browser-like client of the started site (PELNELOR_URL, default http://127.0.0.1:8080/): it keeps the
+    /// cookies (session), follows redirects and posts a page's form back with the page's hidden fields.
+    /// </summary>
+    public class SiteClient
+    {
+        public static readonly Uri Root = new Uri(Environment.GetEnvironmentVariable("PELNELOR_URL") ?? "http://127.0.0.1:8080/");
+
+        private readonly CookieContainer cookies = new CookieContainer();
+
+        /// <summary>Address of the last response, after redirects.</summary>
+        public Uri Url { get; private set; }
+
+        /// <summary>Body of the last response (also of an error response).</summary>
+        public string Html { get; private set; }
+
+        public string Get(string path)
+        {
+            return Send(new Uri(Root, path), null);
+        }
+
+        /// <summary>Posts the last page's form: its hidden fields plus the given fields (full control names).</summary>
+        public string PostBack(IDictionary<string, string> fields)
+        {
+            StringBuilder body = new StringBuilder();
+            foreach (Match input in Regex.Matches(Html, "<input[^>]*type=\"hidden\"[^>]*>"))
+            {
+                string name = Regex.Match(input.Value, "name=\"([^\"]*)\"").Groups[1].Value;
+                if (!fields.ContainsKey(name))
+                    Append(body, name, WebUtility.HtmlDecode(Regex.Match(input.Value, "value=\"([^\"]*)\"").Groups[1].Value));
+            }
+            foreach (KeyValuePair<string, string> field in fields)
+                Append(body, field.Key, field.Value);
+            return Send(Url, body.ToString());
+        }
+
+        public string Cookie(string name)
+        {
+            Cookie cookie = cookies.GetCookies(Root)[name];
+            return cookie == null ? null : cookie.Value;
+        }
+
+        /// <summary>
+        /// Signs in at Admin/Default.aspx. The check code is the one the check-code image of this session
+        /// hands the browser in the CheckCode cookie.
+        /// </summary>
+        public string SignInAdmin(string user, string password)
+        {
+            Get("Admin/Default.aspx");
+            Uri loginUrl = Url;
+            string loginPage = Html;
+            Get("Admin/tools/checkcode.aspx");
+            Url = loginUrl;
+            Html = loginPage;
+            return PostBack(new Dictionary<string, string>
+            {
+                { "userloginname", user }, { "userloginpwd", password }, { "txtCheckCode", Cookie("CheckCode") },
+                { "login.x", "1" }, { "login.y", "1" }
+            });
+        }
+
+        private static void Append(StringBuilder body, string name, string value)
+        {
+            if (body.Length > 0) body.Append('&');
+            body.Append(Uri.EscapeDataString(name)).Append('=').Append(Uri.EscapeDataString(value ?? ""));
+        }
+
+        private string Send(Uri url, string form)
+        {
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
+            request.CookieContainer = cookies;
+            request.AllowAutoRedirect = true;
+            if (form != null)
+            {
+                byte[] data = Encoding.UTF8.GetBytes(form);
+                request.Method = "POST";
+                request.ContentType = "application/x-www-form-urlencoded; charset=utf-8";
+                request.ContentLength = data.Length;
+                using (Stream s = request.GetRequestStream())
+                    s.Write(data, 0, data.Length);
+            }
+            HttpWebResponse response;
+            try
+            {
+                response = (HttpWebResponse)request.GetResponse();
+            }
+            catch (WebException ex) when (ex.Response != null)
+            {
+                response = (HttpWebResponse)ex.Response;
+            }
+            using (response)
+            using (StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
+            {
+                Url = response.ResponseUri;
+                Html = reader.ReadToEnd();
+            }
+            return Html;
+        }
+    }
+}
