@@ -24,7 +24,7 @@ namespace PelneLor.SQLServerDAL
             sql += "Values(";
             sql += "@UserType, @UserName, @PassWord,@UQuestion,@USolution,@UEmail,@UCeateDate,@UState) Select scope_IDENTITY() ";
             SqlParameter[] paras = (SqlParameter[])ValueParas(uc);
-            return Convert.ToInt32(SqlHelper.ExecuteScalar(PelneLor.Common.Configuration.ConnectionString, CommandType.Text, sql, paras));
+            return Convert.ToInt32(SqlHelper.ExecuteScalar(Configuration.ConnectionString, CommandType.Text, sql, paras));
         }
         #endregion
 
@@ -38,7 +38,7 @@ namespace PelneLor.SQLServerDAL
             sql = "Delete From [PelneLor_UserCommon] " + UpdateWhereSequel;
             SqlParameter[] parameters = { new SqlParameter("@UID", id) };
             parameters[0].DbType = System.Data.DbType.Int32;
-            return Convert.ToInt32(SqlHelper.ExecuteScalar(PelneLor.Common.Configuration.ConnectionString, CommandType.Text, sql, parameters));
+            return Convert.ToInt32(SqlHelper.ExecuteScalar(Configuration.ConnectionString, CommandType.Text, sql, parameters));
         }
         #endregion
 
@@ -51,7 +51,7 @@ namespace PelneLor.SQLServerDAL
             string sql = "Update [PelneLor_UserCommon] set ";
             sql += "[UserType] =@UserType,[UserName] =@UserName ,[PassWord] =@PassWord ,[UQuestion]=@UQuestion ,[USolution] =@USolution ,[UEmail] =@UEmail ,[UCeateDate] =@UCeateDate,[UUpdate] =@UUpdate,[UState]=@UState";
             sql += UpdateWhereSequel;
-            return Convert.ToInt32(SqlHelper.ExecuteScalar(PelneLor.Common.Configuration.ConnectionString, CommandType.Text, sql, (SqlParameter[])ValueParas(uc)));
+            return Convert.ToInt32(SqlHelper.ExecuteScalar(Configuration.ConnectionString, CommandType.Text, sql, (SqlParameter[])ValueParas(uc)));
         }
         /// <summary>
         /// 修改某个字段值(ap_UserCommon)
@@ -67,7 +67,7 @@ namespace PelneLor.SQLServerDAL
                 new SqlParameter("@Value",value),
 				new SqlParameter("@UID",uID)
 			};
-            return Convert.ToInt32(SqlHelper.ExecuteScalar(PelneLor.Common.Configuration.ConnectionString, CommandType.Text, sql, paras));
+            return Convert.ToInt32(SqlHelper.ExecuteScalar(Configuration.ConnectionString, CommandType.Text, sql, paras));
         }
         #endregion
 
@@ -91,7 +91,7 @@ namespace PelneLor.SQLServerDAL
             parameters[0].DbType = System.Data.DbType.String;
             parameters[1].DbType = System.Data.DbType.String;
 
-            DataSet ds = SqlHelper.ExecuteDataSet(PelneLor.Common.Configuration.ConnectionString, CommandType.Text, strSql.ToString(), parameters);
+            DataSet ds = SqlHelper.ExecuteDataSet(Configuration.ConnectionString, CommandType.Text, strSql.ToString(), parameters);
             if (ds.Tables[0].Rows.Count > 0)
             {
                 uc = new PelneLor.Model.UserCommon(ds.Tables[0].Rows[0]);
@@ -115,7 +115,7 @@ namespace PelneLor.SQLServerDAL
             parameters[0].DbType = System.Data.DbType.String;
             parameters[1].DbType = System.Data.DbType.String;
             parameters[2].DbType = System.Data.DbType.String;
-            DataTable dt = SqlHelper.ExecuteDataSet(PelneLor.Common.Configuration.ConnectionString, CommandType.Text, strSql.ToString(), parameters).Tables[0];
+            DataTable dt = SqlHelper.ExecuteDataSet(Configuration.ConnectionString, CommandType.Text, strSql.ToString(), parameters).Tables[0];
             foreach (DataRow row in dt.Rows)
             {
                 cols.Add(new PelneLor.Model.UserCommon(row));
@@ -135,7 +135,7 @@ namespace PelneLor.SQLServerDAL
             strSql.Append("where dbo.PelneLor_UserCommon.UserName=@UserName");
             SqlParameter[] parameters = { new SqlParameter("@UserName", (object)UserName ?? string.Empty) };
             parameters[0].DbType = System.Data.DbType.String;
-            return SqlHelper.ExecuteReader(PelneLor.Common.Configuration.ConnectionString, CommandType.Text, strSql.ToString(), parameters);
+            return SqlHelper.ExecuteReader(Configuration.ConnectionString, CommandType.Text, strSql.ToString(), parameters);
         }
         /// <summary>
         /// 获取会员信息
@@ -146,7 +146,7 @@ namespace PelneLor.SQLServerDAL
             strSql.Append("select dbo.PelneLor_UserCommon.UserName,dbo.PelneLor_UserCommon.UEmail,dbo.PelneLor_UserCommon.UCeateDate,dbo.PelneLor_UserCommon.UserType,dbo.PelneLor_UserCommon.UUpdate,dbo.PelneLor_UserCommon.USolution,dbo.PelneLor_UserCommon.UQuestion,dbo.PelneLor_MemberInfo.* from ");
             strSql.Append("dbo.PelneLor_UserCommon inner join dbo.PelneLor_MemberInfo on dbo.PelneLor_UserCommon.UID=dbo.PelneLor_MemberInfo.UID ");
             strSql.Append("where dbo.PelneLor_UserCommon.UID='" + UID + "'");
-            return SqlHelper.ExecuteReader(PelneLor.Common.Configuration.ConnectionString, CommandType.Text, strSql.ToString());
+            return SqlHelper.ExecuteReader(Configuration.ConnectionString, CommandType.Text, strSql.ToString());
         }
         #endregion
 
@@ -160,7 +160,7 @@ namespace PelneLor.SQLServerDAL
             uc.UID = uID;
             string sql = SelectSequel + UpdateWhereSequel;
             SqlParameter[] paras = { new SqlParameter("@UID", uID) };
-            DataSet ds = SqlHelper.ExecuteDataSet(PelneLor.Common.Configuration.ConnectionString, CommandType.Text, sql, paras);
+            DataSet ds = SqlHelper.ExecuteDataSet(Configuration.ConnectionString, CommandType.Text, sql, paras);
             if (ds.Tables[0].Rows.Count == 0) return uc;
             uc.LoadFromRow(ds.Tables[0].Rows[0]);
             return uc;
@@ -173,7 +173,7 @@ namespace PelneLor.SQLServerDAL
         /// </summary>
         public List<PelneLor.Model.UserCommon> GetAll()
         {
-            DataTable dt = SqlHelper.ExecuteDataSet(PelneLor.Common.Configuration.ConnectionString, CommandType.Text, new PelneLor.SQLServerDAL.UserCommon().SelectSequel).Tables[0];
+            DataTable dt = SqlHelper.ExecuteDataSet(Configuration.ConnectionString, CommandType.Text, new PelneLor.SQLServerDAL.UserCommon().SelectSequel).Tables[0];
             return LoadListFromDataTable(dt.DefaultView);
         }
 
@@ -184,7 +184,7 @@ namespace PelneLor.SQLServerDAL
         {
             string sql = new PelneLor.SQLServerDAL.UserCommon().SelectSequel + " Where [" + QuoteName(columnName) + "] =@Value ";
             SqlParameter[] paras = { new SqlParameter("@Value", value) };
-            DataTable dt = SqlHelper.ExecuteDataSet(PelneLor.Common.Configuration.ConnectionString, CommandType.Text, sql, paras).Tables[0];
+            DataTable dt = SqlHelper.ExecuteDataSet(Configuration.ConnectionString, CommandType.Text, sql, paras).Tables[0];
             return LoadListFromDataTable(dt.DefaultView);
         }
 
@@ -196,7 +196,7 @@ namespace PelneLor.SQLServerDAL
             string sql = new PelneLor.SQLServerDAL.UserCommon().SelectSequel;
             sql = sql + " Where [UID]= [UID] and [" + QuoteName(columnName) + "] =@Value and [" + QuoteName(columnName1) + "] =@Value1";
             SqlParameter[] paras = { new SqlParameter("@Value", value), new SqlParameter("@Value1", value1) };
-            DataTable dt = SqlHelper.ExecuteDataSet(PelneLor.Common.Configuration.ConnectionString, CommandType.Text, sql, paras).Tables[0];
+            DataTable dt = SqlHelper.ExecuteDataSet(Configuration.ConnectionString, CommandType.Text, sql, paras).Tables[0];
             return LoadListFromDataTable(dt.DefaultView);
         }
 

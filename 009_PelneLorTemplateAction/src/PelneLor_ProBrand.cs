@@ -102,7 +102,7 @@ namespace PelneLor.TemplateAction
             //取得产品类别得出产品类别,绑定品牌
             if (ProCId != String.Empty && ProCId!="0")
             {
-                PelneLor.BLL.Pro_Categories Bllmodel = new Pro_Categories();
+                PelneLor.BLL.Pro_Categories Bllmodel = new PelneLor.BLL.Pro_Categories();
                 string Weher="";
                 Weher = " ProC_ID = '" + SqlEscape(ProCId) +"'";
                 List<PelneLor.Model.Pro_Categories> MoldeList = Bllmodel.GetList(Weher);

@@ -16,7 +16,7 @@ namespace PelneLor.TemplateAction
     /// <summary>
     ///  产品相关模板方法
     /// </summary>
-    public class PelneLor_Product
+    public partial class PelneLor_Product
     {
         //*********************************会员折扣**********
         /// <summary>

@@ -15,7 +15,6 @@ using PelneLor.DBUtility;
 using PelneLor.BLL.FenleTro;
 using PelneLor.Web.YXCompanyGroup;
 using PelneLor.Web.Common;
-using PelneLor.Web.ProfileCommon;
 
 
 namespace PelneLor.TemplateAction

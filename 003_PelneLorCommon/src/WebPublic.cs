@@ -1,0 +1,124 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using System.Security.Cryptography;
+using System.Text;
+using System.Web;
+using System.Web.UI;
+using PelneLor.DBUtility;
+
+namespace PelneLor.Common
+{
+    /// <summary>
+    /// 页面公用方法：字符串截取、输入过滤、加密、提示框、客户端地址、数据库备份
+    /// </summary>
+    public class WebPublic
+    {
+        #region 字符串处理
+
+        /// <summary>
+        /// 截取字符串到指定长度
+        /// </summary>
+        public static string SetLen(object str, int len)
+        {
+            string s = str == null ? string.Empty : str.ToString();
+            return s.Length > len ? s.Substring(0, len) : s;
+        }
+
+        /// <summary>
+        /// 截取字符串到指定长度，超出部分以“...”结尾
+        /// </summary>
+        public string SetLenEnd(string str, int len)
+        {
+            if (string.IsNullOrEmpty(str))
+                return string.Empty;
+            return str.Length > len ? str.Substring(0, len) + "..." : str;
+        }
+
+        /// <summary>
+        /// 过滤输入：去首尾空格，尖括号转义，单引号加倍
+        /// </summary>
+        public static string InputTexts(string text)
+        {
+            if (string.IsNullOrEmpty(text))
+                return string.Empty;
+            return text.Trim().Replace("<", "&lt;").Replace(">", "&gt;").Replace("'", "''");
+        }
+
+        /// <summary>
+        /// 过滤输入（同 InputTexts）
+        /// </summary>
+        public string InputText(string text)
+        {
+            return InputTexts(text);
+        }
+
+        /// <summary>
+        /// MD5 加密（大写十六进制）；is16 为 true 时取 32 位结果的中间 16 位
+        /// </summary>
+        public static string MD5(string str, bool is16)
+        {
+            byte[] hash;
+            using (MD5 md5 = System.Security.Cryptography.MD5.Create())
+            {
+                hash = md5.ComputeHash(Encoding.UTF8.GetBytes(str ?? string.Empty));
+            }
+            StringBuilder sb = new StringBuilder();
+            foreach (byte b in hash)
+                sb.Append(b.ToString("X2"));
+            return is16 ? sb.ToString().Substring(8, 16) : sb.ToString();
+        }
+
+        #endregion
+
+        #region 页面
+
+        /// <summary>
+        /// 弹出提示框
+        /// </summary>
+        public static void WebMessageBox(Page page, string message)
+        {
+            page.ClientScript.RegisterStartupScript(page.GetType(), "WebMessageBox",
+                "alert('" + HttpUtility.JavaScriptStringEncode(message ?? string.Empty) + "');", true);
+        }
+
+        /// <summary>
+        /// 取得客户端 IP 地址
+        /// </summary>
+        public static string GetIP()
+        {
+            HttpRequest request = HttpContext.Current.Request;
+            string ip = request.ServerVariables["HTTP_X_FORWARDED_FOR"];
+            if (string.IsNullOrEmpty(ip))
+                ip = request.ServerVariables["REMOTE_ADDR"];
+            if (string.IsNullOrEmpty(ip))
+                ip = request.UserHostAddress;
+            return ip;
+        }
+
+        #endregion
+
+        #region 数据库备份
+
+        /// <summary>
+        /// 把当前数据库备份到指定文件，成功返回 true
+        /// </summary>
+        public static bool DbBackup(string fileName)
+        {
+            try
+            {
+                string dbName = new SqlConnectionStringBuilder(SqlHelper.ConnectionStringLocalTransaction).InitialCatalog;
+                SqlParameter[] parms = { new SqlParameter("@File", fileName) };
+                SqlHelper.ExecuteNonQuery(SqlHelper.ConnectionStringLocalTransaction, CommandType.Text,
+                    "BACKUP DATABASE [" + dbName.Replace("]", "]]") + "] TO DISK = @File WITH INIT", parms);
+                return true;
+            }
+            catch
+            {
+                return false;
+            }
+        }
+
+        #endregion
+    }
+}
