@@ -17,7 +17,7 @@ namespace PelneLor.TemplateAction
     /// <summary>
     /// Info 的摘要说明
     /// </summary>
-    public class Info
+    public partial class Info
     {
         /// <summary>
         /// 文章评论

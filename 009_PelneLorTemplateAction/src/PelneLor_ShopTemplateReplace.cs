@@ -153,14 +153,14 @@ namespace PelneLor.TemplateAction
                                 break;
                             //热门品牌
                             case "ProBrandList":
-                                updateTemp = updateTemp.Replace(matchstr, ProBrand.ProBrandList(Convert.ToString(strTagIDArray[0]), Convert.ToInt32(strTagIDArray[1]), Convert.ToString(strTagIDArray[2]), Convert.ToString(strTagIDArray[3])));
+                                updateTemp = updateTemp.Replace(matchstr, PelneLor_ProBrand.ProBrandList(Convert.ToString(strTagIDArray[0]), Convert.ToInt32(strTagIDArray[1]), Convert.ToString(strTagIDArray[2]), Convert.ToString(strTagIDArray[3])));
                                 break;
                             //商城箱式分类
                             case "shopxs":
                                 updateTemp = updateTemp.Replace(matchstr, shop.shopxs(Convert.ToInt32(strTagIDArray[0])));
                                 break;
                             case "PelneLor_ClassForSearch":
-                                updateTemp = updateTemp.Replace(matchstr.Trim(), PelneLor_ProClass.PelneLor_ClassForSearch(Convert.ToInt32(strTagIDArray[0])));
+                                updateTemp = updateTemp.Replace(matchstr.Trim(), Shop_dynamicTag.PelneLor_ClassForSearch(Convert.ToInt32(strTagIDArray[0])));
                                 break;
                             //商品通用分页
                             case "ShopProductCommunalss":

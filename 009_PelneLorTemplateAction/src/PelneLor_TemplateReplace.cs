@@ -115,13 +115,13 @@ namespace PelneLor.TemplateAction
                                 _sb = _sb.Replace(str0.Trim(), PelneLor_Other.PelneLor_chakan(Convert.ToInt32(HttpContext.Current.Request.QueryString["ID"])));
                                 break;
                             case "ProCategorise":
-                                _sb = _sb.Replace(str0.Trim(), PelneLor_ProClass.ProCategorise(Convert.ToString(tagattri[0]), Convert.ToString(tagattri[1])));
+                                _sb = _sb.Replace(str0.Trim(), ProCategories.ProCategorise(Convert.ToString(tagattri[0]), Convert.ToString(tagattri[1])));
                                 break;
                             case "ProCategoriseOne":
-                                _sb = _sb.Replace(str0.Trim(), PelneLor_ProClass.ProClass(Convert.ToInt32(HttpContext.Current.Request.QueryString["ID"])));
+                                _sb = _sb.Replace(str0.Trim(), ProCategories.ProClass(Convert.ToInt32(HttpContext.Current.Request.QueryString["ID"])));
                                 break;
                             case "ProCategoriseOneo":
-                                _sb = _sb.Replace(str0.Trim(), PelneLor_ProClass.ProClass(0));
+                                _sb = _sb.Replace(str0.Trim(), ProCategories.ProClass(0));
                                 break;
                             case "ProductCommunal":
                                 _sb = _sb.Replace(str0.Trim(), PelneLor_Product.ProductCommunal(Convert.ToString(tagattri[0]), Convert.ToString(tagattri[1]), Convert.ToInt32(tagattri[2]), Convert.ToString(tagattri[3])));
@@ -165,7 +165,7 @@ namespace PelneLor.TemplateAction
                                 _sb = _sb.Replace(str0.Trim(), PelneLor_Product.ProductList(Convert.ToString(tagattri[0]), Convert.ToString(tagattri[1]), Convert.ToInt32(tagattri[2]), Convert.ToString(tagattri[3])));
                                 break;
                             case "PelneLor_ComnentOn":
-                                _sb = _sb.Replace(str0.Trim(), PelneLor_Info.Appraise(Convert.ToString(tagattri[0]), "", Convert.ToInt32(tagattri[1])));
+                                _sb = _sb.Replace(str0.Trim(), Info.Appraise(Convert.ToString(tagattri[0]), "", Convert.ToInt32(tagattri[1])));
                                 break;
                             case "ProductShowMode":
                                 _sb = _sb.Replace(str0.Trim(), PelneLor_Product.ProductShowMode(Convert.ToString(tagattri[0]), Convert.ToString(tagattri[1])));
@@ -180,7 +180,7 @@ namespace PelneLor.TemplateAction
                                 _sb = _sb.Replace(str0.Trim(), PelneLor_Product.ProContents(HttpContext.Current.Request.QueryString["ID"]));
                                 break;
                             case "PelneLor_ProductComnentOn":
-                                _sb = _sb.Replace(str0.Trim(), PelneLor_Info.Appraise(Convert.ToString(tagattri[0]), HttpContext.Current.Request.QueryString["ID"], 1));
+                                _sb = _sb.Replace(str0.Trim(), Info.Appraise(Convert.ToString(tagattri[0]), HttpContext.Current.Request.QueryString["ID"], 1));
                                 break;
                             case "Proxgwz":
                                 _sb = _sb.Replace(str0.Trim(), PelneLor_Product.Proxgwz(HttpContext.Current.Request.QueryString["ID"]));
@@ -189,7 +189,7 @@ namespace PelneLor.TemplateAction
                                 _sb = _sb.Replace(str0.Trim(), PelneLor_Product.Proxglb(HttpContext.Current.Request.QueryString["ID"]));
                                 break;
                             case "PelneLor_sameClass":
-                                _sb = _sb.Replace(str0.Trim(), PelneLor_ProClass.PelneLor_sameClass(Convert.ToString(tagattri[0]), Convert.ToString(tagattri[1]), Convert.ToInt32(tagattri[2])));
+                                _sb = _sb.Replace(str0.Trim(), ACTION.PelneLor_sameClass(Convert.ToString(tagattri[0]), Convert.ToString(tagattri[1])));
                                 break;
 
 
@@ -206,7 +206,7 @@ namespace PelneLor.TemplateAction
                                 _sb = _sb.Replace(str0.Trim(), PelneLor_Product.ProductList(Convert.ToString(tagattri[0]), Convert.ToString(tagattri[1]), Convert.ToInt32(tagattri[2]), HttpContext.Current.Request.QueryString["ID"]));
                                 break;
                             case "PelneLor_ClassForSearch":
-                                _sb = _sb.Replace(str0.Trim(), PelneLor_ProClass.PelneLor_ClassForSearch(Convert.ToInt32(tagattri[0])));
+                                _sb = _sb.Replace(str0.Trim(), ACTION.PelneLor_ClassForSearch(Convert.ToInt32(tagattri[0])));
                                 break;
                             case "PointCard":
                                 _sb = _sb.Replace(str0.Trim(), PelneLor_Product.PointCard(Convert.ToString(tagattri[0]) == string.Empty ? "O.OCW_CreateDate" : Convert.ToString(tagattri[0]), Convert.ToInt32(tagattri[1]), Convert.ToString(tagattri[2])));
@@ -218,16 +218,16 @@ namespace PelneLor.TemplateAction
                                 _sb = _sb.Replace(str0, PelneLor_Product.Auction(Convert.ToString(tagattri[0]), Convert.ToInt32(tagattri[1]), Convert.ToString(tagattri[2])));
                                 break;
                             case "PelneLor_leaveWord":
-                                _sb = _sb.Replace(str0, PelneLor_Info.PelneLor_leaveWord(Convert.ToInt32(tagattri[0])));
+                                _sb = _sb.Replace(str0, Info.PelneLor_leaveWord(Convert.ToInt32(tagattri[0])));
                                 break;
                             case "PelneLor_hotTag":
-                                _sb = _sb.Replace(str0, PelneLor_Info.PelneLor_hotTag(Convert.ToInt32(tagattri[0]), Convert.ToInt32(tagattri[1])));
+                                _sb = _sb.Replace(str0, ACTION.PelneLor_hotTag(Convert.ToInt32(tagattri[0]), Convert.ToInt32(tagattri[1])));
                                 break;
                             case "proName":
                                 _sb = _sb.Replace(str0, PelneLor_Other.GetProInfo());
                                 break;
                             case "PelneLor_proRelationInfo":
-                                _sb = _sb.Replace(str0, PelneLor_Product.PelneLor_proRelationInfo(Convert.ToInt32(tagattri[0])));
+                                _sb = _sb.Replace(str0, ACTION.PelneLor_proRelationInfo(Convert.ToInt32(tagattri[0])));
                                 break;
                             case "PelneLor_ShopList":
                                 _sb = _sb.Replace(str0, shop.shopall(Convert.ToString(tagattri[0]), Convert.ToInt32(tagattri[1]), Convert.ToString(tagattri[2])));
@@ -284,19 +284,19 @@ namespace PelneLor.TemplateAction
                                 _sb = _sb.Replace(str0, PelneLor_News.InfoList(Convert.ToString(tagattri[0])));
                                 break;
                             case "GetLabel":
-                                _sb = _sb.Replace(str0, PelneLor_ProClass.GetLabel(Convert.ToInt32("0" + HttpContext.Current.Request.QueryString["ID"])));
+                                _sb = _sb.Replace(str0, ProCategories.GetLabel(Convert.ToInt32("0" + HttpContext.Current.Request.QueryString["ID"])));
                                 break;
                             case "GetLabelA":
-                                _sb = _sb.Replace(str0, PelneLor_ProClass.GetLabel2(Convert.ToInt32("0" + HttpContext.Current.Request.QueryString["ID"])));
+                                _sb = _sb.Replace(str0, ProCategories.GetLabel2(Convert.ToInt32("0" + HttpContext.Current.Request.QueryString["ID"])));
                                 break;
                             case "Particular":
-                                _sb = _sb.Replace(str0, PelneLor_ProClass.Particular(Convert.ToInt32(HttpContext.Current.Request.QueryString["ID"])));
+                                _sb = _sb.Replace(str0, ProCategories.Particular(Convert.ToInt32(HttpContext.Current.Request.QueryString["ID"])));
                                 break;
                             case "ProPhoto":
                                 _sb = _sb.Replace(str0, PelneLor_Product.ProPhoto(Convert.ToString(tagattri[0]), Convert.ToString(tagattri[1]), Convert.ToInt32(tagattri[2])));
                                 break;
                             case "GetHead":
-                                _sb = _sb.Replace(str0, PelneLor_Info.GetHead(Convert.ToInt32(HttpContext.Current.Request.QueryString["ID"])));
+                                _sb = _sb.Replace(str0, Info.GetHead(Convert.ToInt32(HttpContext.Current.Request.QueryString["ID"])));
                                 break;
                             case "GetArticle":
                                 _sb = _sb.Replace(str0, PelneLor_News.GetArticle(Convert.ToInt32(tagattri[0])));
@@ -311,22 +311,22 @@ namespace PelneLor.TemplateAction
                                 _sb = _sb.Replace(str0, PelneLor_News.ClassNewsList(Convert.ToInt32(tagattri[0]), Convert.ToInt32(tagattri[1]), Convert.ToInt32(tagattri[2])));
                                 break;
                             case "ClassName":
-                                _sb = _sb.Replace(str0, PelneLor_ProClass.ClassName());
+                                _sb = _sb.Replace(str0, ProCategories.ClassName());
                                 break;
                             case "UpClassName":
-                                _sb = _sb.Replace(str0, PelneLor_ProClass.UpClassName());
+                                _sb = _sb.Replace(str0, ProCategories.UpClassName());
                                 break;
                             case "UpUpClassName":
-                                _sb = _sb.Replace(str0, PelneLor_ProClass.UPUpClassName());
+                                _sb = _sb.Replace(str0, ProCategories.UPUpClassName());
                                 break;
                             case "ClassNamePage":
-                                _sb = _sb.Replace(str0, PelneLor_ProClass.ProClassPage(Convert.ToString(tagattri[0]), Convert.ToString(HttpContext.Current.Request.QueryString["Id"])));
+                                _sb = _sb.Replace(str0, ProCategories.ProClassPage(Convert.ToString(tagattri[0]), Convert.ToString(HttpContext.Current.Request.QueryString["Id"])));
                                 break;
                             case "PropertyPage":
-                                _sb = _sb.Replace(str0, PelneLor_ProClass.ProPropertyPage(Convert.ToString(tagattri[0]), Convert.ToString(HttpContext.Current.Request.QueryString["Id"])));
+                                _sb = _sb.Replace(str0, ProCategories.ProPropertyPage(Convert.ToString(tagattri[0]), Convert.ToString(HttpContext.Current.Request.QueryString["Id"])));
                                 break;
                             case "ProProperty":
-                                _sb = _sb.Replace(str0, PelneLor_ProClass.ProProperty(Convert.ToString(HttpContext.Current.Request.QueryString["ID"])));
+                                _sb = _sb.Replace(str0, ProCategories.ProProperty(Convert.ToString(HttpContext.Current.Request.QueryString["ID"])));
                                 break;
                             case "MemberStateInfo":
                                 _sb = _sb.Replace(str0, PelneLor_Other.MemberState());
@@ -366,7 +366,7 @@ namespace PelneLor.TemplateAction
                             _sb = _sb.Replace(str0, PelneLor_Other.SwitchCity());
                             break;
                         case "{#PelneLor_daoxing#}":
-                            _sb = _sb.Replace(str0, PelneLor_Info.PelneLor_daoxing());
+                            _sb = _sb.Replace(str0, PelneLor_Other.PelneLor_rmdaoxing());
                             break;
                         case "{#GetLogo#}":
                             _sb = _sb.Replace(str0, PelneLor_Other.GetLogo());
@@ -408,40 +408,40 @@ namespace PelneLor.TemplateAction
                             _sb = _sb.Replace(str0, PelneLor_Product.PointCardCommend());
                             break;
                         case "{#ExInfo1q#}":
-                            _sb = _sb.Replace(str0, PelneLor_Info.ExInfo1());
+                            _sb = _sb.Replace(str0, ACTION.ExInfo1());
                             break;
                         case "{#ExInfo2q#}":
-                            _sb = _sb.Replace(str0, PelneLor_Info.ExInfo2());
+                            _sb = _sb.Replace(str0, ACTION.ExInfo2());
                             break;
                         case "{#ExInfo3q#}":
-                            _sb = _sb.Replace(str0, PelneLor_Info.ExInfo3());
+                            _sb = _sb.Replace(str0, ACTION.ExInfo3());
                             break;
                         case "{#ExInfo4q#}":
-                            _sb = _sb.Replace(str0, PelneLor_Info.ExInfo4());
+                            _sb = _sb.Replace(str0, ACTION.ExInfo4());
                             break;
                         case "{#ExInfo5q#}":
-                            _sb = _sb.Replace(str0, PelneLor_Info.ExInfo5());
+                            _sb = _sb.Replace(str0, ACTION.ExInfo5());
                             break;
                         case "{#ExInfo6q#}":
-                            _sb = _sb.Replace(str0, PelneLor_Info.ExInfo6());
+                            _sb = _sb.Replace(str0, ACTION.ExInfo6());
                             break;
                         case "{#ExInfofl1q#}":
-                            _sb = _sb.Replace(str0, PelneLor_Info.ExInfofl1());
+                            _sb = _sb.Replace(str0, ACTION.ExInfofl1());
                             break;
                         case "{#ExInfofl2q#}":
-                            _sb = _sb.Replace(str0, PelneLor_Info.ExInfofl2());
+                            _sb = _sb.Replace(str0, ACTION.ExInfofl2());
                             break;
                         case "{#ExInfofl3q#}":
-                            _sb = _sb.Replace(str0, PelneLor_Info.ExInfofl3());
+                            _sb = _sb.Replace(str0, ACTION.ExInfofl3());
                             break;
                         case "{#ExInfofl4q#}":
-                            _sb = _sb.Replace(str0, PelneLor_Info.ExInfofl4());
+                            _sb = _sb.Replace(str0, ACTION.ExInfofl4());
                             break;
                         case "{#ExInfofl6q#}":
-                            _sb = _sb.Replace(str0, PelneLor_Info.ExInfofl6());
+                            _sb = _sb.Replace(str0, ACTION.ExInfofl6());
                             break;
                         case "{#ExInfofl7q#}":
-                            _sb = _sb.Replace(str0, PelneLor_Info.ExInfofl7());
+                            _sb = _sb.Replace(str0, ACTION.ExInfofl7());
                             break;
                         case "{#ExInfofl8q#}":
                             _sb = _sb.Replace(str0, ACTION.ExInfofl8());
@@ -453,7 +453,7 @@ namespace PelneLor.TemplateAction
                             _sb = _sb.Replace(str0, HttpUtility.HtmlEncode(HttpContext.Current.Request.QueryString["ID"]));
                             break;
                         case "{#GetGroupBuylist#}":
-                            _sb = _sb.Replace(str0, PelneLor_ProClass.GetGroupBuylist());
+                            _sb = _sb.Replace(str0, PelneLor_Other.GetGroupBuys());
                             break;
                         case "{#StateBalances#}":
                             _sb = _sb.Replace(str0, PelneLor_OrdersInfo.StateBalance(HttpContext.Current.Request.QueryString["MeTyId"], HttpContext.Current.Request.QueryString["MeId"]));

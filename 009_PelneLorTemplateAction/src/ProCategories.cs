@@ -13,7 +13,7 @@ namespace PelneLor.TemplateAction
     /// Builds category menu HTML for the storefront from the settings in ~/XML/ProCategories.xml
     /// and the category table, one database query per category level shown.
     /// </summary>
-    public class ProCategories
+    public partial class ProCategories
     {
         /// <summary>
         /// Lists the children of category Class. When Class has no children, it falls back to the

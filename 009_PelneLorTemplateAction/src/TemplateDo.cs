@@ -12,9 +12,6 @@ using System.Text.RegularExpressions;
 using PelneLor.Common;
 using PelneLor.BLL;
 using PelneLor.DBUtility;
-using PelneLor.BLL.FenleTro;
-using PelneLor.Web.YXCompanyGroup;
-using PelneLor.Web.Common;
 
 
 namespace PelneLor.TemplateAction
@@ -844,27 +841,27 @@ namespace PelneLor.TemplateAction
 								break;
 
 							case "ProductCommunal":
-								sb = sb.Replace(dynamictag, Product.ProductCommunal(Convert.ToString(strarr[0]), Convert.ToString(strarr[1]), Convert.ToInt32(strarr[2]), Convert.ToString(strarr[3])));
+								sb = sb.Replace(dynamictag, PelneLor_Product.ProductCommunal(Convert.ToString(strarr[0]), Convert.ToString(strarr[1]), Convert.ToInt32(strarr[2]), Convert.ToString(strarr[3])));
 								break;
 							case "ProductList":
-								sb = sb.Replace(dynamictag, Product.ProductList(Convert.ToString(strarr[0]), Convert.ToString(strarr[1]), Convert.ToInt32(strarr[2]), Convert.ToString(strarr[3])));
+								sb = sb.Replace(dynamictag, PelneLor_Product.ProductList(Convert.ToString(strarr[0]), Convert.ToString(strarr[1]), Convert.ToInt32(strarr[2]), Convert.ToString(strarr[3])));
 								break;
 
 							case "ProductCategoriseCommunal":	//分类商品外部调用方式
-								sb = sb.Replace(dynamictag, Product.ProductCommunal(Convert.ToString(strarr[0]), Convert.ToString(strarr[1]), Convert.ToInt32(strarr[2]), HttpContext.Current.Request.QueryString["ID"]));
+								sb = sb.Replace(dynamictag, PelneLor_Product.ProductCommunal(Convert.ToString(strarr[0]), Convert.ToString(strarr[1]), Convert.ToInt32(strarr[2]), HttpContext.Current.Request.QueryString["ID"]));
 								break;
 
 							case "ProductCategoriseList":			//分类商品内部调用方式
-								sb = sb.Replace(dynamictag, Product.ProductList(Convert.ToString(strarr[0]), Convert.ToString(strarr[1]), Convert.ToInt32(strarr[2]), HttpContext.Current.Request.QueryString["ID"]));
+								sb = sb.Replace(dynamictag, PelneLor_Product.ProductList(Convert.ToString(strarr[0]), Convert.ToString(strarr[1]), Convert.ToInt32(strarr[2]), HttpContext.Current.Request.QueryString["ID"]));
 								break;
 							case "ProductShowMode":
-								sb = sb.Replace(dynamictag, Product.ProductShowMode(Convert.ToString(strarr[0]), Convert.ToString(strarr[1])));
+								sb = sb.Replace(dynamictag, PelneLor_Product.ProductShowMode(Convert.ToString(strarr[0]), Convert.ToString(strarr[1])));
 								break;
 							case "ProductShowLeftPicAndReightCh":
-								sb = sb.Replace(dynamictag, Product.ProductShowLeftPicAndrightCh(Convert.ToString(strarr[0]), Convert.ToString(strarr[1])));
+								sb = sb.Replace(dynamictag, PelneLor_Product.ProductShowLeftPicAndrightCh(Convert.ToString(strarr[0]), Convert.ToString(strarr[1])));
 								break;
 							case "ProductShowLeftPicAndReightChClass":
-								sb = sb.Replace(dynamictag, Product.ProductShowLeftPicAndrightCh(Convert.ToString(strarr[0]), HttpContext.Current.Request.QueryString["ID"]));
+								sb = sb.Replace(dynamictag, PelneLor_Product.ProductShowLeftPicAndrightCh(Convert.ToString(strarr[0]), HttpContext.Current.Request.QueryString["ID"]));
 								break;
 							case "ProCategoriseOne":
 								sb = sb.Replace(dynamictag, ProCategories.ProClass(Convert.ToInt32(HttpContext.Current.Request.QueryString["ID"])));
@@ -876,18 +873,18 @@ namespace PelneLor.TemplateAction
 								sb = sb.Replace(dynamictag, ProCategories.ProCategorise(Convert.ToString(strarr[0]), Convert.ToString(strarr[1])));
 								break;
 							case "ProGallerys":
-								sb = sb.Replace(dynamictag, Product.ProAlbum(Convert.ToString(strarr[0]), HttpContext.Current.Request.QueryString["ID"], Convert.ToInt32(strarr[1])));
+								sb = sb.Replace(dynamictag, PelneLor_Product.ProAlbum(Convert.ToString(strarr[0]), HttpContext.Current.Request.QueryString["ID"], Convert.ToInt32(strarr[1])));
 								break;
 							case "PointCard":
-								sb = sb.Replace(dynamictag, Product.PointCard((Convert.ToString(strarr[0]) == string.Empty) ? "O.OCW_CreateDate" : Convert.ToString(strarr[0]), Convert.ToInt32(strarr[1]), Convert.ToString(strarr[2])));
+								sb = sb.Replace(dynamictag, PelneLor_Product.PointCard((Convert.ToString(strarr[0]) == string.Empty) ? "O.OCW_CreateDate" : Convert.ToString(strarr[0]), Convert.ToInt32(strarr[1]), Convert.ToString(strarr[2])));
 								break;
 							case "PointCardList":
-								sb = sb.Replace(dynamictag, Product.PointCardList(Convert.ToString(strarr[0]), ((Convert.ToString(strarr[1]) == string.Empty) ? "O.OCW_CreateDate" : Convert.ToString(strarr[1])), Convert.ToInt32(strarr[2]), Convert.ToString(strarr[3])));
+								sb = sb.Replace(dynamictag, PelneLor_Product.PointCardList(Convert.ToString(strarr[0]), ((Convert.ToString(strarr[1]) == string.Empty) ? "O.OCW_CreateDate" : Convert.ToString(strarr[1])), Convert.ToInt32(strarr[2]), Convert.ToString(strarr[3])));
 								break;
 							case "ProAuction":
                             {
                                 Product product = new Product();
-								sb = sb.Replace(dynamictag, product.Auction(Convert.ToString(strarr[0]), Convert.ToInt32(strarr[1]), Convert.ToString(strarr[2])));
+								sb = sb.Replace(dynamictag, PelneLor_Product.Auction(Convert.ToString(strarr[0]), Convert.ToInt32(strarr[1]), Convert.ToString(strarr[2])));
 								break;
                             }
 							case "ShopProductCommunal":
@@ -903,7 +900,7 @@ namespace PelneLor.TemplateAction
 								sb = sb.Replace(dynamictag, shop.ShopGroupBuy(Convert.ToString(strarr[0]), Convert.ToString(strarr[1]), Convert.ToInt32(strarr[2]), Convert.ToString(strarr[3]), Convert.ToString(strarr[4])));
 								break;
 							case "ProBrandList":
-								sb = sb.Replace(dynamictag, ProBrand.ProBrandList(Convert.ToString(strarr[0]), Convert.ToInt32(strarr[1]), Convert.ToString(strarr[2]), Convert.ToString(strarr[3])));
+								sb = sb.Replace(dynamictag, PelneLor_ProBrand.ProBrandList(Convert.ToString(strarr[0]), Convert.ToInt32(strarr[1]), Convert.ToString(strarr[2]), Convert.ToString(strarr[3])));
 								break;
 							case "PelneLor_leaveWord":
 								sb = sb.Replace(dynamictag, Info.PelneLor_leaveWord(Convert.ToInt32(strarr[0])));
@@ -912,7 +909,7 @@ namespace PelneLor.TemplateAction
 								sb = sb.Replace(dynamictag, shop.shoplylist(Convert.ToString(strarr[0]), Convert.ToString(strarr[1])));
 								break;
 							case "ProContents":
-								sb = sb.Replace(dynamictag, Product.ProContents(HttpContext.Current.Request.QueryString["ID"]));
+								sb = sb.Replace(dynamictag, PelneLor_Product.ProContents(HttpContext.Current.Request.QueryString["ID"]));
 								break;
 							default:
 								break;
@@ -1031,7 +1028,7 @@ namespace PelneLor.TemplateAction
 							sb = sb.Replace(dynamictag, dt.PelneLor_voteResult());
 							break;
 						case "{#PointCardCommon#}":
-							sb = sb.Replace(dynamictag, Product.PointCardCommend());
+							sb = sb.Replace(dynamictag, PelneLor_Product.PointCardCommend());
 							break;
 						case "{#MemberStateInfo#}":		//会员状态判断显示静态页面
 							sb = sb.Replace(dynamictag, Info.MemberState());
