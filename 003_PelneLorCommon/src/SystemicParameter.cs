@@ -63,7 +63,7 @@ namespace PelneLor.Common
         /// <summary>
         /// 从数据库读入系统参数
         /// </summary>
-        public static void SystemicParameters()
+        public static SystemicParameter SystemicParameters()
         {
             string virtualPath = HttpRuntime.AppDomainAppVirtualPath ?? "/";
             DummyList = virtualPath.EndsWith("/") ? virtualPath : virtualPath + "/";
@@ -107,6 +107,7 @@ namespace PelneLor.Common
             object skin = SqlHelper.ExecuteScalar(SqlHelper.ConnectionStringLocalTransaction, CommandType.Text,
                 "select YX_Template_Dir from YX_Skin where YX_Template_SelectedFlag=1");
             WhetherfilePath = skin == null || skin is DBNull ? string.Empty : "Skin/" + skin.ToString();
+            return new SystemicParameter();
         }
 
         private static DataRow FirstRow(string procedure)

@@ -248,6 +248,31 @@ namespace PelneLor.TemplateAction
         }
 
         /// <summary>
+        /// 品牌下的商品列表，按 OrderFiled 排序，每页 PageSize 个
+        /// </summary>
+        public static string ProductBrandCommunal(string OrderFiled, int PageIndex, string BrandID, int PageSize)
+        {
+            SystemicParameter.SystemicParameters();
+            int brand, rows, pageCount;
+            int.TryParse(BrandID, out brand);
+            string order = System.Text.RegularExpressions.Regex.IsMatch(OrderFiled ?? string.Empty, "^[A-Za-z_]+$") ? "P." + OrderFiled : "P.Pro_ID";
+            DataTable dt = new PelneLor.BLL.Product().SalesPromotion(" P.Pro_ID,P.Pro_Name,P.Pro_SmallImages,P.Pro_ShopPrice ",
+                " P.Pro_Audit=1 and P.Brand_ID=" + brand, " [PelneLor_Product] P ", order, PageIndex, PageSize, out rows, out pageCount);
+            StringBuilder sb = new StringBuilder();
+            foreach (DataRow row in dt.Rows)
+            {
+                string url = SystemicParameter.DummyList + "ProductContent.aspx?ID=" + row["Pro_ID"];
+                sb.Append("<ul>");
+                sb.Append("<li><a href=\"" + url + "\"><img border='0' src=\"" + SystemicParameter.DummyList + row["Pro_SmallImages"] + "\" width=\"100\" height=\"100\" /></a></li>");
+                sb.Append("<li><a href=\"" + url + "\">" + HttpUtility.HtmlEncode(WebPublic.SetLen(row["Pro_Name"], 20)) + "</a></li>");
+                sb.Append("<li>[$商城价$]：￥" + row["Pro_ShopPrice"] + "</li>");
+                sb.Append("</ul>");
+            }
+            sb.Append("<ul class=\"brand-rg2\"><li>[$共有记录$]" + rows + "[$条$] [$当前是第$]" + Math.Max(1, Math.Min(PageIndex, pageCount)) + "[$页$] [$共有$]" + pageCount + "[$页$]</li></ul>");
+            return sb.ToString();
+        }
+
+        /// <summary>
         /// 商品列表的显示方式切换（图文版 / 图片版），链接到 Url，参数 Ty
         /// </summary>
         public static string ProductShowMode(string Url, string ClassID)
