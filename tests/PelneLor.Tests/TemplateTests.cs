@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.IO;
+using System.Runtime.CompilerServices;
 using System.Web;
 using PelneLor.DBUtility;
 using PelneLor.TemplateAction;
@@ -18,10 +19,26 @@ namespace PelneLor.Tests
         [Fact]
         public void TemplateRowRendersSystemAndDataLabelsIntoHtml()
         {
-            // Connection strings are read from app.config before a request context exists (with one,
-            // Mono reads web.config instead).
+            // A request context makes ASP.NET take over the process's configuration, so the request
+            // runs in an application domain of its own.
+            AppDomain domain = AppDomain.CreateDomain("TemplateTests", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                domain.DoCallBack(RenderTemplateRow);
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
+        private static void RenderTemplateRow()
+        {
+            // The settings (connection strings, WebDAL) are read from app.config before the request
+            // context exists.
             Assert.NotNull(PelneLor.SQLServerDAL.Configuration.ConnectionString);
             Assert.NotNull(SqlHelper.ConnectionStringLocalTransaction);
+            RuntimeHelpers.RunClassConstructor(typeof(PelneLor.DALFactory.DataAccess).TypeHandle);
             HttpContext.Current = new HttpContext(new HttpRequest("default.aspx", "http://127.0.0.1/default.aspx", ""),
                 new HttpResponse(new StringWriter()));
             string content = "<h1>[$WebName$]</h1><ul><!--$[*PelneLor_ProUnit*]{10 order<ProU_Order asc>}<li>[ProU_Name]</li>$--></ul>";
