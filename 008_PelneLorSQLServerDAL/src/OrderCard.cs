@@ -196,7 +196,7 @@ namespace PelneLor.SQLServerDAL
         {
             // Empty strings and null values become SQL NULL; OCW_WhetherSale and OCW_Appearance
             // are passed as they are with no NULL mapping.
-            IDbDataParameter[] parameters = 
+            IDbDataParameter[] parameters = new SqlParameter[]
             { 
                 new SqlParameter("@OCW_UpdateDate",oc.OCW_UpdateDate==null ? (object)DBNull.Value:oc.OCW_UpdateDate),
                 new SqlParameter("@OCW_Type",oc.OCW_Type==string.Empty ? (object)DBNull.Value:oc.OCW_Type),
@@ -244,7 +244,7 @@ namespace PelneLor.SQLServerDAL
          {
              // Unlike CreateParas this omits create date and appearance and adds OCW_ID at 12, so
              // the indexes below differ from those in CreateParas.
-             IDbDataParameter[] parameters =    
+             IDbDataParameter[] parameters = new SqlParameter[]
             {
                 new SqlParameter("@OCW_UpdateDate",oc.OCW_UpdateDate==null ? (object)DBNull.Value:oc.OCW_UpdateDate),
                 new SqlParameter("@OCW_Type",oc.OCW_Type==string.Empty ? (object)DBNull.Value:oc.OCW_Type),
@@ -287,7 +287,7 @@ namespace PelneLor.SQLServerDAL
          
          public IDbDataParameter[] DelPara(Model.OrderCard oc)
          {
-             IDbDataParameter[] parameter =  
+             IDbDataParameter[] parameter = new SqlParameter[]
             {
                 
                 new SqlParameter("@OCW_ID",oc.OCW_ID)

@@ -115,7 +115,7 @@ namespace PelneLor.SQLServerDAL
         {
             // Text fields turn empty strings into NULL; the numeric fields turn null into NULL, so
             // a value of 0 is still stored as 0.
-            IDbDataParameter[] Proces ={new SqlParameter("@ProG_Name",Proc.ProG_Name==string.Empty? (object)DBNull.Value:Proc.ProG_Name),
+            IDbDataParameter[] Proces = new SqlParameter[] {new SqlParameter("@ProG_Name",Proc.ProG_Name==string.Empty? (object)DBNull.Value:Proc.ProG_Name),
                                            new SqlParameter("@ProG_Images",Proc.ProG_Images==string.Empty? (object)DBNull.Value:Proc.ProG_Images),
                                            new SqlParameter("@ProG_Price",Proc.ProG_Price==null ? (object)DBNull.Value:Proc.ProG_Price), 
                                            new SqlParameter("@ProG_Ingegral",Proc.ProG_Ingegral==null ? (object)DBNull.Value:Proc.ProG_Ingegral),
@@ -127,7 +127,7 @@ namespace PelneLor.SQLServerDAL
         {
             // Positions matter: the DbType lines below set types by index, so the ID must stay at
             // 0 and the order of the rest must stay fixed.
-            IDbDataParameter[] Proces ={
+            IDbDataParameter[] Proces = new SqlParameter[] {
                                            new SqlParameter("@ProG_ID",Proc.ProG_ID),
                                            new SqlParameter("@ProG_Name",Proc.ProG_Name==string.Empty?(object)DBNull.Value:Proc.ProG_Name),
                                            new SqlParameter("@ProG_Images",Proc.ProG_Images==string.Empty?(object)DBNull.Value:Proc.ProG_Images),

@@ -140,7 +140,7 @@ namespace PelneLor.SQLServerDAL
             // An empty string is sent as SQL NULL, so blank fields are stored as NULL rather than
             // as empty text. The order here has to match what PelneLor_QuestionnaireIp_ADD expects
             // only by name, since SqlClient binds procedure parameters by name.
-            IDbDataParameter[] Proces ={new SqlParameter("@QA_ID",Proc.QA_ID==string.Empty? (object)DBNull.Value:Proc.QA_ID),
+            IDbDataParameter[] Proces = new SqlParameter[] {new SqlParameter("@QA_ID",Proc.QA_ID==string.Empty? (object)DBNull.Value:Proc.QA_ID),
                                            new SqlParameter("@QAIP_IPStart",Proc.QAIP_IPStart==string.Empty? (object)DBNull.Value:Proc.QAIP_IPStart),
                                            new SqlParameter("@QAIP_IEnd",Proc.QAIP_IEnd==string.Empty? (object)DBNull.Value:Proc.QAIP_IEnd), 
                                            new SqlParameter("@QAIP_lx",Proc.QAIP_lx==string.Empty? (object)DBNull.Value:Proc.QAIP_lx)};
@@ -150,7 +150,7 @@ namespace PelneLor.SQLServerDAL
         {
             // The ID comes first because the DbType assignments below are by position; inserting a
             // parameter shifts every index after it.
-            IDbDataParameter[] Proces ={
+            IDbDataParameter[] Proces = new SqlParameter[] {
                                            new SqlParameter("@QAIP_ID",Proc.QAIP_ID),
                                            new SqlParameter("@QA_ID",Proc.QA_ID==string.Empty?(object)DBNull.Value:Proc.QA_ID),
                                            new SqlParameter("@QAIP_IPStart",Proc.QAIP_IPStart==string.Empty?(object)DBNull.Value:Proc.QAIP_IPStart),

@@ -1,0 +1,185 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using PelneLor.TemplateAction;
+using Xunit;
+
+namespace PelneLor.Tests
+{
+    /// <summary>
+    /// Stored procedures of brands, categories, order cards, members and articles, and the generic paging
+    /// procedures sp_Data_Page / sp_Data_Page_2, through the BLL and the template engine's DataSelect against
+    /// the SQL Server stand-in.
+    /// </summary>
+    public class ProcedureTests2
+    {
+        private static string NewTag()
+        {
+            return "T" + Guid.NewGuid().ToString("N").Substring(0, 10);
+        }
+
+        [Fact]
+        public void BrandIsAddedListedFoundByCategoryAndEdited()
+        {
+            BLL.Pro_Brand bll = new BLL.Pro_Brand();
+            Model.Pro_Brand brand = new Model.Pro_Brand();
+            brand.Brand_Name = NewTag();
+            brand.Brand_ProCategoriesID = "77,78";
+            brand.Brand_Attirbute = "0";
+            brand.Brand_Description = "d";
+            // Pro_Brand_Add and Brand_Edit take 0 as success.
+            Assert.Equal(0, bll.Create(brand));
+            Model.Pro_Brand saved = bll.GetAll().Single(b => b.Brand_Name == brand.Brand_Name);
+            try
+            {
+                Assert.Contains(bll.GetModelByClssID("78"), b => b.Brand_ID == saved.Brand_ID);
+                Assert.DoesNotContain(bll.GetModelByClssID("7"), b => b.Brand_ID == saved.Brand_ID);
+                Assert.Contains(bll.QuickSearch("Brand_Name", brand.Brand_Name.ToLower()), b => b.Brand_ID == saved.Brand_ID);
+
+                saved.Brand_Name = brand.Brand_Name + "x";
+                Assert.Equal(0, bll.Amend(saved));
+                Assert.Equal(saved.Brand_Name, Assert.Single(bll.GetId(saved.Brand_ID)).Brand_Name);
+            }
+            finally
+            {
+                bll.Delect(saved);
+            }
+            Assert.Empty(bll.GetId(saved.Brand_ID));
+        }
+
+        private static int NewCategory(BLL.Pro_Categories bll, string name, int father)
+        {
+            Model.Pro_Categories category = new Model.Pro_Categories();
+            category.ProC_CategroiesName = name;
+            category.ProC_CategroiesID = father;
+            category.ProC_Description = "d";
+            // Pro_Categories_Add takes 0 as success.
+            Assert.Equal(0, bll.Create(category));
+            return Assert.Single(bll.GetListByColumn("ProC_Name", name)).ProC_ID;
+        }
+
+        [Fact]
+        public void CategoryPathsFollowTheTreeWhenABranchMoves()
+        {
+            BLL.Pro_Categories bll = new BLL.Pro_Categories();
+            string tag = NewTag();
+            int a = NewCategory(bll, tag + "a", 0);
+            int b = NewCategory(bll, tag + "b", 0);
+            int a1 = NewCategory(bll, tag + "a1", a);
+            int a11 = NewCategory(bll, tag + "a11", a1);
+            try
+            {
+                Assert.Equal("0", bll.GetId(a)[0].ProC_ParentPath);
+                Assert.Equal("0," + a + "," + a1, bll.GetId(a11)[0].ProC_ParentPath);
+
+                Model.Pro_Categories moved = bll.GetId(a1)[0];
+                moved.ProC_CategroiesID = b;
+                Assert.True(bll.Amend(moved) > 0);
+                Assert.Equal("0," + b + "," + a1, bll.GetId(a11)[0].ProC_ParentPath);
+                Assert.Equal(b, bll.GetId(a11)[0].ProC_RootID);
+                List<int> branch = bll.QuickSearch("ProC_ParentPath", "0," + b + ",").ConvertAll(c => c.ProC_ID);
+                Assert.Contains(a11, branch);
+            }
+            finally
+            {
+                foreach (int id in new[] { a11, a1, b, a })
+                {
+                    Model.Pro_Categories gone = new Model.Pro_Categories();
+                    gone.ProC_ID = id;
+                    bll.Delect(gone);
+                }
+            }
+        }
+
+        private static int NewCard(BLL.OrderCard bll, string number, DateTime expires)
+        {
+            Model.OrderCard card = new Model.OrderCard();
+            card.OCW_CardNumber = number;
+            card.OCW_Password = "pw1";
+            card.OCW_Type = "1";
+            card.OCW_FaceValue = 50;
+            card.OCW_Price = 50;
+            card.OCW_ExpirationDate = expires;
+            card.OCW_CreateDate = DateTime.Now;
+            card.OCW_WhetherRelease = 0;
+            return bll.Create(card);
+        }
+
+        [Fact]
+        public void RechargeFindsTheCardByQuotedValuesAndExpiredCardsAreListedApart()
+        {
+            BLL.OrderCard bll = new BLL.OrderCard();
+            string number = NewTag();
+            int live = NewCard(bll, number, DateTime.Now.AddDays(30));
+            int expired = NewCard(bll, number + "x", DateTime.Now.AddDays(-1));
+            try
+            {
+                // Add-on-chongzhiChengGong passes both values as quoted SQL literals, the password encoded.
+                string stored = new TryCode.SymmetricMethod().EnCode("pw1");
+                List<Model.OrderCard> found = bll.GetListByColumn("OCW_CardNumber", "'" + number + "'", "OCW_Password", "'" + stored + "'");
+                Assert.Equal(live, Assert.Single(found).OCW_ID);
+
+                List<int> abate = bll.GetListAbuth().ConvertAll(c => c.OCW_ID);
+                Assert.Contains(expired, abate);
+                Assert.DoesNotContain(live, abate);
+            }
+            finally
+            {
+                foreach (int id in new[] { live, expired })
+                {
+                    Model.OrderCard gone = new Model.OrderCard();
+                    gone.OCW_ID = id;
+                    bll.Delect(gone);
+                }
+            }
+        }
+
+        private static int[] Ids(DataTable t)
+        {
+            return t.Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r["UID"])).ToArray();
+        }
+
+        [Fact]
+        public void MembersArePagedThroughSpDataPageWithTheTotalAfterThePage()
+        {
+            BLL.MemberInfo bll = new BLL.MemberInfo();
+            int first = new Random().Next(100000000, 200000000);
+            for (int i = 0; i < 5; i++) bll.Create((first + i).ToString());
+            try
+            {
+                string where = "UID between " + first + " and " + (first + 4);
+                DataSelect select = new DataSelect();
+                DataTable page = select.PageSelect("PelneLor_MemberInfo", "UID,uGroupId", "UID", 2, 2, 1, where).Tables[0];
+                Assert.Equal(new[] { first + 2, first + 1 }, Ids(page));
+                Assert.Contains("共<font color='red'>5</font>条", select.PageText("list.aspx"));
+
+                DataTable last = select.GetData("PelneLor_MemberInfo", 3, 2, "UID", "UID", where, "").Tables[0];
+                Assert.Equal(new[] { first + 4 }, Ids(last));
+            }
+            finally
+            {
+                for (int i = 0; i < 5; i++) bll.Delete(first + i);
+            }
+        }
+
+        [Fact]
+        public void ArticleIsAddedChangedAndDeleted()
+        {
+            BLL.VelvilixArticle bll = new BLL.VelvilixArticle();
+            string title = NewTag();
+            string now = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+            int id = bll.AddArticle("1", "2", title, "", "a", "c", "", "i", "e", "k", "0", "intro", now, now, "0", "0", "body", "0", "0", "0", "1", "", "");
+            Assert.True(id > 0);
+
+            // Article_Modify takes 1 as success.
+            Assert.Equal(1, bll.UpdateArticle(id.ToString(), "1", "2", title + "x", "", "a", "c", "", "i", "e", "k", "3", "intro", now, now, "1", "0", "body2", "0", "0", "0", "1", "", ""));
+            Model.Velvilix_Article saved = bll.GetSingleArticleInfo(id.ToString());
+            Assert.Equal(title + "x", saved.title);
+            Assert.True(saved.onTop);
+
+            Assert.Equal(1, bll.Del_Article(id.ToString()));
+            Assert.Equal(0, bll.UpdateArticle(id.ToString(), "1", "2", title, "", "a", "c", "", "i", "e", "k", "3", "intro", now, now, "1", "0", "body2", "0", "0", "0", "1", "", ""));
+        }
+    }
+}
