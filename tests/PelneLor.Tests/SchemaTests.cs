@@ -6,36 +6,12 @@ using Xunit;
 namespace PelneLor.Tests
 {
     /// <summary>
-    /// The database of 011_PelneLorDatabase read through the business layer: a product category
-    /// (catalogue), the seeded member ranks (members), the seeded store theme (templates), the
-    /// settings rows the pages read by ID and the administrator the back-office login checks.
+    /// The seed rows of 011_PelneLorDatabase read through the business layer: the member ranks
+    /// (members), the store theme (templates), the settings rows the pages read by ID and the
+    /// administrator the back-office login checks. (Product categories: ProcedureTests2.)
     /// </summary>
     public class SchemaTests
     {
-        [Fact]
-        public void ProductCategoryIsStoredAndListed()
-        {
-            BLL.Pro_Categories bll = new BLL.Pro_Categories();
-            string name = "C" + Guid.NewGuid().ToString("N").Substring(0, 12);
-            Model.Pro_Categories mo = new Model.Pro_Categories();
-            mo.ProC_CategroiesName = name;
-            mo.ProC_CategroiesID = 0;
-            mo.ProC_Description = "";
-            bll.Create(mo);
-
-            Model.Pro_Categories found = bll.GetAll().Find(c => c.ProC_CategroiesName == name);
-            try
-            {
-                Assert.NotNull(found);
-                Assert.Equal("0", found.ProC_ParentPath);
-                Assert.Equal(0, found.ProC_tuijian);
-            }
-            finally
-            {
-                if (found != null) bll.Delete(found.ProC_ID);
-            }
-        }
-
         [Fact]
         public void SeededMemberRanksAreListed()
         {
