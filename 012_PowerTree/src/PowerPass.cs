@@ -17,8 +17,7 @@ namespace PowerTree
         /// </summary>
         public static bool isPass(string moduleCode)
         {
-            AdminInfo admin = AdministrorManager.Get();
-            return HasPowerType(admin, "all") || HasModule(admin, moduleCode);
+            return HasModule(AdministrorManager.Get(), moduleCode);
         }
 
         /// <summary>
@@ -27,16 +26,12 @@ namespace PowerTree
         /// </summary>
         public static bool isPass(string moduleCode, PowerType powerType)
         {
-            if (isPass(moduleCode))
+            AdminInfo admin = AdministrorManager.Get();
+            if (HasModule(admin, moduleCode))
             {
                 return true;
             }
-            AdminInfo admin = AdministrorManager.Get();
-            if (string.IsNullOrEmpty(admin.AdminPowerType))
-            {
-                return false;
-            }
-            foreach (string name in admin.AdminPowerType.Split(','))
+            foreach (string name in (admin.AdminPowerType ?? "").Split(','))
             {
                 if (Enum.IsDefined(typeof(PowerType), name) && (int)Enum.Parse(typeof(PowerType), name) == (int)powerType)
                 {
@@ -68,13 +63,15 @@ namespace PowerTree
             return modules;
         }
 
-        private static bool HasPowerType(AdminInfo admin, string name)
-        {
-            return !string.IsNullOrEmpty(admin.AdminPowerType) && Array.IndexOf(admin.AdminPowerType.Split(','), name) >= 0;
-        }
-
+        /// <summary>
+        /// 全部权限（AdminPowerType 含 "all"），或角色的详细权限含该模块编码
+        /// </summary>
         private static bool HasModule(AdminInfo admin, string moduleCode)
         {
+            if (!string.IsNullOrEmpty(admin.AdminPowerType) && Array.IndexOf(admin.AdminPowerType.Split(','), "all") >= 0)
+            {
+                return true;
+            }
             List<string> modules = admin.AdminPowerList as List<string>;
             return modules != null && modules.Contains(moduleCode);
         }
