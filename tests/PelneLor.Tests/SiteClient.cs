@@ -68,6 +68,29 @@ namespace PelneLor.Tests
             });
         }
 
+        /// <summary>Posts the given fields to a page, as a form or a page script does.</summary>
+        public string Post(string path, IDictionary<string, string> fields)
+        {
+            StringBuilder body = new StringBuilder();
+            foreach (KeyValuePair<string, string> field in fields)
+                Append(body, field.Key, field.Value);
+            return Send(new Uri(Root, path), body.ToString());
+        }
+
+        /// <summary>
+        /// Registers a member through the quick registration (checkUserName.aspx) unless the name exists, then
+        /// signs in the way the login box does (Membercenter/requestLogo.aspx); the session then holds MemberID.
+        /// </summary>
+        public string SignInMember(string user, string password)
+        {
+            Get("checkUserName.aspx?Event=Reg&uUserName=" + Uri.EscapeDataString(user) + "&uUserPwd=" + Uri.EscapeDataString(password)
+                + "&uQuestion=q&uAnswer=a&uEMail=" + Uri.EscapeDataString(user) + "%40example.com");
+            return Post("Membercenter/requestLogo.aspx", new Dictionary<string, string>
+            {
+                { "Name", user }, { "passWrod", password }, { "Option", "login" }
+            });
+        }
+
         private static void Append(StringBuilder body, string name, string value)
         {
             if (body.Length > 0) body.Append('&');
