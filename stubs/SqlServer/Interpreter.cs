@@ -54,6 +54,7 @@ sealed class Session : IDisposable
         var frag = parser.Parse(new StringReader(sql), out var errors);
         if (errors.Count > 0)
             throw new SqlError(102, $"Incorrect syntax near line {errors[0].Line}: {errors[0].Message}", 15);
+        frag.Accept(new IdentifierTrimmer());
         list = ((TSqlScript)frag).Batches.SelectMany(b => b.Statements).ToList();
         if (ParseCache.Count > 5000) ParseCache.Clear();
         ParseCache[sql] = list;
@@ -603,4 +604,10 @@ sealed class Session : IDisposable
         return new SqlError(50000, m);
     }
     #endregion
+}
+
+/// <summary>SQL Server drops the trailing spaces of an identifier: [UID ] names the column UID.</summary>
+sealed class IdentifierTrimmer : TSqlFragmentVisitor
+{
+    public override void Visit(Identifier node) => node.Value = node.Value.TrimEnd(' ');
 }
