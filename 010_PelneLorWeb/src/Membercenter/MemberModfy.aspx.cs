@@ -26,7 +26,7 @@ namespace PelneLor.Web.Membercenter {
                 }
             }
             if (!this.Page.IsPostBack) {
-                List<PelneLor.Model.MemberInfo> model = bll.GetListByColumn("uUserId", userId);
+                List<PelneLor.Model.MemberInfo> model = bll.GetListByColumn("UID", userId);
                 PelneLor.Model.MemberInfo mi = new PelneLor.Model.MemberInfo();
                 if (model != null && model.Count > 0) {
                     mi = getUpModel(model[0]);

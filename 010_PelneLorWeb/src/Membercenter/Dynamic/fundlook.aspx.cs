@@ -34,14 +34,14 @@ namespace PelneLor.Web.Membercenter.Dynamic
             string where = "ID=" + id;
             List<PelneLor.Model.UserInAndExp> userbll = bll.GetList(where);
             BLL.MemberInfo bllmember = new BLL.MemberInfo();
-            List<PelneLor.Model.MemberInfo> Memlist = bllmember.GetListByColumn("UID", Request["Pro_IDi"]);
+            List<PelneLor.Model.MemberInfo> Memlist = bllmember.GetListByColumn("UID", Request["Pro_ID"]);
             string username = "";//客户名称
             if (Memlist.Count > 0)
             {
                 username = Memlist[0].cTrueName;
             }
             BLL.UserCommon bllCom = new BLL.UserCommon();
-            List<PelneLor.Model.UserCommon> RegisterUser = bllCom.GetListByColumn("UID", Request["Pro_IDi"]);
+            List<PelneLor.Model.UserCommon> RegisterUser = bllCom.GetListByColumn("UID", Request["Pro_ID"]);
             string Rusername = "";
             if (RegisterUser.Count > 0)
             {
