@@ -57,11 +57,12 @@ namespace PelneLor.SQLServerDAL
 		}
 
 		/// <summary>
-		/// 根据订单的ID更新相应的数据
+		/// 根据订单的ID更新相应的数据：收货人、送货时间、送货和付款方式、金额（修改订单时设置的字段，其余不变）
 		/// </summary>
 		public int UpdateOrders(PelneLor.Model.Orders model)
 		{
-			return Amend(model);
+			string sqlString = "Update [PelneLor_Orders] set [ConsigneeName]=@ConsigneeName,[ConsigneeTel]=@ConsigneeTel,[ConsigneeAddress]=@ConsigneeAddress,[ConsigneeZip]=@ConsigneeZip,[ConsigneeEmail]=@ConsigneeEmail,[ConsigneePhone]=@ConsigneePhone,[ShopDate]=@ShopDate,[Courier]=@Courier,[PaymentType]=@PaymentType,[TotalPrice]=@TotalPrice,[FactPrice]=@FactPrice" + UpdateWhereSequel;
+			return SqlHelper.ExecuteNonQuery(Configuration.ConnectionString, CommandType.Text, sqlString, (SqlParameter[])ValueParas(model));
 		}
 
 		/// <summary>
@@ -105,14 +106,15 @@ namespace PelneLor.SQLServerDAL
 		}
 
 		/// <summary>
-		/// 订单及其商品明细（交易管理），whereStr为订单表的条件（不含where）
+		/// 订单及其商品明细（交易管理），whereStr为订单表的条件（不含where，可带自己的order by）
 		/// </summary>
 		public DataSet GetProductInfo(string whereStr)
 		{
 			string sqlString = "Select O.*, L.[ProductID], L.[ProductName], L.[UnitPrice], L.[Quantity] From [PelneLor_Orders] O inner join [PelneLor_LineItem] L on O.[OrderId] = L.[OrderId]";
 			if (!string.IsNullOrEmpty(whereStr) && whereStr.Trim() != "")
 				sqlString += " Where " + whereStr;
-			sqlString += " order by O.[OrderDate] desc";
+			if (sqlString.IndexOf("order by", StringComparison.OrdinalIgnoreCase) < 0)
+				sqlString += " order by O.[OrderDate] desc";
 			return SqlHelper.ExecuteDataSet(Configuration.ConnectionString, CommandType.Text, sqlString);
 		}
 

@@ -205,7 +205,7 @@ namespace PelneLor.Web.Admin.Orderfrom
                 InvoiceBll.Create(modelInvoice);
             }
             model.Remark = tbDescript.Text;
-            if (bll.Create(model) == 0)
+            if (bll.Create(model) > 0)
             {
                 bp.PageRight("订单添加成功.", "orderList.aspx");
             }

@@ -35,7 +35,7 @@ namespace PelneLor.Web.Admin.Orders
                 }
                 else
                 {
-                    Response.Redirect("myOrderList.aspx");
+                    Response.Redirect("orderList.aspx");
                 }
 
             }

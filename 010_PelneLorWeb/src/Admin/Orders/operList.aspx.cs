@@ -50,6 +50,9 @@ namespace PelneLor.Web.Admin.Orders
                 {
                     orderId = WebUtility.replaceStr(Request.QueryString["OrderID"]);
                         BindMoneyInfo(2);
+                        BindInvoInfo(orderId);
+                        BindGoodsInfo(orderId);
+                        BindTransferInfo(orderId);
                 }
                 else
                 {

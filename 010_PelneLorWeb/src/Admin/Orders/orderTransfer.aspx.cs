@@ -188,7 +188,7 @@ namespace PelneLor.Web.Admin.Orders
                             //具体修改。负责 手续费的用户被扣了钱,具体支付者的预存款，和支出款要更改          
                             decimal a = Convert.ToDecimal(memberInfoY[0].fSurplusCapital - poundagePaymentPerson);
                             decimal b = Convert.ToDecimal(memberInfoY[0].fCostFund + poundagePaymentPerson);
-                            membBll.Amend(userName, "fSurplusCapital", a, "fCostFund", b);
+                            membBll.Amend(UID.ToString(), "fSurplusCapital", a, "fCostFund", b);
                         }
                         tranBll.Add(model);  //添加过户信息
 

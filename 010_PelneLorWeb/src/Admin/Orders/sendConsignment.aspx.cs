@@ -137,6 +137,7 @@ namespace PelneLor.Web.Admin.Orders
                 Label3.Text = list[0].OrderId;
                 Label4.Text = orderPrice.ToString();
                 Label5.Text = (remiPrice + paymPrice + prepPrice).ToString();
+                Label6.Text = list[0].ConsigneeRealName;
                 Label7.Text = Deliver(Convert.ToInt32(list[0].Courier));
 
                 TextBox2.Text = list[0].Remark;
