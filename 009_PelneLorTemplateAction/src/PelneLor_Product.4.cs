@@ -396,7 +396,7 @@ namespace PelneLor.TemplateAction
                         jiage = PelneLor_hyzk(
                            System.Convert.ToInt32
                            (System.Web.HttpContext.Current.Session["MemberID"].ToString()),
-                           System.Convert.ToInt32(n.Pro_ShopPrice.ToString())
+                           System.Convert.ToInt32(n.Pro_ID)
                            );
                     }
 

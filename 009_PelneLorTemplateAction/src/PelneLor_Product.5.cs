@@ -202,7 +202,7 @@ namespace PelneLor.TemplateAction
                 string strSVL = list[i].Pro_ShopPrice.ToString();
                 if (HttpContext.Current.Session["MemberID"] != null)
                 {
-                    strSVL = PelneLor_hyzk(Convert.ToInt32(HttpContext.Current.Session["MemberID"].ToString()), Convert.ToInt32(list[i].Pro_ShopPrice.ToString()));
+                    strSVL = PelneLor_hyzk(Convert.ToInt32(HttpContext.Current.Session["MemberID"].ToString()), Convert.ToInt32(list[i].Pro_ID));
                 }
 
                 string UrlCompare = "";

@@ -240,11 +240,29 @@ namespace PelneLor.TemplateAction
         }
 
         /// <summary>
-        /// 品牌下的商品列表
+        /// 品牌下的商品列表（图文版：图片、名称、简介、价格），按 OrderFiled 排序，每页 PageSize 个
         /// </summary>
-        public static string ProductBrandList(string Node, int PageIndex, string BrandID, int ClassID)
+        public static string ProductBrandList(string OrderFiled, int PageIndex, string BrandID, int PageSize)
         {
-            return PelneLor_ProBrand.ProBrandList(Node, PageIndex, ClassID > 0 ? ClassID.ToString() : string.Empty, BrandID);
+            SystemicParameter.SystemicParameters();
+            int brand, rows, pageCount;
+            int.TryParse(BrandID, out brand);
+            string order = System.Text.RegularExpressions.Regex.IsMatch(OrderFiled ?? string.Empty, "^[A-Za-z_]+$") ? "P." + OrderFiled : "P.Pro_ID";
+            DataTable dt = new PelneLor.BLL.Product().SalesPromotion(" P.Pro_ID,P.Pro_Name,P.Pro_SmallImages,P.Pro_Description,P.Pro_ShopPrice ",
+                " P.Pro_Audit=1 and P.Brand_ID=" + brand, " [PelneLor_Product] P ", order, PageIndex, PageSize, out rows, out pageCount);
+            StringBuilder sb = new StringBuilder();
+            foreach (DataRow row in dt.Rows)
+            {
+                string url = SystemicParameter.DummyList + "ProductContent.aspx?ID=" + row["Pro_ID"];
+                sb.Append("<ul>");
+                sb.Append("<li><a href=\"" + url + "\"><img border='0' src=\"" + SystemicParameter.DummyList + row["Pro_SmallImages"] + "\" width=\"100\" height=\"100\" /></a></li>");
+                sb.Append("<li><a href=\"" + url + "\">" + HttpUtility.HtmlEncode(WebPublic.SetLen(row["Pro_Name"], 30)) + "</a></li>");
+                sb.Append("<li>" + HttpUtility.HtmlEncode(WebPublic.SetLen(row["Pro_Description"], 100)) + "</li>");
+                sb.Append("<li>[$商城价$]：￥" + row["Pro_ShopPrice"] + "</li>");
+                sb.Append("</ul>");
+            }
+            sb.Append(Pager(rows, PageIndex, pageCount));
+            return sb.ToString();
         }
 
         /// <summary>
@@ -268,7 +286,7 @@ namespace PelneLor.TemplateAction
                 sb.Append("<li>[$商城价$]：￥" + row["Pro_ShopPrice"] + "</li>");
                 sb.Append("</ul>");
             }
-            sb.Append("<ul class=\"brand-rg2\"><li>[$共有记录$]" + rows + "[$条$] [$当前是第$]" + Math.Max(1, Math.Min(PageIndex, pageCount)) + "[$页$] [$共有$]" + pageCount + "[$页$]</li></ul>");
+            sb.Append(Pager(rows, PageIndex, pageCount));
             return sb.ToString();
         }
 
@@ -320,6 +338,15 @@ namespace PelneLor.TemplateAction
                 return null;
             List<PelneLor.Model.Product> list = new PelneLor.BLL.Product().GetId(id);
             return list.Count > 0 ? list[0] : null;
+        }
+
+        /// <summary>
+        /// 列表下的页码行：页面脚本的 Up/Down 取上一页、下一页
+        /// </summary>
+        private static string Pager(int rows, int PageIndex, int pageCount)
+        {
+            PageIndex = Math.Max(1, Math.Min(PageIndex, pageCount));
+            return "<ul class=\"brand-rg2\"><li>[$共有记录$]" + rows + "[$条$] [$当前是第$]" + PageIndex + "[$页$] [$共有$]" + pageCount + "[$页$] <a href=\"javascript:Up(" + PageIndex + ")\">[$上一页$]</a> <a href=\"javascript:Down(" + PageIndex + ")\">[$下一页$]</a></li></ul>";
         }
 
         private static Dictionary<string, string> NodeSettings(string file, string xpath)

@@ -173,7 +173,7 @@ namespace PelneLor.TemplateAction
                     string hyzhp = list.Pro_ShopPrice.ToString();
                     if (HttpContext.Current.Session["MemberID"] != null)
                     {
-                        hyzhp = PelneLor_hyzk(int.Parse(HttpContext.Current.Session["MemberID"].ToString()), int.Parse(list.Pro_ShopPrice.ToString()));
+                        hyzhp = PelneLor_hyzk(int.Parse(HttpContext.Current.Session["MemberID"].ToString()), list.Pro_ID);
                     }
 
                     string compareurl = "";
@@ -381,7 +381,7 @@ namespace PelneLor.TemplateAction
                 string hyzhp = lists[i].Pro_ShopPrice.ToString();
                 if (HttpContext.Current.Session["MemberID"] != null)
                 {
-                    hyzhp = PelneLor_hyzk(int.Parse(HttpContext.Current.Session["MemberID"].ToString()), int.Parse(lists[i].Pro_ShopPrice.ToString()));
+                    hyzhp = PelneLor_hyzk(int.Parse(HttpContext.Current.Session["MemberID"].ToString()), lists[i].Pro_ID);
                 }
                 string compareurl = "";
 

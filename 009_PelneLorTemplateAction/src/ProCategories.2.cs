@@ -109,9 +109,12 @@ namespace PelneLor.TemplateAction
                 if (p.Pro_ID != id.ToString() || string.IsNullOrEmpty(p.ProP_Value))
                     continue;
                 sb.Append("<ul><li>" + HttpUtility.HtmlEncode(p.ProP_Filed) + "：</li>");
-                foreach (string v in p.ProP_Value.Split(','))
+                foreach (string value in p.ProP_Value.Split('\n'))
                 {
-                    string cond = "#'%" + v.Replace("'", "''") + "%'";
+                    string v = value.Trim();
+                    if (v.Length == 0)
+                        continue;
+                    string cond = "'%" + p.ProP_ID + "," + v.Replace("'", "''") + "|%'";
                     sb.Append("<li><a href=\"?ID=" + id + "&Cond=" + HttpUtility.UrlEncode(cond) + "\">" + HttpUtility.HtmlEncode(v) + "</a></li>");
                 }
                 sb.Append("</ul>");
