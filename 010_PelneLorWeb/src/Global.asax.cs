@@ -17,7 +17,7 @@ namespace PelneLor.Web
             new string[] { @"^~/ProductContent_(\d+)\.html$", "~/ProductContent.aspx?ID=$1" },
             new string[] { @"^~/compare_(\d+)\.html$", "~/compare.aspx?ID=$1" },
             new string[] { @"^~/BrandList_(\d+)\.html$", "~/BrandList.aspx?ID=$1" },
-            new string[] { @"^~/search_.*\.html$", "~/search.aspx" },
+            new string[] { @"^~/search_(\d+)_\d+_\d+_(.*)\.html$", "~/search.aspx?ID=$1&ProKeyword=$2" },
             new string[] { @"^~/Reg\.html$", "~/Reg.aspx" }
         };
 

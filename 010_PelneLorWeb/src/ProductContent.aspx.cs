@@ -198,10 +198,9 @@ namespace PelneLor.Web
                     Cmt_ContentList = hdparmName + "," + Request[hdparmName] + "|";
                 }
             }
-            catch (SystemException e)
+            catch (SystemException)
             {
                 Cmt_ContentList = "0,0|";
-                throw new Exception(e.Message);
             }
 
 

@@ -17,6 +17,10 @@ namespace PelneLor.Web
         {
             if (!IsPostBack)
             {
+                if (Request["act"] == "add")
+                {
+                    addOutStock();
+                }
                 Response.Write(PelneLor_TemplateReplace.GetAnalysisContent(FunctionActionXml.Goods, 7));
             }
         }
