@@ -138,7 +138,7 @@ namespace PelneLor.SQLServerDAL
                 // example, with classID "1", the path "3,1,7" becomes ",3,1,7," and matches ",1,",
                 // while "3,12" does not. The category is compared as text, so classID stays a
                 // string.
-                resultSQL += " and (Pro_CID=@ClassID or Pro_CID in (select Pro_CID from PelneLor_ProCategories where  ','+ProC_ParentPath+',' like '%,'+@ClassID+',%'))";
+                resultSQL += " and (Pro_CID=@ClassID or Pro_CID in (select ProC_ID from PelneLor_ProCategories where  ','+ProC_ParentPath+',' like '%,'+@ClassID+',%'))";
             }
             if (brandID != 0)
             {
