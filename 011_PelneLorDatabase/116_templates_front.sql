@@ -120,10 +120,11 @@ function Load(p) { if (p < 1) p = 1; Post(Args() + "&PI=" + p, function (t) { do
 function Up(p) { Load(p - 1); }
 function Down(p) { Load(p + 1); }
 function Go() { Load(parseInt(document.getElementById("Goto").value)); }
-var mode = "Gls";
-function Args() { return "Option=ConMain&OF=Pro_ID&ID=" + (Q("ID") || "0") + "&ShowMode=" + mode; }
+var mode = "Gls", brand = /BrandList_(\d+)\.html/.exec(location.pathname);
+var id = brand ? brand[1] : Q("ID");
+function Args() { return "Option=ConMain&OF=Pro_ID&ID=" + id + "&ShowMode=" + mode; }
 function Mode(m) { mode = m; Load(1); }
-if (Q("ID")) Load(1);
+if (id) Load(1);
 </script>
 </body>
 </html>')
