@@ -206,14 +206,19 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void OnlySignedInMembersKeepFavourites()
+        public void OnlySignedInMembersKeepFavouritesAndSetProductsAside()
         {
             SiteClient site = new SiteClient();
             string url = "Collection.aspx?ID=" + data.ProductIDs[0];
             Assert.Contains("您还没登陆", site.Get(url));
+            Assert.Contains("\"back\"", site.Ajax("PelneLor.Web.ProductContent", "Temporar", "{\"ProId\":" + data.ProductIDs[1] + "}"));
             site.SignInMember("f" + data.Tick, "pw" + data.Tick);
             Assert.Contains("收藏成功", site.Get(url));
             Assert.Contains("您已收藏此商品", site.Get(url));
+            // The product page's own buttons (AjaxPro).
+            Assert.Contains("您以收藏此商品", site.Ajax("PelneLor.Web.ProductContent", "Collection", "{\"strId\":\"" + data.ProductIDs[0] + "\"}"));
+            Assert.Contains("暂存成功", site.Ajax("PelneLor.Web.ProductContent", "Temporar", "{\"ProId\":" + data.ProductIDs[1] + "}"));
+            Assert.Contains("你已经暂存了此商品", site.Ajax("PelneLor.Web.ProductContent", "Temporar", "{\"ProId\":" + data.ProductIDs[1] + "}"));
         }
     }
 }
