@@ -94,7 +94,7 @@ VALUES (1, 9, 25, 1, N'促销商品', N'<html>
 {#PelneLor_ClassForSearch*1#}
 <input type="submit" value="搜索" /></form>
 <h1>特价商品</h1>
-{#PelneLor_speciaPro*20,30,·,upTime#}
+{#PelneLor_speciaPro*0,30,·,upTime#}
 </body>
 </html>')
 GO
@@ -224,8 +224,8 @@ VALUES (1, 9, 14, 1, N'高级搜索', N'<html>
 <h1>高级搜索</h1>
 <form action="tagPro.aspx" method="get">
 <div>关键字 <input type="text" name="txtProKeyword" /> <input type="checkbox" name="chbSearchIntro" value="1" />搜索简介</div>
-<div>分类 <select name="classID"><option value="0">所有分类</option><!--$[*PelneLor_ProCategories*]{100 order<ProC_OrderID asc>}<option value="[ProC_ID]">[ProC_Name]</option>$--></select>
-品牌 <select name="brandID"><option value="">所有品牌</option><!--$[*PelneLor_ProBrand*]{100 order<Brand_ID asc>}<option value="[Brand_ID]">[Brand_Name]</option>$--></select></div>
+<div>分类 <select name="classID"><option value="0">所有分类</option><!--$[*PelneLor_ProCategories*]{1000 order<ProC_OrderID asc>}<option value="[ProC_ID]">[ProC_Name]</option>$--></select>
+品牌 <select name="brandID"><option value="">所有品牌</option><!--$[*PelneLor_ProBrand*]{1000 order<Brand_Name asc>}<option value="[Brand_ID]">[Brand_Name]</option>$--></select></div>
 <div>价格 <input type="text" name="txtMinPrice" size="6" /> - <input type="text" name="txtMaxPrice" size="6" /></div>
 <div><input type="checkbox" name="chbHotSeal" value="1" />热卖 <input type="checkbox" name="chbCommend" value="1" />推荐 <input type="checkbox" name="chbSpeacial" value="1" />特价 <input type="checkbox" name="chbActive" value="1" />优惠 <input type="checkbox" name="chbNewPro" value="1" />新品</div>
 <input type="submit" value="搜索" />
