@@ -1467,12 +1467,12 @@ GO
 
 CREATE TABLE [YX_Templates] (
 	[Mo_ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+	[Mo_Name] varchar(50) NULL,
 	[Mo_Tp] int NULL DEFAULT 0,
 	[Mo_Channel] int NULL DEFAULT 0,
 	[Mo_Type] int NULL DEFAULT 0,
-	[Mo_IsDefault] int NULL DEFAULT 0,
-	[Mo_Name] varchar(50) NULL,
-	[Mo_Content] text NULL
+	[Mo_Content] text NULL,
+	[Mo_IsDefault] int NULL DEFAULT 0
 )
 GO
 

@@ -39,5 +39,22 @@ namespace PelneLor.Common
             if (File.Exists(path))
                 File.Delete(path);
         }
+
+        /// <summary>
+        /// 删除文件，文件不存在时不做任何事
+        /// </summary>
+        public void Delete(string path)
+        {
+            FileDelete(path);
+        }
+
+        /// <summary>
+        /// 复制文件
+        /// </summary>
+        /// <param name="overwrite">true 时覆盖已有的目标文件</param>
+        public void CopyTo(string sourcePath, string targetPath, bool overwrite)
+        {
+            File.Copy(sourcePath, targetPath, overwrite);
+        }
     }
 }

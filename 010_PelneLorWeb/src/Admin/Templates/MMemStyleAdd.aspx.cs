@@ -71,7 +71,7 @@ namespace PelneLor.Web.Admin.Templates
                 {
                     try
                     {
-                        fileHelper.WriteTextFile(Server.MapPath("~/Skins/Skins" + TP_List.SelectedValue.ToString() + "/" + cssFileName.Text + ".css"), cssContent.Text, false, true, System.Text.Encoding.Default);//记事本录入
+                        PelneLor.Common.FileAccessHelper.WriteTextFile(Server.MapPath("~/Skins/Skins" + TP_List.SelectedValue.ToString() + "/" + cssFileName.Text + ".css"), cssContent.Text, false, true, System.Text.Encoding.Default);//记事本录入
                         string sql = "insert into YX_Css(Css_TP,Css_Name,Css_FileName,Css_IsDefault) values(@Css_TP,@Css_Name,@Css_FileName,0)";
                         SqlParameter[] parms = new SqlParameter[] {
                             new SqlParameter("@Css_TP", TP_List.SelectedValue),

@@ -88,8 +88,8 @@ namespace PelneLor.Web.Admin.Templates
             }
             try
             {
-                Pager myPager = new Pager();
-                CusLabel_List.DataSource = myPager.PageSelect(SqlHelper.ConnectionStringLocalTransaction, "YX_CusLabels", "CusLabel_ID,CusLabel_Name,CusLabel_Des,CusLabel_Content,CusLabel_Date,CusLabel_Kind,CusLabel_Colour", "CusLabel_ID", 20, pageIndexNow, 1, strWhere);
+                DataSelect myPager = new DataSelect();
+                CusLabel_List.DataSource = myPager.PageSelect("YX_CusLabels", "CusLabel_ID,CusLabel_Name,CusLabel_Des,CusLabel_Content,CusLabel_Date,CusLabel_Kind,CusLabel_Colour", "CusLabel_ID", 20, pageIndexNow, 1, strWhere);
                 CusLabel_List.DataBind();
                 ShowPageText = myPager.PageText("Mo_CusLabelManage.aspx?LabelKindID=" + Request["LabelKindID"]);
             }

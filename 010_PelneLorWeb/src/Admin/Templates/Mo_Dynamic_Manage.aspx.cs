@@ -62,8 +62,8 @@ namespace PelneLor.Web.Admin.Templates
         {
             try
             {
-                Pager pager = new Pager();
-                DynamicPage_List.DataSource = pager.PageSelect(PelneLor.DBUtility.SqlHelper.ConnectionStringLocalTransaction, "YX_DynamicPage", "*", "DynamicPage_ID", 20, pageIndexNow, 1, "");
+                DataSelect pager = new DataSelect();
+                DynamicPage_List.DataSource = pager.PageSelect("YX_DynamicPage", "*", "DynamicPage_ID", 20, pageIndexNow, 1, "");
                 DynamicPage_List.DataBind();
                 ShowPageText = pager.PageText("Mo_Dynamic_Manage.aspx");
             }

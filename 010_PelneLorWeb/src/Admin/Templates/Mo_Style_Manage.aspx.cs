@@ -57,13 +57,13 @@ namespace PelneLor.Web.Admin.Templates
             {
 
                 SqlHelper.ExecuteNonQuery(SqlHelper.ConnectionStringLocalTransactionHr, CommandType.Text, "delete from YX_Css where Css_ID=" + int.Parse(_id));
-                fileHelper fh = new fileHelper();
-                string skinsDir = System.IO.Path.GetFullPath(Server.MapPath("~/skins/"));
+                PelneLor.Common.FileAccessHelper fh = new PelneLor.Common.FileAccessHelper();
+                string skinsDir = System.IO.Path.GetFullPath(Server.MapPath("~/Skins/"));
                 if (!skinsDir.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()))
                 {
                     skinsDir += System.IO.Path.DirectorySeparatorChar;
                 }
-                string cssPath = System.IO.Path.GetFullPath(Server.MapPath("~/skins/" + _cssName + ".css"));
+                string cssPath = System.IO.Path.GetFullPath(Server.MapPath("~/Skins/" + _cssName + ".css"));
                 if (cssPath.StartsWith(skinsDir, StringComparison.OrdinalIgnoreCase))
                 {
                     fh.Delete(cssPath);

@@ -51,7 +51,7 @@ namespace PelneLor.Web.Admin.Templates
                     TP_List.SelectedValue=dr["Css_TP"].ToString();
                     cssFileName.Text=dr["Css_FileName"].ToString();
                     //获取css样式path
-                    cssContent.Text= fileHelper.ReadTextFile(Server.MapPath("~/Skins/Skins" + dr["Css_TP"] + "/" + dr["Css_FileName"] + ".css"),Encoding.Default);
+                    cssContent.Text= PelneLor.Common.FileAccessHelper.ReadTextFile(Server.MapPath("~/Skins/Skins" + dr["Css_TP"] + "/" + dr["Css_FileName"] + ".css"),Encoding.Default);
                     isDefault.Checked=dr["Css_IsDefault"].ToString()=="1"?true:false;
                 }
                 dr.Close();
@@ -78,7 +78,7 @@ namespace PelneLor.Web.Admin.Templates
                     {
                         try
                         {
-                            fileHelper.WriteTextFile(Server.MapPath("~/Skins/Skins" + TP_List.SelectedValue + "/" + cssFileName.Text + ".css"), cssContent.Text, false, true, Encoding.Default);
+                            PelneLor.Common.FileAccessHelper.WriteTextFile(Server.MapPath("~/Skins/Skins" + TP_List.SelectedValue + "/" + cssFileName.Text + ".css"), cssContent.Text, false, true, Encoding.Default);
                             string strSql_cssList="update  YX_Css set Css_TP=@Css_TP,Css_Name=@Css_Name,Css_FileName=@Css_FileName,Css_IsDefault=@Css_IsDefault where Css_ID=@Css_ID";
                             SqlParameter[] parms = {
                                 new SqlParameter("@Css_TP", TP_List.SelectedValue),

@@ -110,7 +110,7 @@ namespace PelneLor.Web.Admin.Article.InforChannel
                     DirectoryInfo[] mydirArray = mydir.GetDirectories();
                     foreach (DirectoryInfo g in mydirArray)
                     {
-                        if (folder == g.ToString())
+                        if (folder == g.Name)
                         {
                             ClientScript.RegisterStartupScript(this.GetType(), "error", "alert('文件夹名称已经存在！');", true);
                             return;
@@ -128,7 +128,7 @@ namespace PelneLor.Web.Admin.Article.InforChannel
                         string modelPath =System.Web.HttpContext.Current.Server.MapPath("~/" + "ChanneModel");
                         string path = System.Web.HttpContext.Current.Server.MapPath("~/" + folder) + @"\";
                         Directory.CreateDirectory(path);
-                        fileHelper fHelper = new fileHelper();
+                        FileAccessHelper fHelper = new FileAccessHelper();
                         fHelper.CopyTo(modelPath + @"\" + "Index.aspx", path + "Index.aspx", false);
                         fHelper.CopyTo(modelPath + @"\" + "info.aspx", path + "info.aspx", false);
                         fHelper.CopyTo(modelPath + @"\" + "list.aspx", path + "list.aspx", false);

@@ -1,0 +1,11 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="PelneLor.Web.Admin.Templates.Mo_ViewCusLabel" %>
+<!DOCTYPE html PUBLIC "-//W3C//DTD XHTML 1.0 Transitional//EN" "http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd">
+<html xmlns="http://www.w3.org/1999/xhtml">
+<head>
+    <title>预览自定义标签 <%= Server.HtmlEncode(msgName ?? "") %></title>
+</head>
+<body>
+    <div class="optitle">预览自定义标签：<%= Server.HtmlEncode(msgName ?? "") %></div>
+    <div><%= msg %></div>
+</body>
+</html>
