@@ -17,7 +17,7 @@
 </head>
 <body>
     <form id="form1" runat="server">
-    <div class="optitle">当前位置：模板管理 》 添加模板&nbsp;&nbsp;<a href="Mo_TemplateContent_Manage.aspx">[模板管理]</a></div>
+    <div class="optitle">当前位置：模板管理 》 添加模板&nbsp;&nbsp;<a href="Mo_Manage.aspx">[模板方案管理]</a></div>
     <asp:Label ID="msg" runat="server" />
     <table>
         <tr>
