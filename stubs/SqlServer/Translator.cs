@@ -130,7 +130,7 @@ sealed class Translator
                 case SelectScalarExpression se:
                 {
                     var x = Expr(se.Expression, sc);
-                    var name = se.ColumnName?.Value ?? (se.Expression is ColumnReferenceExpression { MultiPartIdentifier: not null } cr ? cr.MultiPartIdentifier.Identifiers.Last().Value : "");
+                    var name = se.ColumnName?.Value ?? (Unwrap(se.Expression) is ColumnReferenceExpression { MultiPartIdentifier: not null } cr ? cr.MultiPartIdentifier.Identifiers.Last().Value : "");
                     items.Add(x.Sql + (se.ColumnName != null ? " AS " + Q(name) : ""));
                     res.Columns.Add(new ColumnInfo(name, x.Type));
                     break;
