@@ -62,7 +62,7 @@ namespace PelneLor.Web.Admin
                      {
                          _text += "_|";
                      }
-                    if (id==list.id)
+                    if (id==sel.id)
                     {
                         item1.Selected = true;
                     }
