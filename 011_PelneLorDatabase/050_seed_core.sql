@@ -72,10 +72,10 @@ INSERT INTO [PelneLor_MailEstablish] ([Ms_ServerSmtp], [Ms_Port], [Ms_Email], [M
 VALUES ('127.0.0.1', '25', 'admin@localhost', '')
 GO
 
-/* Picture watermark settings, the first row. */
+/* Picture watermark settings, the first row: a text watermark (DS_Type 2; 1 is a picture). */
 INSERT INTO [PelneLor_DiagramEstablish] ([DS_Width], [DS_Height], [DS_Type], [DS_PictureDocument], [DS_Transparent],
 	[DS_Writing], [DS_Position], [DS_CharDeaphaneity])
-VALUES ('100', '100', '0', '', '0.5', N'PelneLor', '9', 5)
+VALUES ('100', '100', '2', '', '0.5', N'PelneLor', '9', 5)
 GO
 
 /* Default page-template scheme: TP_ID 1, the one with TP_IsDefault 1. Its style sheet is

@@ -43,25 +43,25 @@ namespace PelneLor.Web.Admin.WebsiteInstall
                 //会员注册选项――必填项
                 XPathDocument doc = new XPathDocument(Server.MapPath("~/Admin/XML/Region.xml"));  //装载xml文件
                 XPathNavigator navigator = doc.CreateNavigator();
-                XPathNodeIterator iter = navigator.Select("/MemberRegister/MemberInfo[@genre='Necessary']");
+                XPathNodeIterator iter = navigator.Select("/UserRegParams/Param[@isnull='1']");
                 while (iter.MoveNext())
                 {
-                    XPathNodeIterator childIter = iter.Current.SelectDescendants(XPathNodeType.Element, false);
+                    XPathNodeIterator childIter = iter.Current.SelectDescendants(XPathNodeType.Element, true);
                     while (childIter.MoveNext())
                     {
-                        lbbx.Items.Add(childIter.Current.Value);
+                        lbbx.Items.Add(new ListItem(childIter.Current.Value, childIter.Current.GetAttribute("name", "")));
                     }
                 }
                 //会员注册选项――选填项
                 XPathDocument doc2 = new XPathDocument(Server.MapPath("~/Admin/XML/Region.xml"));  //装载xml文件
                 XPathNavigator navigator2 = doc2.CreateNavigator();
-                XPathNodeIterator iter2 = navigator2.Select("/MemberRegister/MemberInfo[@genre='Choice']");
+                XPathNodeIterator iter2 = navigator2.Select("/UserRegParams/Param[@isnull='0']");
                 while (iter2.MoveNext())
                 {
-                    XPathNodeIterator childIter2 = iter2.Current.SelectDescendants(XPathNodeType.Element, false);
+                    XPathNodeIterator childIter2 = iter2.Current.SelectDescendants(XPathNodeType.Element, true);
                     while (childIter2.MoveNext())
                     {
-                        lbxt.Items.Add(childIter2.Current.Value);
+                        lbxt.Items.Add(new ListItem(childIter2.Current.Value, childIter2.Current.GetAttribute("name", "")));
                     }
                 }
 
