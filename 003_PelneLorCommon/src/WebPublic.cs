@@ -1,11 +1,8 @@
 using System;
-using System.Data;
-using System.Data.SqlClient;
 using System.Security.Cryptography;
 using System.Text;
 using System.Web;
 using System.Web.UI;
-using PelneLor.DBUtility;
 
 namespace PelneLor.Common
 {
@@ -101,17 +98,13 @@ namespace PelneLor.Common
         #region 数据库备份
 
         /// <summary>
-        /// 把当前数据库备份到指定文件，成功返回 true
+        /// 把当前数据库备份到指定文件（数据层 GetDataTable.ExecSqlForBKData），成功返回 true
         /// </summary>
         public static bool DbBackup(string fileName)
         {
             try
             {
-                string dbName = new SqlConnectionStringBuilder(SqlHelper.ConnectionStringLocalTransaction).InitialCatalog;
-                SqlParameter[] parms = { new SqlParameter("@File", fileName) };
-                SqlHelper.ExecuteNonQuery(SqlHelper.ConnectionStringLocalTransaction, CommandType.Text,
-                    "BACKUP DATABASE [" + dbName.Replace("]", "]]") + "] TO DISK = @File WITH INIT", parms);
-                return true;
+                return PelneLor.DALFactory.DataAccess.CreateGetDataTable().ExecSqlForBKData(fileName);
             }
             catch
             {

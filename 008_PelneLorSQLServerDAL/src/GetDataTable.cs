@@ -60,7 +60,7 @@ namespace PelneLor.SQLServerDAL
             {
                 SqlParameter[] parameters = { new SqlParameter("@Path", url) };
                 int c = SqlHelper.ExecuteNonQuery(Configuration.ConnectionString, CommandType.Text, bkSql, parameters);
-                if (c > 0) result = true;
+                if (c == -1) result = true;
             }
             return result;
         }

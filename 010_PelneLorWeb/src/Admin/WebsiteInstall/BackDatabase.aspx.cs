@@ -28,7 +28,7 @@ namespace PelneLor.Web.Admin.WebsiteInstall
         protected void ImageButton1_Click(object sender, ImageClickEventArgs e)
          {
 
-            string fileName = Request.MapPath(Request.ApplicationPath + "\\App_Data") + "\\" + DateTime.Now.ToString("yyyy年MM月dd日") + "数据库备份.dat";
+            string fileName = Path.Combine(Request.MapPath("~/App_Data"), DateTime.Now.ToString("yyyy年MM月dd日") + "数据库备份.dat");
             if (!WebPublic.DbBackup(fileName))
             {
                 PelneLor.Common.WebPublic.WebMessageBox(this.Page, "备份数据库时出错,\n\n请用数据库管理工具管理数据库备份和恢复.");
