@@ -8,7 +8,7 @@ namespace PelneLor
 {
     /// <summary>
     /// 分站（城市切换）：访客选择的城市保存在 Cookie 中，ParentPath 为所选城市的地区路径（如 0,1,5），
-    /// 未选择时为 "0,"（不限地区）
+    /// 未选择时为 "0,"（不限地区）。Cookies.setCookie 把值编码两次、getCookie 只解码一次，这里再解码一次
     /// </summary>
     public class Substation
     {
@@ -19,7 +19,7 @@ namespace PelneLor
         {
             get
             {
-                string path = Cookies.getCookie("PelneLor_City", "Value");
+                string path = HttpUtility.UrlDecode(Cookies.getCookie("PelneLor_City", "Value"));
                 return string.IsNullOrEmpty(path) ? "0," : path;
             }
         }
@@ -29,7 +29,7 @@ namespace PelneLor
         /// </summary>
         public string CityName
         {
-            get { return Cookies.getCookie("PelneLor_CityName", "Value") ?? string.Empty; }
+            get { return HttpUtility.UrlDecode(Cookies.getCookie("PelneLor_CityName", "Value")) ?? string.Empty; }
         }
 
         /// <summary>

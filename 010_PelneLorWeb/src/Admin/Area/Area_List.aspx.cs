@@ -133,14 +133,14 @@ namespace PelneLor.Web.Admin.Area
             switch (dataType)
             {
                 case "Up":
-                    List<PelneLor.Model.Provinces> listUp = B_Provinces.GetListByColumn(1, "orderid<" + orderid + " Order by orderid desc");
+                    List<PelneLor.Model.Provinces> listUp = B_Provinces.GetListByColumn(1, "Fid=" + list[0].Fid + " and orderid<" + orderid + " Order by orderid desc");
                     if (listUp.Count>0)
                     {
                         str = true;
                     }
                     break;
                 case "Down":
-                    List<PelneLor.Model.Provinces> listdown = B_Provinces.GetListByColumn(1, "orderid>" + orderid + " Order by orderid");
+                    List<PelneLor.Model.Provinces> listdown = B_Provinces.GetListByColumn(1, "Fid=" + list[0].Fid + " and orderid>" + orderid + " Order by orderid");
                     if (listdown.Count > 0)
                     {
                         str = true;
@@ -178,7 +178,7 @@ namespace PelneLor.Web.Admin.Area
                         PelneLor.Common.alert.showOnly("你已经是顶层");
                         break;
                     }
-                    List<PelneLor.Model.Provinces> upProvinceList=B_Provinces.GetListByColumn(1,"orderid<" + i+" Order by orderid desc");
+                    List<PelneLor.Model.Provinces> upProvinceList=B_Provinces.GetListByColumn(1,"Fid=" + fid + " and orderid<" + i+" Order by orderid desc");
                     if (upProvinceList.Count>0)
                     {
                         int cid = upProvinceList[0].ID;
@@ -190,7 +190,7 @@ namespace PelneLor.Web.Admin.Area
                     else PelneLor.Common.alert.showOnly("你已经是顶层");
                     break;
                 case "Down":
-                    List<PelneLor.Model.Provinces> downProvinceList = B_Provinces.GetListByColumn(1,"orderid>" + i+" Order by orderid");
+                    List<PelneLor.Model.Provinces> downProvinceList = B_Provinces.GetListByColumn(1,"Fid=" + fid + " and orderid>" + i+" Order by orderid");
                     if (downProvinceList.Count>0)
                     {
                         int cid = downProvinceList[0].ID;
