@@ -85,7 +85,7 @@ namespace PelneLor.Web.Admin.WebsiteInstall
             }
             else
             {
-                WaterImage = this.ViewState["WaterImage"].ToString();
+                WaterImage = Convert.ToString(this.ViewState["WaterImage"]);
             }
 
 

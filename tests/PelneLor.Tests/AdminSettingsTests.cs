@@ -1,0 +1,329 @@
+using System;
+using System.Collections.Generic;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace PelneLor.Tests
+{
+    /// <summary>
+    /// Issue 8, the administrator's settings: the shortcut menu (J2), the site parameters (J3), the
+    /// database backup (J4), regions and the city switch (J5), administrator roles and their rights (J6).
+    /// </summary>
+    public class AdminSettingsTests
+    {
+        private const string P = "ctl00$ContentPlaceHolderMain$";
+
+        private static SiteClient Admin()
+        {
+            SiteClient site = new SiteClient();
+            site.SignInAdmin("admin", "admin888");
+            return site;
+        }
+
+        private static Dictionary<string, string> Fields(params string[] nameValues)
+        {
+            Dictionary<string, string> fields = new Dictionary<string, string>();
+            for (int i = 0; i < nameValues.Length; i += 2)
+                fields[nameValues[i]] = nameValues[i + 1];
+            return fields;
+        }
+
+        private static string InputValue(string html, string name)
+        {
+            return Regex.Match(html, "value=\"([^\"]*)\" name=\"" + Regex.Escape(name) + "\"").Groups[1].Value;
+        }
+
+        #region J2 shortcut menu
+        [Fact]
+        public void ShortcutEntriesAreAddedEditedShownAndDeletedWithTheirChildren()
+        {
+            SiteClient site = Admin();
+            string name = "nav" + DateTime.Now.Ticks;
+            AddShortcut(site, "0", name, "ModifyPass.aspx?" + name);
+            Assert.Contains("快捷导航添加一项成功", site.Html);
+            AddShortcut(site, "0", name, "ModifyPass.aspx?" + name);
+            int parent = ShortcutIds(name)[0];
+            Assert.Single(ShortcutIds(name));
+            AddShortcut(site, parent.ToString(), name + "c", "ModifyPass.aspx?c");
+            int child = ShortcutIds(name + "c")[0];
+
+            // the entry under another one opens with its parent chosen and is saved under a new name
+            site.Get("Admin/ShortcutNavAdd.aspx?Edit=" + child + "&ParID=" + parent);
+            Assert.Contains("<option selected=\"selected\" value=\"" + parent + "\">", site.Html);
+            site.Submit(Fields(P + "TextBox1", name + "d", P + "Button1", "保存"));
+            Assert.Contains("修改成功", site.Html);
+            Assert.Single(ShortcutIds(name + "d"));
+
+            // the menu of the shell shows the chosen entries only (the seeded ones stay chosen)
+            site.Get("Admin/ShortcutNavigation.aspx?pv=1,2,3,4," + parent + ",");
+            Assert.Contains("快捷菜单显示的修改成功", site.Html);
+            site.Get("Admin/index.aspx");
+            Assert.Contains(">" + name + "</a>", site.Html);
+            Assert.DoesNotContain(name + "d", site.Html);
+
+            site.Post("Admin/ShortcutNavList.aspx", Fields("Option", "del", "ID", parent + ","));
+            Assert.StartsWith("2%", site.Html);
+            Assert.Empty(ShortcutIds(name + "d"));
+        }
+
+        private static void AddShortcut(SiteClient site, string parent, string name, string url)
+        {
+            site.Get("Admin/ShortcutNavAdd.aspx");
+            site.Submit(Fields(P + "DropDownList1", parent, P + "TextBox1", name, P + "TextBox2", url, P + "CheckBox1", "on", P + "Button1", "添加"));
+        }
+
+        private static List<int> ShortcutIds(string name)
+        {
+            List<int> ids = new List<int>();
+            foreach (PelneLor.Model.ShortcutNav nav in new PelneLor.BLL.ShortcutNav().GetList("parid>=0") ?? new List<PelneLor.Model.ShortcutNav>())
+                if (nav.navName == name) ids.Add(nav.id);
+            return ids;
+        }
+        #endregion
+
+        #region J3 site parameters
+        [Fact]
+        public void SiteConfigurationIsSavedAndShownAgain()
+        {
+            SiteClient site = Admin();
+            site.Get("Admin/WebsiteInstall/Website.aspx");
+            string old = InputValue(site.Html, P + "txtmms");
+            string text = "描述" + DateTime.Now.Ticks;
+            site.Submit(Fields(P + "txtmms", text, P + "Button1", "保存设置"));
+            Assert.Contains("修改成功", site.Html);
+            site.Get("Admin/WebsiteInstall/Website.aspx");
+            Assert.Equal(text, InputValue(site.Html, P + "txtmms"));
+            site.Submit(Fields(P + "txtmms", old, P + "Button1", "保存设置"));
+        }
+
+        [Fact]
+        public void SystemProductMailAndWatermarkSettingsAreSaved()
+        {
+            SiteClient site = Admin();
+            string[][] pages =
+            {
+                new[] { "Admin/System_Main.aspx", "SysContorl$tbKey", "SysContorl$Button1", "保存成功" },
+                new[] { "Admin/WebsiteInstall/WebsitePro.aspx", P + "txtwz", P + "Button1", "修改成功" },
+                new[] { "Admin/WebsiteInstall/mailEstablish.aspx", P + "txtServerSmtp", P + "Button1", "修改成功" },
+                new[] { "Admin/WebsiteInstall/DiagramEstablish.aspx", P + "txtWriting", P + "Button1", "修改成功" }
+            };
+            foreach (string[] page in pages)
+            {
+                site.Get(page[0]);
+                string old = InputValue(site.Html, page[1]);
+                string text = "v" + DateTime.Now.Ticks;
+                // the mail page shows the password as stars and saves what the box holds
+                site.Submit(Fields(page[1], text, page[2], "保存设置", P + "txtPwd", ""));
+                Assert.Contains(page[3], site.Html);
+                site.Get(page[0]);
+                Assert.Equal(text, InputValue(site.Html, page[1]));
+                site.Submit(Fields(page[1], old, page[2], "保存设置", P + "txtPwd", ""));
+            }
+        }
+
+        [Fact]
+        public void RegistrationFieldsAreWrittenToTheRegionFileAndReadBack()
+        {
+            SiteClient site = Admin();
+            site.Get("Admin/WebsiteInstall/Customercsz.aspx");
+            Assert.Matches("<select name=\"lbbx\"[^>]*>\\s*<option value=\"Regverify\">", site.Html);
+
+            site.Submit(Fields("lbbx", "Regverify,RegPhone", "lbxt", "RegName", "Button1", "保存设置"));
+            Assert.Contains("修改成功", site.Html);
+            site.Get("Admin/WebsiteInstall/Customercsz.aspx");
+            Assert.Matches("<select name=\"lbbx\"[^>]*>\\s*<option value=\"Regverify\">验证码</option>\\s*<option value=\"RegPhone\">", site.Html);
+            site.Get("Admin/XML/Region.xml");
+            Assert.Contains("isnull=\"1\" name=\"RegPhone\"", site.Html);
+            site.Get("Region.html");
+            Assert.Contains("<input type=\"text\" name=\"RegPhone\"", site.Html);
+
+            site.Get("Admin/WebsiteInstall/Customercsz.aspx");
+            site.Submit(Fields("lbbx", "Regverify", "lbxt", "RegName,RegPhone", "Button1", "保存设置"));
+            site.Get("Admin/XML/Region.xml");
+            Assert.Contains("isnull=\"0\" name=\"RegPhone\"", site.Html);
+        }
+
+        [Fact]
+        public void RegistrationSettingsRefuseAGiftPeriodEndingBeforeItStarts()
+        {
+            SiteClient site = Admin();
+            site.Get("Admin/WebsiteInstall/Customercsz.aspx");
+            site.Submit(Fields("lbbx", "Regverify", "lbxt", "RegName,RegPhone", "dpStart", "2030-01-02", "dpEnd", "2030-01-01", "Button1", "保存设置"));
+            Assert.Contains("结束日期小于开始日期", site.Html);
+            Assert.DoesNotContain("修改成功", site.Html);
+        }
+        #endregion
+
+        #region J4 database backup
+        [Fact]
+        public void DatabaseBackupIsWrittenAndDownloaded()
+        {
+            SiteClient site = Admin();
+            site.Get("Admin/WebsiteInstall/BackDatabase.aspx");
+            site.PostBack(Fields(P + "ImageButton1.x", "1", P + "ImageButton1.y", "1"));
+            Assert.DoesNotContain("备份数据库时出错", site.Html);
+            Assert.DoesNotContain("没有找到备份数据库文件", site.Html);
+            // the page sends the backup file and then its path
+            Assert.EndsWith(DateTime.Now.ToString("yyyy年MM月dd日") + "数据库备份.dat", site.Html);
+            Assert.True(site.Html.Length > 10000);
+        }
+        #endregion
+
+        #region J5 regions
+        [Fact]
+        public void RegionsAreAddedEditedSwitchedAndDeleted()
+        {
+            SiteClient site = Admin();
+            string name = "省" + DateTime.Now.Ticks;
+            int province = AddRegion(site, 0, name);
+            Assert.Contains("default.aspx?FID=0", site.Html);
+            int city = AddRegion(site, province, name + "市");
+            Assert.Equal("0," + province, Region(city).ParentPath);
+            Assert.Equal(1, Region(province).Child);
+
+            site.Get("Admin/Area/Area_Operation.aspx?operationType=Edit&ID=" + city + "&FID=" + province);
+            site.Submit(Fields(P + "txtCName", name + "城", "sltParentID", province.ToString(), P + "btnSubmit", "保存"));
+            Assert.Contains("修改省份成功", site.Html);
+            Assert.Equal(name + "城", Region(city).Province_city);
+
+            site.Get("Admin/Area/default.aspx?FID=" + province);
+            Assert.Contains(name + "城", site.Html);
+            site.PostBack(Fields("__EVENTTARGET", P + "rptArea$ctl01$lbtUse"));
+            Assert.Equal(0, Region(city).IsUse);
+
+            site.Get("Admin/Area/Area_List.aspx?Action=BuildCityJS");
+            Assert.Contains("生成地区JS成功", site.Html);
+            site.Get("JS/Area.js");
+            Assert.Contains("/Cookie.aspx?ConversionCity=" + province + "'", site.Html);
+
+            // a visitor switches to the city; the sub-station keeps its region path in a cookie
+            site.Get("Cookie.aspx?ConversionCity=" + city);
+            Assert.Contains(province + "%252c" + city, site.Cookie("PelneLor_City"));
+
+            site.Get("Admin/Area/Area_List.aspx");
+            site.PostBack(Fields("__EVENTTARGET", LinkOf(site.Html, province, "lbtDel")));
+            Assert.Contains("请删除子节点在删除该项", site.Html);
+            site.Get("Admin/Area/Area_List.aspx?FID=" + province);
+            site.PostBack(Fields("__EVENTTARGET", P + "rptArea$ctl01$lbtDel"));
+            Assert.Contains("删除城市成功", site.Html);
+            site.Get("Admin/Area/Area_List.aspx");
+            site.PostBack(Fields("__EVENTTARGET", LinkOf(site.Html, province, "lbtDel")));
+            Assert.Empty(new PelneLor.BLL.Provinces().GetListByColumn("ID", province));
+        }
+
+        [Fact]
+        public void MovingARegionSwapsItWithItsNeighbourUnderTheSameParent()
+        {
+            SiteClient site = Admin();
+            string name = "移" + DateTime.Now.Ticks;
+            int province = AddRegion(site, 0, name);
+            int first = AddRegion(site, province, name + "甲");
+            int second = AddRegion(site, province, name + "乙");
+
+            site.Get("Admin/Area/Area_List.aspx?FID=" + province);
+            Assert.Contains("aspNetDisabled", Regex.Match(site.Html, "<a[^>]*ctl01_lbtUp[^>]*>").Value);
+            site.PostBack(Fields("__EVENTTARGET", P + "rptArea$ctl02$lbtUp"));
+            Assert.True(Region(second).OrderID < Region(first).OrderID);
+
+            List<int> orders = new List<int>();
+            foreach (PelneLor.Model.Provinces p in new PelneLor.BLL.Provinces().GetListByColumn("Fid=0 Order By OrderID"))
+            {
+                Assert.DoesNotContain(p.OrderID, orders);
+                orders.Add(p.OrderID);
+            }
+            foreach (int id in new[] { first, second, province })
+                new PelneLor.BLL.Provinces().Delete(new PelneLor.Model.Provinces { ID = id });
+        }
+
+        private static int AddRegion(SiteClient site, int parent, string name)
+        {
+            site.Get("Admin/Area/Area_Operation.aspx?FID=" + parent);
+            site.Submit(Fields(P + "txtCName", name, P + "txtECName", "E" + name.Length, "sltParentID", parent.ToString(), P + "btnSubmit", "保存"));
+            Assert.Contains("添加省份成功", site.Html);
+            return new PelneLor.BLL.Provinces().GetListByColumn("Province_city", name)[0].ID;
+        }
+
+        private static PelneLor.Model.Provinces Region(int id)
+        {
+            return new PelneLor.BLL.Provinces().GetListByColumn("ID", id)[0];
+        }
+
+        private static string LinkOf(string html, int id, string button)
+        {
+            Match row = Regex.Match(html, "FID=" + id + "\">.*?\\$(ctl\\d+)\\$" + button, RegexOptions.Singleline);
+            return P + "rptArea$" + row.Groups[1].Value + "$" + button;
+        }
+        #endregion
+
+        #region J6 roles
+        [Fact]
+        public void RolesAreAddedGivenMembersAndDeleted()
+        {
+            SiteClient site = Admin();
+            string role = "角色" + DateTime.Now.Ticks;
+            site.Get("Admin/Consumer/RoleManageadd.aspx");
+            site.Submit(Fields(P + "tbCategriesName", role, P + "tbDescription", "测试", P + "Button1", "保存"));
+            Assert.EndsWith("/Admin/Consumer/RoleManage.aspx", site.Url.AbsolutePath);
+            Assert.Single(new PelneLor.BLL.Role().GetListByColumn("RoleName", role));
+            site.Get("Admin/Consumer/RoleManageadd.aspx");
+            site.Submit(Fields(P + "tbCategriesName", role, P + "Button1", "保存"));
+            Assert.Contains("也有此角色名", site.Html);
+
+            int roleId = new PelneLor.BLL.Role().GetListByColumn("RoleName", role)[0].RoleID;
+            int admin = CreateAdministrator("rm" + DateTime.Now.Ticks, "");
+            site.Get("Admin/Consumer/RoleMember.aspx?Pro_ID=" + roleId);
+            site.Submit(Fields(P + "lbOption", admin.ToString(), P + "Button3", "加入角色"));
+            Assert.Matches("lbOption2\"[^>]*>\\s*<option value=\"" + admin + "\"", site.Html);
+            Assert.Equal("," + roleId, Administrator(admin).Admin_Role);
+            site.Submit(Fields(P + "lbOption2", admin.ToString(), P + "Button4", "移出角色"));
+            Assert.Equal("", Administrator(admin).Admin_Role);
+
+            site.Post("Admin/Consumer/RoleManage.aspx", Fields("Option", "del", "ID", roleId.ToString()));
+            Assert.Empty(new PelneLor.BLL.Role().GetListByColumn("RoleName", role));
+        }
+
+        [Fact]
+        public void AMemberOfTheViewingRoleMayViewButNotDeleteOrModify()
+        {
+            int viewRole = new PelneLor.BLL.Role().GetListByColumn("RoleName", "查看员")[0].RoleID;
+            string name = "rv" + DateTime.Now.Ticks;
+            CreateAdministrator(name, "," + viewRole);
+            SiteClient site = new SiteClient();
+            site.SignInAdmin(name, "a");
+            Assert.EndsWith("/Admin/index.aspx", site.Url.AbsolutePath);
+
+            site.Get("Admin/Consumer/RoleManage.aspx");
+            Assert.Contains("查看员", site.Html);
+            Assert.DoesNotContain("javascript:DelRole(", site.Html);
+            site.Post("Admin/Consumer/RoleManage.aspx", Fields("Option", "del", "ID", viewRole.ToString()));
+            Assert.NotEmpty(new PelneLor.BLL.Role().GetListByColumn("RoleID", viewRole));
+
+            site.Get("Admin/WebsiteInstall/Website.aspx");
+            site.Submit(Fields(P + "Button1", "保存设置"));
+            Assert.Contains("没有修改网站配置的权限", site.Html);
+        }
+
+        private static int CreateAdministrator(string name, string roles)
+        {
+            new PelneLor.BLL.Administrators().Create(new PelneLor.Model.Administrators
+            {
+                Admin_Name = name,
+                Admin_PassWord = "0CC175B9C0F1B6A831C399E269772661", // MD5 of "a", as Admin/Default.aspx hashes it
+                Admin_Popedom = "",
+                Admin_LastLoginTime = DateTime.Now,
+                Admin_LastLoginIP = "127.0.0.1",
+                Admin_ManageStartTime = DateTime.Now.AddDays(-1),
+                Admin_ManageEndTime = DateTime.Now.AddDays(1),
+                Admin_Role = roles,
+                Admin_Power = 1
+            });
+            return new PelneLor.BLL.Administrators().GetListByColumn("Admin_Name", name)[0].Admin_ID;
+        }
+
+        private static PelneLor.Model.Administrators Administrator(int id)
+        {
+            return new PelneLor.BLL.Administrators().GetListByColumn("Admin_ID", id)[0];
+        }
+        #endregion
+    }
+}
