@@ -5,7 +5,7 @@ using System.Web;
 namespace PelneLor.Web
 {
     /// <summary>
-    /// 站点应用程序：把页面和模板中生成的 .html 链接重写到对应的页面
+    /// 站点应用程序：把页面和模板中生成的 .html 链接（以及地区页写的 Admin/Area/default.aspx）重写到对应的页面
     /// </summary>
     public class Global : HttpApplication
     {
