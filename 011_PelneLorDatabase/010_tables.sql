@@ -658,7 +658,7 @@ CREATE TABLE [PelneLor_MemberInfo] (
 	[Province] nvarchar(100) NULL,
 	[City] nvarchar(100) NULL,
 	[Borough] nvarchar(100) NULL,
-	[PeriodOfValidity] datetime NULL
+	[PeriodOfValidity] datetime NULL DEFAULT getdate()
 )
 GO
 

@@ -43,7 +43,7 @@
         </ul>
         <div class='menutitle' onclick="SwitchMenu('sub2')">会员管理</div><asp:Literal ID="Literal2" runat="server" />
         <ul class='submenu' id='sub2'>
-            <li><a href='Consumer/MemberAllList.aspx' target='rightframe'>会员列表</a></li>
+            <li><a href='Consumer/MemberAllList.aspx?UserType=0' target='rightframe'>会员列表</a></li>
             <li><a href='Consumer/MemberRank_List.aspx' target='rightframe'>会员等级</a></li>
             <li><a href='OrderCard/CardList.aspx' target='rightframe'>充值卡</a></li>
             <li><a href='EmailManage/EmailManage.aspx' target='rightframe'>邮件/短信</a></li>

@@ -70,6 +70,11 @@ public partial class EmailManage : System.Web.UI.Page
                 m = 3;
             }
         }
+        else
+        {
+            //发送范围随所选项回发，m 不跨请求保存
+            m = RadioButton2.Checked ? 2 : (RadioButton3.Checked ? 3 : (RadioButton4.Checked ? 4 : 1));
+        }
        
     }
     protected void grid()
@@ -145,7 +150,7 @@ public partial class EmailManage : System.Web.UI.Page
                 }
                 if (uid > 0)
                 {
-                    email = strname;
+                    email = models[0].UEmail;
                     sendmail(server, username, password, email, titel, context);
 
                     string cg = strs[i].ToString();

@@ -241,8 +241,8 @@ namespace PelneLor.Web.Admin.Member
                 if (mi.Create(insModel) > 0)
                 {
                     bp.PageRight("会员添加成功。" + "<li><a href=\"MemberAdd2.aspx?UserType=0\" class=\"list_link\"><font color=\"red\">继续添加</font></b></a>&nbsp;┊&nbsp;"
-                        + "<a href=\"MemberModify.aspx?ID=" + list[0].UID + "\" class=\"list_link\"><font color=\"red\">修改本条信息</font></b></a>&nbsp;┊&nbsp;"
-                        + "<a href=\"MemberAllList.aspx?UserType=0\" class=\"list_link\"><font color=\"blue\">返回本栏目列表</font></a></li>", "MemberAllList.aspx?UserType=0");
+                        + "<a href=\"../Consumer/MemberModify.aspx?ID=" + list[0].UID + "\" class=\"list_link\"><font color=\"red\">修改本条信息</font></b></a>&nbsp;┊&nbsp;"
+                        + "<a href=\"../Consumer/MemberAllList.aspx?UserType=0\" class=\"list_link\"><font color=\"blue\">返回本栏目列表</font></a></li>", "../Consumer/MemberAllList.aspx?UserType=0");
                 }
                 else
                 {
@@ -454,7 +454,7 @@ namespace PelneLor.Web.Admin.Member
         protected void Button1_Click(object sender, EventArgs e)
         {
             Response.Buffer = false;
-            Response.Redirect("MemberAdd.aspx", true);
+            Response.Redirect("MemberAdd2.aspx", true);
         }
         #endregion
 

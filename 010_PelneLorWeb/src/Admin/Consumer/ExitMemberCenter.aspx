@@ -1,0 +1,12 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="PelneLor.Web.Admin.Consumer.ExitMemberCenter" %>
+<!DOCTYPE html PUBLIC "-//W3C//DTD XHTML 1.0 Transitional//EN" "http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd">
+<html xmlns="http://www.w3.org/1999/xhtml">
+<head runat="server">
+    <title>退出会员中心</title>
+</head>
+<body>
+    <form id="form1" runat="server">
+    <p>您已退出会员中心。 <a href="../../Default.aspx">返回首页</a></p>
+    </form>
+</body>
+</html>

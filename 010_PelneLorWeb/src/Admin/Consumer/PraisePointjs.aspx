@@ -1,0 +1,19 @@
+<%@ Page Language="C#" MasterPageFile="~/Admin/Masterpage/PagesMian.Master" AutoEventWireup="true" Inherits="PelneLor.Web.Admin.Consumer.PraisePointjs" Title="扣除点券" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceTitle" runat="server">当前位置：会员管理 》 扣除点券</asp:Content>
+<asp:Content ID="Content2" ContentPlaceHolderID="ContentPlaceHolderMain" runat="server">
+    <table class="tableframe">
+        <tr><td>会员名：</td><td><asp:Label ID="Label1" runat="server" /></td><td>会员等级：</td><td><asp:Label ID="Label2" runat="server" /></td></tr>
+        <tr><td>资金余额：</td><td><asp:Label ID="Label3" runat="server" /></td><td>可用点券：</td><td><asp:Label ID="Label4" runat="server" /></td></tr>
+        <tr><td>积分：</td><td><asp:Label ID="Label5" runat="server" /></td><td>有效期剩余(天)：</td><td><asp:Label ID="Label6" runat="server" /></td></tr>
+    </table>
+    <p><a href="MemberInfo.aspx?Pro_ID=<%= Request["hydhid"] %>">返回会员信息</a></p>
+    <table class="tableframe">
+        <tr><td>点券数量：</td><td><asp:TextBox ID="txtdj" runat="server" />
+            <asp:RequiredFieldValidator ID="RequiredFieldValidator2" runat="server" ControlToValidate="txtdj" ErrorMessage="请输入点券数量" Text="*" />
+            <asp:RegularExpressionValidator ID="RegularExpressionValidator2" runat="server" ControlToValidate="txtdj" ValidationExpression="^\d+(\.\d{1,2})?$" ErrorMessage="点券数量必须是数字" Text="*" /></td></tr>
+        <tr><td>原因：</td><td><asp:TextBox ID="TextBox3" runat="server" Width="300" />
+            <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="TextBox3" ErrorMessage="请输入原因" Text="*" /></td></tr>
+        <tr><td>内部记录：</td><td><asp:TextBox ID="TextBox4" runat="server" Width="300" /></td></tr>
+        <tr><td></td><td><asp:Button ID="Button1" runat="server" Text="扣除" OnClick="Button1_Click" /></td></tr>
+    </table>
+</asp:Content>
