@@ -149,7 +149,7 @@ namespace PelneLor.Web.Admin.OrderCard
                                         datad.Create(data);
 
                                     }
-                                    catch (Exception ex)
+                                    catch (Exception ex) when (!(ex is System.Threading.ThreadAbortException))
                                     {
                                         throw new Exception(ex.Message);
                                     }
@@ -251,7 +251,7 @@ namespace PelneLor.Web.Admin.OrderCard
 
                                         }
                                     }
-                                    catch (Exception ex)
+                                    catch (Exception ex) when (!(ex is System.Threading.ThreadAbortException))
                                     {
                                         throw new Exception(ex.Message);
                                     }

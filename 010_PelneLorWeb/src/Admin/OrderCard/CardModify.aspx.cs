@@ -78,7 +78,7 @@ namespace PelneLor.Web.Admin.OrderCard
                     if (lo[0].OCW_OCOrPro.ToString() == "1")
                     {
                         RadioButton1.Checked = true;
-                        SelectProduct1.PID = Convert.ToInt32(lo[0].OCW_OCOrPro);
+                        SelectProduct1.PID = Convert.ToInt32(lo[0].Pro_ID);
                     }
                     else
                     {
@@ -90,6 +90,11 @@ namespace PelneLor.Web.Admin.OrderCard
 
 
                 }
+            }
+            else
+            {
+                //销售方式随所选项回发，m 不跨请求保存
+                m = RadioButton1.Checked ? 1 : 2;
             }
         }
         protected void Button1_Click(object sender, EventArgs e)
@@ -158,7 +163,7 @@ namespace PelneLor.Web.Admin.OrderCard
                 datad.Amend(data);
 
             }
-            catch (Exception ex)
+            catch (Exception ex) when (!(ex is System.Threading.ThreadAbortException))
             {
                 throw new Exception(ex.Message);
             }
