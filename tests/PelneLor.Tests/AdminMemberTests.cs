@@ -1,0 +1,455 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+using PelneLor.DBUtility;
+using Xunit;
+
+namespace PelneLor.Tests
+{
+    /// <summary>
+    /// J8-J16 over HTTP as the administrator: members (list, add, edit, lock, delete), member grades,
+    /// funds / point coupons / validity (single and bulk), recharge cards, e-mail to members, members'
+    /// short messages, return/exchange requests, member group-buys, favourites and shopping carts.
+    /// </summary>
+    public class AdminMemberTests
+    {
+        private const string M = "ctl00$ContentPlaceHolderMain$";
+
+        private static SiteClient Admin()
+        {
+            SiteClient site = new SiteClient();
+            site.SignInAdmin("admin", "admin888");
+            return site;
+        }
+
+        /// <summary>A member registered through the front quick registration; returns its UID.</summary>
+        private static int NewMember(string name)
+        {
+            new SiteClient().SignInMember(name, "secret1");
+            return new PelneLor.BLL.UserCommon().GetListByColumn("UserName", name)[0].UID;
+        }
+
+        private static PelneLor.Model.MemberInfo Member(int uid)
+        {
+            return new PelneLor.BLL.MemberInfo().GetListByColumn("UID", uid)[0];
+        }
+
+        /// <summary>The message of the alert the BasePage prompt shows.</summary>
+        private static string Alert(string html)
+        {
+            return Regex.Match(html, @"alert\('([^']*)'").Groups[1].Value;
+        }
+
+        private static Dictionary<string, string> Fields(string prefix, params string[] pairs)
+        {
+            Dictionary<string, string> d = new Dictionary<string, string>();
+            for (int i = 0; i < pairs.Length; i += 2) d[prefix + pairs[i]] = pairs[i + 1];
+            return d;
+        }
+
+        [Fact]
+        public void J8_AdminAddsEditsLocksAndDeletesAMember()
+        {
+            SiteClient site = Admin();
+            string name = "ma" + DateTime.Now.Ticks;
+            Dictionary<string, string> add = Fields("", "DropDownList1", "2", "uUserName", name, "uUserPwd", "secret1",
+                "uUserEmail", name + "@example.com", "cTrueName", "Zhang", "DropDownList2", "1", "DropDownList3", "4",
+                "pPapersType", "身份证", "pSex", "0", "pEB", "本科", "pMarriage", "0", "gongzi", "1000元以下", "okBtn", "添加");
+            site.Get("Admin/Member/MemberAdd2.aspx");
+            site.PostBack(add);
+            Assert.StartsWith("会员添加成功", Alert(site.Html));
+            site.Get("Admin/Member/MemberAdd2.aspx");
+            site.PostBack(add);
+            Assert.Equal("错误的参数,用户以存在！", Alert(site.Html));
+
+            int uid = new PelneLor.BLL.UserCommon().GetListByColumn("UserName", name)[0].UID;
+            Assert.Equal(2, Member(uid).uGroupId);
+            site.Get("Admin/Consumer/MemberAllList.aspx?UserType=0");
+            Assert.Contains(">" + name + "</a>", site.Html);
+
+            site.Post("Admin/Consumer/MemberAllList.aspx?UserType=0", Fields("", "Option", "locked", "ID", uid.ToString()));
+            Assert.Equal("1%成功锁定1条信息！", site.Html);
+            Assert.Equal(2, new PelneLor.BLL.UserCommon().GetListByColumn("UID", uid)[0].UState);
+
+            site.Get("Admin/Consumer/MemberModify.aspx?ID=" + uid);
+            site.PostBack(Fields(M, "uUserEmail", "new" + name + "@example.com", "cTrueName", "Li", "DropDownList1", "3",
+                "DropDownList2", "1", "DropDownList3", "5", "pPapersType", "身份证", "pEB", "本科", "gongzi", "1000元以下",
+                "uUserState", "on", "okBtn", "修改"));
+            Assert.Equal("会员信息修改成功.", Alert(site.Html));
+            site.Get("Admin/Consumer/MemberInfo.aspx?Pro_ID=" + uid);
+            Assert.Contains("new" + name + "@example.com", site.Html);
+            Assert.Contains(">Li<", site.Html);
+            Assert.Contains(">VIP会员<", site.Html);
+
+            site.Post("Admin/Consumer/MemberAllList.aspx?UserType=0", Fields("", "Option", "del", "ID", uid.ToString()));
+            Assert.Empty(new PelneLor.BLL.UserCommon().GetListByColumn("UID", uid));
+        }
+
+        [Fact]
+        public void J9_AdminAddsEditsAndDeletesAMemberGrade()
+        {
+            SiteClient site = Admin();
+            string grade = "g" + DateTime.Now.Ticks;
+            site.Get("Admin/Consumer/MemberGrade_AddAndEid.aspx");
+            site.PostBack(Fields("", "tbGradeName", grade, "tbSale", "85", "tbIntegrallowerLimit", "100", "tbPriority", "5",
+                "cbArticle", "on", "rbTheWther", "1", "Button1", "保存"));
+            Assert.Contains("添加成功，您可以继续添加。", site.Html);
+            PelneLor.Model.MemberRand added = new PelneLor.BLL.MemberRand().GetAll().Find(r => r.Rank_name == grade);
+            Assert.Equal(85m, added.Rank_Discount);
+            Assert.Equal(1, added.Rank_Article);
+            Assert.Equal(1, added.Rank_WhetherUpgrade);
+
+            site.Get("Admin/Consumer/MemberGrade_AddAndEid.aspx?id=" + added.Rank_ID);
+            Assert.Contains("value=\"" + grade + "\"", site.Html);
+            site.PostBack(Fields("", "tbGradeName", grade + "x", "tbSale", "80", "rbTheWther", "0", "Button1", "保存"));
+            Assert.EndsWith("/Admin/Consumer/MemberRank_List.aspx", site.Url.AbsolutePath);
+            Assert.Contains(grade + "x", site.Html);
+
+            site.Post("Admin/Consumer/MemberRank_List.aspx", Fields("", "Option", "del", "ID", added.Rank_ID.ToString()));
+            Assert.Empty(new PelneLor.BLL.MemberRand().GetId(added.Rank_ID));
+        }
+
+        [Fact]
+        public void J10_SingleMemberFundsCouponsAndValidity()
+        {
+            SiteClient site = Admin();
+            int uid = NewMember("mf" + DateTime.Now.Ticks);
+            string q = "?hydhid=" + uid;
+
+            site.Get("Admin/Consumer/ExchangeBank.aspx" + q);
+            site.PostBack(Fields(M, "TextBox1", "100", "DropDownList1", "1", "TextBox2", "remit", "Button1", "添加汇款"));
+            Assert.Equal("添加银行汇款成功。", Alert(site.Html));
+            site.Get("Admin/Consumer/PayoutMoney.aspx" + q);
+            site.PostBack(Fields(M, "tbPayMoney", "500", "tbRemark", "too much", "Button1", "支出"));
+            Assert.Equal("会员资金余额小于支出金额！", Alert(site.Html));
+            site.Get("Admin/Consumer/PayoutMoney.aspx" + q);
+            site.PostBack(Fields(M, "tbPayMoney", "30", "tbRemark", "pay", "Button1", "支出"));
+            site.Get("Admin/Consumer/Exchangecoupon.aspx" + q);
+            site.PostBack(Fields(M, "TextBox1", "20", "TextBox2", "50", "Button1", "兑换"));
+            Assert.Equal("兑换点券成功。", Alert(site.Html));
+            site.Get("Admin/Consumer/PraisePointjs.aspx" + q);
+            site.PostBack(Fields(M, "txtdj", "2", "TextBox3", "take", "Button1", "扣除"));
+            Assert.Equal(50m, Member(uid).fSurplusCapital);
+            Assert.Equal(48m, Member(uid).fUsableStamps);
+
+            DateTime validity = Convert.ToDateTime(Member(uid).PeriodOfValidity).Date;
+            site.Get("Admin/Consumer/AddTermdg.aspx" + q);
+            site.PostBack(Fields(M, "rbDate", "RadioButton1", "dpDate", validity.AddDays(-1).ToString("yyyy-MM-dd"), "TextBox3", "less", "Button1", "增加"));
+            Assert.Equal("有效期小于系统记录的有效期！", Alert(site.Html));
+            site.Get("Admin/Consumer/AddTermdg.aspx" + q);
+            site.PostBack(Fields(M, "rbDate", "RadioButton1", "dpDate", validity.AddDays(60).ToString("yyyy-MM-dd"), "TextBox3", "more", "Button1", "增加"));
+            Assert.Equal(validity.AddDays(60), Member(uid).PeriodOfValidity);
+
+            // the member page lists the records the actions wrote
+            site.Get("Admin/Consumer/MemberInfo.aspx?Pro_ID=" + uid);
+            Assert.Contains(">remit<", site.Html);
+            Assert.Contains(">more<", site.Html);
+        }
+
+        [Fact]
+        public void J10_BulkAwardsReachTheNamedMembersOnly()
+        {
+            SiteClient site = Admin();
+            string a = "mb" + DateTime.Now.Ticks, b = a + "b";
+            int ua = NewMember(a), ub = NewMember(b);
+
+            site.Get("Admin/Consumer/Cashaward.aspx");
+            site.PostBack(Fields(M, "rbRange", "RadioButton3", "TextBox1", a + "," + b + ",nobody" + a, "txtdj", "7", "TextBox3", "bonus", "Button1", "奖励"));
+            Assert.EndsWith("/Admin/Succeed/SucceedMember.aspx", site.Url.AbsolutePath);
+            Assert.Equal(7m, Member(ua).fSurplusCapital);
+            Assert.Equal(7m, Member(ub).fSurplusCapital);
+
+            // the member list hands the chosen members to the bulk page as strId
+            site.Get("Admin/Consumer/PraisePoint.aspx?strId=" + ub);
+            Assert.Contains("value=\"" + b + "\"", site.Html);
+            site.PostBack(Fields(M, "rbRange", "RadioButton3", "TextBox1", b, "txtdj", "3", "TextBox3", "grade", "Button1", "奖励"));
+            Assert.Equal("奖励点券", Alert(site.Html));
+            Assert.Equal(0m, Member(ua).fUsableStamps);
+            Assert.Equal(3m, Member(ub).fUsableStamps);
+        }
+
+        [Fact]
+        public void J11_AdminAddsEditsAndDeletesRechargeCards()
+        {
+            SiteClient site = Admin();
+            string number = "C" + DateTime.Now.Ticks;
+            Dictionary<string, string> card = Fields(M, "rbCardType", "1", "tbFaceValue", "100", "tbPoint", "100", "ddty", "元",
+                "tbprice", "95", "tbExpirationDate", DateTime.Today.AddYears(1).ToString("yyyy-MM-dd"), "Button1", "添加");
+            card["rgPro"] = "2";
+            card["rgFS"] = "1";
+            card[M + "tbPassword"] = "pw-" + number;
+            card[M + "tbCardNumber"] = "";
+            site.Get("Admin/OrderCard/Card.aspx");
+            site.PostBack(card);
+            Assert.Contains("*卡号不能为空！", site.Html);
+
+            card[M + "tbCardNumber"] = number;
+            site.Get("Admin/OrderCard/Card.aspx");
+            site.PostBack(card);
+            Assert.StartsWith("充值卡添加成功!", Alert(site.Html));
+            site.Get("Admin/OrderCard/Card.aspx");
+            site.PostBack(card);
+            Assert.Equal("卡经存在，请确认后再提交！", Alert(site.Html));
+
+            PelneLor.BLL.OrderCard bll = new PelneLor.BLL.OrderCard();
+            PelneLor.Model.OrderCard stored = bll.GetListByColumn("OCW_CardNumber", number)[0];
+            Assert.Equal(new TryCode.SymmetricMethod().EnCode("pw-" + number),
+                SqlHelper.ExecuteScalar(SqlHelper.ConnectionStringLocalTransaction, CommandType.Text,
+                    "SELECT OCW_Password FROM PelneLor_OrderCard WHERE OCW_ID=@ID", new SqlParameter("@ID", stored.OCW_ID)));
+            site.Get("Admin/OrderCard/CardList.aspx?OCType=2&State=0");
+            Assert.Contains(number, site.Html);
+
+            site.Get("Admin/OrderCard/CardModify.aspx?id=" + stored.OCW_ID);
+            Assert.Contains("value=\"pw-" + number + "\"", site.Html);
+            site.PostBack(Fields("", "rbCardType", "2", "rgPro", "RadioButton2", "tbCardNumber", number, "tbPassword", "pw-" + number,
+                "tbFaceValue", "50", "tbPoint", "30", "ddty", "点", "tbprice", "45", "tbExpirationDate", "2030-01-01", "Button1", "修改"));
+            PelneLor.Model.OrderCard edited = bll.GetId(stored.OCW_ID)[0];
+            Assert.Equal(45m, edited.OCW_Price);
+            Assert.Equal(2, edited.OCW_OCOrPro);
+            Assert.Equal("pw-" + number, edited.JOCW_Password);
+
+            site.Post("Admin/OrderCard/CardList.aspx", Fields("", "Option", "del", "ID", stored.OCW_ID + ","));
+            Assert.Empty(bll.GetId(stored.OCW_ID));
+        }
+
+        [Fact]
+        public void J12_AdminMailsAnAddressAndTheChosenMembers()
+        {
+            string a = "me" + DateTime.Now.Ticks, b = a + "b";
+            int ua = NewMember(a), ub = NewMember(b);
+            SiteClient site = Admin();
+            using (SmtpSink smtp = new SmtpSink())
+            {
+                site.Get("Admin/EmailManage/EmailManage.aspx");
+                site.PostBack(Fields(M, "rbTo", "RadioButton4", "TextBox1", "one@example.com", "txtxxzt", "Hi " + a, "FCKeditor1", "<p>first</p>", "Button1", "发送"));
+                Assert.Equal("发送成功.", Alert(site.Html));
+
+                // from the member list with two members chosen: only they get the mail, at their own addresses
+                site.Get("Admin/EmailManage/EmailManage.aspx?strId=" + ua + "," + ub);
+                Assert.Contains("value=\"" + a + "," + b + "\"", site.Html);
+                Dictionary<string, string> mail = Fields(M, "rbTo", "RadioButton3", "txtxxzt", "News " + a, "FCKeditor1", "<p>second</p>", "Button1", "发送");
+                mail["ctl00_ContentPlaceHolderMain_SelectMembers1Name"] = a + "," + b;
+                site.PostBack(mail);
+                Assert.Equal("发送成功.", Alert(site.Html));
+
+                List<string> mails = smtp.Messages;
+                Assert.Equal(3, mails.Count);
+                Assert.Contains("RCPT TO:<one@example.com>", mails[0]);
+                Assert.Contains("Subject: Hi " + a, mails[0]);
+                Assert.Contains("<p>first</p>", Body(mails[0]));
+                Assert.Contains("RCPT TO:<" + a + "@example.com>", mails[1]);
+                Assert.Contains("RCPT TO:<" + b + "@example.com>", mails[2]);
+                Assert.Contains("<p>second</p>", Body(mails[2]));
+            }
+        }
+
+        [Fact]
+        public void J13_AdminSearchesAndDeletesShortMessages()
+        {
+            string title = "sm" + DateTime.Now.Ticks;
+            PelneLor.BLL.Shortnews bll = new PelneLor.BLL.Shortnews();
+            foreach (string sender in new[] { "s1" + title, "s2" + title, "s3" + title })
+            {
+                bll.Create(new PelneLor.Model.Shortnews { NM_MemberID = 1, NM_Consignee = "admin", NM_Addresser = sender, NM_Headline = title + sender,
+                    NM_Text = "text of " + sender, NM_SendoutTime = DateTime.Now, NM_Appearance = 1, NM_Read = 0 });
+            }
+            List<PelneLor.Model.Shortnews> made = bll.GetAlltjgl(1, title);
+            Assert.Equal(3, made.Count);
+
+            SiteClient site = Admin();
+            site.Get("Admin/Accessories/NewsManage.aspx");
+            site.PostBack(Fields("ctl00$ContentPlaceHolderSearch$", "DropDownList2", "1", "txttj", "text of s2" + title, "Button3", "查询"));
+            Assert.Contains("s2" + title, site.Html);
+            Assert.DoesNotContain("s1" + title, site.Html);
+
+            site.Post("Admin/Accessories/NewsManage.aspx", Fields("", "Option", "del", "ID", made.Find(m => m.NM_Addresser == "s1" + title).NM_ID.ToString()));
+            site.Get("Admin/Accessories/Newdelete.aspx");
+            site.PostBack(Fields(M, "txtfjr", "s2" + title + ",nobody", "Button1", "删除"));
+            Assert.Equal(new[] { "s3" + title }, bll.GetAlltjgl(1, title).ConvertAll(m => m.NM_Addresser).ToArray());
+        }
+
+        [Fact]
+        public void J14_AdminStepsAReturnRequestThroughItsStatesAndDeletesIt()
+        {
+            string order = "O" + DateTime.Now.Ticks;
+            PelneLor.BLL.Backtradingpro bll = new PelneLor.BLL.Backtradingpro();
+            bll.Create(new PelneLor.Model.Backtradingpro { btType = 1, name = "m", orderid = order, proname = "Widget", procount = 2, proprice = 9.5m, btinfo = "broken", addtime = DateTime.Now });
+            int id = bll.GetList("orderid='" + order + "'")[0].btid;
+
+            SiteClient site = Admin();
+            site.Get("Admin/Consumer/backtradingpro.aspx");
+            Assert.Contains(order, site.Html);
+            string[] steps = { "用戶退货审核通过!", "等待用户退货!", "管理员查收用户退货!", "用户退货处理完成!" };
+            for (int i = 0; i < steps.Length; i++)
+            {
+                site.Get("Admin/Consumer/BacktradingproManager.aspx?btID=" + id);
+                site.PostBack(Fields(M, "Button" + (i + 1), "x"));
+                Assert.Contains(steps[i], site.Html);
+                Assert.Equal(i + 1, bll.GetModel(id).btstate);
+            }
+
+            // the list deletes through its AjaxPro method
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new Uri(SiteClient.Root, "ajaxpro/PelneLor.Web.Admin.Consumer.backtradingpro,PelneLor.Web.ashx"));
+            request.Method = "POST";
+            request.ContentType = "application/json; charset=utf-8";
+            request.Headers["X-AjaxPro-Method"] = "ItemDelIt";
+            byte[] body = Encoding.UTF8.GetBytes("{\"id\":\"" + id + "\"}");
+            using (Stream s = request.GetRequestStream()) s.Write(body, 0, body.Length);
+            using (WebResponse response = request.GetResponse()) { }
+            Assert.Empty(bll.GetList("orderid='" + order + "'"));
+        }
+
+        [Fact]
+        public void J15_AdminReviewsAGroupBuyAndMessagesItsMember()
+        {
+            string title = "gb" + DateTime.Now.Ticks;
+            SqlHelper.ExecuteNonQuery(SqlHelper.ConnectionStringLocalTransaction, CommandType.Text,
+                "INSERT INTO PelneLor_GroupBuy1 (MemID,MemName,ProID,ProName,TitleStr,DescribeStr,ContentStr,StateStr,CreateTime,ActivityTime1,ActivityTime2,Area) VALUES (@MemID,'gm',987654,'Widget',@Title,'d','c',0,@Now,@Now,@Now,'Beijing')",
+                new SqlParameter("@MemID", 424242), new SqlParameter("@Title", title), new SqlParameter("@Now", DateTime.Now));
+            SqlHelper.ExecuteNonQuery(SqlHelper.ConnectionStringLocalTransaction, CommandType.Text,
+                "IF NOT EXISTS (SELECT 1 FROM PelneLor_IntePurchase WHERE Pro_ID='987654') INSERT INTO PelneLor_IntePurchase (Pro_ID,Pur_Count,Pur_ladderCount) VALUES ('987654',10,'10')");
+            PelneLor.BLL.PelneLor_GroupBuy1 bll = new PelneLor.BLL.PelneLor_GroupBuy1();
+            int id = bll.GetList(" TitleStr='" + title + "'")[0].Id;
+
+            SiteClient site = Admin();
+            site.Get("Admin/Consumer/groupManager.aspx");
+            Assert.Contains(title, site.Html);
+            site.Post("Admin/Consumer/groupManager.aspx", Fields("", "Option", "review", "ID", id.ToString()));
+            Assert.Equal("数据审核成功", site.Html);
+            Assert.Equal(1, bll.GetModel(id).StateStr);
+
+            site.Get("Admin/Consumer/GroupBuyByView.aspx?ID=" + id + "&proID=987654&memID=424242&memName=gm");
+            Assert.Contains("目标数:10", site.Html);
+            site.PostBack(Fields(M, "TextBox2", "Approved " + title, "TextBox1", "go ahead", "Button1", "发送"));
+            Assert.Contains("你的邮件已经发送成功.", site.Html);
+            Assert.Single(new PelneLor.BLL.Shortnews().GetAlltjgl(424242, "Approved " + title));
+
+            site.Post("Admin/Consumer/groupManager.aspx", Fields("", "Option", "del", "ID", id.ToString()));
+            Assert.Empty(bll.GetList(" TitleStr='" + title + "'"));
+        }
+
+        [Fact]
+        public void J16_AdminViewsAndClearsFavouritesAndCarts()
+        {
+            string name = "mc" + DateTime.Now.Ticks;
+            int uid = NewMember(name);
+            PelneLor.BLL.Favorite favorites = new PelneLor.BLL.Favorite();
+            favorites.Create(new PelneLor.Model.Favorite { CollectionType = 1, CollectionID = 0, CollectionName = name, CollectionUserID = uid, CollectionDate = DateTime.Now });
+            int favorite = favorites.GetListByColumn("CollectionName", name)[0].ID;
+            object cart = SqlHelper.ExecuteScalar(SqlHelper.ConnectionStringLocalTransaction, CommandType.Text,
+                "INSERT INTO PelneLor_Profiles (Username,ApplicationName,LastActivityDate,LastUpdatedDate) VALUES (@Name,'PelneLor',@Now,@Now) SELECT SCOPE_IDENTITY()",
+                new SqlParameter("@Name", name), new SqlParameter("@Now", DateTime.Now));
+            SqlHelper.ExecuteNonQuery(SqlHelper.ConnectionStringLocalTransaction, CommandType.Text,
+                "INSERT INTO PelneLor_Cart (UniqueID,ProductId,Price,Quantity,ProductName) VALUES (@ID,'1',9.5,2,'Widget'),(@ID,'2',20,1,'Gadget')",
+                new SqlParameter("@ID", Convert.ToInt32(cart)));
+
+            SiteClient site = Admin();
+            site.Get("Admin/Accessories/Collection.aspx");
+            Assert.Contains("MemberInfo.aspx?Pro_ID=" + uid + "'>" + name + "</a>", site.Html);
+            site.Post("Admin/Accessories/Collection.aspx", Fields("", "Option", "del", "ID", favorite + ","));
+            Assert.Empty(favorites.GetListByColumn("CollectionName", name));
+
+            site.Get("Admin/Product/ShoppingCartList.aspx?Ty=4");
+            Assert.Contains("ShoppingCartContent.aspx?id=" + cart + "'>" + name + "</a></td><td>", site.Html);
+            Assert.Contains("<td>2</td><td>29.50</td>", site.Html);
+            site.Get("Admin/Product/ShoppingCartContent.aspx?id=" + cart);
+            Assert.Contains(name + "@example.com", site.Html);
+            Assert.Contains("<td>19.00</td>", site.Html);
+
+            // clearing carts (ShoppingCartList.aspx?Del=) acts on every cart of a period, so the test removes its own
+            new PelneLor.BLL.ShoppingCart().Delete("UniqueID=" + Convert.ToInt32(cart));
+        }
+
+        /// <summary>The body of a received message (the site sends it base64-encoded).</summary>
+        private static string Body(string message)
+        {
+            string body = message.Substring(message.IndexOf("\r\n\r\n", StringComparison.Ordinal) + 4).Trim();
+            return Encoding.UTF8.GetString(Convert.FromBase64String(body.Replace("\r\n", "")));
+        }
+
+        /// <summary>
+        /// Receives what the site sends to the mail server its settings name (seeded 127.0.0.1:25): each message
+        /// as its RCPT lines followed by the DATA text.
+        /// </summary>
+        private sealed class SmtpSink : IDisposable
+        {
+            private readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 25);
+            private readonly List<string> messages = new List<string>();
+
+            public SmtpSink()
+            {
+                listener.Start();
+                new Thread(Run) { IsBackground = true }.Start();
+            }
+
+            public List<string> Messages
+            {
+                get { lock (messages) return new List<string>(messages); }
+            }
+
+            private void Run()
+            {
+                try
+                {
+                    while (true)
+                    {
+                        using (TcpClient client = listener.AcceptTcpClient())
+                        using (NetworkStream stream = client.GetStream())
+                        {
+                            StreamReader reader = new StreamReader(stream);
+                            StreamWriter writer = new StreamWriter(stream) { NewLine = "\r\n", AutoFlush = true };
+                            writer.WriteLine("220 test");
+                            StringBuilder message = new StringBuilder();
+                            bool data = false;
+                            string line;
+                            while ((line = reader.ReadLine()) != null)
+                            {
+                                if (data && line == ".")
+                                {
+                                    data = false;
+                                    lock (messages) messages.Add(message.ToString());
+                                    message.Clear();
+                                    writer.WriteLine("250 ok");
+                                }
+                                else if (data)
+                                {
+                                    message.Append(line).Append("\r\n");
+                                }
+                                else if (line.StartsWith("DATA", StringComparison.OrdinalIgnoreCase))
+                                {
+                                    data = true;
+                                    writer.WriteLine("354 go on");
+                                }
+                                else if (line.StartsWith("QUIT", StringComparison.OrdinalIgnoreCase))
+                                {
+                                    writer.WriteLine("221 bye");
+                                    break;
+                                }
+                                else
+                                {
+                                    if (line.StartsWith("RCPT", StringComparison.OrdinalIgnoreCase)) message.Append(line).Append("\r\n");
+                                    writer.WriteLine("250 ok");
+                                }
+                            }
+                        }
+                    }
+                }
+                catch (SocketException) { }
+                catch (ObjectDisposedException) { }
+                catch (InvalidOperationException) { }
+            }
+
+            public void Dispose()
+            {
+                listener.Stop();
+            }
+        }
+    }
+}
