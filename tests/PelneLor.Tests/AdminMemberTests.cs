@@ -22,11 +22,17 @@ namespace PelneLor.Tests
     {
         private const string M = "ctl00$ContentPlaceHolderMain$";
 
-        private static SiteClient Admin()
+        /// <summary>One administrator session for the tests of this class (they run one after another).</summary>
+        private static readonly Lazy<SiteClient> admin = new Lazy<SiteClient>(() =>
         {
             SiteClient site = new SiteClient();
             site.SignInAdmin("admin", "admin888");
             return site;
+        });
+
+        private static SiteClient Admin()
+        {
+            return admin.Value;
         }
 
         /// <summary>A member registered through the front quick registration; returns its UID.</summary>
@@ -296,13 +302,7 @@ namespace PelneLor.Tests
             }
 
             // the list deletes through its AjaxPro method
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new Uri(SiteClient.Root, "ajaxpro/PelneLor.Web.Admin.Consumer.backtradingpro,PelneLor.Web.ashx"));
-            request.Method = "POST";
-            request.ContentType = "application/json; charset=utf-8";
-            request.Headers["X-AjaxPro-Method"] = "ItemDelIt";
-            byte[] body = Encoding.UTF8.GetBytes("{\"id\":\"" + id + "\"}");
-            using (Stream s = request.GetRequestStream()) s.Write(body, 0, body.Length);
-            using (WebResponse response = request.GetResponse()) { }
+            site.Ajax("PelneLor.Web.Admin.Consumer.backtradingpro", "ItemDelIt", "{\"id\":\"" + id + "\"}");
             Assert.Empty(bll.GetList("orderid='" + order + "'"));
         }
 
