@@ -5,6 +5,10 @@ using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
 
+// The site runs on Mono, whose GDI+ (libgdiplus) is not safe for the check-code images drawn for several
+// sign-ins at once; the tests therefore run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace PelneLor.Tests
 {
     /// <summary>
