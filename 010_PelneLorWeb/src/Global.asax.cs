@@ -18,7 +18,9 @@ namespace PelneLor.Web
             new string[] { @"^~/compare_(\d+)\.html$", "~/compare.aspx?ID=$1" },
             new string[] { @"^~/BrandList_(\d+)\.html$", "~/BrandList.aspx?ID=$1" },
             new string[] { @"^~/search_.*\.html$", "~/search.aspx" },
-            new string[] { @"^~/Reg\.html$", "~/Reg.aspx" }
+            new string[] { @"^~/Reg\.html$", "~/Reg.aspx" },
+            new string[] { @"^~/Admin/Product/Brand_List\.aspx$", "~/Admin/Product/Pro_Brand_List.aspx" },
+            new string[] { @"^~/Admin/Product/Brand_Add\.aspx$", "~/Admin/Product/Pro_Brand_Add.aspx" }
         };
 
         protected void Application_BeginRequest(object sender, EventArgs e)

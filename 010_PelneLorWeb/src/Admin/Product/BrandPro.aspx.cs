@@ -20,6 +20,7 @@ namespace PelneLor.Web.Admin.Product
         protected GridView gvProduct;
         protected void Page_Load(object sender, EventArgs e)
         {            
+            AjaxPro.Utility.RegisterTypeForAjax(typeof(BrandPro));
             if (!IsPostBack || (Request["Event"] != null && Request["Event"] != ""))
             {
                 if (!string.IsNullOrEmpty(Request.QueryString["BID"]))

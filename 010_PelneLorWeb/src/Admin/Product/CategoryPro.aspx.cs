@@ -22,6 +22,7 @@ namespace PelneLor.Web.Admin.Product
 
         protected void Page_Load(object sender, EventArgs e)
         {
+            AjaxPro.Utility.RegisterTypeForAjax(typeof(CategoryPro));
             if (!IsPostBack || (Request["Event"] != null && Request["Event"] != ""))
             {
                 if (!string.IsNullOrEmpty(Request.QueryString["CID"]))

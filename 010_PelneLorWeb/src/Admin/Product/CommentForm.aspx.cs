@@ -85,7 +85,7 @@ namespace PelneLor.Web.Admin.Product
             }
             else
             {
-                if (BLL.Create(model) == 0)
+                if (BLL.Create(model) > 0)
                 {
                     bp = new global::Shop.Web.UI.BasePage();
                     bp.PageRight("=商品评论表单定制成功。", "CommentForm_List.aspx");

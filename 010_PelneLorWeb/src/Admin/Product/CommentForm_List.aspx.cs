@@ -24,7 +24,7 @@ namespace PelneLor.Web.Admin.Product
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            AjaxPro.Utility.RegisterTypeForAjax(typeof(ProProperty_List));
+            AjaxPro.Utility.RegisterTypeForAjax(typeof(CommentForm_List));
             if (!PowerTree.PowerPass.isPass("013009000", PowerTree.PowerPanel.PowerType.取页面数据))
             {
                 bp = new global::Shop.Web.UI.BasePage();

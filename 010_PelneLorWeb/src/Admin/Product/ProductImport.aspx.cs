@@ -210,7 +210,7 @@ namespace PelneLor.Web.Admin.Product
 
                 System.IO.File.Delete(Server.MapPath("file/") + filename);  //删除保存到本地服务器上的Excel文件
                 #region  导入成功或者失败提示
-                bp.PageRight("导入成功，共导入" + countorder.ToString() + "条商品信息。", "Product/Product_List.aspx");
+                bp.PageRight("导入成功，共导入" + countorder.ToString() + "条商品信息。", "Product_List.aspx");
                 #endregion
             }
         }

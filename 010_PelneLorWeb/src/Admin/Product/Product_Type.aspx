@@ -1,0 +1,12 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="PelneLor.Web.Admin.Product.Product_Type" %>
+<%@ Register TagPrefix="uc1" TagName="ProductMenu" Src="../Control/ProductMenu.ascx" %>
+<!DOCTYPE html PUBLIC "-//W3C//DTD XHTML 1.0 Transitional//EN" "http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd">
+<html xmlns="http://www.w3.org/1999/xhtml">
+<head>
+    <title>商品类型</title>
+</head>
+<body>
+    <div class="optitle">当前位置：管理首页 》 商品管理 》 商品类型</div>
+    <uc1:ProductMenu ID="ProductMenu1" runat="server" />
+</body>
+</html>
