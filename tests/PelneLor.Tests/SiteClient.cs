@@ -11,7 +11,7 @@ namespace PelneLor.Tests
     /// A browser-like client of the started site (PELNELOR_URL, default http://127.0.0.1:8080/): it keeps the
     /// cookies (session), follows redirects and posts a page's form back with the page's hidden fields.
     /// </summary>
-    public class SiteClient
+    public partial class SiteClient
     {
         public static readonly Uri Root = new Uri(Environment.GetEnvironmentVariable("PELNELOR_URL") ?? "http://127.0.0.1:8080/");
 

@@ -93,7 +93,7 @@ namespace PelneLor.Web.Admin.Product
                 bp.PageError("对不起，你没有删除缺货登记信息的权限！", "../index.aspx");
             }
 
-            string wherestr = Convert.ToString(Request["cbID"]);
+            string wherestr = Request["cbID"] ?? "";
             if (wherestr.Trim().Length == 0)
             {
                 bp.PageError("请选择数据项！", "javascript:history.back();", true);

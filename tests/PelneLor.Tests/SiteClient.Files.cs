@@ -1,0 +1,109 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Text.RegularExpressions;
+
+namespace PelneLor.Tests
+{
+    /// <summary>
+    /// Form posts with files (multipart/form-data) and AjaxPro page-method calls, as the browser sends them.
+    /// </summary>
+    public partial class SiteClient
+    {
+        /// <summary>
+        /// Posts the last page's form as multipart/form-data: its hidden fields, the given fields (a value with "\n"
+        /// separated parts posts the field once per part) and the file inputs, each as (file name, content type,
+        /// bytes); an input with an empty file name is posted empty, as a browser posts an input with no file chosen.
+        /// </summary>
+        public string PostBackFiles(IDictionary<string, string> fields, IList<KeyValuePair<string, Tuple<string, string, byte[]>>> files)
+        {
+            const string boundary = "----PelneLorTestBoundary";
+            MemoryStream body = new MemoryStream();
+            Action<string> write = text => { byte[] b = Encoding.UTF8.GetBytes(text); body.Write(b, 0, b.Length); };
+            Action<string, string> field = (name, value) =>
+                write("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + name + "\"\r\n\r\n" + value + "\r\n");
+            foreach (Match input in Regex.Matches(Html, "<input[^>]*type=\"hidden\"[^>]*>"))
+            {
+                string name = Regex.Match(input.Value, "name=\"([^\"]*)\"").Groups[1].Value;
+                if (name.Length > 0 && !fields.ContainsKey(name))
+                    field(name, WebUtility.HtmlDecode(Regex.Match(input.Value, "value=\"([^\"]*)\"").Groups[1].Value));
+            }
+            foreach (KeyValuePair<string, string> given in fields)
+                foreach (string part in (given.Value ?? "").Split('\n'))
+                    field(given.Key, part);
+            foreach (KeyValuePair<string, Tuple<string, string, byte[]>> file in files)
+            {
+                write("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + file.Key + "\"; filename=\"" + file.Value.Item1
+                    + "\"\r\nContent-Type: " + file.Value.Item2 + "\r\n\r\n");
+                body.Write(file.Value.Item3, 0, file.Value.Item3.Length);
+                write("\r\n");
+            }
+            write("--" + boundary + "--\r\n");
+            return SendBody(Url, body.ToArray(), "multipart/form-data; boundary=" + boundary, null);
+        }
+
+        /// <summary>Calls the [AjaxMethod] method of a page class through ajaxpro/(type),PelneLor.Web.ashx; returns the JSON answer.</summary>
+        public string Ajax(string typeName, string method, string jsonArguments)
+        {
+            return SendBody(new Uri(Root, "ajaxpro/" + typeName + ",PelneLor.Web.ashx"), Encoding.UTF8.GetBytes(jsonArguments),
+                "application/json; charset=utf-8", method);
+        }
+
+        /// <summary>The body of a response that is a file (an export): its bytes.</summary>
+        public byte[] PostBackForBytes(IDictionary<string, string> fields)
+        {
+            StringBuilder form = new StringBuilder();
+            foreach (Match input in Regex.Matches(Html, "<input[^>]*type=\"hidden\"[^>]*>"))
+            {
+                string name = Regex.Match(input.Value, "name=\"([^\"]*)\"").Groups[1].Value;
+                if (!fields.ContainsKey(name))
+                    form.Append(Uri.EscapeDataString(name)).Append('=').Append(Uri.EscapeDataString(WebUtility.HtmlDecode(Regex.Match(input.Value, "value=\"([^\"]*)\"").Groups[1].Value))).Append('&');
+            }
+            foreach (KeyValuePair<string, string> field in fields)
+                form.Append(Uri.EscapeDataString(field.Key)).Append('=').Append(Uri.EscapeDataString(field.Value)).Append('&');
+            HttpWebRequest request = Request(Url, Encoding.UTF8.GetBytes(form.ToString()), "application/x-www-form-urlencoded", null);
+            using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+            using (MemoryStream data = new MemoryStream())
+            {
+                response.GetResponseStream().CopyTo(data);
+                return data.ToArray();
+            }
+        }
+
+        private HttpWebRequest Request(Uri url, byte[] body, string contentType, string ajaxMethod)
+        {
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
+            request.CookieContainer = cookies;
+            request.Method = "POST";
+            request.ContentType = contentType;
+            if (ajaxMethod != null)
+                request.Headers["X-AjaxPro-Method"] = ajaxMethod;
+            request.ContentLength = body.Length;
+            using (Stream s = request.GetRequestStream())
+                s.Write(body, 0, body.Length);
+            return request;
+        }
+
+        private string SendBody(Uri url, byte[] body, string contentType, string ajaxMethod)
+        {
+            HttpWebResponse response;
+            try
+            {
+                response = (HttpWebResponse)Request(url, body, contentType, ajaxMethod).GetResponse();
+            }
+            catch (WebException ex) when (ex.Response != null)
+            {
+                response = (HttpWebResponse)ex.Response;
+            }
+            using (response)
+            using (StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
+            {
+                Url = response.ResponseUri;
+                Html = reader.ReadToEnd();
+            }
+            return Html;
+        }
+    }
+}
