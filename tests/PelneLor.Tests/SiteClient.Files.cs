@@ -8,7 +8,7 @@ using System.Text.RegularExpressions;
 namespace PelneLor.Tests
 {
     /// <summary>
-    /// Form posts with files (multipart/form-data) and AjaxPro page-method calls, as the browser sends them.
+    /// Form posts with files (multipart/form-data), and form posts whose answer is a file, as the browser sends them.
     /// </summary>
     public partial class SiteClient
     {
@@ -41,14 +41,7 @@ namespace PelneLor.Tests
                 write("\r\n");
             }
             write("--" + boundary + "--\r\n");
-            return SendBody(Url, body.ToArray(), "multipart/form-data; boundary=" + boundary, null);
-        }
-
-        /// <summary>Calls the [AjaxMethod] method of a page class through ajaxpro/(type),PelneLor.Web.ashx; returns the JSON answer.</summary>
-        public string Ajax(string typeName, string method, string jsonArguments)
-        {
-            return SendBody(new Uri(Root, "ajaxpro/" + typeName + ",PelneLor.Web.ashx"), Encoding.UTF8.GetBytes(jsonArguments),
-                "application/json; charset=utf-8", method);
+            return SendBody(Url, body.ToArray(), "multipart/form-data; boundary=" + boundary);
         }
 
         /// <summary>The body of a response that is a file (an export): its bytes.</summary>
@@ -63,7 +56,7 @@ namespace PelneLor.Tests
             }
             foreach (KeyValuePair<string, string> field in fields)
                 form.Append(Uri.EscapeDataString(field.Key)).Append('=').Append(Uri.EscapeDataString(field.Value)).Append('&');
-            HttpWebRequest request = Request(Url, Encoding.UTF8.GetBytes(form.ToString()), "application/x-www-form-urlencoded", null);
+            HttpWebRequest request = Request(Url, Encoding.UTF8.GetBytes(form.ToString()), "application/x-www-form-urlencoded");
             using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
             using (MemoryStream data = new MemoryStream())
             {
@@ -72,26 +65,24 @@ namespace PelneLor.Tests
             }
         }
 
-        private HttpWebRequest Request(Uri url, byte[] body, string contentType, string ajaxMethod)
+        private HttpWebRequest Request(Uri url, byte[] body, string contentType)
         {
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
             request.CookieContainer = cookies;
             request.Method = "POST";
             request.ContentType = contentType;
-            if (ajaxMethod != null)
-                request.Headers["X-AjaxPro-Method"] = ajaxMethod;
             request.ContentLength = body.Length;
             using (Stream s = request.GetRequestStream())
                 s.Write(body, 0, body.Length);
             return request;
         }
 
-        private string SendBody(Uri url, byte[] body, string contentType, string ajaxMethod)
+        private string SendBody(Uri url, byte[] body, string contentType)
         {
             HttpWebResponse response;
             try
             {
-                response = (HttpWebResponse)Request(url, body, contentType, ajaxMethod).GetResponse();
+                response = (HttpWebResponse)Request(url, body, contentType).GetResponse();
             }
             catch (WebException ex) when (ex.Response != null)
             {
