@@ -233,7 +233,7 @@ namespace PelneLor.Tests
                 IRow row = sheet.CreateRow(r);
                 row.CreateCell(0).SetCellValue("导入" + r + "_" + Tick);
                 row.CreateCell(1).SetCellValue("IMP" + r);
-                row.CreateCell(2).SetCellValue("箱" + Tick);
+                row.CreateCell(2).SetCellValue("台");
                 row.CreateCell(3).SetCellValue(10.5 * r);
                 row.CreateCell(6).SetCellValue(7);
             }
@@ -250,7 +250,7 @@ namespace PelneLor.Tests
             Model.Product second = new BLL.Product().GetIdModel(ProductId("导入2_" + Tick));
             Assert.Equal(21m, second.Pro_ShopPrice);
             Assert.Equal(7, second.Pro_Stock);
-            Assert.Equal(new BLL.Pro_Unit().GetListByColumn("Unit_Name", "箱" + Tick)[0].ProU_ID, second.ProU_ID);
+            Assert.Equal(new BLL.Pro_Unit().GetListByColumn("Unit_Name", "台")[0].ProU_ID, second.ProU_ID);
 
             site.Get("Admin/Product/Product_List.aspx");
             byte[] export = site.PostBackForBytes(new Dictionary<string, string> { { "DropDownList1", "热卖" }, { "DropDownList3", "-1" }, { "DropDownList4", "Name" }, { "TextBox2", "" }, { "Button3", "导出Excel" } });
