@@ -113,5 +113,48 @@ namespace PelneLor.Common
         }
 
         #endregion
+
+        #region 验证码图片
+
+        /// <summary>
+        /// 验证码图片（configuration/system/Image.aspx）：生成随机验证码存入 Session["CheckCode"]（登录时
+        /// Membercenter/requestLogo.aspx 用它核对 Valitar），把验证码画成 GIF 图片输出
+        /// </summary>
+        public class CreateImage
+        {
+            /// <summary>
+            /// 生成 4 位验证码并把图片写入当前响应
+            /// </summary>
+            public static void DrawImage()
+            {
+                HttpContext context = HttpContext.Current;
+                string code = string.Empty;
+                Random random = new Random();
+                for (int i = 0; i < 4; i++)
+                {
+                    code += "23456789ABCDEFGHJKLMNPQRSTUVWXYZ"[random.Next(32)];
+                }
+                context.Session["CheckCode"] = code;
+
+                using (System.Drawing.Bitmap image = new System.Drawing.Bitmap(60, 22))
+                using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(image))
+                using (System.Drawing.Font font = new System.Drawing.Font("Arial", 12, System.Drawing.FontStyle.Bold))
+                using (System.IO.MemoryStream ms = new System.IO.MemoryStream())
+                {
+                    g.Clear(System.Drawing.Color.White);
+                    for (int i = 0; i < 10; i++)
+                    {
+                        g.DrawLine(System.Drawing.Pens.Silver, random.Next(60), random.Next(22), random.Next(60), random.Next(22));
+                    }
+                    g.DrawString(code, font, System.Drawing.Brushes.DarkBlue, 4, 2);
+                    image.Save(ms, System.Drawing.Imaging.ImageFormat.Gif);
+                    context.Response.ClearContent();
+                    context.Response.ContentType = "image/gif";
+                    context.Response.BinaryWrite(ms.ToArray());
+                }
+            }
+        }
+
+        #endregion
     }
 }
