@@ -282,13 +282,13 @@ namespace PelneLor.SQLServerDAL
 					new SqlParameter("@where",SqlDbType.VarChar,1000),
 					new SqlParameter("@order",SqlDbType.VarChar,500) };
             parameters[0].Value = 0;
-            parameters[1].Value = "uUserId";
-            parameters[2].Value = "PelneLor_MemberInfo";
+            parameters[1].Value = "UID";
+            parameters[2].Value = "PelneLor_UserCommon";
             // The condition is passed to the stored procedure as text, so quotes in the name are
-            // doubled to keep it one literal. For example, O'Neil becomes uUserName='O''Neil'. A
+            // doubled to keep it one literal. For example, O'Neil becomes UserName='O''Neil'. A
             // null name is searched as an empty name.
-            parameters[3].Value = "uUserName='" + (userName ?? string.Empty).Replace("'", "''") + "'";
-            parameters[4].Value = "uUserId";
+            parameters[3].Value = "UserName='" + (userName ?? string.Empty).Replace("'", "''") + "'";
+            parameters[4].Value = "UID";
             DataSet ds = SqlHelper.ExecuteDataSet(Configuration.ConnectionString, CommandType.StoredProcedure, "PelneLor_getDataByWhere", parameters);
             // Any returned row counts as a match, so duplicate names still give true.
             return ds.Tables[0].Rows.Count > 0;

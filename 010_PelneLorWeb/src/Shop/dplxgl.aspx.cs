@@ -27,7 +27,8 @@ namespace PelneLor.Web.Shop
         public string xxlist()
         {
             PelneLor.BLL.PelneLor_LeaveWord wzn = new PelneLor.BLL.PelneLor_LeaveWord();//留言
-            string sql = " LW_StoreID = 78 ";
+            List<PelneLor.Model.PelneLor_Shop> shops = new PelneLor.BLL.PelneLor_Shop().GetListByColumn("UID", Convert.ToInt32("0" + Session["MemberID"]));
+            string sql = " LW_StoreID = " + (shops.Count > 0 ? shops[0].SID : 0);
             List<PelneLor.Model.PelneLor_LeaveWord> list = wzn.GetListtj(sql);
 
             StringBuilder zcfb = new StringBuilder();
@@ -85,7 +86,7 @@ namespace PelneLor.Web.Shop
                     zcfb.Append("<td>是</td>");
                 }
                 zcfb.Append("<td> <input id='Button99' style='background:#f6f6f6;border:0;border-bottom:1px solid silver;border-right:1px solid silver;' type='button' value='删除' onclick='hydele(" + list[i].LW_ID + ")'/>"
-                    + "<input id='Button88' style='background:#f6f6f6;border:0;border-bottom:1px solid silver;border-right:1px solid silver;' type='button' value='回复' onclick='hydele(" + list[i].LW_ID + ")'/></td>");           
+                    + "<input id='Button88' style='background:#f6f6f6;border:0;border-bottom:1px solid silver;border-right:1px solid silver;' type='button' value='回复' onclick='location.href=\"dplxgls.aspx?WZ_ID=" + list[i].LW_ID + "\"'/></td>");           
                 zcfb.Append("</tr>");
             }
             zcfb.Append("<tr> ");
@@ -96,7 +97,7 @@ namespace PelneLor.Web.Shop
             }
             else 
             {
-                zcfb.Append("&nbsp;<a href='MessageList.aspx?page=1&TypeId=" + HttpContext.Current.Request["TypeId"] + "'>首 页</a>&nbsp;&nbsp;&nbsp;<a href='MessageList.aspx?page=" + (yema-1) + "&TypeId=" + HttpContext.Current.Request["TypeId"] + "'>上一页</a>&nbsp;&nbsp;&nbsp;");
+                zcfb.Append("&nbsp;<a href='dplxgl.aspx?page=1&TypeId=" + HttpContext.Current.Request["TypeId"] + "'>首 页</a>&nbsp;&nbsp;&nbsp;<a href='dplxgl.aspx?page=" + (yema-1) + "&TypeId=" + HttpContext.Current.Request["TypeId"] + "'>上一页</a>&nbsp;&nbsp;&nbsp;");
             }
              if(zs - yema <1)
              {
@@ -104,7 +105,7 @@ namespace PelneLor.Web.Shop
              }
              else
              {
-               zcfb.Append("<a href='MessageList.aspx?page=" + (yema + 1) + "&TypeId=" + HttpContext.Current.Request["TypeId"] + "'>下一页</a>&nbsp;&nbsp;&nbsp;<a href='MessageList.aspx?page=" + zs + "&TypeId=" + HttpContext.Current.Request["TypeId"] + "'>尾 页</a>");
+               zcfb.Append("<a href='dplxgl.aspx?page=" + (yema + 1) + "&TypeId=" + HttpContext.Current.Request["TypeId"] + "'>下一页</a>&nbsp;&nbsp;&nbsp;<a href='dplxgl.aspx?page=" + zs + "&TypeId=" + HttpContext.Current.Request["TypeId"] + "'>尾 页</a>");
              }
              zcfb.Append("</td>");
             zcfb.Append("</tr>");

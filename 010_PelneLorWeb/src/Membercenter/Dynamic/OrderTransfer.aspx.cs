@@ -123,11 +123,11 @@ namespace PelneLor.Web.Membercenter.Dynamic
             {
                 if (RadioButtonList1.SelectedIndex == 0)
                 {
-                    memberinfoList = membBll.GetListByColumn("uUserName", Label2.Text);
+                    memberinfoList = membBll.GetListByColumn("UID", ucBll.GetListByColumn("UserName", Label3.Text)[0].UID);
                 }
                 else
                 {
-                    memberinfoList = membBll.GetListByColumn("uUserName", userName);
+                    memberinfoList = membBll.GetListByColumn("UID", ucBll.GetListByColumn("UserName", userName)[0].UID);
                 }
                 if (memberinfoList.Count == 1)
                 {
@@ -168,7 +168,7 @@ namespace PelneLor.Web.Membercenter.Dynamic
                             {
                                 decimal fSurplusCapital = Convert.ToDecimal(memberinfoList[0].fSurplusCapital - Min);//用户余额款
                                 decimal fCostFund = Convert.ToDecimal(memberinfoList[0].fCostFund + Min);//用户交易款
-                                membBll.Amend(userName1, "fSurplusCapital", fSurplusCapital, "fCostFund", fCostFund);
+                                membBll.Amend(uid.ToString(), "fSurplusCapital", fSurplusCapital, "fCostFund", fCostFund);
                             }
                             tranBll.Add(tran);
                         }

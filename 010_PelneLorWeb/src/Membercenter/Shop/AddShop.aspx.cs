@@ -21,7 +21,7 @@ namespace PelneLor.Web.Membercenter.Shop
             //判断是否登陆 
             if (Session["MemberID"] == null)
             {
-                Response.Redirect("MemberCenter/index.aspx");
+                Response.Redirect("../index.aspx");
             }
             if (!Page.IsPostBack)
             { 
@@ -34,7 +34,7 @@ namespace PelneLor.Web.Membercenter.Shop
                     }
                     else
                     {
-                        Response.Redirect("MemberCenter/index.aspx", true); 
+                        Response.Redirect("../index.aspx", true); 
                     }
                 }
                 else
@@ -57,7 +57,7 @@ namespace PelneLor.Web.Membercenter.Shop
             {
                 if (DateTime.Now.CompareTo(sList[0].EndDate) > 0)
                 {
-                    bp.PageRight("店铺时间已过期!<font color=\"red\">现在就去申请更多时间！</font></a></li>", "ShopTypeManager.aspx"); 
+                    bp.PageRight("店铺时间已过期!<font color=\"red\">现在就去申请更多时间！</font></a></li>", "OpenShop.aspx"); 
                 }
                 Button1.Text = "修改";
                 lbtilte.Text = "修改我的店铺";
@@ -343,7 +343,7 @@ namespace PelneLor.Web.Membercenter.Shop
                 {  
                      sInfo.SID = id;
                     sBll.Amend(sInfo);
-                    bp.PageRight("店铺信息已经更新!<font color=\"red\">现在就跳转到用户首页！</font></a></li>", "MemberCenter.aspx");
+                    bp.PageRight("店铺信息已经更新!<font color=\"red\">现在就跳转到用户首页！</font></a></li>", "../index.aspx");
                 }
                 catch { } 
             }
@@ -357,7 +357,7 @@ namespace PelneLor.Web.Membercenter.Shop
                         {
                             PelneLor.BLL.UserCommon memberBll = new PelneLor.BLL.UserCommon();
                             memberBll.Amend(Convert.ToInt32(Session["MemberID"]),"UserType",2);//更改用户类型 
-                            bp.PageRight("店铺创建成功!<font color=\"red\">现在就跳回用户首页！</font></a></li>", "ShopManager.aspx");
+                            bp.PageRight("店铺创建成功!<font color=\"red\">现在就跳回用户首页！</font></a></li>", "../index.aspx");
                         }
                     }
                     catch

@@ -30,7 +30,7 @@ namespace PelneLor.Web.Membercenter.Shop
             {
                 if (list[0].State != 1)
                 {
-                    alert.showAndGo("你还没有通过审核", "DefaultLinkman.aspx");
+                    alert.showAndGo("你还没有通过审核", "AddShop.aspx?ID=1");
                     Response.End();
                 }
                 shopRank = list[0].ShopRank.Value;
@@ -123,7 +123,7 @@ namespace PelneLor.Web.Membercenter.Shop
                 // 1.3变更余额、已消费
                 if (fSurplusCapital < ShopPrice)
                 {
-                    alert.showAndGo("你的帐户余额不足，请充值", "页面");
+                    alert.showAndGo("你的帐户余额不足，请充值", "../rechargeable.aspx");
                     return;
                 }
                 B_MemberInfo.Amend(Convert.ToInt32(Session["MemberID"]), "fSurplusCapital", (fSurplusCapital - ShopPrice));

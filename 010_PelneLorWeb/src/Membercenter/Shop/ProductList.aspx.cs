@@ -26,6 +26,7 @@ namespace PelneLor.Web.Membercenter.Shop
         PelneLor.BLL.Product BLL = new PelneLor.BLL.Product();
         protected void Page_Load(object sender, EventArgs e)
         {
+            Utility.RegisterTypeForAjax(typeof(ProductList));
             PageNavigator1.OnPageChange += new PageChangeHandler(PageNavigator1_PageChange);
             if (!IsPostBack)
             {
@@ -43,7 +44,7 @@ namespace PelneLor.Web.Membercenter.Shop
             int count = 0;
             int PageCountTemp = 0;
             List<Model.Product> list = new List<Model.Product>();
-            list = BLL.GetListByColumn("*", ("Pro_PutoutTypeId=1 and Pro_PutoutID=" + 9), PageIndex, 20, out count, out PageCountTemp);
+            list = BLL.GetListByColumn("*", ("Pro_PutoutTypeId=1 and Pro_PutoutID=" + Convert.ToInt32(Session["MemberID"])), PageIndex, 20, out count, out PageCountTemp);
             PageNavigator1.PageCount = PageCountTemp;
             PageNavigator1.PageIndex = PageIndex;
             PageNavigator1.RecordCount = count;
