@@ -5,7 +5,7 @@
 -- PelneLor_Auction
 -- ============================================================
 
-/* 添加: returns the new id */
+/* 添加: no result (Pro_Auction.Create gives 0, which the auction pages take as success) */
 CREATE PROCEDURE PelneLor_Auction_ADD
     @Auc_ActName nvarchar(100) = NULL,
     @AUc_ActDescription nvarchar(max) = NULL,
@@ -20,7 +20,6 @@ CREATE PROCEDURE PelneLor_Auction_ADD
 AS
 INSERT INTO PelneLor_Auction (Auc_ActName, AUc_ActDescription, Pro_ID, Auc_StartTime, Auc_EndTime, Auc_Price, Auc_PriceRange, Auc_Deposit, PutoutID, PutouttyID)
 VALUES (@Auc_ActName, @AUc_ActDescription, @Pro_ID, @Auc_StartTime, @Auc_EndTime, @Auc_Price, @Auc_PriceRange, @Auc_Deposit, @PutoutID, @PutouttyID)
-SELECT SCOPE_IDENTITY()
 GO
 
 /* 删除 */
