@@ -46,6 +46,16 @@ namespace PelneLor.Tests
             return site;
         }
 
+        /// <summary>A top category, as Admin/Product/Pro_Categories_Add.aspx stores one.</summary>
+        private static int NewCategory(string name)
+        {
+            new PelneLor.BLL.Pro_Categories().Create(new PelneLor.Model.Pro_Categories
+            {
+                ProC_CategroiesName = name, ProC_CategroiesID = 0, ProC_ParentPath = "0", ProC_OrderID = 0, ProC_Description = "", ProC_RootID = 0
+            });
+            return new PelneLor.BLL.Pro_Categories().GetListByColumn("ProC_Name", name)[0].ProC_ID;
+        }
+
         [Fact]
         public void J84_MemberAppliesForOpensRenewsAndEditsTheShop()
         {
@@ -101,6 +111,53 @@ namespace PelneLor.Tests
             // the style chooser lists the shop styles of the active themes
             Assert.Contains("onclickvalue('ShopCaregory_1')", site.Get("Controls/AjaxCaregory.ashx"));
             Assert.Contains("默认风格", site.Html);
+        }
+
+        [Fact]
+        public void J85_OwnerPublishesEditsCopiesAuctionsAndDeletesShopProducts()
+        {
+            int id;
+            PelneLor.Model.PelneLor_Shop shop;
+            SiteClient site = Owner(out id, out shop);
+            string name = "货" + DateTime.Now.Ticks;
+            site.Get("Membercenter/Dynamic/Product.aspx");
+            site.Submit(Form("txtPro_CID", NewCategory(name + "类").ToString(), "txtPro_Name", name, "txtPro_ShopPrice", "25", "txtPro_Stock", "8", "txtPro_AutoUp", "2030-01-01",
+                "txtPro_AutoDown", "2030-12-31", "btnAdd", "添 加"));
+            Assert.Contains("添加商品信息成功", site.Html);
+            PelneLor.Model.Product product = Assert.Single(new PelneLor.BLL.Product().getcolumn("Pro_PutoutID", id));
+            Assert.Equal(name, product.Pro_Name);
+            Assert.Equal(25m, product.Pro_ShopPrice);
+
+            // the shop's list shows the owner's products only; a copy is a second product of the owner
+            Assert.Contains(name, site.Get("Membercenter/Shop/ProductList.aspx"));
+            Assert.DoesNotContain("TestGoods", site.Html);
+            site.PostBack(Form("Productlists$ctl01$ImageButton1.x", "1", "Productlists$ctl01$ImageButton1.y", "1"));
+            List<PelneLor.Model.Product> products = new PelneLor.BLL.Product().getcolumn("Pro_PutoutID", id);
+            Assert.Equal(2, products.Count);
+            Assert.Contains(name, site.Get("Membercenter/Dynamic/ProductList.aspx"));
+
+            // auctions take the administrator's rights: a plain owner is turned away, an owner who is also signed in as
+            // administrator puts the product up for auction as the shop's
+            string auction = "拍" + DateTime.Now.Ticks;
+            Assert.Contains("你没有添加拍卖项的权限", site.Get("Membercenter/Dynamic/PaypalProduct.aspx"));
+            site.SignInAdmin("admin", "admin888");
+            site.Get("Membercenter/Dynamic/PaypalProduct.aspx");
+            site.Submit(Form("txtpmc", auction, "SelectProduct1Code", products[0].Pro_ID.ToString(), "SelectProduct1Name", name,
+                "dpStart", "2030-01-01", "dpEnd", "2030-02-01", "txtqpj", "10", "txtjjfd", "1", "Button1", "保存"));
+            Assert.Contains("拍卖商品添加成功", site.Html);
+            PelneLor.Model.Pro_Auction added = new PelneLor.BLL.Pro_Auction().GetAll().Find(a => a.Auc_ActName == auction);
+            Assert.Equal(id, added.PutoutID);
+            Assert.Equal(products[0].Pro_ID, added.Pro_ID);
+
+            // the owner edits one, deletes one from the published list and the other through BetchDel
+            site.Get("Membercenter/Dynamic/Product.aspx?ID=" + products[1].Pro_ID);
+            site.Submit(Form("txtPro_Name", name + "改", "btnAdd", "修改"));
+            Assert.Contains("修改商品信息成功", site.Html);
+            Assert.Equal(name + "改", new PelneLor.BLL.Product().GetIdModel(products[1].Pro_ID).Pro_Name);
+            Assert.StartsWith("1%", site.Post("Membercenter/Dynamic/ProductList.aspx", Form("Option", "del", "ID", products[1].Pro_ID + ",")));
+            site.Get("Membercenter/Shop/ProductList.aspx");
+            site.Ajax("PelneLor.Web.Membercenter.Shop.ProductList", "BetchDel", "{\"id\":\"" + products[0].Pro_ID + ",\"}");
+            Assert.Empty(new PelneLor.BLL.Product().getcolumn("Pro_PutoutID", id));
         }
     }
 }
