@@ -56,6 +56,28 @@ namespace PelneLor.Tests
             return new PelneLor.BLL.Pro_Categories().GetListByColumn("ProC_Name", name)[0].ProC_ID;
         }
 
+        /// <summary>An order of buyer from shop owner (0: from the mall), stored as Membercenter/getOrders.aspx stores it.</summary>
+        private static string NewOrder(int buyer, string buyerName, int owner, decimal price)
+        {
+            string orderId = "S" + DateTime.Now.Ticks;
+            new PelneLor.BLL.Orders().Create(new PelneLor.Model.Orders
+            {
+                OrderId = orderId, UserId = buyer.ToString(), ConsigneeName = buyerName, ConsigneeRealName = "收货人" + buyer,
+                ShopDate = DateTime.Now, OrderDate = DateTime.Now, TotalPrice = price, FactPrice = price, Carriage = 0, Remark = "",
+                Courier = "1", PaymentType = 2, Payment = "0", SaleUserID = owner, SaleUserType = owner == 0 ? 0 : 1
+            });
+            return orderId;
+        }
+
+        /// <summary>Fills in one of the shop owner's order pages (date, amount) and saves it.</summary>
+        private static string Record(SiteClient site, string page, string orderId, params string[] more)
+        {
+            site.Get("Membercenter/Dynamic/" + page + ".aspx?OrderID=" + orderId);
+            Dictionary<string, string> form = Form("getMoneyDate", "2030-01-01", "saveInfo", "保存");
+            for (int i = 0; i < more.Length; i += 2) form[more[i]] = more[i + 1];
+            return site.Submit(form);
+        }
+
         [Fact]
         public void J84_MemberAppliesForOpensRenewsAndEditsTheShop()
         {
@@ -158,6 +180,153 @@ namespace PelneLor.Tests
             site.Get("Membercenter/Shop/ProductList.aspx");
             site.Ajax("PelneLor.Web.Membercenter.Shop.ProductList", "BetchDel", "{\"id\":\"" + products[0].Pro_ID + ",\"}");
             Assert.Empty(new PelneLor.BLL.Product().getcolumn("Pro_PutoutID", id));
+        }
+
+        [Fact]
+        public void J86_OwnerTakesPaymentsRefundsTakesBackInvoicesAndTransfersShopOrders()
+        {
+            int id, buyer, receiver;
+            PelneLor.Model.PelneLor_Shop shop;
+            SiteClient site = Owner(out id, out shop);
+            string buyerName = "sb" + DateTime.Now.Ticks, receiverName = "sr" + DateTime.Now.Ticks;
+            Member(buyerName, out buyer);
+            Member(receiverName, out receiver);
+            new PelneLor.BLL.MemberInfo().addUserMoney(receiver, 10m);
+            new PelneLor.BLL.BankAccount().Create(new PelneLor.Model.BankAccount
+            {
+                BC_Name = shop.ShopName, BC_Bankac = "店铺开户行", BC_Account = "", BC_Number = "6222", BC_Diagram = "", BC_Icon = "",
+                BC_Putout = 1, BC_PutoutID = id, BC_PutoutTypeID = 1, BC_OrderNum = 1
+            });
+            string orderId = NewOrder(buyer, buyerName, id, 100m), mallOrder = NewOrder(buyer, buyerName, 0, 5m);
+            PelneLor.BLL.Orders orders = new PelneLor.BLL.Orders();
+
+            // the shop's own orders; the mall's order list of the shop pages lists every order
+            Assert.Contains(orderId, site.Get("Membercenter/Dynamic/OrderList.aspx"));
+            Assert.DoesNotContain(mallOrder, site.Html);
+            Assert.Contains(orderId, site.Get("Membercenter/Shop/OrderList.aspx"));
+
+            // 60 by bank transfer to the shop's account, 20 from the buyer's prepayment, 20 in cash settle the order
+            Assert.Contains("店铺开户行", site.Get("Membercenter/Dynamic/BankPay.aspx?OrderID=" + orderId));
+            Assert.Contains("银行支付成功", Record(site, "BankPay", orderId, "TextBox4", "60"));
+            Assert.Equal(1, orders.GetId(orderId).PaymentStatus);
+            Assert.Contains("预付款支付成功", Record(site, "PrepPay", orderId, "TextBox4", "20"));
+            Assert.Equal(1, orders.GetId(orderId).OrderStatus);
+            Assert.Contains("現金支付成功", Record(site, "CashPay", orderId, "TextBox4", "20"));
+            Assert.Equal(2, orders.GetId(orderId).PaymentStatus);
+            Assert.Contains("订单已经支付清", site.Get("Membercenter/Dynamic/BankPay.aspx?OrderID=" + orderId));
+            Assert.Contains("已付金额：</td><td>100", site.Get("Membercenter/Dynamic/OrdersInfo.aspx?OrderID=" + orderId));
+
+            // a refund above what was paid is refused; the whole amount cancels the order
+            Assert.Contains("退订订单金额不能大于已付款金额", Record(site, "Refundment", orderId, "TextBox4", "150"));
+            Assert.Equal(2, orders.GetId(orderId).PaymentStatus);
+            Assert.Contains("退款成功", Record(site, "Refundment", orderId, "TextBox4", "100"));
+            PelneLor.Model.Orders refunded = orders.GetId(orderId);
+            Assert.Equal(0, refunded.PaymentStatus);
+            Assert.Equal(6, refunded.OrderStatus);
+
+            // goods taken back, an invoice issued
+            Assert.Contains("退货成功", Record(site, "BackConsignment", orderId, "TextBox8", "尺码不合"));
+            Assert.Equal(6, orders.GetId(orderId).OgisticsStatus);
+            Assert.Single(new PelneLor.BLL.Consignment().GetList("OrderID='" + orderId + "'"));
+            Assert.Contains("发票成功", Record(site, "Invoice", orderId, "TextBox6", "NO1", "TextBox7", "个人", "TextBox9", "100"));
+            Assert.Equal("NO1", Assert.Single(new PelneLor.BLL.InvoiceItem().GetListByColumn("OrderID", orderId)).InvoiceNumber);
+
+            // the order goes to another member, who pays the fee; an unknown member is refused
+            site.Get("Membercenter/Dynamic/OrderTransfer.aspx?OrderID=" + orderId);
+            Assert.Contains("找不到指定的用户名", site.Submit(Form("TextBox1", "nobody" + DateTime.Now.Ticks, "TextBox2", "5", "okBtn", "过户")));
+            site.Get("Membercenter/Dynamic/OrderTransfer.aspx?OrderID=" + orderId);
+            Assert.Contains("订单过户成功", site.Submit(Form("TextBox1", receiverName, "TextBox2", "5", "RadioButtonList1", "1", "okBtn", "过户")));
+            Assert.Equal(receiver.ToString(), orders.GetId(orderId).UserId);
+            Assert.Equal(5m, new PelneLor.BLL.MemberInfo().GetListByColumn("UID", receiver)[0].fSurplusCapital);
+
+            Assert.StartsWith("1%", site.Post("Membercenter/Dynamic/OrderList.aspx", Form("Option", "del", "ID", orderId + ",")));
+            Assert.Null(orders.GetId(orderId));
+        }
+
+        /// <summary>A guestbook entry left on a storefront (Storeshop/shoply.aspx, AjaxPro httj).</summary>
+        private static int NewMessage(int storeId, string title)
+        {
+            PelneLor.BLL.PelneLor_LeaveWord words = new PelneLor.BLL.PelneLor_LeaveWord();
+            words.Add(new PelneLor.Model.PelneLor_LeaveWord
+            {
+                LW_Type = 1, LW_IsRegUser = 0, LW_IsRead = 0, LW_IsRevert = 0, LW_IsAuditing = 0, LW_UserName = "顾客", LW_Telephone = "", LW_QQ = "", LW_MSN = "", LW_Email = "c@example.com", LW_Title = title,
+                LW_Content = title + "的内容", LW_RevertContent = "", LW_StoreID = storeId, LW_Time = DateTime.Now
+            });
+            return Convert.ToInt32(words.GetList("LW_Title='" + title + "'").Tables[0].Rows[0]["LW_ID"]);
+        }
+
+        [Fact]
+        public void J87_OwnerAnswersAndClearsTheShopGuestbook()
+        {
+            int id;
+            PelneLor.Model.PelneLor_Shop shop;
+            SiteClient site = Owner(out id, out shop);
+            string t = "留言" + DateTime.Now.Ticks;
+            int sid = shop.SID.Value;
+            int first = NewMessage(sid, t + "a"), second = NewMessage(sid, t + "b"), third = NewMessage(sid, t + "c");
+            NewMessage(sid + 100000, t + "x");
+
+            Assert.Contains(t + "a", site.Get("Shop/dplxgl.aspx"));
+            Assert.DoesNotContain(t + "x", site.Html);
+            Assert.Contains("dplxgls.aspx?WZ_ID=" + first, site.Html);
+
+            Assert.Contains(t + "a的内容", site.Get("Shop/dplxgls.aspx?WZ_ID=" + first));
+            site.Submit(Form("TextBox1", "谢谢光临", "Button1", "回复"));
+            Assert.EndsWith("/Shop/dplxgl.aspx", site.Url.AbsolutePath);
+            PelneLor.Model.PelneLor_LeaveWord answered = new PelneLor.BLL.PelneLor_LeaveWord().GetModel(first);
+            Assert.Equal("谢谢光临", answered.LW_RevertContent);
+            Assert.Equal(1, answered.LW_IsRevert);
+
+            // one deleted by its button, the others ticked and deleted together
+            site.Ajax("PelneLor.Web.Shop.dplxgl", "GiftDel", "{\"id\":" + first + "}");
+            site.Ajax("PelneLor.Web.Shop.dplxgl", "dels", "{\"plid\":\"" + second + " " + third + " \",\"asdh\":\"\"}");
+            Assert.DoesNotContain(t, site.Get("Shop/dplxgl.aspx"));
+        }
+
+        [Fact]
+        public void J88_PickersHostTheirListsAndTheAjaxHelpersAnswerChildren()
+        {
+            SiteClient site = new SiteClient();
+            Assert.Contains("src=\"../../configuration/system/selectArea.aspx\"", site.Get("configuration/system/iframe.aspx?FileType=newsclass|tbAddress|ClassID&heights=260"));
+            Assert.Contains("height=\"260px\"", site.Html);
+            Assert.Contains("selectProCategories.aspx", site.Get("configuration/system/iframe.aspx?FileType=Productclass&heights=200"));
+            Assert.Contains("batchSelectArea.aspx", site.Get("configuration/system/iframe.aspx?FileType=batchArea&heights=200"));
+
+            // the cascading lists of selectArea: the children of 北京市 (1), each list calling the page's CreateFunction
+            foreach (string handler in new[] { "Controls/AjaxArea.ashx", "Controls/AreaAJAX.ashx" })
+            {
+                site.Get(handler + "?datatype=1&parentid=1&showbox=areaBox");
+                Assert.Contains("onchange=\"CreateFunction(this,1,'areaBox')\"", site.Html);
+                Assert.Contains("<option value=\"5\">海淀区</option>", site.Html);
+            }
+
+            // the trees of batchSelectArea and selectProCategories: a node with children opens, a leaf has none
+            Assert.Contains("Succee|||0|||", site.Get("configuration/system/batchSelectArea_ajax.aspx?ParentId=0"));
+            Assert.Contains("SwitchImg(this,'1')", site.Html);
+            Assert.Contains("sFiles('5','海淀区')", site.Get("configuration/system/batchSelectArea_ajax.aspx?ParentId=1"));
+            Assert.Contains("Fail|||5|||", site.Get("configuration/system/batchSelectArea_ajax.aspx?ParentId=5"));
+            string category = "类" + DateTime.Now.Ticks;
+            int cid = NewCategory(category);
+            Assert.Contains("sFiles('" + cid + "','" + category + "')", site.Get("configuration/system/SelectCatetegories_ajax.aspx?ParentId=0"));
+
+            // the login check code image
+            Assert.StartsWith("GIF8", site.Get("configuration/system/Image.aspx"));
+        }
+
+        [Fact]
+        public void J89_LeftoverPagesRun()
+        {
+            int id;
+            SiteClient site = Member("lp" + DateTime.Now.Ticks, out id);
+            Assert.Contains("<span id=\"Label3\">" + id + "</span>", site.Get("Membercenter/Default.aspx"));
+            Assert.Contains("Region.html", site.Get("TestTag.aspx"));
+            Assert.Contains("<html", site.Get("Region.html"));
+            site.Get("ZKTest.aspx");
+            Assert.Contains("<div>店铺", site.Submit(Form("txtCode", "店铺[$WebSkins$]", "btnSubmit", "解析")));
+            Assert.Contains("Skins/Skins9", site.Html);
+            Assert.Contains("form1", site.Get("Admin/Product/ProExcelTest.aspx"));
+            Assert.Contains("TextBox1", site.Get("configuration/system/Coomon.aspx"));
+            Assert.Contains("店铺不存在", site.Get("PelneLor/shop.aspx"));
         }
     }
 }
