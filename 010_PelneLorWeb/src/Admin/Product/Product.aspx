@@ -79,7 +79,8 @@
         <tr><td>型号：</td><td><asp:TextBox ID="txtPro_MOdel" runat="server" /></td></tr>
         <tr><td>货号：</td><td><asp:TextBox ID="txtPro_NO" runat="server" /></td></tr>
         <tr><td>关键字：</td><td><asp:TextBox ID="txtPro_KeyWord" runat="server" /></td></tr>
-        <tr style="display:<%= disArea %>"><td>库存地区：</td><td><span id="showClassTF" runat="server"><asp:TextBox ID="tbAddress" runat="server" ReadOnly="true" /><asp:HiddenField ID="ClassID" runat="server" /></span></td></tr>
+        <tr style="display:<%= disArea %>"><td>库存地区：</td><td><span id="showClassTF" runat="server"><asp:TextBox ID="tbAddress" runat="server" ReadOnly="true" /><asp:HiddenField ID="ClassID" runat="server" />
+            <a href="javascript:void(0)" onclick="window.open('../../configuration/system/iframe.aspx?FileType=newsclass|<%= tbAddress.ClientID %>|<%= ClassID.ClientID %>&amp;heights=260', 'area', 'width=420,height=300')">选择地区</a></span></td></tr>
         <tr><td>市场价：</td><td><asp:TextBox ID="txtPro_MarketPrice" runat="server" Text="0" /></td></tr>
         <tr><td>销售方式：</td><td><asp:DropDownList ID="ddlSaleType" runat="server">
             <asp:ListItem Value="1">现金购买</asp:ListItem><asp:ListItem Value="2">积分兑换</asp:ListItem><asp:ListItem Value="3">现金加积分</asp:ListItem></asp:DropDownList></td></tr>
