@@ -353,8 +353,7 @@ CREATE TABLE [PelneLor_GarrenixEstablish] (
 	[Number] int NULL DEFAULT 0,
 	[sticksnumber] int NULL DEFAULT 0,
 	[Recommend] int NULL DEFAULT 0,
-	[Merchandise] nvarchar(100) NULL,
-	[SL] int NULL DEFAULT 0
+	[Merchandise] nvarchar(100) NULL
 )
 GO
 

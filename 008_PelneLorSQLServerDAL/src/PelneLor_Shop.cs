@@ -169,6 +169,7 @@ namespace PelneLor.SQLServerDAL
 
             DataTable dt = PelneLor.DALProfile.DbHelper.ExecutePage(str_sp, Dstr_where, str_sortname, str_sort, PageIndex, PageSize, out RecordCount, out PageCount, new DbParameter[0]);
             DataSet ds = new DataSet();
+            ds.Tables.Add(dt);
             return ds;  
         }
 

@@ -44,7 +44,7 @@ namespace PelneLor.Web.Circle {
             yxm.Garrenixname = TextBox1.Text.Trim();
             yxm.Garrenixnamegj = TextBox4.Text.Trim();
             yxm.GarrenixID = Convert.ToInt32(DropDownList3.SelectedValue.ToString());
-            yxm.Member = "circle_owner";
+            yxm.Member = Session["MemberName"].ToString();
             yxm.Opengrade = kfdj.SelectedValue;
             yxm.Joinaway = jrfs.SelectedValue;
             string paths = "YXUploadFile/ProGift";

@@ -17,7 +17,7 @@ namespace PelneLor.Web.Circle {
     public partial class Circlegl : System.Web.UI.Page {
         protected void Page_Load(object sender, EventArgs e) {
 
-            AjaxPro.Utility.RegisterTypeForAjax(typeof(CircleJoinjr));
+            AjaxPro.Utility.RegisterTypeForAjax(typeof(Circlegl));
             Response.Write(TemplateDo.GetAnalysisContent(7, 33).Replace("{$InfoList$}", xxlist()));
         }
 

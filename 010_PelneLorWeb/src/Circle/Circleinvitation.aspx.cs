@@ -176,7 +176,7 @@ namespace PelneLor.Web.Circle
             PelneLor.BLL.GarrenixEstablish TE = new PelneLor.BLL.GarrenixEstablish(); 
             List<PelneLor.Model.GarrenixEstablish> TElist = TE.GetListByColumn("ID",asdh);
 
-            int QZtzsl=Convert.ToInt32(TElist[0].sticksnumber)-(plids.Length+1);
+            int QZtzsl=Convert.ToInt32(TElist[0].sticksnumber)-(plids.Length-1);
             TE.Amend(Convert.ToInt32(asdh), "sticksnumber", QZtzsl);
             return string.Empty;
         }

@@ -213,7 +213,7 @@ namespace PelneLor.Web.Circle
                 {
                     int n=Convert.ToInt32(yx.GetId(slh).Number) - 1;
 
-                    yx.Amend(slh, "GarrenixID", n);
+                    yx.Amend(slh, "Number", n);
                 }
               
         

@@ -15,7 +15,6 @@ namespace PelneLor.Web.Circle
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            Session["MemberName"] = "demo_member";
            
             AjaxPro.Utility.RegisterTypeForAjax(typeof(Circlemember));
             Response.Write(TemplateDo.GetAnalysisContent(7, 33).Replace("{$InfoList$}", xxlist()));

@@ -363,7 +363,7 @@ namespace PelneLor.Web.Circle
             model.Garrenixname = nameh;
             model.Garrenixnamegj = gjzh;
             model.GarrenixID = Convert.ToInt32(qzflh);
-            model.Member = "member01";
+            model.Member = Session["MemberName"].ToString();
             model.Opengrade = kfdjh;
             model.Joinaway = jrfsh;
             model.Picture = "m";

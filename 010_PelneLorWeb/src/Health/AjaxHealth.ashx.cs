@@ -42,8 +42,8 @@ namespace PelneLor.Web.Health
                     strA = hlist[0].hA;
                 }
 
-                string[] aQ = strQ.Split('|');
-                string[] aA = strA.Split('|');
+                string[] aQ = strQ.Split(new string[] { "<|>" }, StringSplitOptions.None);
+                string[] aA = strA.Split(new string[] { "<|>" }, StringSplitOptions.None);
 
                 int allCount = aQ.Length;
 

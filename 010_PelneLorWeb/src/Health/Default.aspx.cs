@@ -35,7 +35,7 @@ namespace PelneLor.Web.Health
                 lblName.Text = listHealth[0].hTitle;
                 lblContent.Text = listHealth[0].hContent;
                 string htmlQOrA = listHealth[0].hQ;
-                lblQOrA.Text = htmlQOrA.Split('|')[0]+BeginOrEnd(1)+string.Format("<input id=\"btnSumbit\" type=\"button\" value=\"是\" onclick=\"Show({0})\" />", int.Parse(Request.QueryString["ID"])) + string.Format("<input id=\"btnCancel\" type=\"button\" value=\"否\" onclick=\"Next({0})\" />", int.Parse(Request.QueryString["ID"]))+"<input id=\"hidNO\" type=\"hidden\" value=\"0\" />"+BeginOrEnd(2);
+                lblQOrA.Text = htmlQOrA.Split(new string[] { "<|>" }, StringSplitOptions.None)[0]+BeginOrEnd(1)+string.Format("<input id=\"btnSumbit\" type=\"button\" value=\"是\" onclick=\"Show({0})\" />", int.Parse(Request.QueryString["ID"])) + string.Format("<input id=\"btnCancel\" type=\"button\" value=\"否\" onclick=\"Next({0})\" />", int.Parse(Request.QueryString["ID"]))+"<input id=\"hidNO\" type=\"hidden\" value=\"0\" />"+BeginOrEnd(2);
                 
             }
         }
