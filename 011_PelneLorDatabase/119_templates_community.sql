@@ -197,7 +197,7 @@ function Search() {
 }
 window.onload = function () {
     PelneLor.Web.shopall.Categories(function (res) { document.getElementById("types").innerHTML = res.value; });
-    PelneLor.Web.shopall.Provinces(function (res) { document.getElementById("prov").innerHTML = res.value; });
+    PelneLor.Web.shopall.Provinces("", function (res) { document.getElementById("prov").innerHTML = res.value; });
 };
 </script></head>
 <body>

@@ -308,7 +308,7 @@ namespace PelneLor.TemplateAction
 					System.Data.DataRow row = ds.Tables[0].Rows[i];
 					builder.Append("<ul>");
 					builder.Append(string.Format("<li><a href=\"#\"><img src=\"{0}\" style=\"width:82px; height:43px\" border=\"0\"/></a></li>", row["ShopSign"]));
-					builder.Append(string.Format("<li><a href=\"[$WebUrl$]Shop/Shop.aspx?UIN={0}&PAGECONTENT=1\">{1}</a></li>", row["TWODomainNam"], row["ShopName"]));
+					builder.Append(string.Format("<li><a href=\"[$WebUrl$]Shop/Shop.aspx?UIN={0}&PAGECONTENT=1\">{1}</a></li>", row["TWODomainName"], row["ShopName"]));
 					builder.Append("</ul>");
 					
 				}

@@ -451,13 +451,13 @@ namespace PelneLor.Web
                     strshp = "  LW_StoreID=" + ds.Rows[i]["UID"].ToString();
                     tblshop = bllLeave.GetListtj(strshp);
 
-                    string path = "Storeshop/shopindex.aspx?ID=" + ds.Rows[i]["SID"];
+                    string path = "Storeshop/shopindex.aspx?ID=" + ds.Rows[i]["SID"] + "&ShopID=" + ds.Rows[i]["UID"];
 
                
                       strb.Append("<ul class=\"brand-rg3\">");
                     strb.Append("<ul class=\"brand-rg3-1\"><img border='0' src=\"" + ds.Rows[i]["ShopSign"] + "\" style=\"cursor:hand;width:" + _imgwidth + "; height:" + _imgheight + "\"  onclick=\"shopNews('" + path + "'); \"></ul>");
                     strb.Append(("<ul class=\"brand-rg3-2\">"));
-                   	strb.Append(("<Li id=\"brand-rg3-2-1\"><a href='Storeshop/shopindex.aspx?ID=" + ds.Rows[i]["SID"] + "'>" + PelneLor.Common.WebPublic.SetLen(ds.Rows[i]["ShopName"].ToString(), _ProNameLen) +
+                   	strb.Append(("<Li id=\"brand-rg3-2-1\"><a href='Storeshop/shopindex.aspx?ID=" + ds.Rows[i]["SID"] + "&ShopID=" + ds.Rows[i]["UID"] + "'>" + PelneLor.Common.WebPublic.SetLen(ds.Rows[i]["ShopName"].ToString(), _ProNameLen) +
                                          "</a>(" + CategorieModel.ProC_CategroiesName + ")</Li>"));
                    	strb.Append(("<Li>店铺主人: <span style=\"color:#FF6600\">" + ds.Rows[i]["UserName"] + "</span>  合计有<span style=\"color:Red\">" + ProdList.Count + "</span>条商品。</Li>"));
                     
@@ -488,7 +488,7 @@ namespace PelneLor.Web
                   
                       
                      strb.Append(("<Li>创店时间: <span style=\"color:#FF6600\">" + ds.Rows[i]["StartDate"] + "(" + StoreAddr + ")</span> </Li>"));
-                     strb.Append(("<Li>店铺介绍:<a href='Storeshop/shopindex.aspx?ID=" + ds.Rows[i]["SID"] + "'>" + PelneLor.Common.WebPublic.SetLen(ds.Rows[i]["Discription"].ToString(), _ContentLen) + "</a></Li>"));
+                     strb.Append(("<Li>店铺介绍:<a href='Storeshop/shopindex.aspx?ID=" + ds.Rows[i]["SID"] + "&ShopID=" + ds.Rows[i]["UID"] + "'>" + PelneLor.Common.WebPublic.SetLen(ds.Rows[i]["Discription"].ToString(), _ContentLen) + "</a></Li>"));
                     strb.Append("</ul>");
               
                

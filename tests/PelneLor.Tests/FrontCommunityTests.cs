@@ -95,6 +95,34 @@ namespace PelneLor.Tests
             Assert.Equal(1, new GarrenixRelease().GetListByColumn("ID", post)[0].Number);
             site.Get("Garrenix/Garrenixxx2.aspx?qz_ID=" + category);
             Assert.Contains("Chess" + Tick, site.Html);
+
+            // a circle the admin recommends, with products it recommends
+            int product = new Product().Create(new PelneLor.Model.Product { Pro_Name = "Pot" + Tick, Pro_ShopPrice = 5m, Pro_MarketPrice = 5m, Pro_Weight = 1, Pro_WeightUnit = 0 });
+            new GarrenixEstablish().Amend(second.ID, "Recommend", 1);
+            new GarrenixEstablish().Amend(second.ID, "Merchandise", product.ToString());
+            site.Get("Garrenix/Garrenixtp.aspx");
+            Assert.Contains("<dt>Chess" + Tick + "</dt>", site.Html);
+            site.Get("Garrenix/Garrenixsp.aspx?qz_ID=" + second.ID);
+            Assert.Contains("onclick='list(" + product + ")'> Pot" + Tick, site.Html);
+        }
+
+        [Fact]
+        public void VisitorTakesTheHealthSelfTest()
+        {
+            PelneLor.BLL.PelneLor_Health tests = new PelneLor.BLL.PelneLor_Health();
+            // questions and answers joined as Admin/Article/Health/HealthOperation.aspx joins them
+            tests.Create(new PelneLor.Model.PelneLor_Health { hTitle = "Sleep" + Tick, hContent = "How do you sleep?", hQ = "Snore?<|>Wake up tired?",
+                hA = "See a doctor.<|>Sleep earlier.", hConclusion = "You sleep well.", AddTime = DateTime.Now });
+            int id = tests.GetListByColumn("hTitle", "Sleep" + Tick)[0].hid;
+
+            SiteClient site = new SiteClient();
+            site.Get("Health/Default.aspx?ID=" + id);
+            Assert.Contains("Sleep" + Tick, site.Html);
+            Assert.Contains("<div id=\"divQA\">Snore?<div class=\"divoperation\">", site.Html);
+            Assert.StartsWith("See a doctor.<div", site.Get("Health/AjaxHealth.ashx?ID=" + id + "&NO=0&SHOW=show"));
+            Assert.StartsWith("Wake up tired?<div", site.Get("Health/AjaxHealth.ashx?ID=" + id + "&NO=1&SHOW=next"));
+            Assert.StartsWith("Sleep earlier.<div", site.Get("Health/AjaxHealth.ashx?ID=" + id + "&NO=1&SHOW=show"));
+            Assert.StartsWith("You sleep well.<div", site.Get("Health/AjaxHealth.ashx?ID=" + id + "&NO=2&SHOW=next"));
         }
 
         /// <summary>Circleadd1.aspx posted as the browser posts it, with a logo picture.</summary>
@@ -159,14 +187,15 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void CircleMembersAreApprovedAndMadeAdministratorsWithoutChangingWhoIsSignedIn()
+        public void TheOwnerApprovesAMemberAndMakesThemAnAdministrator()
         {
-            PelneLor.Model.GarrenixEstablish circle = NewCircle("Appr" + Tick, "boss" + Tick, NewCategory("ACat" + Tick), "1", 0);
-            string name = "mem" + Tick;
-            SiteClient site = Member(name);
-            site.Ajax("PelneLor.Web.Circle.CircleJoinjr", "jrpd", "{\"BIDh\":\"" + circle.ID + "\"}");
+            string owner = "boss" + Tick, name = "mem" + Tick;
+            PelneLor.Model.GarrenixEstablish circle = NewCircle("Appr" + Tick, owner, NewCategory("ACat" + Tick), "1", 0);
+            SiteClient member = Member(name);
+            member.Ajax("PelneLor.Web.Circle.CircleJoinjr", "jrpd", "{\"BIDh\":\"" + circle.ID + "\"}");
             int membership = new GarrenixHy().GetListByColumn("GarrenixID", circle.ID)[0].ID;
 
+            SiteClient site = Member(owner);
             site.Get("Circle/Circlemember.aspx?qz_ID=" + circle.ID);
             Assert.Contains("<td valign='middle'>" + name + "</td>", site.Html);
             Assert.Contains("未通过", site.Html);
@@ -175,11 +204,14 @@ namespace PelneLor.Tests
             PelneLor.Model.GarrenixHy row = new GarrenixHy().GetId(membership);
             Assert.Equal("1", row.Pass);
             Assert.Equal(1, row.Legalpower);
-            Assert.Contains("\"y\"", site.Ajax("PelneLor.Web.Circle.CircleJoinjr", "ftpd", "{\"BIDh\":\"" + circle.ID + "\"}"));
-
-            // still signed in as the member: an administrator of the circle manages it through Circlegl.aspx
+            // the owner is still signed in as the owner
             site.Get("Circle/Circlelist.aspx");
-            Assert.Contains("Circlegl.aspx?qz_ID=" + circle.ID, site.Html);
+            Assert.Contains("gl(" + circle.ID + ")", site.Html);
+
+            // the member may now post, and manages the circle through Circlegl.aspx
+            Assert.Contains("\"y\"", member.Ajax("PelneLor.Web.Circle.CircleJoinjr", "ftpd", "{\"BIDh\":\"" + circle.ID + "\"}"));
+            member.Get("Circle/Circlelist.aspx");
+            Assert.Contains("Circlegl.aspx?qz_ID=" + circle.ID, member.Html);
         }
 
         [Fact]
@@ -203,6 +235,144 @@ namespace PelneLor.Tests
             Assert.Contains("sc(" + c + ")", site.Html);
             site.Ajax("PelneLor.Web.Circle.Circlegl", "sch", "{\"id\":" + c + "}");
             Assert.Empty(new GarrenixRelease().GetListByColumn("GarrenixID", circle.ID));
+        }
+    }
+
+    /// <summary>Two shops of two members, as Admin/Shop/AddShop.aspx opens them, each with products of its own.</summary>
+    public class ShopsFixture
+    {
+        public readonly string Tick = Guid.NewGuid().ToString("N").Substring(0, 8);
+        public readonly int[] SID = new int[2], UID = new int[2], Type = new int[2];
+        public readonly int[,] ProductID = new int[2, 2];
+
+        public ShopsFixture()
+        {
+            Pro_Categories classes = new Pro_Categories();
+            classes.Create(new PelneLor.Model.Pro_Categories { ProC_CategroiesID = 0, ProC_CategroiesName = "Goods" + Tick, ProC_Description = "" });
+            int category = classes.GetListByColumn("ProC_Name", "Goods" + Tick)[0].ProC_ID;
+            PelneLor.BLL.PelneLor_ShopType types = new PelneLor.BLL.PelneLor_ShopType();
+            PelneLor.BLL.PelneLor_Shop shops = new PelneLor.BLL.PelneLor_Shop();
+            for (int i = 0; i < 2; i++)
+            {
+                string owner = "keeper" + i + Tick;
+                new SiteClient().SignInMember(owner, "pw1");
+                UID[i] = new UserCommon().GetListByColumn("UserName", owner)[0].UID;
+                new ComMembers().Create(new PelneLor.Model.ComMembers { UID = UID[i], ComName = "Co" + owner, CharterPic = "", CorporationPic = "", IDCard = "", TaxNo = "",
+                    ComAddress = "", ComPost = "", ComPrincipal = "", ComTel = "", ComEmail = "", MoneyBalance = 0, ConsumeMoney = 0, Province = "0" });
+                types.Create(new PelneLor.Model.PelneLor_ShopType { STName = "Type" + i + Tick, STPrice = 10 * i, ExpendDays = 365, ProCount = 100, Content = "Kind " + i, Attribute = "", ShopSpace = 0, Taxis = i });
+                Type[i] = types.GetListByColumn("STName", "Type" + i + Tick)[0].STID.Value;
+                shops.Create(new PelneLor.Model.PelneLor_Shop { UID = UID[i], ShopName = "Shop" + i + Tick, ShopType = Type[i], Categories = category, ShopRank = 0, Affiche = "",
+                    Discription = "We sell " + i + Tick, StartDate = DateTime.Today, EndDate = DateTime.Today.AddYears(1), State = 1, ShopSign = "", ShopStyle = 1,
+                    TWODomainName = "d" + i + Tick, AttestationPic = "", AttestationState = 0, PrestigeRank = 0, VisitNo = 0, Attribute = "", AddTime = DateTime.Now,
+                    UpDateTime = DateTime.Now, ShopState = 1, ShopNum = "", AreatID = "0,1,4" });
+                SID[i] = shops.GetListByColumn("ShopName", "Shop" + i + Tick)[0].SID.Value;
+                string[] names = { "Kettle", "Teapot" };
+                for (int j = 0; j < names.Length; j++)
+                    ProductID[i, j] = new Product().Create(new PelneLor.Model.Product
+                    {
+                        Pro_Name = names[j] + i + Tick, Pro_NO = "S" + i + j + Tick, Pro_CID = category.ToString(), ProU_ID = 1, Pro_ShopPrice = 10m + j, Pro_MarketPrice = 20m,
+                        Pro_Stock = 5, Pro_Description = "", Pro_Content = "", Pro_KeyWord = "", Pro_SmallImages = "", Pro_MarkPic = "", Pro_Audit = 1, Pro_State = "0|0|0|0|0|0|",
+                        Pro_Designation = "0|0|0|0|", Pro_RatingDiscount = "", Pro_PValues = "", ProP_ID = "", Pro_RelatingProID = "0", Pro_RelatingArtID = "0", Pro_SaleNum = 5 * j,
+                        Pro_CreateTime = DateTime.Now, Pro_UpdateTime = DateTime.Now, Pro_AutoUp = DateTime.Now, Pro_AutoDown = DateTime.Now.AddYears(1), Pro_MetaKeywords = "",
+                        Pro_MetaDescription = "", Pro_MetaTitle = "", Pro_Area = "", Pro_IsAuto = 0, Pro_PutoutID = UID[i], Pro_PutoutTypeId = 1
+                    });
+            }
+            // the first shop's teapot is sold as a group-buy, as Admin/Product/Pro_IntePurchase adds one
+            new Pro_intePurchase().Create(new PelneLor.Model.Pro_intePurchase { Pro_ID = ProductID[0, 1], Pur_ActStartTime = DateTime.Today, Pur_ActEndTime = DateTime.Today.AddDays(7),
+                Pur_Deposit = 0, Pur_Count = 10, Pur_ladderCount = "5,10", Pur_ladderPrice = "9,8", Pur_ActDescription = "", Pur_LargessIntegral = 0 });
+        }
+    }
+
+    /// <summary>J73, J74: visitors find the shops of ShopsFixture and browse their storefronts.</summary>
+    public class FrontShopTests : IClassFixture<ShopsFixture>
+    {
+        private readonly ShopsFixture shops;
+        private readonly string Tick;
+
+        public FrontShopTests(ShopsFixture shops)
+        {
+            this.shops = shops;
+            Tick = shops.Tick;
+        }
+
+        private static Dictionary<string, string> Form(params string[] pairs)
+        {
+            Dictionary<string, string> form = new Dictionary<string, string>();
+            for (int i = 0; i < pairs.Length; i += 2) form[pairs[i]] = pairs[i + 1];
+            return form;
+        }
+
+        /// <summary>The AjaxPro answer with its JSON escapes undone.</summary>
+        private static string Json(string answer)
+        {
+            return Regex.Unescape(answer);
+        }
+
+        [Fact]
+        public void VisitorFindsShops()
+        {
+            SiteClient site = new SiteClient();
+            site.Get("shopall.aspx");
+            Assert.Contains("Storeshop/shopindex.aspx?ID=" + shops.SID[0] + "&ShopID=" + shops.UID[0] + "'>Shop0" + Tick, site.Html);
+            Assert.Contains("Shop1" + Tick, site.Html);
+            Assert.Contains("javascript:ProCategroies(" + shops.Type[1] + ")\">Type1" + Tick, Json(site.Ajax("PelneLor.Web.shopall", "Categories", "{}")));
+
+            // the shops of one type, a search by name and by owner
+            site.Post("shopall.aspx", Form("Option", "ConMain", "OF", "SID", "CID", shops.Type[1].ToString(), "PI", "1"));
+            Assert.Contains("Shop1" + Tick, site.Html);
+            Assert.DoesNotContain("Shop0" + Tick, site.Html);
+            string found = Json(site.Ajax("PelneLor.Web.shopall", "Search", "{\"shopName\":\"Shop0" + Tick + "\",\"userName\":\"\",\"areat1\":\"\",\"areat2\":\"\",\"areat3\":\"\"}"));
+            Assert.Contains("shopindex.aspx?ID=" + shops.SID[0] + "&ShopID=" + shops.UID[0], found);
+            Assert.DoesNotContain("Shop1" + Tick, found);
+            found = Json(site.Ajax("PelneLor.Web.shopall", "Search", "{\"shopName\":\"\",\"userName\":\"keeper1" + Tick + "\",\"areat1\":\"\",\"areat2\":\"\",\"areat3\":\"\"}"));
+            Assert.Contains("Shop1" + Tick, found);
+
+            site.Get("Shop/ShopSearch.aspx?Type=1&City=0&Key=Shop1" + Tick);
+            Assert.Contains(">Shop1" + Tick + "</a>", site.Html);
+            Assert.DoesNotContain("Shop0" + Tick, site.Html);
+            site.Get("Shop/ShopTypeList.aspx");
+            Assert.Contains("<td>Type0" + Tick + "</td>", site.Html);
+            site.Get("Storeshop/shop.aspx");
+            Assert.Contains("shopindex.aspx?ID=" + shops.SID[1] + "&ShopID=" + shops.UID[1] + "\">Shop1" + Tick, site.Html);
+        }
+
+        [Fact]
+        public void VisitorBrowsesAShopsStorefront()
+        {
+            SiteClient site = new SiteClient();
+            site.Get("Storeshop/shopindex.aspx?ID=" + shops.SID[0] + "&ShopID=" + shops.UID[0]);
+            Assert.Contains("掌柜: keeper0" + Tick, site.Html);
+            Assert.Contains("We sell 0" + Tick, site.Html);
+            Assert.Contains("Kettle0" + Tick, site.Html);
+            Assert.DoesNotContain("Kettle1" + Tick, site.Html);
+
+            site.Post("Storeshop/shoplist.aspx", Form("Option", "ConMain", "PI", "1"));
+            Assert.Contains("Teapot0" + Tick, site.Html);
+            Assert.Contains("共有记录2条", site.Html);
+            site.Post("Storeshop/shoptj.aspx", Form("Option", "ConMain", "PI", "1"));
+            Assert.Contains("Kettle0" + Tick, site.Html);
+            site.Get("Storeshop/shoppm.aspx");
+            Assert.True(site.Html.IndexOf("Teapot0" + Tick) < site.Html.IndexOf("Kettle0" + Tick), "the best seller comes first");
+            site.Get("Storeshop/shopss.aspx?tj=Teapot");
+            Assert.Contains("Teapot0" + Tick, site.Html);
+            Assert.DoesNotContain("Kettle0" + Tick, site.Html);
+            site.Get("Storeshop/shopjs.aspx");
+            Assert.Contains("We sell 0" + Tick, site.Html);
+            site.Get("Storeshop/shoptg.aspx");
+            Assert.Contains("Teapot0" + Tick + "</a> <span style=\"color:#FF6600\">团购价", site.Html);
+
+            // a message in the guestbook shows on the guestbook and the home page
+            site.Get("Storeshop/shoply.aspx");
+            Assert.Contains("\"good\"", site.Ajax("PelneLor.Web.Storeshop.shoply", "httj", "{\"nameh\":\"Ann\",\"emailh\":\"ann@example.com\",\"lxdhh\":\"123\",\"lzdzh\":\"\",\"qqh\":\"\","
+                + "\"zth\":\"Hi" + Tick + "\",\"lrh\":\"Nice shop\",\"didh\":\"" + shops.SID[0] + "\"}"));
+            Assert.Contains("Hi" + Tick, site.Ajax("PelneLor.Web.Storeshop.shoply", "MainContently", "{}"));
+            site.Get("Storeshop/shopall.aspx");
+            Assert.Contains("Hi" + Tick, site.Html);
+
+            // another shop's storefront
+            site.Get("Storeshop/shopindex.aspx?ID=" + shops.SID[1] + "&ShopID=" + shops.UID[1]);
+            Assert.Contains("Kettle1" + Tick, site.Html);
+            Assert.DoesNotContain("Hi" + Tick, site.Html);
         }
     }
 }

@@ -30,6 +30,9 @@ namespace PelneLor
                 cookie.Expires = DateTime.Now.AddDays(30);
                 cookie.Values.Add("Value", HttpContext.Current.Server.UrlEncode(value));
                 HttpContext.Current.Response.Cookies.Add(cookie);
+                // ASP.NET hands a cookie added to the response to this request's cookies too (the page reads it on
+                // the same request); Mono's System.Web does not, so it is set there as well.
+                HttpContext.Current.Request.Cookies.Set(cookie);
                 return true;
 
             }

@@ -29,7 +29,7 @@ namespace PelneLor.Web.Circle
             if(Request["qz_ID"]!=null)
             {
                  str = Request["qz_ID"].ToString();
-                 string asd = "GarrenixID = " + Convert.ToInt32(str) + " and  Member =  '" + Session["MemberName"].ToString().Replace("'", "''") + "'";
+                 string asd = "GarrenixID = " + Convert.ToInt32(str);
                  tycommopnlist = tycommon.GetListtj(asd);
             }
             else
