@@ -1,0 +1,2 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="PelneLor.Web.Admin.Control.Garrenix" %>
+<%= SelectList %>
