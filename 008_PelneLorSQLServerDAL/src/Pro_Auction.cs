@@ -125,7 +125,7 @@ namespace PelneLor.SQLServerDAL
 		public DataTable GetPages(String whereStr,int PageIndex, int PageSize, out int RecordCount, out int PageCount,string Order)
 		{
 			string strGetFields = " * ";
-		    string tablename = " [PelneLor_Auction] INNER JOIN [PelneLor_Product] ON [PelneLor_Auction].[Pro_ID] = [PelneLor_Product].[Pro_ID] inner join [PelneLor_UserCommon] on [PelneLor_UserCommon].[UID] =[PelneLor_Auction].[PutoutID] ";
+		    string tablename = " [PelneLor_Auction] left join [PelneLor_UserCommon] on [PelneLor_UserCommon].[UID] =[PelneLor_Auction].[PutoutID] INNER JOIN [PelneLor_Product] ON [PelneLor_Auction].[Pro_ID] = [PelneLor_Product].[Pro_ID] ";
 			if(!string.IsNullOrEmpty(whereStr))
 			 tablename=tablename+whereStr;
 			string key = "Auc_ID";

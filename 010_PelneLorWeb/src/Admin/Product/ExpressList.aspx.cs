@@ -88,8 +88,8 @@ namespace PelneLor.Web.Admin.Product
         [AjaxPro.AjaxMethod]
         public void ItemListDel(string str)
         {
-            if (isNumeric(str = str.Replace(",", "")))
-                ItemDel(Convert.ToInt32(str));
+            foreach (string id in str.Split(','))
+                if (isNumeric(id)) ItemDel(Convert.ToInt32(id));
         }
 
         /// <summary>

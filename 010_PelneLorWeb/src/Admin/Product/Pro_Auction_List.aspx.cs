@@ -139,6 +139,7 @@ namespace PelneLor.Web.Admin.Product
                 Ss = " and Auc_StartTime<'" + dpsrt + "' and Auc_EndTime>'" + dpend + "'";
             }
             wherestr = Auc_ActName + Pro_Name + UserName + Auc_IsShenHe + Ss;
+            grid();
 
         }
     }

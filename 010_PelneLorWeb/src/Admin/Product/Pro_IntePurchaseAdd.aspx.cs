@@ -37,9 +37,9 @@ namespace PelneLor.Web.Admin.Product
 
                     string strAdd = this.Page.Controls[0].Controls[3].Controls[3].ClientID;
                     List<PelneLor.Model.Pro_intePurchase> dt = dataCA.GetId(Convert.ToInt32(Request["Pro_ID"]));
-                    txtbzj.Text = dt[0].Pur_Deposit.ToString();
+                    txtbzj.Text = Convert.ToInt32(dt[0].Pur_Deposit).ToString();
                     txtxgsl.Text = dt[0].Pur_Count.ToString();
-                    txtzsjf.Text = dt[0].Pur_LargessIntegral.ToString();
+                    txtzsjf.Text = Convert.ToInt32(dt[0].Pur_LargessIntegral).ToString();
                     txthdms.Text = dt[0].Pur_ActDescription;
                     dpStart.Date = Convert.ToDateTime(dt[0].Pur_ActStartTime.ToString());
                     dpEnd.Date = Convert.ToDateTime(dt[0].Pur_ActEndTime.ToString());

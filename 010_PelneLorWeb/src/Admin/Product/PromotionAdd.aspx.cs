@@ -222,11 +222,11 @@ namespace PelneLor.Web.Admin.Product
             {
                 if (bll.Amend(CreateProm(OpId)) > 0)
                 {
-                    bp.PageRight("优惠商品修改成功.", "PromotionList.aspx");
+                    bp.PageRight("优惠商品修改成功.", "PromotionManager.aspx");
                 }
                 else
                 {
-                    bp.PageError("优惠商品修改失败.", "PromotionList.aspx");
+                    bp.PageError("优惠商品修改失败.", "PromotionManager.aspx");
                 }
             }
             else
@@ -234,12 +234,12 @@ namespace PelneLor.Web.Admin.Product
                 if (bll.Create(CreateProm(OpId)) > 0)
                 {
 
-                    bp.PageRight("优惠商品添加成功.<li><a href='PromotionAdd.aspx'>继续添加</a></li>", "PromotionList.aspx");
+                    bp.PageRight("优惠商品添加成功.<li><a href='PromotionAdd.aspx'>继续添加</a></li>", "PromotionManager.aspx");
 
                 }
                 else
                 {
-                    bp.PageError("优惠商品添加失败.", "PromotionList.aspx");
+                    bp.PageError("优惠商品添加失败.", "PromotionManager.aspx");
 
                 }
             }
