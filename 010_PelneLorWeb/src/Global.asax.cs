@@ -5,7 +5,7 @@ using System.Web;
 namespace PelneLor.Web
 {
     /// <summary>
-    /// 站点应用程序：把页面和模板中生成的 .html 链接重写到对应的页面
+    /// 站点应用程序：把页面和模板中生成的 .html 链接（以及地区页写的 Admin/Area/default.aspx）重写到对应的页面
     /// </summary>
     public class Global : HttpApplication
     {
@@ -17,8 +17,9 @@ namespace PelneLor.Web
             new string[] { @"^~/ProductContent_(\d+)\.html$", "~/ProductContent.aspx?ID=$1" },
             new string[] { @"^~/compare_(\d+)\.html$", "~/compare.aspx?ID=$1" },
             new string[] { @"^~/BrandList_(\d+)\.html$", "~/BrandList.aspx?ID=$1" },
-            new string[] { @"^~/search_.*\.html$", "~/search.aspx" },
-            new string[] { @"^~/Reg\.html$", "~/Reg.aspx" }
+            new string[] { @"^~/search_(\d+)_\d+_\d+_(.*)\.html$", "~/search.aspx?ID=$1&ProKeyword=$2" },
+            new string[] { @"^~/Reg\.html$", "~/Reg.aspx" },
+            new string[] { @"^~/Admin/Area/default\.aspx$", "~/Admin/Area/Area_List.aspx" }
         };
 
         protected void Application_BeginRequest(object sender, EventArgs e)
