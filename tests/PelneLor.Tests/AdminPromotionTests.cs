@@ -154,6 +154,42 @@ namespace PelneLor.Tests
         }
 
         [Fact]
+        public void GiftsAreAddedWithTheirPictureEditedAndDeleted()
+        {
+            SiteClient site = Admin();
+            string name = "gift" + DateTime.Now.Ticks;
+            byte[] png = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAIAAACQd1PeAAAADElEQVR4nGP4z8AAAAMBAQDJ/pLvAAAAAElFTkSuQmCC");
+            site.Get("Admin/Product/Pro_Gift_Add.aspx");
+            site.PostBackFiles(Fields(P + "txtname", name, P + "txtrmb", "25", P + "txtjf", "100", P + "txtsl", "50", P + "FCKeditor1", "<p>杯</p>", P + "Button1", "保存"),
+                new[] { new KeyValuePair<string, Tuple<string, string, byte[]>>(P + "FileUpload1", Tuple.Create("cup.png", "image/png", png)) });
+            Assert.Contains("礼品添加成功", site.Html);
+            // price, points and number left empty are saved as 0
+            site.Get("Admin/Product/Pro_Gift_Add.aspx");
+            site.PostBackFiles(Fields(P + "txtname", name + "b", P + "txtrmb", "", P + "txtjf", "", P + "txtsl", "", P + "Button1", "保存"),
+                new[] { new KeyValuePair<string, Tuple<string, string, byte[]>>(P + "FileUpload1", Tuple.Create("", "application/octet-stream", new byte[0])) });
+            List<PelneLor.Model.Pro_Gift> all = new PelneLor.BLL.Pro_Gift().GetAll();
+            PelneLor.Model.Pro_Gift cup = all.Find(g => g.ProG_Name == name), plain = all.Find(g => g.ProG_Name == name + "b");
+            Assert.StartsWith("YXUploadFile/ProGift/Gift", cup.ProG_Images);
+            Assert.Equal(0, plain.ProG_Number);
+
+            // editing without a new picture keeps the picture
+            site.Get("Admin/Product/Pro_Gift_Add.aspx?type=xg&YX_MID=" + cup.ProG_ID);
+            site.PostBackFiles(Fields(P + "txtname", name, P + "txtrmb", "25.00", P + "txtjf", "100.00", P + "txtsl", "40", P + "FCKeditor1", "<p>杯</p>", P + "Button1", "保存"),
+                new[] { new KeyValuePair<string, Tuple<string, string, byte[]>>(P + "FileUpload1", Tuple.Create("", "application/octet-stream", new byte[0])) });
+            Assert.Contains("礼品修改成功", site.Html);
+            Assert.Equal(cup.ProG_Images, new PelneLor.BLL.Pro_Gift().GetId(cup.ProG_ID)[0].ProG_Images);
+            site.Get("Admin/Product/Pro_Gift_list.aspx");
+            Assert.Contains("<td>" + name + "</td><td>25.00</td><td>100.00</td><td>40</td>", site.Html);
+
+            site.Ajax("PelneLor.Web.Admin.Product.Pro_Gift_list", "GiftDel", "{\"id\":" + plain.ProG_ID + "}");
+            site.Get("Admin/Product/Pro_Gift_list.aspx");
+            string box = System.Text.RegularExpressions.Regex.Match(site.Html, "name=\"([^\"]*chkItem)\" /></td><td>" + cup.ProG_ID + "</td>").Groups[1].Value;
+            site.PostBack(Fields(box, "on", P + "Button2", "删除选中"));
+            Assert.Empty(new PelneLor.BLL.Pro_Gift().GetId(cup.ProG_ID));
+            Assert.Empty(new PelneLor.BLL.Pro_Gift().GetId(plain.ProG_ID));
+        }
+
+        [Fact]
         public void PromotionWithGiftsIsAddedEditedAndDeleted()
         {
             SiteClient site = Admin();
