@@ -20,6 +20,8 @@
                 }
             }
         }
+        // the chosen list is posted unselected: its options added here are not among the control's items
+        function clearChosen() { document.getElementById("<%= gift_lb.ClientID %>").selectedIndex = -1; }
         function removeGift() {
             var to = document.getElementById("<%= gift_lb.ClientID %>"), hid = document.getElementById("<%= hidGiftInfo.ClientID %>");
             for (var i = to.options.length - 1; i >= 0; i--) if (to.options[i].selected) to.remove(i);
@@ -48,6 +50,6 @@
             <input type="button" value="添加 &gt;&gt;" onclick="addGift()" /> <input type="button" value="&lt;&lt; 移除" onclick="removeGift()" />
             <asp:ListBox ID="gift_lb" runat="server" SelectionMode="Multiple" Rows="6" /></td></tr>
         <tr><td>活动说明：</td><td><asp:TextBox ID="TextBox8" runat="server" TextMode="MultiLine" Rows="4" Columns="50" /></td></tr>
-        <tr><td></td><td><asp:Button ID="Button1" runat="server" Text="保存" OnClick="Button1_Click" /></td></tr>
+        <tr><td></td><td><asp:Button ID="Button1" runat="server" Text="保存" OnClick="Button1_Click" OnClientClick="clearChosen()" /></td></tr>
     </table>
 </asp:Content>
