@@ -66,24 +66,24 @@ namespace PelneLor.Tests
             Dictionary<string, string> ad = F("txtggmc", name, "AdType", "RadioButton1", "txtcdz", "", "txttk", "760", "txttg", "90",
                 "txtljdz", "http://example.com/", "txtljts", "", "lx", "0", "txtggjj", "", "txtqz", "5", "txtlls", "", "txtdjs", "",
                 "dpStart", "2030-12-31", "CheckBox3", "on");
-            admin.PostBackFile(With(ad, "Button4", "上传"), "FileUpload1", "banner.jpg", jpeg, "image/jpeg");
+            admin.PostBackFiles(With(ad, "Button4", "上传"), Upload("FileUpload1", "banner.jpg", jpeg, "image/jpeg"));
             string path = WebUtility.HtmlDecode(Regex.Match(admin.Html, "value=\"([^\"]*)\" name=\"txtcdz\"").Groups[1].Value);
             Assert.StartsWith("YXUploadFile/ProGift/Ad", path);
             Assert.Equal(jpeg, new WebClient().DownloadData(new Uri(SiteClient.Root, path)));
 
             // only images are taken
-            admin.PostBackFile(With(ad, "Button4", "上传"), "FileUpload1", "notes.txt", new byte[] { 65 }, "text/plain");
+            admin.PostBackFiles(With(ad, "Button4", "上传"), Upload("FileUpload1", "notes.txt", new byte[] { 65 }, "text/plain"));
             Assert.Contains("图片上失败", admin.Html);
 
             admin.Get("Admin/Accessories/AdvertiseManage.aspx");
-            admin.PostBackFile(With(With(ad, "txtcdz", path), "Button2", "保存广告"), "FileUpload1", "", new byte[0], "application/octet-stream");
+            admin.PostBackFiles(With(With(ad, "txtcdz", path), "Button2", "保存广告"), Upload("FileUpload1", "", new byte[0], "application/octet-stream"));
             Assert.Contains("添加广告成功", admin.Html);
             PelneLor.Model.AdvertiseManage saved = new PelneLor.BLL.AdvertiseManage().GetAll().Find(a => a.AD_Name == name);
             Assert.Equal(path, saved.AD_UpspreadAdd);
 
             admin.Get("Admin/Accessories/AdvertiseManage.aspx?Pro_ID=" + saved.AD_ID);
             Assert.Contains(path, admin.Html);
-            admin.PostBackFile(With(With(With(ad, "txtcdz", path), "txtqz", "9"), "Button2", "保存广告"), "FileUpload1", "", new byte[0], "application/octet-stream");
+            admin.PostBackFiles(With(With(With(ad, "txtcdz", path), "txtqz", "9"), "Button2", "保存广告"), Upload("FileUpload1", "", new byte[0], "application/octet-stream"));
             Assert.Contains("广告修改成功", admin.Html);
             Assert.Equal(9, new PelneLor.BLL.AdvertiseManage().GetId(saved.AD_ID)[0].AD_Power);
 
@@ -322,6 +322,14 @@ namespace PelneLor.Tests
             for (int i = 0; i < pairs.Length; i += 2)
                 fields[pairs[i]] = pairs[i + 1];
             return fields;
+        }
+
+        private static List<KeyValuePair<string, Tuple<string, string, byte[]>>> Upload(string field, string fileName, byte[] file, string contentType)
+        {
+            return new List<KeyValuePair<string, Tuple<string, string, byte[]>>>
+            {
+                new KeyValuePair<string, Tuple<string, string, byte[]>>(field, Tuple.Create(fileName, contentType, file))
+            };
         }
     }
 }
