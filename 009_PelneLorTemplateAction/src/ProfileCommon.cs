@@ -36,8 +36,9 @@ namespace PelneLor.Web
                 if (cart == null)
                 {
                     cart = new Cart();
-                    context.Profile[name] = cart;
                 }
+                // set back: the cart is changed in place, and Profile.Save() writes only what was set
+                context.Profile[name] = cart;
                 context.Items[key] = cart;
             }
             return cart;

@@ -18,7 +18,8 @@ namespace PelneLor.Web
             new string[] { @"^~/compare_(\d+)\.html$", "~/compare.aspx?ID=$1" },
             new string[] { @"^~/BrandList_(\d+)\.html$", "~/BrandList.aspx?ID=$1" },
             new string[] { @"^~/search_.*\.html$", "~/search.aspx" },
-            new string[] { @"^~/Reg\.html$", "~/Reg.aspx" }
+            new string[] { @"^~/Reg\.html$", "~/Reg.aspx" },
+            new string[] { @"^~/login\.html$", "~/login.aspx" }
         };
 
         protected void Application_BeginRequest(object sender, EventArgs e)

@@ -8,7 +8,7 @@ namespace PelneLor.Web.Controls
     /// </summary>
     [WebService(Namespace = "http://tempuri.org/")]
     [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-    public class AjaxUserState : IHttpHandler
+    public class AjaxUserState : IHttpHandler, System.Web.SessionState.IReadOnlySessionState
     {
 
         public void ProcessRequest(HttpContext context)

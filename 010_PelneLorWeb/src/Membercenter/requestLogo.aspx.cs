@@ -38,9 +38,9 @@ namespace PelneLor.Web.Membercenter
                 string passWrod = System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile(WP.InputText(Request.Form["passWrod"]), "MD5");
                 if (SystemicParameter.LoginWhertherValidate == "1")
                 {
-                    if (Session["CheckCode"] != null)
+                    if (Session["Cookies"] != null)
                     {
-                        if (valitar != Session["CheckCode"].ToString())
+                        if (valitar != Session["Cookies"].ToString())
                         {
                             Response.Write("输入验证码不正确!");
                             Response.End();

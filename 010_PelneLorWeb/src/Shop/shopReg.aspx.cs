@@ -143,7 +143,7 @@ namespace PelneLor.Web.Shop
                     {
                         str1 = Path.GetExtension(fileload.FileName);
 
-                        string path = System.Configuration.ConfigurationSettings.AppSettings["imgFilePre"].ToString(); //上传文件目录
+                        string path = System.Configuration.ConfigurationSettings.AppSettings["memberImgFile"].ToString(); //上传文件目录
 
                         string savepath = Server.MapPath("~/") + (path.EndsWith("/") ? path : path + "/") + saveFileName + str1;
                         try

@@ -31,7 +31,7 @@ namespace PelneLor.Web.Shop
                         int num = ucBll.Create(getUCModel(userName));
                         Session["MemberID"] = num;
                         Session["MemberName"] = userName;
-                        bp.PageRight(userName + "创建成功！", "MemberCenter/index.aspx");
+                        bp.PageRight(userName + "创建成功！", "../Membercenter/index.aspx");
                     }
                     catch
                     {
@@ -39,7 +39,7 @@ namespace PelneLor.Web.Shop
                 }
                 else
                 {
-                    bp.PageError(userName + "已经存在！","Shop/simpleReg.aspx");
+                    bp.PageError(userName + "已经存在！","../Shop/simpleReg.aspx");
                 }
 
             }

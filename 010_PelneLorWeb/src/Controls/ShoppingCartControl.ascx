@@ -1,0 +1,1 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="PelneLor.Web.Controls.ShoppingCartControl" %>
