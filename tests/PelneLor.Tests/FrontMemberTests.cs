@@ -1,0 +1,247 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Security.Cryptography;
+using System.Text;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace PelneLor.Tests
+{
+    /// <summary>
+    /// J63 a visitor registers (registration form, quick, enterprise); J64 a member signs in on the login
+    /// page and recovers a forgotten password; J65 a visitor fills the cart and checks out to an order that
+    /// the payment stand-in leaves unpaid; J66 a visitor looks an order up.
+    /// </summary>
+    public class FrontMemberTests
+    {
+        #region J63 registration
+        [Fact]
+        public void VisitorRegistersThroughTheRegistrationFormAndSignsIn()
+        {
+            string name = "reg" + DateTime.Now.Ticks;
+            SiteClient site = new SiteClient();
+            site.Get("Reg.aspx");
+            Assert.Contains("action=\"/userReg.aspx\"", site.Html);
+            Assert.Contains("name=\"RegName\"", site.Html); // a field of Admin/XML/Region.xml
+            Assert.Equal("", site.Post("Reg.aspx", Form("Option", "Main", "UserName", name)));
+
+            site.Get("Admin/tools/checkcode.aspx");
+            Dictionary<string, string> form = Form("regusername", name, "regrepwd", "pw1", "question", "q", "insolution", "a",
+                "RegName", "Reg Test", "Email", name + "@example.com", "regmemgroup", "1", "Regverify", "WRONG");
+            Assert.Contains("验证码不正确", site.Post("userReg.aspx", form));
+            Assert.Equal("", site.Post("Reg.aspx", Form("Option", "Main", "UserName", name)));
+
+            form["Regverify"] = site.Cookie("CheckCode");
+            Assert.Contains("注册成功", site.Post("userReg.aspx", form));
+            Assert.Contains("已存在", site.Post("Reg.aspx", Form("Option", "Main", "UserName", name)));
+            Assert.Equal("True", site.Post("Ajaxtest.aspx", Form("checkValue", name + "@example.com")));
+            Assert.Equal("Suucced", site.Post("Membercenter/requestLogo.aspx", Form("Name", name, "passWrod", "pw1", "Option", "login")));
+        }
+
+        [Fact]
+        public void QuickRegistrationTakesANameOnceAndEnterpriseDetailsMakeTheMemberAnEnterprise()
+        {
+            string name = "corp" + DateTime.Now.Ticks;
+            SiteClient site = new SiteClient();
+            Dictionary<string, string> form = Form("userName", name, "rePwd", "pw1", "ques", "q", "uAnswer", "a", "uEmail", name + "@example.com");
+            Assert.Contains("创建成功", site.Post("Shop/simpleReg.aspx", form));
+            Assert.Contains("已经存在", site.Post("Shop/simpleReg.aspx", form));
+
+            // the quick registration signed the member in; the enterprise form adds the company to that member
+            Assert.Contains("会员注册成功", site.Post("Shop/shopReg.aspx", Form("UserType", "1", "enterpriseName", name + " Ltd",
+                "enterpriseType", "0", "license_key", "L1", "liAuthority", "AIC", "identification_card", "ID1", "tax_num", "T1",
+                "company_address", "No. 1 Road", "zip", "100000", "principal", "Boss", "phone_mobile", "010-1", "faxes", "010-2",
+                "eMail", name + "@example.com", "web_addr", "http://example.com", "hid_addr", "")));
+            PelneLor.Model.UserCommon user = new PelneLor.BLL.UserCommon().GetListByColumn("UserName", name)[0];
+            Assert.Equal(1, user.UserType);
+            Assert.Equal(name + " Ltd", new PelneLor.BLL.ComMembers().GetId(user.UID).ComName);
+        }
+        #endregion
+
+        #region J64 login and password recovery
+        [Fact]
+        public void MemberSignsInOnTheLoginPageAndTheSiteKnowsIt()
+        {
+            string name = "land" + DateTime.Now.Ticks;
+            SiteClient site = new SiteClient();
+            Assert.Equal("success", site.Get(QuickRegistration(name, "pw1", "q", "a")));
+            site.Get("login.html");
+            Assert.Contains("ajaxpro/PelneLor.Web.Membercenter.CustomerLand,PelneLor.Web.ashx", site.Html);
+            Assert.Contains("Xsxs();", site.Html);
+
+            // the page's script calls CustomerLand.Login with the password as upper-case MD5 hex
+            CookieContainer browser = new CookieContainer();
+            Assert.Contains("login.html", Call(browser, "Controls/AjaxUserState.ashx", null, null));
+            Assert.Equal("{\"value\":\"cw\",\"error\":null}", Call(browser, LoginHandler, "Login", Login(name, "wrong")));
+            Assert.Equal("{\"value\":\"\",\"error\":null}", Call(browser, LoginHandler, "Login", Login(name, "pw1")));
+            Assert.Contains(">" + name + "<", Call(browser, "Controls/AjaxUserState.ashx", null, null));
+        }
+
+        [Fact]
+        public void ForgottenPasswordIsResetOnlyAfterTheRightAnswer()
+        {
+            string name = "pwd" + DateTime.Now.Ticks;
+            SiteClient site = new SiteClient();
+            site.Get(QuickRegistration(name, "pw1", "colour", "blue"));
+            Assert.Contains("找回密码", site.Get("Membercenter/PwdFind.aspx"));
+            Assert.Equal("colour", site.Post("Membercenter/PwdFind.aspx", Form("Option", "UserName", "parameter1", name)));
+
+            site.Post("Membercenter/PwdFind.aspx", Form("Option", "PW", "parameter1", name, "PW", "pw2"));
+            Assert.Equal("", site.Post("Membercenter/PwdFind.aspx", Form("Option", "Qu", "parameter1", name, "hd", "red")));
+            site.Post("Membercenter/PwdFind.aspx", Form("Option", "PW", "parameter1", name, "PW", "pw2"));
+            Assert.NotEqual("Suucced", SignIn(name, "pw2"));
+
+            Assert.Equal("OK", site.Post("Membercenter/PwdFind.aspx", Form("Option", "Qu", "parameter1", name, "hd", "blue")));
+            site.Post("Membercenter/PwdFind.aspx", Form("Option", "PW", "parameter1", name, "PW", "pw2"));
+            Assert.Equal("Suucced", SignIn(name, "pw2"));
+            Assert.NotEqual("Suucced", SignIn(name, "pw1"));
+        }
+        #endregion
+
+        #region J65 cart and checkout
+        [Fact]
+        public void VisitorFillsTheCartAndChecksOutToAnUnpaidOrder()
+        {
+            string cup = "cup" + DateTime.Now.Ticks, pot = "pot" + DateTime.Now.Ticks;
+            int cupId = NewProduct(cup, 10.5m, 500), potId = NewProduct(pot, 30m, 1200);
+            SiteClient site = new SiteClient();
+            site.Get("ShoppingCartFirst.aspx?addItem=" + cupId);
+            site.Get("ShoppingCartFirst.aspx?addItem=" + cupId);
+            site.Get("ShoppingCartFirst.aspx?addItem=" + potId);
+            Assert.EndsWith("/ShoppingCart.aspx", site.Url.AbsolutePath);
+            Assert.Contains(cup, site.Html);
+            Assert.Contains(pot, site.Html);
+            Assert.Contains("value=\"3\" onBlur=\"UpdataShoppCart(this.value,'" + potId + "')\"",
+                site.Post("ShoppingCartFirst.aspx", Form("Option", "updates", "proID", potId.ToString(), "count", "3")));
+            Assert.Contains("111.00", site.Post("ShoppingCartFirst.aspx", Form("Option", "SubmitOrders"))); // 2 x 10.50 + 3 x 30
+
+            site.Get("Membercenter/submitOrder.aspx?MeId=0&MeTyId=0");
+            string orderId = Regex.Match(site.Html, "name=\"OrderID\" id=\"OrderID\" type=\"hidden\" value=\"([^\"]+)\"").Groups[1].Value;
+            string alipay = Regex.Match(site.Html, "value=\"(\\d+)\" onclick=\"changePM\\(this\\)\" /></li><li>支付宝").Groups[1].Value;
+            site.Post("Membercenter/getOrders.aspx", Form("OrderID", orderId, "ShopMemberID", "0", "ShopMemberTypeID", "0",
+                "userName", "Wang Wu", "Provinces", "1", "City", "4", "borough", "", "userAddr", "No. 8 Street", "userZip", "100000",
+                "userPhone", "010-12345678", "userMobile", "", "userFax", "", "userEmail", "ww@example.com",
+                "Payment", "2", "paymentMethod", alipay, "deilver", "1", "invType", "", "InvoiceContent", ""));
+
+            // 4.6 kg by the seeded courier: 10 for the first kilogram and 5 for each further one
+            Assert.EndsWith("/Membercenter/PaymentPage.aspx", site.Url.AbsolutePath);
+            Assert.Contains("订单号：" + orderId, site.Html);
+            Assert.Contains("应付金额：139 元", site.Html);
+            string gateway = Regex.Match(site.Html, "href=\"/(payOnLine/Alipay/Default.aspx[^\"]*)\"").Groups[1].Value;
+            Assert.Contains("未支付", site.Get(WebUtility.HtmlDecode(gateway)));
+
+            PelneLor.Model.Orders order = new PelneLor.BLL.Orders().GetId(orderId);
+            Assert.Equal(139m, order.TotalPrice);
+            Assert.Equal(0, order.PaymentStatus);
+            Assert.Equal(2, new PelneLor.BLL.LineItem().GetListByColumn("OrderId", orderId).Count);
+            Assert.DoesNotContain(cup, site.Get("ShoppingCart.aspx"));
+        }
+
+        [Fact]
+        public void CartKeepsEachVisitorsProductsAndTakesThemOutAtQuantityZeroOrDelete()
+        {
+            string cup = "cup" + DateTime.Now.Ticks;
+            string cupId = NewProduct(cup, 10.5m, 500).ToString();
+            SiteClient visitor = new SiteClient(), other = new SiteClient();
+            visitor.Get("ShoppingCartFirst.aspx?addItem=" + cupId);
+            visitor.Get("ShoppingCartFirst.aspx?addItem=" + cupId);
+            Assert.DoesNotContain(cup, other.Get("ShoppingCart.aspx"));
+
+            Assert.Contains("value=\"2\"", visitor.Post("ShoppingCartFirst.aspx", Form("Option", "updates", "proID", cupId, "count", "x")));
+            Assert.DoesNotContain(cup, visitor.Post("ShoppingCartFirst.aspx", Form("Option", "updates", "proID", cupId, "count", "0")));
+            Assert.DoesNotContain(cup, visitor.Get("ShoppingCart.aspx"));
+            visitor.Get("ShoppingCartFirst.aspx?addItem=" + cupId);
+            Assert.DoesNotContain(cup, visitor.Post("ShoppingCartFirst.aspx", Form("Option", "del", "PI", cupId)));
+            Assert.Equal("", visitor.Post("ShoppingCartFirst.aspx", Form("Option", "SubmitOrders")));
+
+            Assert.Equal("订单号为空", visitor.Get("Membercenter/PaymentPage.aspx"));
+        }
+        #endregion
+
+        #region J66 order lookup
+        [Fact]
+        public void VisitorLooksAnOrderUp()
+        {
+            string orderId = "LK" + DateTime.Now.Ticks;
+            PelneLor.BLL.Orders orders = new PelneLor.BLL.Orders();
+            orders.Create(new PelneLor.Model.Orders { OrderId = orderId, OrderDate = DateTime.Now, OrderStatus = 1, OgisticsStatus = 1 });
+            try
+            {
+                SiteClient site = new SiteClient();
+                Assert.Contains("Option=ConMain&OrderId=", site.Get("orderSearch.aspx"));
+                Assert.Equal("订单状态：已确定；物流状态：备货中", site.Post("Default.aspx", Form("Option", "ConMain", "OrderId", orderId)));
+                Assert.Equal("没有找到此订单!", site.Post("Default.aspx", Form("Option", "ConMain", "OrderId", orderId + "X")));
+            }
+            finally
+            {
+                orders.Delect(orderId);
+            }
+        }
+        #endregion
+
+        #region helpers
+        private const string LoginHandler = "ajaxpro/PelneLor.Web.Membercenter.CustomerLand,PelneLor.Web.ashx";
+
+        private static Dictionary<string, string> Form(params string[] namesAndValues)
+        {
+            Dictionary<string, string> form = new Dictionary<string, string>();
+            for (int i = 0; i < namesAndValues.Length; i += 2)
+                form[namesAndValues[i]] = namesAndValues[i + 1];
+            return form;
+        }
+
+        private static string QuickRegistration(string name, string password, string question, string answer)
+        {
+            return "checkUserName.aspx?Event=Reg&uUserName=" + name + "&uUserPwd=" + password + "&uQuestion=" + question
+                + "&uAnswer=" + answer + "&uEMail=" + name + "%40example.com";
+        }
+
+        private static string SignIn(string name, string password)
+        {
+            return new SiteClient().Post("Membercenter/requestLogo.aspx", Form("Name", name, "passWrod", password, "Option", "login"));
+        }
+
+        private static string Login(string name, string password)
+        {
+            StringBuilder hex = new StringBuilder();
+            using (MD5 md5 = MD5.Create())
+                foreach (byte b in md5.ComputeHash(Encoding.UTF8.GetBytes(password)))
+                    hex.Append(b.ToString("X2"));
+            return "{\"UserName\":\"" + name + "\",\"Password\":\"" + hex + "\",\"yzm\":\"\"}";
+        }
+
+        /// <summary>GET of a page, or the call of an [AjaxMethod] the way the AjaxPro client script makes it.</summary>
+        private static string Call(CookieContainer browser, string path, string ajaxMethod, string json)
+        {
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new Uri(SiteClient.Root, path));
+            request.CookieContainer = browser;
+            if (ajaxMethod != null)
+            {
+                byte[] data = Encoding.UTF8.GetBytes(json);
+                request.Method = "POST";
+                request.ContentType = "application/json; charset=utf-8";
+                request.Headers["X-AjaxPro-Method"] = ajaxMethod;
+                using (Stream s = request.GetRequestStream())
+                    s.Write(data, 0, data.Length);
+            }
+            using (WebResponse response = request.GetResponse())
+            using (StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
+                return reader.ReadToEnd();
+        }
+
+        /// <summary>A product of the platform (weight in grams), as the product admin stores it.</summary>
+        private static int NewProduct(string name, decimal price, decimal grams)
+        {
+            return new PelneLor.BLL.Product().Create(new PelneLor.Model.Product
+            {
+                Pro_Name = name, Pro_CID = "1", Pro_ShopPrice = price, Pro_MarketPrice = price + 1, Pro_Integral = 1,
+                Pro_Weight = grams, Pro_WeightUnit = 0, Pro_Stock = 100, ProU_ID = 1, Pro_Audit = 1, Pro_SmallImages = "",
+                Pro_RatingDiscount = "1,2,3|-1,-1,-1", Pro_IntegralPrice = 0, Pro_VirtualCurrencies = 0, Pro_PutoutID = 0,
+                Pro_PutoutTypeId = 0, Pro_CreateTime = DateTime.Now
+            });
+        }
+        #endregion
+    }
+}
