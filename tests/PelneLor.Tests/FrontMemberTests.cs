@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Net;
 using System.Security.Cryptography;
 using System.Text;
@@ -72,11 +71,10 @@ namespace PelneLor.Tests
             Assert.Contains("Xsxs();", site.Html);
 
             // the page's script calls CustomerLand.Login with the password as upper-case MD5 hex
-            CookieContainer browser = new CookieContainer();
-            Assert.Contains("login.html", Call(browser, "Controls/AjaxUserState.ashx", null, null));
-            Assert.Equal("{\"value\":\"cw\",\"error\":null}", Call(browser, LoginHandler, "Login", Login(name, "wrong")));
-            Assert.Equal("{\"value\":\"\",\"error\":null}", Call(browser, LoginHandler, "Login", Login(name, "pw1")));
-            Assert.Contains(">" + name + "<", Call(browser, "Controls/AjaxUserState.ashx", null, null));
+            Assert.Contains("login.html", site.Get("Controls/AjaxUserState.ashx"));
+            Assert.Equal("{\"value\":\"cw\",\"error\":null}", site.Ajax(LoginPage, "Login", Login(name, "wrong")));
+            Assert.Equal("{\"value\":\"\",\"error\":null}", site.Ajax(LoginPage, "Login", Login(name, "pw1")));
+            Assert.Contains(">" + name + "<", site.Get("Controls/AjaxUserState.ashx"));
         }
 
         [Fact]
@@ -182,7 +180,7 @@ namespace PelneLor.Tests
         #endregion
 
         #region helpers
-        private const string LoginHandler = "ajaxpro/PelneLor.Web.Membercenter.CustomerLand,PelneLor.Web.ashx";
+        private const string LoginPage = "PelneLor.Web.Membercenter.CustomerLand";
 
         private static Dictionary<string, string> Form(params string[] namesAndValues)
         {
@@ -210,25 +208,6 @@ namespace PelneLor.Tests
                 foreach (byte b in md5.ComputeHash(Encoding.UTF8.GetBytes(password)))
                     hex.Append(b.ToString("X2"));
             return "{\"UserName\":\"" + name + "\",\"Password\":\"" + hex + "\",\"yzm\":\"\"}";
-        }
-
-        /// <summary>GET of a page, or the call of an [AjaxMethod] the way the AjaxPro client script makes it.</summary>
-        private static string Call(CookieContainer browser, string path, string ajaxMethod, string json)
-        {
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new Uri(SiteClient.Root, path));
-            request.CookieContainer = browser;
-            if (ajaxMethod != null)
-            {
-                byte[] data = Encoding.UTF8.GetBytes(json);
-                request.Method = "POST";
-                request.ContentType = "application/json; charset=utf-8";
-                request.Headers["X-AjaxPro-Method"] = ajaxMethod;
-                using (Stream s = request.GetRequestStream())
-                    s.Write(data, 0, data.Length);
-            }
-            using (WebResponse response = request.GetResponse())
-            using (StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
-                return reader.ReadToEnd();
         }
 
         /// <summary>A product of the platform (weight in grams), as the product admin stores it.</summary>
