@@ -81,6 +81,23 @@ static class Functions
             return cmd.ExecuteScalar();
         });
         F(c, "t_udf", a => s.CallFunction(S(a[0]), a[1..]), false);
+        // X LIKE Y calls like(Y, X): matched as SQL Server does, case-insensitive and with [abc] / [^a-z] classes
+        c.CreateFunction<object, object, object>("like", (p, v) => p is null or DBNull || v is null or DBNull ? DBNull.Value
+            : Regex.IsMatch(S(v), LikeRegex(S(p)), RegexOptions.IgnoreCase | RegexOptions.Singleline) ? 1L : 0L, true);
+    }
+
+    static string LikeRegex(string p)
+    {
+        var rx = new StringBuilder("^");
+        for (int i = 0; i < p.Length; i++)
+        {
+            int close = p[i] == '[' && i + 2 <= p.Length ? p.IndexOf(']', i + 2) : -1;
+            if (p[i] == '%') rx.Append(".*");
+            else if (p[i] == '_') rx.Append('.');
+            else if (close > 0) { rx.Append('[').Append(p[i + 1] == '^' ? "^" : "").Append(p[(p[i + 1] == '^' ? i + 2 : i + 1)..close].Replace(@"\", @"\\")).Append(']'); i = close; }
+            else rx.Append(Regex.Escape(p[i].ToString()));
+        }
+        return rx.Append('$').ToString();
     }
 
     static string Part(string p) => p.ToLowerInvariant() switch
