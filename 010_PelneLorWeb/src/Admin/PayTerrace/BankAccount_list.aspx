@@ -7,6 +7,21 @@
 <head id="Head1" runat="server">
     <title>接口列表</title>
     <link href="../style/admin_style.css" type="text/css" rel="stylesheet" />
+    <script type="text/javascript">
+        // 删除选中的银行帐户：本页接收 Option=del&ID=编号,编号
+        function delSelected() {
+            var ids = [], boxes = document.getElementsByName('selectbox');
+            for (var i = 0; i < boxes.length; i++) if (boxes[i].checked) ids.push(boxes[i].value);
+            if (ids.length == 0 || !confirm('确定要删除选中的银行帐户吗?')) return false;
+            var xhr = new XMLHttpRequest();
+            xhr.open('POST', location.href, false);
+            xhr.setRequestHeader('Content-Type', 'application/x-www-form-urlencoded');
+            xhr.send('Option=del&ID=' + ids.join(','));
+            alert(xhr.responseText.split('%')[1]);
+            location.href = location.href;
+            return false;
+        }
+    </script>
 </head>
 <body>
     <form id="form1" runat="server" autocomplete="off">
@@ -38,10 +53,10 @@
                 <td>
                     排序：
                     <asp:DropDownList ID="DropDownList1" runat="server" CssClass="drpoption">
-                        <asp:ListItem Value="BC_Bankname">平台名称</asp:ListItem>
-                         <asp:ListItem Value="BC_Bankac">平台账号</asp:ListItem>
-                        <asp:ListItem Value="BC_AdditionTime">添加时间</asp:ListItem>
-                        <asp:ListItem Value="BC_UpdateTime">更新时间</asp:ListItem>
+                        <asp:ListItem Value="BC_Name">帐户名称</asp:ListItem>
+                         <asp:ListItem Value="BC_Bankac">开户行</asp:ListItem>
+                        <asp:ListItem Value="BC_Id">添加时间</asp:ListItem>
+                        <asp:ListItem Value="BC_OrderNum">排序</asp:ListItem>
                     </asp:DropDownList>
                     <asp:Button ID="Button3" runat="server" OnClick="Button3_Click" CssClass="buttoncss" 
                         Text="顺序" />
@@ -64,27 +79,27 @@
                         </td>
                         <td width="20%">
                             <div align="center">
-                                平台名称
+                                帐户名称
                             </div>
                         </td>
                         <td width="20%">
                             <div align="center">
-                                平台账号
+                                开户行
                             </div>
                         </td>
                         <td width="10%">
                             <div align="center">
-                                华币
+                                帐号
                             </div>
                         </td>
                          <td width="10%">
                             <div align="center">
-                                人民币
+                                卡号
                             </div>
                         </td>
                          <td width="10%">
                             <div align="center">
-                                美元
+                                会员类型
                             </div>
                         </td>
                         <td width="10%">
@@ -95,7 +110,7 @@
                     </tr>
             </HeaderTemplate>
             <ItemTemplate>
-                <tr class="dataViews" bgcolor="<%# Eval("AddTitleColor")%>"  onmouseout="javascript:this.bgColor='<%# Eval("AddTitleColor")%>'">
+                <tr class="dataViews">
                     <td height="20" class="datalistbg">
                         <div align="center">
                             <input type="checkbox" name="selectbox" PowerDel='<%#GetPowerStr("del")%>' value="<%# Eval("BC_ID")%>">
@@ -103,7 +118,7 @@
                     </td>
                     <td valign="middle" class="datalistbg">
                         <div align="center">
-                            <%# Eval("BC_Bankname")%>
+                            <a href="BankAccount.aspx?Pro_ID=<%# Eval("BC_Id")%>"><%# Eval("BC_Name")%></a>
                         </div>
                     </td>
                     <td height="20" class="datalistbg">
@@ -113,17 +128,17 @@
                     </td>
                     <td valign="middle" class="datalistbg">
                         <div align="center">
-                            <%# SiteConfig.strBtoB%> <%# Eval("BC_MoneyB") %>
+                            <%# Eval("BC_Account") %>
                         </div>
                     </td>
                     <td valign="middle" class="datalistbg">
                         <div align="center">
-                           ￥ <%# Eval("BC_MoneyRMB")%>
+                           <%# Eval("BC_Number")%>
                         </div>
                     </td>
                     <td valign="middle" class="datalistbg">
                         <div align="center">
-                           $ <%# Eval("BC_MoneyUSD")%>
+                           <%# GetName(Eval("BC_PutoutTypeID"))%>
                         </div>
                     </td>
                     <td valign="middle" class="datalistbg">
@@ -137,6 +152,7 @@
                 </table>
             </FooterTemplate>
         </asp:Repeater>
+        <input type="button" value="删除选中" onclick="return delSelected();" /> <a href="BankAccount.aspx">添加银行帐户</a>
         <uc1:PageNavigator ID="PageNavigator1" runat="server" />
     </div>
     </form>

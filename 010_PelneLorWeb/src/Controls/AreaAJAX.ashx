@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" Class="PelneLor.Web.Controls.AreaAJAX" %>
