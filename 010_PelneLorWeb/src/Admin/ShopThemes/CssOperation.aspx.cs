@@ -127,7 +127,7 @@ namespace PelneLor.Web.Admin.ShopThemes
 
                 if (shopcss.Create(model) > 0)
                 {
-                    FileAccessHelper.WriteTextFile(HttpContext.Current.Server.MapPath("~/") + string.Format("Skins\\ShopThemes\\{0}\\{1}.css", GetTDec(TID), SCPath), SCContent, false, true, System.Text.Encoding.GetEncoding("GB2312"));
+                    FileAccessHelper.WriteTextFile(HttpContext.Current.Server.MapPath("~/") + string.Format("Skins\\ShopThemes\\{0}\\{1}\\style.css", GetTDec(TID), SCPath), SCContent, false, true, System.Text.Encoding.GetEncoding("GB2312"));
                     bp.PageRight("添加成功", "Css.aspx");
                 }
                 else
@@ -156,7 +156,7 @@ namespace PelneLor.Web.Admin.ShopThemes
                     txtSCName.Text = lists[i].SCName;
                     txtSCPath.Text = lists[i].SCPath;
                     txtSCContent.Text = lists[i].SCContent;
-                    FileAccessHelper.ReadTextFile(HttpContext.Current.Server.MapPath("~/") + string.Format("Skins\\ShopThemes\\{0}\\{1}.css", GetTDec(Convert.ToInt32(ddlThemes.Text)),lists[i].SCPath), System.Text.Encoding.GetEncoding("GB2312"));
+                    FileAccessHelper.ReadTextFile(HttpContext.Current.Server.MapPath("~/") + string.Format("Skins\\ShopThemes\\{0}\\{1}\\style.css", GetTDec(Convert.ToInt32(ddlThemes.Text)),lists[i].SCPath), System.Text.Encoding.GetEncoding("GB2312"));
                     rbtSCState.Text = lists[i].SCState.ToString();
 
                     this.ViewState["ShopImage"] = lists[i].SCPic;
@@ -260,7 +260,7 @@ namespace PelneLor.Web.Admin.ShopThemes
             if (shopcss.Amend(model) > 0)
             {
                 alert.showAndGo("修改成功", "Css.aspx");
-                FileAccessHelper.WriteTextFile(HttpContext.Current.Server.MapPath("~/") + string.Format("Skins\\ShopThemes\\{0}\\{1}.css", GetTDec(Convert.ToInt32(ddlThemes.Text)), SCPath), SCContent, false, true, System.Text.Encoding.GetEncoding("GB2312"));
+                FileAccessHelper.WriteTextFile(HttpContext.Current.Server.MapPath("~/") + string.Format("Skins\\ShopThemes\\{0}\\{1}\\style.css", GetTDec(Convert.ToInt32(ddlThemes.Text)), SCPath), SCContent, false, true, System.Text.Encoding.GetEncoding("GB2312"));
             }
             else
             {

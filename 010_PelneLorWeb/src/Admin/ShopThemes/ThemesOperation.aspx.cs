@@ -93,7 +93,7 @@ namespace PelneLor.Web.Admin.ShopThemes
             foreach (DirectoryInfo Dir in TDecList.GetDirectories())
             {
                
-                if (TDec1 == Dir.ToString())
+                if (TDec1 == Dir.Name)
                 {
                     Page.ClientScript.RegisterStartupScript(this.GetType(), "error", "alert('文件夹名称已经存在！');", true);
                     return;
