@@ -257,11 +257,11 @@ namespace PelneLor.SQLServerDAL
         {
             string strSQL = "Update [PelneLor_Shop] set ";
             strSQL = strSQL + "[" + (columnName ?? "").Replace("]", "]]") + "] =@Value ";
-            strSQL += " Where [UID] = @UID";
+            strSQL += UpdateWhereSequel;
 
             System.Data.SqlClient.SqlParameter[] cmdParms ={
                     new SqlParameter("@Value",value),                   
-                     new SqlParameter("@UID", id)
+                     new SqlParameter("@SID", id)
                     };
             return SqlHelper.ExecuteNonQuery(Configuration.ConnectionString, CommandType.Text, strSQL, cmdParms);
         }
