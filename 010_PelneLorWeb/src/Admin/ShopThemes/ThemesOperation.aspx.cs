@@ -112,12 +112,12 @@ namespace PelneLor.Web.Admin.ShopThemes
             if (shopthemes.Create(model) > 0)
             {
                 string TDic = HttpContext.Current.Server.MapPath("~/") + "Skins\\ShopThemes\\" + TDec + "\\";
+                Cache.Remove("Themes");
                 if (!Directory.Exists(TDic))
                 {
                     Directory.CreateDirectory(TDic);
                     bp.PageRight("创建成功.", "Themes.aspx");
                 }
-                Cache.Remove("Themes");
             }
             else
             {
