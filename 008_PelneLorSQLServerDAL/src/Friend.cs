@@ -39,7 +39,7 @@ namespace PelneLor.SQLServerDAL
 		{
 			string commandText = string.Empty;
 			commandText = "Delete From [PelneLor_Friend]" + UpdateWhereSequelz ;
-			return Convert.ToInt32(SqlHelper.ExecuteScalar(Configuration.ConnectionString, CommandType.Text, commandText,(SqlParameter[])UpdateParas(mi)));
+			return Convert.ToInt32(SqlHelper.ExecuteScalar(Configuration.ConnectionString, CommandType.Text, commandText,new SqlParameter[] { new SqlParameter("@ID", mi.GrouuID) }));
 		}
 		/// <summary>
 		/// 修改操作

@@ -80,7 +80,7 @@ namespace PelneLor.Web.Membercenter
                 PelneLor.Model.HailFellowLink model = e.Row.DataItem as PelneLor.Model.HailFellowLink;
                 if (model != null)
                 {
-                    e.Row.Cells[4].Text = model.SiteState.ToString() == "1" ? "终审通过" : "待审核";
+                    e.Row.Cells[4].Text = model.SiteState.ToString() != "1" ? "终审通过" : "待审核";
                     e.Row.Cells[5].Text = "<a href=\"#\" onclick=\"Mdelete(" + model.ID + ",'" + GetPowerStr("del") + "')\">删除</a>&nbsp;&nbsp;<a href=\"HailFellowLink.aspx?ID=" + model.ID + "\">编辑</a>";
                 }
             }

@@ -53,7 +53,7 @@ namespace PelneLor.Web.Membercenter
             str.Append(string.Format("<tr><td width='100'>发件人：</td><td>" + HttpUtility.HtmlEncode(listif[0].NM_Addresser) + "</td></tr>"));
             str.Append(string.Format("<tr><td width='100'>发送时间：</td><td>" + listif[0].NM_SendoutTime.ToString() + "</td></tr>"));
             str.Append(string.Format("<tr><td width='100'>发送主题：</td><td>" + HttpUtility.HtmlEncode(listif[0].NM_Headline.ToString()) + "</td></tr>"));
-            str.Append(string.Format("<tr><td width='100'>消息内容：</td><td>" + HttpUtility.HtmlEncode(listif[0].NM_Headline.ToString()) + "</td></tr>"));
+            str.Append(string.Format("<tr><td width='100'>消息内容：</td><td>" + HttpUtility.HtmlEncode(listif[0].NM_Text) + "</td></tr>"));
             str.Append(string.Format("<tr><td width='100'>消息内容：</td><td>" + HttpUtility.HtmlEncode(listif[0].NM_Headline.ToString()) + "</td></tr>"));
 
             str.Append(string.Format(@"<td><input type='hidden'  name='name' id='czname' value='{0}'/></td>", listif[0].NM_ID.ToString()));

@@ -67,7 +67,7 @@ namespace PelneLor.Web.Membercenter
                 sb.Append("<td>" + Convert.ToDateTime(lst[j].CreateDate.ToString()) + "</td>");
                 sb.Append("<td>" + lst[j].GroupName + "</td>");
                 sb.Append("<td>" + lst[j].MemberId.ToString() + "</td>");
-                sb.Append("<td> <a href= \"Addfriend.aspx?bid=" + lst[j].GroupName + "\"> 修改</a> <a href='#' onclick='Mdelete(" + lst[j].GroupName + ")'> 删除</a><a href= \"friendlist.aspx?Pro_ID=" + lst[j].GroupName + "\"> 列出成员名单</a> </td>");
+                sb.Append("<td> <a href= \"Addfriend.aspx?bid=" + lst[j].GroupName + "\"> 修改</a> <a href='#' onclick='Mdelete(\"" + lst[j].GroupName + "\")'> 删除</a><a href= \"friendlist.aspx?Pro_ID=" + lst[j].GroupName + "\"> 列出成员名单</a> </td>");
                 sb.Append("</tr>");
             }
             sb.Append("<tr> ");
@@ -103,7 +103,7 @@ namespace PelneLor.Web.Membercenter
 
             PelneLor.BLL.Friend bll2 = new PelneLor.BLL.Friend();
             PelneLor.Model.Friend model2 = new PelneLor.Model.Friend();
-            int ids = Convert.ToInt32((bll.GetListByColumna("UserName", sid)[0].ID.ToString()));
+            int ids = Convert.ToInt32((bll.GetListByColumn("GroupName", sid)[0].ID.ToString()));
             model.ID = ids;
             bll.Delect(model);
 

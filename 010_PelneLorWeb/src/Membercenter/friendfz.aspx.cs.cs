@@ -84,7 +84,7 @@ namespace PelneLor.Web.Membercenter
                 }
                 else
                 {
-                    List<PelneLor.Model.MemberInfo> membinfo = memberInfobll.GetListByColumn("uUserName", (object)htcid);
+                    List<PelneLor.Model.UserCommon> membinfo = new PelneLor.BLL.UserCommon().GetListByColumn("UserName", htcid);
                     if (membinfo.Count > 0)
                     {
                         bll.Create(model);
