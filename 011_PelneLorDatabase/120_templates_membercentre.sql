@@ -31,7 +31,7 @@ INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [M
 <li><a href="Dynamic/OrderDetail.aspx" target="memberMain">点券明细</a></li>
 <li><a href="Dynamic/DateDetail.aspx" target="memberMain">有效期明细</a></li>
 <li><a href="DefaultLinkman.aspx" target="memberMain">收货地址簿</a></li>
-<li><a href="MessageList.aspx" target="memberMain">短消息</a></li>
+<li><a href="MessageList.aspx?TypeId=1" target="memberMain">短消息</a></li>
 <li><a href="friendManage.aspx" target="memberMain">我的好友</a></li>
 <li><a href="myPack.aspx" target="memberMain">我的收藏</a></li>
 <li><a href="HailFellowLinkList.aspx" target="memberMain">友情链接</a></li>
