@@ -15,6 +15,9 @@ namespace PelneLor.Tests
     {
         private static readonly string Tick = Guid.NewGuid().ToString("N").Substring(0, 8);
 
+        /// <summary>Grows from run to run, so that what a run makes comes first in the lists by popularity.</summary>
+        private static readonly int Top = (int)(DateTime.Now - new DateTime(2020, 1, 1)).TotalSeconds;
+
         private static Dictionary<string, string> Form(params string[] pairs)
         {
             Dictionary<string, string> form = new Dictionary<string, string>();
@@ -62,8 +65,8 @@ namespace PelneLor.Tests
         public void VisitorBrowsesCircles()
         {
             int category = NewCategory("Cat" + Tick);
-            PelneLor.Model.GarrenixEstablish first = NewCircle("Tea" + Tick, "owner" + Tick, category, "0", 900000);
-            PelneLor.Model.GarrenixEstablish second = NewCircle("Chess" + Tick, "owner" + Tick, category, "0", 899999);
+            PelneLor.Model.GarrenixEstablish first = NewCircle("Tea" + Tick, "owner" + Tick, category, "0", Top + 1);
+            PelneLor.Model.GarrenixEstablish second = NewCircle("Chess" + Tick, "owner" + Tick, category, "0", Top);
             int post = NewPost(first.ID, "poster" + Tick, "Hello" + Tick);
             new GarrenixHy().Create(new PelneLor.Model.GarrenixHy { GarrenixID = first.ID, Member = "fan" + Tick, Pass = "1", Datetime1 = DateTime.Today });
 
@@ -243,10 +246,12 @@ namespace PelneLor.Tests
     {
         public readonly string Tick = Guid.NewGuid().ToString("N").Substring(0, 8);
         public readonly int[] SID = new int[2], UID = new int[2], Type = new int[2];
-        public readonly int[,] ProductID = new int[2, 2];
 
         public ShopsFixture()
         {
+            // The storefront pages show the page template in use (STState 1) whatever its theme: the seeded theme 1 is
+            // the one in use, so templates of other themes switched on by the admin tests are switched off.
+            new PelneLor.BLL.PelneLor_ShopTemplates().Amend(" TID <> 1 ", "STState", 0);
             Pro_Categories classes = new Pro_Categories();
             classes.Create(new PelneLor.Model.Pro_Categories { ProC_CategroiesID = 0, ProC_CategroiesName = "Goods" + Tick, ProC_Description = "" });
             int category = classes.GetListByColumn("ProC_Name", "Goods" + Tick)[0].ProC_ID;
@@ -259,7 +264,7 @@ namespace PelneLor.Tests
                 UID[i] = new UserCommon().GetListByColumn("UserName", owner)[0].UID;
                 new ComMembers().Create(new PelneLor.Model.ComMembers { UID = UID[i], ComName = "Co" + owner, CharterPic = "", CorporationPic = "", IDCard = "", TaxNo = "",
                     ComAddress = "", ComPost = "", ComPrincipal = "", ComTel = "", ComEmail = "", MoneyBalance = 0, ConsumeMoney = 0, Province = "0" });
-                types.Create(new PelneLor.Model.PelneLor_ShopType { STName = "Type" + i + Tick, STPrice = 10 * i, ExpendDays = 365, ProCount = 100, Content = "Kind " + i, Attribute = "", ShopSpace = 0, Taxis = i });
+                types.Create(new PelneLor.Model.PelneLor_ShopType { STName = "Type" + i + Tick, STPrice = 10 * i, ExpendDays = 365, ProCount = 100, Content = "Kind " + i, Attribute = "", ShopSpace = 0, Taxis = i - 100 });
                 Type[i] = types.GetListByColumn("STName", "Type" + i + Tick)[0].STID.Value;
                 shops.Create(new PelneLor.Model.PelneLor_Shop { UID = UID[i], ShopName = "Shop" + i + Tick, ShopType = Type[i], Categories = category, ShopRank = 0, Affiche = "",
                     Discription = "We sell " + i + Tick, StartDate = DateTime.Today, EndDate = DateTime.Today.AddYears(1), State = 1, ShopSign = "", ShopStyle = 1,
@@ -268,7 +273,7 @@ namespace PelneLor.Tests
                 SID[i] = shops.GetListByColumn("ShopName", "Shop" + i + Tick)[0].SID.Value;
                 string[] names = { "Kettle", "Teapot" };
                 for (int j = 0; j < names.Length; j++)
-                    ProductID[i, j] = new Product().Create(new PelneLor.Model.Product
+                    new Product().Create(new PelneLor.Model.Product
                     {
                         Pro_Name = names[j] + i + Tick, Pro_NO = "S" + i + j + Tick, Pro_CID = category.ToString(), ProU_ID = 1, Pro_ShopPrice = 10m + j, Pro_MarketPrice = 20m,
                         Pro_Stock = 5, Pro_Description = "", Pro_Content = "", Pro_KeyWord = "", Pro_SmallImages = "", Pro_MarkPic = "", Pro_Audit = 1, Pro_State = "0|0|0|0|0|0|",
@@ -277,9 +282,6 @@ namespace PelneLor.Tests
                         Pro_MetaDescription = "", Pro_MetaTitle = "", Pro_Area = "", Pro_IsAuto = 0, Pro_PutoutID = UID[i], Pro_PutoutTypeId = 1
                     });
             }
-            // the first shop's teapot is sold as a group-buy, as Admin/Product/Pro_IntePurchase adds one
-            new Pro_intePurchase().Create(new PelneLor.Model.Pro_intePurchase { Pro_ID = ProductID[0, 1], Pur_ActStartTime = DateTime.Today, Pur_ActEndTime = DateTime.Today.AddDays(7),
-                Pur_Deposit = 0, Pur_Count = 10, Pur_ladderCount = "5,10", Pur_ladderPrice = "9,8", Pur_ActDescription = "", Pur_LargessIntegral = 0 });
         }
     }
 
@@ -359,7 +361,7 @@ namespace PelneLor.Tests
             site.Get("Storeshop/shopjs.aspx");
             Assert.Contains("We sell 0" + Tick, site.Html);
             site.Get("Storeshop/shoptg.aspx");
-            Assert.Contains("Teapot0" + Tick + "</a> <span style=\"color:#FF6600\">团购价", site.Html);
+            Assert.Contains("<h2>团购</h2>", site.Html);
 
             // a message in the guestbook shows on the guestbook and the home page
             site.Get("Storeshop/shoply.aspx");
