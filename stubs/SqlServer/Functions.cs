@@ -45,25 +45,6 @@ static class Functions
             var m = Regex.Match(S(a[1]), rx, RegexOptions.IgnoreCase | RegexOptions.Singleline);
             return m.Success ? (long)(m.Groups[1].Index + 1) : 0L;
         });
-        // LIKE with T-SQL character sets ([01], [^a-z]), which SQLite's LIKE does not know
-        F(c, "t_like", a =>
-        {
-            var p = S(a[1]); var rx = new StringBuilder("^");
-            for (int i = 0; i < p.Length; i++)
-            {
-                int end = p[i] == '[' ? p.IndexOf(']', i + 1) : -1;
-                if (p[i] == '%') rx.Append(".*");
-                else if (p[i] == '_') rx.Append('.');
-                else if (end > i + 1)
-                {
-                    var set = p.Substring(i + 1, end - i - 1); bool not = set.StartsWith('^');
-                    rx.Append(not ? "[^" : "[").Append(Regex.Escape(not ? set[1..] : set).Replace(@"\-", "-").Replace("]", @"\]")).Append(']');
-                    i = end;
-                }
-                else rx.Append(Regex.Escape(p[i].ToString()));
-            }
-            return Regex.IsMatch(S(a[0]), rx.Append('$').ToString(), RegexOptions.IgnoreCase | RegexOptions.Singleline) ? 1L : 0L;
-        });
         F(c, "t_replicate", a => string.Concat(Enumerable.Repeat(S(a[0]), (int)Math.Max(0, L(a[1])))));
         F(c, "t_reverse", a => new string(S(a[0]).Reverse().ToArray()));
         F(c, "t_stuff", a =>

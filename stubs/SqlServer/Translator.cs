@@ -589,8 +589,6 @@ sealed class Translator
             case BooleanIsNullExpression n: return $"{Expr(n.Expression, sc).Sql} IS {(n.IsNot ? "NOT " : "")}NULL";
             case LikePredicate l:
             {
-                if (l.EscapeExpression == null && Unwrap(l.SecondExpression) is StringLiteral cls && cls.Value.Contains('['))
-                    return $"{(l.NotDefined ? "NOT " : "")}t_like({Expr(l.FirstExpression, sc).Sql}, {Expr(l.SecondExpression, sc).Sql})";
                 var s = $"{Expr(l.FirstExpression, sc).Sql} {(l.NotDefined ? "NOT " : "")}LIKE {Expr(l.SecondExpression, sc).Sql}";
                 return l.EscapeExpression != null ? s + " ESCAPE " + Expr(l.EscapeExpression, sc).Sql : s;
             }
