@@ -186,7 +186,7 @@ namespace PelneLor.Web.Membercenter
                 model.OrderId = orderId;
                 model.ShopDate = System.DateTime.Now;
                 model.OrderDate = System.DateTime.Now;
-                model.UserId = Session["MemberID"] != null ? Session["MemberID"].ToString() : string.Empty;
+                model.UserId = Session["MemberID"] != null ? Session["MemberID"].ToString() : null;
                 model.ConsigneeRealName = SMName;
                 model.ConsigneeName = Session["MemberName"] != null ? Convert.ToString(Session["MemberName"]) : string.Empty;
                 model.ConsigneePhone = User_Mobile;
