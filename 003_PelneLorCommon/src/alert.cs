@@ -85,7 +85,7 @@ namespace PelneLor.Common
         /// </summary>
         public static void ShowAndBack(Page page, string message)
         {
-            Register(page, "alert('" + Js(message) + "');history.back();");
+            Write("alert('" + Js(message) + "');history.back();");
         }
 
         /// <summary>

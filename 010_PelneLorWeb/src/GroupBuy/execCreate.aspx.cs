@@ -101,7 +101,7 @@ namespace PelneLor.Web.GroupBuy
                                             g.DrawImage(OldImage, new Rectangle(0, 0, NewWidth, NewHeight), new Rectangle(xPosition, yPosition, W, H), GraphicsUnit.Pixel);//新图片在内存中生成完成　
                                             try
                                             {
-                                                NewImage.Save(serverpath + "\\" + SaveFile, System.Drawing.Imaging.ImageFormat.Jpeg);
+                                                NewImage.Save(System.IO.Path.Combine(serverpath, SaveFile), System.Drawing.Imaging.ImageFormat.Jpeg);
                                             }
                                             catch(System.Exception ex)
                                             {
@@ -181,7 +181,7 @@ namespace PelneLor.Web.GroupBuy
             PelneLor.BLL.Pro_intePurchase bllpro = new PelneLor.BLL.Pro_intePurchase();
             PelneLor.BLL.MemberInfo bllmember = new PelneLor.BLL.MemberInfo();
 
-            List<PelneLor.Model.Pro_intePurchase> modelpro = bllpro.GetId(proid);
+            List<PelneLor.Model.Pro_intePurchase> modelpro = bllpro.GetList("Pro_ID='" + proid + "'");
             float bailScalar = 0;
             if(modelpro.Count == 1)
             {
