@@ -20,6 +20,7 @@ namespace PelneLor.Web
             new string[] { @"^~/search_(\d+)_\d+_\d+_(.*)\.html$", "~/search.aspx?ID=$1&ProKeyword=$2" },
             new string[] { @"^~/Reg\.html$", "~/Reg.aspx" },
             new string[] { @"^~/login\.html$", "~/login.aspx" },
+            new string[] { @"^~/Login\.aspx$", "~/login.aspx" },
             new string[] { @"^~/Admin/Area/default\.aspx$", "~/Admin/Area/Area_List.aspx" },
             new string[] { @"^~/Admin/Product/Brand_List\.aspx$", "~/Admin/Product/Pro_Brand_List.aspx" },
             new string[] { @"^~/Admin/Product/Brand_Add\.aspx$", "~/Admin/Product/Pro_Brand_Add.aspx" }

@@ -91,6 +91,9 @@ namespace PelneLor.Tests
             Assert.Contains("<h1>Auction" + data.Tick + "</h1>", visitor.Html);
             Assert.Contains("起拍价：￥100.00", visitor.Html);
             Assert.Contains("您还没登陆", visitor.Ajax("PelneLor.Web.AuctionContent", "Collection", "{\"strId\":\"" + data.AuctionProID + "\"}"));
+            // a visitor's bid button leads to the login page, at the name it links
+            Assert.Contains("window.location.href='Login.aspx'", visitor.Get("ProductBid.aspx?ID=" + data.AuctionProID));
+            Assert.Contains("<title>会员登录</title>", visitor.Get("Login.aspx"));
             Assert.Equal("请登陆,再进行出价!", visitor.Post("ProductBid.aspx", Form("Option", "bid", "Count", "1", "Price", "120", "Deposit", "50", "ProId", data.AuctionProID.ToString())));
 
             int id; string name;
