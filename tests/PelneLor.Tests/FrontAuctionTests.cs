@@ -151,6 +151,7 @@ namespace PelneLor.Tests
         [Fact]
         public void MemberStartsAGroupBuyAndRunsItsApplicants()
         {
+            Assert.Contains("<title>会员登录</title>", new SiteClient().Get("GroupBuy/CreateGroup.aspx?proid=" + data.GroupProID + "&proname=Kettle"));
             int id; string name;
             SiteClient site = Member("gb", 20m, out id, out name);
             site.Get("GroupBuy/CreateGroup.aspx?proid=" + data.GroupProID + "&proname=Kettle" + data.Tick);
