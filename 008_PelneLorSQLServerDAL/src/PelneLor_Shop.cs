@@ -169,6 +169,7 @@ namespace PelneLor.SQLServerDAL
 
             DataTable dt = PelneLor.DALProfile.DbHelper.ExecutePage(str_sp, Dstr_where, str_sortname, str_sort, PageIndex, PageSize, out RecordCount, out PageCount, new DbParameter[0]);
             DataSet ds = new DataSet();
+            ds.Tables.Add(dt);
             return ds;  
         }
 
@@ -257,11 +258,11 @@ namespace PelneLor.SQLServerDAL
         {
             string strSQL = "Update [PelneLor_Shop] set ";
             strSQL = strSQL + "[" + (columnName ?? "").Replace("]", "]]") + "] =@Value ";
-            strSQL += " Where [UID] = @UID";
+            strSQL += UpdateWhereSequel;
 
             System.Data.SqlClient.SqlParameter[] cmdParms ={
                     new SqlParameter("@Value",value),                   
-                     new SqlParameter("@UID", id)
+                     new SqlParameter("@SID", id)
                     };
             return SqlHelper.ExecuteNonQuery(Configuration.ConnectionString, CommandType.Text, strSQL, cmdParms);
         }

@@ -15,7 +15,6 @@ namespace PelneLor.Web.Circle
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            Session["MemberName"] = "demo_member";
            
             AjaxPro.Utility.RegisterTypeForAjax(typeof(Circlemember));
             Response.Write(TemplateDo.GetAnalysisContent(7, 33).Replace("{$InfoList$}", xxlist()));
@@ -30,7 +29,7 @@ namespace PelneLor.Web.Circle
             if(Request["qz_ID"]!=null)
             {
                  str = Request["qz_ID"].ToString();
-                 string asd = "GarrenixID = " + Convert.ToInt32(str) + " and  Member =  '" + Session["MemberName"].ToString().Replace("'", "''") + "'";
+                 string asd = "GarrenixID = " + Convert.ToInt32(str);
                  tycommopnlist = tycommon.GetListtj(asd);
             }
             else
