@@ -41,7 +41,7 @@ namespace PelneLor.Tests
             string name = "so" + DateTime.Now.Ticks;
             SiteClient site = Member(name, out id);
             ApplyForShop(site, name);
-            new PelneLor.BLL.PelneLor_Shop().Amend(id, "State", 1);
+            new PelneLor.BLL.PelneLor_Shop().Amend(id, "State", 1, 0);
             shop = new PelneLor.BLL.PelneLor_Shop().GetListByColumn("UID", id)[0];
             return site;
         }
@@ -102,8 +102,8 @@ namespace PelneLor.Tests
             // opening waits for the administrator's approval
             Assert.Contains("你还没有通过审核", site.Get("Membercenter/Shop/OpenShop.aspx"));
             PelneLor.BLL.PelneLor_Shop shops = new PelneLor.BLL.PelneLor_Shop();
-            shops.Amend(id, "State", 1);
-            shops.Amend(id, "EndDate", DateTime.Today.AddDays(-1));
+            shops.Amend(id, "State", 1, 0);
+            shops.Amend(id, "EndDate", DateTime.Today.AddDays(-1), 0);
             new PelneLor.BLL.MemberInfo().addUserMoney(id, 150m);
 
             // an expired shop opens again from the chosen date for the rent of its rank
@@ -115,7 +115,7 @@ namespace PelneLor.Tests
             Assert.Equal(50m, new PelneLor.BLL.MemberInfo().GetListByColumn("UID", id)[0].fSurplusCapital);
 
             // renewing the running shop needs another year's rent, which the balance no longer holds
-            shops.Amend(id, "StartDate", DateTime.Today.AddDays(-1));
+            shops.Amend(id, "StartDate", DateTime.Today.AddDays(-1), 0);
             Assert.Contains("未过期", site.Get("Membercenter/Shop/OpenShop.aspx"));
             site.Submit(Form("btnSubmit", "续 费"));
             Assert.Contains("你的帐户余额不足", site.Html);
