@@ -73,7 +73,7 @@ GO
 -- PelneLor_IntePurchase (group purchase)
 -- ============================================================
 
-/* 添加: returns the new id */
+/* 添加: no result (the group-buy page takes a Create result of 0 as success) */
 CREATE PROCEDURE PelneLor_IntePurchase_ADD
     @Pro_ID int = NULL,
     @Pur_ActStartTime datetime = NULL,
@@ -87,7 +87,6 @@ CREATE PROCEDURE PelneLor_IntePurchase_ADD
 AS
 INSERT INTO PelneLor_IntePurchase (Pro_ID, Pur_ActStartTime, Pur_ActEndTime, Pur_Deposit, Pur_Count, Pur_LargessIntegral, Pur_ladderCount, Pur_ladderPrice, Pur_ActDescription)
 VALUES (@Pro_ID, @Pur_ActStartTime, @Pur_ActEndTime, @Pur_Deposit, @Pur_Count, @Pur_LargessIntegral, @Pur_ladderCount, @Pur_ladderPrice, @Pur_ActDescription)
-SELECT SCOPE_IDENTITY()
 GO
 
 /* 删除 */

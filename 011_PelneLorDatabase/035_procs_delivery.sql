@@ -133,13 +133,12 @@ GO
 -- PelneLor_InvoiceManage (invoice types and tax rates)
 -- ============================================================
 
-/* 创建方法: returns the new id */
+/* 创建方法: no result (the invoice-type page takes a Create result of 0 as success) */
 CREATE PROCEDURE PelneLor_InvoiceManage_ADD
     @IM_Tax nvarchar(100) = NULL,
     @IM_Type nvarchar(100) = NULL
 AS
 INSERT INTO PelneLor_InvoiceManage (IM_Tax, IM_Type) VALUES (@IM_Tax, @IM_Type)
-SELECT SCOPE_IDENTITY()
 GO
 
 /* 删除方法 */

@@ -1,8 +1,7 @@
 namespace PelneLor.Common
 {
     /// <summary>
-    /// 订单、付款、物流状态和款项来源；数值存入订单表。同一状态的几种写法（中文名和各页面使用的英文名）取同一个值，
-    /// 中文名写在前面，供页面显示
+    /// 订单、付款、物流状态和款项来源；数值存入订单表，页面以状态名显示
     /// </summary>
     public class StatuEnum
     {
@@ -18,13 +17,7 @@ namespace PelneLor.Common
             已确认收货 = 4,
             已评论 = 5,
             订单已取消 = 6,
-            退款 = 7,
-            degWait = 等待处理,
-            确认 = 已确定,
-            BFYZF = 已确定,
-            Completed = 已确定,
-            客户取消 = 订单已取消,
-            AreTuiKuan = 退款
+            退款 = 7
         }
 
         /// <summary>
@@ -36,19 +29,7 @@ namespace PelneLor.Common
             部分付款 = 1,
             已付款 = 2,
             退一部分设置 = 3,
-            以退设置 = 4,
-            部分支付 = 部分付款,
-            paidsome = 部分付款,
-            Partpaid = 部分付款,
-            PaymentedInPart = 部分付款,
-            BFFK = 部分付款,
-            MItPay = 部分付款,
-            已支付 = 已付款,
-            Paid = 已付款,
-            PaidOver = 已付款,
-            HadPay = 已付款,
-            YFK = 已付款,
-            PaymentedAlready = 已付款
+            以退设置 = 4
         }
 
         /// <summary>
@@ -62,13 +43,7 @@ namespace PelneLor.Common
             部分发货 = 3,
             通知收货 = 4,
             已收货 = 5,
-            已退货 = 6,
-            Not = 未处理,
-            PartSend = 部分发货,
-            Send = 通知收货,
-            Confirm = 已收货,
-            Return = 已退货,
-            YTH = 已退货
+            已退货 = 6
         }
 
         /// <summary>

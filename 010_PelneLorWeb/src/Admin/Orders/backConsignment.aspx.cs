@@ -133,7 +133,7 @@ namespace PelneLor.Web.Admin.Orders
             Consmodel.Remark = PelneLor.Common.WebUtility.replaceStr(TextBox2.Text.Trim()) == string.Empty ? "给订单退货。订单号：" + orderId : PelneLor.Common.WebUtility.replaceStr(TextBox2.Text.Trim());
             Consmodel.NoteDate = DateTime.Now; ;
             Consmodel.NoteName = PowerTree.AdministrorManager.Get().AdminName;
-            Consmodel.Received = (int)StatuEnum.OgisticsStatus.YTH;
+            Consmodel.Received = (int)StatuEnum.OgisticsStatus.已退货;
             Consmodel.ConsignmentType = 1;
             Consmodel.ExpressCompany = "";
             Consmodel.ExpressOddNumbers = "";
@@ -142,7 +142,7 @@ namespace PelneLor.Web.Admin.Orders
             try
             {
                 consBll.Add(Consmodel);
-                bll.UpdateOrders("OgisticsStatus", (int)StatuEnum.OgisticsStatus.YTH,orderId);
+                bll.UpdateOrders("OgisticsStatus", (int)StatuEnum.OgisticsStatus.已退货,orderId);
               
                  
                

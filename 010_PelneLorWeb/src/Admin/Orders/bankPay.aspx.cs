@@ -216,12 +216,12 @@ namespace PelneLor.Web.Admin.Orders
 
                 if (totalPay >= orderPrice)
                 {
-                    bll.UpdateOrders("PaymentStatus", (int)StatuEnum.PaymentStatu.YFK,orderId);
+                    bll.UpdateOrders("PaymentStatus", (int)StatuEnum.PaymentStatu.已付款,orderId);
                 }
                 else
                 {
-                    bll.UpdateOrders("PaymentStatus", (int)StatuEnum.PaymentStatu.BFFK,orderId);
-                    bll.UpdateOrders("OrderStatus", (int)StatuEnum.OrderStatu.BFYZF, orderId);
+                    bll.UpdateOrders("PaymentStatus", (int)StatuEnum.PaymentStatu.部分付款,orderId);
+                    bll.UpdateOrders("OrderStatus", (int)StatuEnum.OrderStatu.已确定, orderId);
                 }
                 if (RefundFlag)
                 {

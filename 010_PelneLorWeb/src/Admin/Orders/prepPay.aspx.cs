@@ -188,7 +188,7 @@ namespace PelneLor.Web.Admin.Orders
                 else
                 {
                     bll.UpdateOrders("PaymentStatus", StatuEnum.PaymentStatu.部分付款.GetHashCode(), orderId);
-                    bll.UpdateOrders("OrderStatus", StatuEnum.OrderStatu.确认.GetHashCode(), orderId);
+                    bll.UpdateOrders("OrderStatus", StatuEnum.OrderStatu.已确定.GetHashCode(), orderId);
                 }
                 if (outPrice > 0)
                 {

@@ -208,7 +208,7 @@ namespace PelneLor.Web.Admin.Orders
         /// <param name="e"></param>
         protected void Button2_Click(object sender, EventArgs e)
         {
-            BindOrdersInfo((int)PelneLor.Common.StatuEnum.OgisticsStatus.Send);
+            BindOrdersInfo((int)PelneLor.Common.StatuEnum.OgisticsStatus.通知收货);
         }
 
         /// <summary>
@@ -218,7 +218,7 @@ namespace PelneLor.Web.Admin.Orders
         /// <param name="e"></param>
         protected void Button4_Click(object sender, EventArgs e)
         {
-            BindOrdersInfo((int)PelneLor.Common.StatuEnum.OgisticsStatus.Not);
+            BindOrdersInfo((int)PelneLor.Common.StatuEnum.OgisticsStatus.未处理);
         }
 
         /// <summary>
@@ -228,7 +228,7 @@ namespace PelneLor.Web.Admin.Orders
         /// <param name="e"></param>
         protected void Button3_Click(object sender, EventArgs e)
         {
-            BindOrdersInfo((int)PelneLor.Common.StatuEnum.OgisticsStatus.PartSend);
+            BindOrdersInfo((int)PelneLor.Common.StatuEnum.OgisticsStatus.部分发货);
 
         }
 
@@ -239,7 +239,7 @@ namespace PelneLor.Web.Admin.Orders
         /// <param name="e"></param>
         protected void Button5_Click(object sender, EventArgs e)
         {
-            BindOrdersInfo((int)PelneLor.Common.StatuEnum.OgisticsStatus.Confirm);
+            BindOrdersInfo((int)PelneLor.Common.StatuEnum.OgisticsStatus.已收货);
         }
     }
 }

@@ -139,7 +139,7 @@ namespace PelneLor.Web.Membercenter.Dynamic
             model.Remark = WebUtility.replaceStr(TextBox2.Text.Trim()) == string.Empty ? "给订单退货。订单号：" + orderId : WebUtility.replaceStr(TextBox2.Text.Trim());
             model.NoteDate = DateTime.Now;
             model.NoteName = Session["MemberName"].ToString();
-            model.Received = (int)StatuEnum.OgisticsStatus.Return;
+            model.Received = (int)StatuEnum.OgisticsStatus.已退货;
             model.ConsignmentType = 1;
             model.ExpressCompany = "";
             model.ExpressOddNumbers = "";
@@ -149,7 +149,7 @@ namespace PelneLor.Web.Membercenter.Dynamic
             {
                 ///添加退货记录，把订单状态改为“退货”
                 consBll.Add(model);
-                bll.UpdateOrders("OgisticsStatus", (int)StatuEnum.OgisticsStatus.Return, orderId);
+                bll.UpdateOrders("OgisticsStatus", (int)StatuEnum.OgisticsStatus.已退货, orderId);
             }
             catch (Exception ex)
             {

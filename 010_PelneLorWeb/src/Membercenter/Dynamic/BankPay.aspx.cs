@@ -228,12 +228,12 @@ namespace PelneLor.Web.Membercenter.Dynamic
                 //修改订单状态信息,判断订单支付是否清算
                 if (orderPaids >= orderPrice)
                 {
-                    bll.UpdateOrders("PaymentStatus", (int)StatuEnum.PaymentStatu.PaidOver, orderId);
+                    bll.UpdateOrders("PaymentStatus", (int)StatuEnum.PaymentStatu.已付款, orderId);
                 }
                 else
                 {
-                    bll.UpdateOrders("PaymentStatus", (int)StatuEnum.PaymentStatu.paidsome, orderId);
-                    bll.UpdateOrders("OrderStatus", (int)StatuEnum.OrderStatu.degWait, orderId);
+                    bll.UpdateOrders("PaymentStatus", (int)StatuEnum.PaymentStatu.部分付款, orderId);
+                    bll.UpdateOrders("OrderStatus", (int)StatuEnum.OrderStatu.等待处理, orderId);
                 }
                 //结清订单后，剩余金额存入帐户余额中
                 //存入帐户余额是否更新状态

@@ -168,12 +168,12 @@ namespace PelneLor.Web.Membercenter.Dynamic
                     }
                     if (totalPay >= orderPrice)
                     {
-                        bll.UpdateOrders("PaymentStatus", (int)StatuEnum.PaymentStatu.PaymentedAlready, orderId);
+                        bll.UpdateOrders("PaymentStatus", (int)StatuEnum.PaymentStatu.已付款, orderId);
                     }
                     else
                     {
-                        bll.UpdateOrders("PaymentStatus", (int)StatuEnum.PaymentStatu.PaymentedInPart, orderId);
-                        bll.UpdateOrders("OrderStatus", (int)StatuEnum.OrderStatu.Completed, orderId);//订单部分支付，则认为此订单已完成
+                        bll.UpdateOrders("PaymentStatus", (int)StatuEnum.PaymentStatu.部分付款, orderId);
+                        bll.UpdateOrders("OrderStatus", (int)StatuEnum.OrderStatu.已确定, orderId);//订单部分支付，则认为此订单已完成
                     }
                     if (outPrice > new decimal(0))
                     {

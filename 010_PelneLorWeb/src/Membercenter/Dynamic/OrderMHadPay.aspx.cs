@@ -182,12 +182,12 @@ namespace PelneLor.Web.Membercenter.Dynamic
 
                 if (allPrice >= orderPrice)
                 {
-                    bll.UpdateOrders("PaymentStatus", StatuEnum.PaymentStatu.HadPay.GetHashCode(), orderId);//设置订单支付状态
+                    bll.UpdateOrders("PaymentStatus", StatuEnum.PaymentStatu.已付款.GetHashCode(), orderId);//设置订单支付状态
                 }
                 else
                 {
-                    bll.UpdateOrders("PaymentStatus", StatuEnum.PaymentStatu.MItPay.GetHashCode(), orderId);//设置订单支付状态
-                    bll.UpdateOrders("OrderStatus", StatuEnum.OrderStatu.AreTuiKuan.GetHashCode(), orderId);
+                    bll.UpdateOrders("PaymentStatus", StatuEnum.PaymentStatu.部分付款.GetHashCode(), orderId);//设置订单支付状态
+                    bll.UpdateOrders("OrderStatus", StatuEnum.OrderStatu.退款.GetHashCode(), orderId);
                 }
                 if (ischeck && outPrice > 0)
                 {

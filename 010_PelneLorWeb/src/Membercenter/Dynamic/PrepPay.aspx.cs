@@ -187,11 +187,11 @@ namespace PelneLor.Web.Membercenter.Dynamic
                 }
                 if(allPrice >= orderPrice)//如果支付总价大于等于订单价，则确认该订单订单支付完成。
                 {
-                    bll.UpdateOrders("PaymentStatus", StatuEnum.PaymentStatu.已支付.GetHashCode(), orderId);
+                    bll.UpdateOrders("PaymentStatus", StatuEnum.PaymentStatu.已付款.GetHashCode(), orderId);
                 }
                 else//否则更改订单状态为部分支付
                 {
-                    bll.UpdateOrders("PaymentStatus", StatuEnum.PaymentStatu.部分支付.GetHashCode(), orderId);
+                    bll.UpdateOrders("PaymentStatus", StatuEnum.PaymentStatu.部分付款.GetHashCode(), orderId);
                     bll.UpdateOrders("OrderStatus", StatuEnum.OrderStatu.已确定.GetHashCode(), orderId);//订单状态设为已确认
                 }
                 //若有退款，网站向用户退款

@@ -133,7 +133,7 @@ namespace PelneLor.Web.Membercenter.Dynamic
             int PaymentStatus =list[0].PaymentStatus;
             int OgisticsStatus = list[0].OgisticsStatus;
 
-            Boolean b1 = orderStatus == Convert.ToInt32(StatuEnum.OrderStatu.等待处理) || orderStatus == Convert.ToInt32(StatuEnum.OrderStatu.处理中) || orderStatus == Convert.ToInt32(StatuEnum.OrderStatu.已评论) || orderStatus == Convert.ToInt32(StatuEnum.OrderStatu.客户取消);
+            Boolean b1 = orderStatus == Convert.ToInt32(StatuEnum.OrderStatu.等待处理) || orderStatus == Convert.ToInt32(StatuEnum.OrderStatu.处理中) || orderStatus == Convert.ToInt32(StatuEnum.OrderStatu.已评论) || orderStatus == Convert.ToInt32(StatuEnum.OrderStatu.订单已取消);
             Boolean b2 = PaymentStatus == Convert.ToInt32(StatuEnum.PaymentStatu.未付款);
             Boolean b3 =  OgisticsStatus == Convert.ToInt32(StatuEnum.OgisticsStatus.未处理) || (OgisticsStatus == Convert.ToInt32(StatuEnum.OgisticsStatus.已退货));
             if (b1 == true && b2 == true && b3 == true)

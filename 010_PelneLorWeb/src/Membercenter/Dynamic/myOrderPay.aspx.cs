@@ -150,12 +150,12 @@ namespace PelneLor.Web.Membercenter.Dynamic
                     prepbll.Add(ppmodel);
                 if (thisyz >= orderPrice)
                 {
-                    bll.UpdateOrders("PaymentStatus", StatuEnum.PaymentStatu.Paid.GetHashCode(), orderId);
+                    bll.UpdateOrders("PaymentStatus", StatuEnum.PaymentStatu.已付款.GetHashCode(), orderId);
                 }
                 else
                 {
-                    bll.UpdateOrders("PaymentStatus", StatuEnum.PaymentStatu.Partpaid.GetHashCode(), orderId);
-                    bll.UpdateOrders("OrderStatus", StatuEnum.OrderStatu.Completed.GetHashCode(), orderId);
+                    bll.UpdateOrders("PaymentStatus", StatuEnum.PaymentStatu.部分付款.GetHashCode(), orderId);
+                    bll.UpdateOrders("OrderStatus", StatuEnum.OrderStatu.已确定.GetHashCode(), orderId);
                 }
                 if (outPrice > 0)
                 {
