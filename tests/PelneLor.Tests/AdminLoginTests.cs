@@ -93,5 +93,16 @@ namespace PelneLor.Tests
                 { p + "Button1", "修改密码" }
             });
         }
+
+        /// <summary>J7: the shared result pages show the message they are sent with (the error page HTML-encoded) and the way on.</summary>
+        [Fact]
+        public void J7_ResultPagesShowTheirMessage()
+        {
+            SiteClient site = new SiteClient();
+            Assert.Contains("&lt;b&gt;库存不足&lt;/b&gt;", site.Get("Admin/Succeed/Error.aspx?Key=" + Uri.EscapeDataString("<b>库存不足</b>")));
+            string page = site.Get("Admin/Product/Succeed.aspx?Key=" + Uri.EscapeDataString("商品添加成功") + "&Url=Product_List.aspx");
+            Assert.Contains("商品添加成功", page);
+            Assert.Contains("href=\"Product_List.aspx\"", page);
+        }
     }
 }
