@@ -20,11 +20,11 @@ namespace PelneLor.Tests
         public void J54_AdminBuildsASurveyReadsItsVotesAndDeletesIt()
         {
             string name = "满意度调查" + Tick();
-            SiteClient admin = Admin();
+            SiteClient admin = SiteClient.Admin();
             admin.Get("Admin/Questionnaire/Questionnaire.aspx");
-            admin.PostBack(F("txtbzj", "10.0.0.1", "TextBox2", "10.0.0.9", "Button2", "保存 IP 段"));
+            admin.PostBack(SiteClient.Form("txtbzj", "10.0.0.1", "TextBox2", "10.0.0.9", "Button2", "保存 IP 段"));
             Assert.Contains("10.0.0.9", admin.Html);
-            admin.PostBack(F("txtmc", name, "txtms", "说明", "TextBox1", "1", "tp", "1", "txtqpj", "", "xzfs", "0",
+            admin.PostBack(SiteClient.Form("txtmc", name, "txtms", "说明", "TextBox1", "1", "tp", "1", "txtqpj", "", "xzfs", "0",
                 "dpEnd", "2030-01-01", "txtpmms", "", "wjzt", "1", "Button1", "保存问卷"));
             Assert.Contains("调查问卷添加成功", admin.Html);
             PelneLor.Model.Questionnaire survey = new PelneLor.BLL.Questionnaire().GetAll().Find(q => q.QA_Name == name);
@@ -45,14 +45,14 @@ namespace PelneLor.Tests
             string result = Regex.Replace(admin.Get("Admin/Questionnaire/Questiongl.aspx?ID=" + choice + "&SurveyID=3"), "<[^>]+>", " ");
             Assert.Matches("服装\\s+0票", result);
             Assert.Matches("数码\\s+2票", result);
-            admin.PostBack(F(M + "submitButton", "清空结果"));
+            admin.PostBack(SiteClient.Form(M + "submitButton", "清空结果"));
             Assert.DoesNotContain("2票", admin.Html);
 
             // an unknown id among those to delete is skipped
-            Assert.Equal("1%成功删除1条信息！", admin.Post("Admin/Questionnaire/QuestionList.aspx?SurveyID=" + survey.QA_ID, F("Option", "del", "ID", text + ",x")));
+            Assert.Equal("1%成功删除1条信息！", admin.Post("Admin/Questionnaire/QuestionList.aspx?SurveyID=" + survey.QA_ID, SiteClient.Form("Option", "del", "ID", text + ",x")));
             Assert.DoesNotContain("您的建议", admin.Get("Admin/Questionnaire/QuestionList.aspx?SurveyID=" + survey.QA_ID));
 
-            admin.Post("Admin/Questionnaire/Questionnairelist.aspx", F("Option", "del", "ID", survey.QA_ID));
+            admin.Post("Admin/Questionnaire/Questionnairelist.aspx", SiteClient.Form("Option", "del", "ID", survey.QA_ID));
             Assert.DoesNotContain(name, admin.Get("Admin/Questionnaire/Questionnairelist.aspx"));
         }
 
@@ -61,9 +61,9 @@ namespace PelneLor.Tests
         {
             string name = "首页横幅" + Tick();
             byte[] jpeg = new WebClient().DownloadData(new Uri(SiteClient.Root, "Admin/images/1_11.jpg"));
-            SiteClient admin = Admin();
+            SiteClient admin = SiteClient.Admin();
             admin.Get("Admin/Accessories/AdvertiseManage.aspx");
-            Dictionary<string, string> ad = F("txtggmc", name, "AdType", "RadioButton1", "txtcdz", "", "txttk", "760", "txttg", "90",
+            Dictionary<string, string> ad = SiteClient.Form("txtggmc", name, "AdType", "RadioButton1", "txtcdz", "", "txttk", "760", "txttg", "90",
                 "txtljdz", "http://example.com/", "txtljts", "", "lx", "0", "txtggjj", "", "txtqz", "5", "txtlls", "", "txtdjs", "",
                 "dpStart", "2030-12-31", "CheckBox3", "on");
             admin.PostBackFiles(With(ad, "Button4", "上传"), Upload("FileUpload1", "banner.jpg", jpeg, "image/jpeg"));
@@ -88,7 +88,7 @@ namespace PelneLor.Tests
             Assert.Equal(9, new PelneLor.BLL.AdvertiseManage().GetId(saved.AD_ID)[0].AD_Power);
 
             Assert.Contains(name, admin.Get("Admin/Accessories/AdvertiseManagelist.aspx"));
-            admin.Post("Admin/Accessories/AdvertiseManagelist.aspx", F("Option", "del", "ID", saved.AD_ID.ToString()));
+            admin.Post("Admin/Accessories/AdvertiseManagelist.aspx", SiteClient.Form("Option", "del", "ID", saved.AD_ID.ToString()));
             Assert.DoesNotContain(name, admin.Get("Admin/Accessories/AdvertiseManagelist.aspx"));
         }
 
@@ -102,19 +102,19 @@ namespace PelneLor.Tests
             int byAdmin = links.Create(Link(member + "管理员站", 0, 0, 1));
             int byMember = links.Create(Link(member + "会员站", uid, 1, 0));
 
-            SiteClient admin = Admin();
+            SiteClient admin = SiteClient.Admin();
             string list = admin.Get("Admin/Accessories/HailFellowLinkList.aspx");
             Assert.Matches(member + "管理员站.*待审核.*管理员", list);
             Assert.Matches(member + "会员站.*终审通过.*" + member + ".*会员", list);
 
-            admin.PostBack(F(S + "TextBox3", "", S + "TextBox4", member + "会员站", S + "DropDownList1", "-1", S + "Button2", "查询"));
+            admin.PostBack(SiteClient.Form(S + "TextBox3", "", S + "TextBox4", member + "会员站", S + "DropDownList1", "-1", S + "Button2", "查询"));
             Assert.DoesNotContain(member + "管理员站", admin.Html);
             Assert.Contains(member + "会员站", admin.Html);
-            admin.PostBack(F(S + "TextBox3", member, S + "TextBox4", "", S + "DropDownList1", "-1", S + "Button2", "查询"));
+            admin.PostBack(SiteClient.Form(S + "TextBox3", member, S + "TextBox4", "", S + "DropDownList1", "-1", S + "Button2", "查询"));
             Assert.DoesNotContain(member + "管理员站", admin.Html);
             Assert.Contains(member + "会员站", admin.Html);
 
-            admin.Post("Admin/Accessories/HailFellowLinkList.aspx", F("Option", "del", "ID", byAdmin + "," + byMember + ","));
+            admin.Post("Admin/Accessories/HailFellowLinkList.aspx", SiteClient.Form("Option", "del", "ID", byAdmin + "," + byMember + ","));
             Assert.Empty(links.GetListByColumn("ID", byAdmin));
             Assert.Empty(links.GetListByColumn("ID", byMember));
         }
@@ -129,20 +129,20 @@ namespace PelneLor.Tests
             System.Data.DataRowCollection rows = words.GetList("LW_UserName='" + name + "' order by LW_ID").Tables[0].Rows;
             string complaint = rows[0]["LW_ID"].ToString(), advice = rows[1]["LW_ID"].ToString();
 
-            SiteClient admin = Admin();
+            SiteClient admin = SiteClient.Admin();
             admin.Get("Admin/LeaveWord/leaveList.aspx");
             Assert.Contains(name + "投诉", admin.Html);
             Assert.Contains(name + "建议", admin.Html);
             Assert.Matches("购物投诉</td>\\s*<td>" + name + "投诉", admin.Get("Admin/Accessories/LeaveManann.aspx"));
 
-            Assert.Equal("1%审核成功，将会在前台显示。", admin.Post("Admin/Accessories/LeaveManann.aspx", F("Option", "Auditing", "ID", complaint)));
+            Assert.Equal("1%审核成功，将会在前台显示。", admin.Post("Admin/Accessories/LeaveManann.aspx", SiteClient.Form("Option", "Auditing", "ID", complaint)));
             admin.Get("Admin/LeaveWord/leaveList.aspx");
-            admin.PostBack(F(S + "Button3", "未审核留言"));
+            admin.PostBack(SiteClient.Form(S + "Button3", "未审核留言"));
             Assert.DoesNotContain(name + "投诉", admin.Html);
             Assert.Contains(name + "建议", admin.Html);
 
             Assert.Contains("\"error\":null", admin.Ajax("PelneLor.Web.Admin.LeaveWord.leaveList", "delLeaveword", "{\"lwid\":\"" + complaint + "\"}"));
-            Assert.Equal("1%成功删除1条信息！", admin.Post("Admin/Accessories/LeaveManann.aspx", F("Option", "del", "ID", advice + ",")));
+            Assert.Equal("1%成功删除1条信息！", admin.Post("Admin/Accessories/LeaveManann.aspx", SiteClient.Form("Option", "del", "ID", advice + ",")));
             Assert.Equal(0, words.GetList("LW_UserName='" + name + "'").Tables[0].Rows.Count);
         }
 
@@ -150,7 +150,7 @@ namespace PelneLor.Tests
         public void J58_AdminKeepsAtMostEightHotSearchKeywords()
         {
             string word = "热搜" + Tick();
-            SiteClient admin = Admin();
+            SiteClient admin = SiteClient.Admin();
             try
             {
                 AddKeyword(admin, word, "5");
@@ -158,7 +158,7 @@ namespace PelneLor.Tests
                 Assert.True(row.Success);
                 admin.Get("Admin/Accessories/Rmcx.aspx?YX_ID=" + row.Groups[1].Value);
                 Assert.Contains("value=\"" + word + "\"", admin.Html);
-                admin.PostBack(F("TextBox2", word + "改", "TextBox1", "6", "Button1", "保存"));
+                admin.PostBack(SiteClient.Form("TextBox2", word + "改", "TextBox1", "6", "Button1", "保存"));
                 Assert.Contains(word + "改</td><td>6</td>", admin.Html);
                 Assert.DoesNotContain(word + "</td>", admin.Html);
 
@@ -174,7 +174,7 @@ namespace PelneLor.Tests
                 admin.Get("Admin/Accessories/Rmcx.aspx");
                 List<string> names;
                 while ((names = KeywordRows(admin)).FindIndex(n => n.StartsWith(word)) >= 0)
-                    admin.PostBack(F("__EVENTTARGET", "GridView1", "__EVENTARGUMENT", "Delete$" + names.FindIndex(n => n.StartsWith(word)), "TextBox2", "", "TextBox1", ""));
+                    admin.PostBack(SiteClient.Form("__EVENTTARGET", "GridView1", "__EVENTARGUMENT", "Delete$" + names.FindIndex(n => n.StartsWith(word)), "TextBox2", "", "TextBox1", ""));
             }
             Assert.DoesNotContain(word, admin.Get("Admin/Accessories/Rmcx.aspx"));
         }
@@ -183,31 +183,31 @@ namespace PelneLor.Tests
         public void J59_AdminManagesCircleCategoriesCirclesAndTheirPosts()
         {
             string name = "圈子" + Tick();
-            SiteClient admin = Admin();
+            SiteClient admin = SiteClient.Admin();
             PelneLor.BLL.Garrenix categories = new PelneLor.BLL.Garrenix();
             admin.Get("Admin/GarreNix/Garrenixadd.aspx");
-            admin.PostBack(F("Garrenix1", "0", "tbCategriesName", name, "tbDescription", "", "Button1", "保存"));
+            admin.PostBack(SiteClient.Form("Garrenix1", "0", "tbCategriesName", name, "tbDescription", "", "Button1", "保存"));
             Assert.Contains("圈子类型添加成功", admin.Html);
             PelneLor.Model.Garrenix parent = categories.GetListByColumn("Ts_name", name)[0];
             admin.Get("Admin/GarreNix/Garrenixadd.aspx");
             Assert.Contains("<option value=" + parent.ID + " >", admin.Html);
-            admin.PostBack(F("Garrenix1", parent.ID.ToString(), "tbCategriesName", name + "子类", "tbDescription", "", "Button1", "保存"));
+            admin.PostBack(SiteClient.Form("Garrenix1", parent.ID.ToString(), "tbCategriesName", name + "子类", "tbDescription", "", "Button1", "保存"));
             PelneLor.Model.Garrenix child = categories.GetListByColumn("Ts_name", name + "子类")[0];
             Assert.Equal("0," + parent.ID, child.Ts_Flid);
 
             admin.Get("Admin/GarreNix/Garrenixadd.aspx?id=" + parent.ID + "_" + child.ID);
             Assert.Contains("<option value=" + parent.ID + " selected >", admin.Html);
-            admin.PostBack(F("Garrenix1", parent.ID.ToString(), "tbCategriesName", name + "数码", "tbDescription", "", "Button1", "保存"));
+            admin.PostBack(SiteClient.Form("Garrenix1", parent.ID.ToString(), "tbCategriesName", name + "数码", "tbDescription", "", "Button1", "保存"));
             Assert.Contains("圈子类型修改成功", admin.Html);
             Assert.Contains(child.ID + "," + name + "数码," + parent.ID + ";", admin.Get("Admin/GarreNix/Garrenixlist.aspx"));
             Assert.Contains("不能删除根模块", admin.Ajax("PelneLor.Web.Admin.GarreNix.Garrenixlist", "Del", "{\"IDStr\":\"0_" + parent.ID + "\"}"));
 
             int first = NewCircle(name + "摄影圈", child.ID), second = NewCircle(name + "单车圈", child.ID);
             admin.Get("Admin/GarreNix/GarrenixMemberqz.aspx");
-            admin.PostBack(F("__EVENTTARGET", "DropDownList1", "DropDownList1", child.ID.ToString(), "TextBox1", ""));
+            admin.PostBack(SiteClient.Form("__EVENTTARGET", "DropDownList1", "DropDownList1", child.ID.ToString(), "TextBox1", ""));
             Assert.Contains(name + "摄影圈", admin.Html);
             Assert.Contains(name + "单车圈", admin.Html);
-            admin.PostBack(F("DropDownList1", child.ID.ToString(), "TextBox1", "单车", "Button2", "查询"));
+            admin.PostBack(SiteClient.Form("DropDownList1", child.ID.ToString(), "TextBox1", "单车", "Button2", "查询"));
             Assert.DoesNotContain(name + "摄影圈", admin.Html);
             Assert.Contains(name + "单车圈", admin.Html);
 
@@ -218,9 +218,9 @@ namespace PelneLor.Tests
             admin.Get("Admin/GarreNix/GarrenixInvitationgl.aspx?qzID=" + first);
             Assert.Contains(name + "摄影圈", admin.Html);
             Assert.Contains(name + "器材交流", admin.Html);
-            Assert.Equal("2%成功删除2条帖子！", admin.Post("Admin/GarreNix/GarrenixInvitationgl.aspx?qzID=" + first, F("Option", "del", "ID", made[0].ID + "," + made[1].ID)));
+            Assert.Equal("2%成功删除2条帖子！", admin.Post("Admin/GarreNix/GarrenixInvitationgl.aspx?qzID=" + first, SiteClient.Form("Option", "del", "ID", made[0].ID + "," + made[1].ID)));
 
-            Assert.Equal("2%成功删除2个圈子！", admin.Post("Admin/GarreNix/GarrenixMemberqz.aspx", F("Option", "del", "ID", first + "," + second)));
+            Assert.Equal("2%成功删除2个圈子！", admin.Post("Admin/GarreNix/GarrenixMemberqz.aspx", SiteClient.Form("Option", "del", "ID", first + "," + second)));
             Assert.Contains("\"value\":\"\"", admin.Ajax("PelneLor.Web.Admin.GarreNix.Garrenixlist", "Del", "{\"IDStr\":\"" + parent.ID + "_" + child.ID + "\"}"));
             Assert.Contains("\"value\":\"\"", admin.Ajax("PelneLor.Web.Admin.GarreNix.Garrenixlist", "Del", "{\"IDStr\":\"0_" + parent.ID + "\"}"));
             Assert.Empty(categories.GetListByColumn("ID", parent.ID));
@@ -230,7 +230,7 @@ namespace PelneLor.Tests
         public void AtMostThreeCirclesAreRecommended()
         {
             string name = "推荐圈" + Tick();
-            SiteClient admin = Admin();
+            SiteClient admin = SiteClient.Admin();
             PelneLor.BLL.GarrenixEstablish circles = new PelneLor.BLL.GarrenixEstablish();
             List<int> ids = new List<int>();
             try
@@ -258,7 +258,7 @@ namespace PelneLor.Tests
         private static void AddQuestion(SiteClient admin, string survey, string content, string type, string options)
         {
             admin.Get("Admin/Questionnaire/Question.aspx?Action=Add&SurveyID=" + survey);
-            admin.PostBack(F(M + "tbContent", content, M + "ClassID", "", M + "rbPutout", "1", M + "QuestionType", type,
+            admin.PostBack(SiteClient.Form(M + "tbContent", content, M + "ClassID", "", M + "rbPutout", "1", M + "QuestionType", type,
                 M + "tbOption", options, M + "submitButton", "保存"));
             Assert.Contains("添加栏目成功", admin.Html);
         }
@@ -266,7 +266,7 @@ namespace PelneLor.Tests
         private static void AddKeyword(SiteClient admin, string word, string order)
         {
             admin.Get("Admin/Accessories/Rmcx.aspx");
-            admin.PostBack(F("TextBox2", word, "TextBox3", "", "TextBox1", order, "Button1", "保存"));
+            admin.PostBack(SiteClient.Form("TextBox2", word, "TextBox3", "", "TextBox1", order, "Button1", "保存"));
         }
 
         private static List<string> KeywordRows(SiteClient admin)
@@ -297,13 +297,6 @@ namespace PelneLor.Tests
             return circles.GetListByColumn("Garrenixname", name)[0].ID;
         }
 
-        private static SiteClient Admin()
-        {
-            SiteClient admin = new SiteClient();
-            admin.SignInAdmin("admin", "admin888");
-            return admin;
-        }
-
         private static string Tick()
         {
             return DateTime.Now.Ticks.ToString().Substring(8);
@@ -314,14 +307,6 @@ namespace PelneLor.Tests
             Dictionary<string, string> copy = new Dictionary<string, string>(fields);
             copy[name] = value;
             return copy;
-        }
-
-        private static Dictionary<string, string> F(params string[] pairs)
-        {
-            Dictionary<string, string> fields = new Dictionary<string, string>();
-            for (int i = 0; i < pairs.Length; i += 2)
-                fields[pairs[i]] = pairs[i + 1];
-            return fields;
         }
 
         private static List<KeyValuePair<string, Tuple<string, string, byte[]>>> Upload(string field, string fileName, byte[] file, string contentType)

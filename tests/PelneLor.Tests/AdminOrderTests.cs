@@ -20,7 +20,7 @@ namespace PelneLor.Tests
         {
             int uid = NewMember();
             int productId = NewProduct(40m);
-            SiteClient admin = Admin();
+            SiteClient admin = SiteClient.Admin();
             admin.Get("Admin/Orders/orderList.aspx");
             admin.PostBack(new Dictionary<string, string> { { M + "AddBtn", "添加订单" } });
             Assert.EndsWith("/Admin/Orders/OrderAdd.aspx", admin.Url.AbsolutePath);
@@ -60,7 +60,7 @@ namespace PelneLor.Tests
             int uid = NewMember();
             new PelneLor.BLL.MemberInfo().addUserMoney(uid, 50m);
             string orderId = NewOrder(uid, 100m);
-            SiteClient admin = Admin();
+            SiteClient admin = SiteClient.Admin();
 
             Pay(admin, "bankPay.aspx", orderId, M, "60", new Dictionary<string, string> { { M + "DropDownList1", "1" }, { M + "TextBox1", "0" } });
             Assert.Contains("银行支付成功", admin.Html);
@@ -83,7 +83,7 @@ namespace PelneLor.Tests
         {
             int uid = NewMember();
             string orderId = NewOrder(uid, 80m);
-            SiteClient admin = Admin();
+            SiteClient admin = SiteClient.Admin();
 
             Pay(admin, "prepPay.aspx", orderId, "", "30", null);
             Assert.Contains("用户余额不足", admin.Html);
@@ -98,7 +98,7 @@ namespace PelneLor.Tests
         public void J33_AdminShipsAnOrderAndRecordsItsReturn()
         {
             string orderId = NewOrder(NewMember(), 30m);
-            SiteClient admin = Admin();
+            SiteClient admin = SiteClient.Admin();
             admin.Get("Admin/Orders/sendConsignment.aspx?OrderID=" + orderId);
             admin.PostBack(new Dictionary<string, string>
             {
@@ -127,7 +127,7 @@ namespace PelneLor.Tests
         public void J34_AdminIssuesInvoicesListsAndDeletesOne()
         {
             string orderId = NewOrder(NewMember(), 60m);
-            SiteClient admin = Admin();
+            SiteClient admin = SiteClient.Admin();
             foreach (string number in new[] { "A" + orderId, "B" + orderId })
             {
                 admin.Get("Admin/Orders/invoice.aspx?OrderID=" + orderId);
@@ -157,7 +157,7 @@ namespace PelneLor.Tests
             int receiverId = NewMember(receiver);
             new PelneLor.BLL.MemberInfo().addUserMoney(receiverId, 50m);
             string orderId = NewOrder(NewMember(), 70m);
-            SiteClient admin = Admin();
+            SiteClient admin = SiteClient.Admin();
 
             Transfer(admin, orderId, "nobody" + orderId, "0");
             Assert.Contains("找不到指定的用户名", admin.Html);
@@ -182,7 +182,7 @@ namespace PelneLor.Tests
             leave.CreateDate = DateTime.Now;
             leave.State = 1;
             new PelneLor.BLL.OrderLeave().Add(leave);
-            SiteClient admin = Admin();
+            SiteClient admin = SiteClient.Admin();
 
             Assert.Contains("用户提交", admin.Get("Admin/Orders/leaveInfo.aspx?OrderID=" + orderId));
             admin.Get("Admin/Orders/reLeave.aspx?OrderID=" + orderId);
@@ -201,7 +201,7 @@ namespace PelneLor.Tests
         public void J37_AdminEditsAnOrdersConsigneeAddress()
         {
             string orderId = NewOrder(NewMember(), 20m);
-            SiteClient admin = Admin();
+            SiteClient admin = SiteClient.Admin();
             admin.Get("Admin/Orders/LinkManModfy.aspx?OrderID=" + orderId);
             admin.PostBack(new Dictionary<string, string>
             {
@@ -226,19 +226,12 @@ namespace PelneLor.Tests
             item.UnitPrice = 20m;
             item.Quantity = 1;
             new PelneLor.BLL.LineItem().Create(item);
-            SiteClient admin = Admin();
+            SiteClient admin = SiteClient.Admin();
 
             admin.Get("Admin/Shop/SaleManage.aspx");
             Assert.Contains(orderId, admin.PostBack(new Dictionary<string, string> { { M + "Button1", "今日交易" } }));
             Assert.Contains(orderId, admin.PostBack(new Dictionary<string, string> { { M + "Button5", "本月交易" } }));
             Assert.DoesNotContain(orderId, admin.PostBack(new Dictionary<string, string> { { M + "Button2", "已确认收货" } }));
-        }
-
-        private static SiteClient Admin()
-        {
-            SiteClient admin = new SiteClient();
-            admin.SignInAdmin("admin", "admin888");
-            return admin;
         }
 
         private static int NewMember(string name = null)

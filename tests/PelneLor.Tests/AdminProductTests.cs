@@ -18,13 +18,6 @@ namespace PelneLor.Tests
         private const string P = "ctl00$ContentPlaceHolderMain$";
         private static readonly string Tick = DateTime.Now.Ticks.ToString();
 
-        private static SiteClient Admin()
-        {
-            SiteClient site = new SiteClient();
-            site.SignInAdmin("admin", "admin888");
-            return site;
-        }
-
         private static int CategoryId(string name)
         {
             List<Model.Pro_Categories> list = new BLL.Pro_Categories().GetListByColumn("ProC_Name", name);
@@ -78,7 +71,7 @@ namespace PelneLor.Tests
         [Fact]
         public void CategoriesAreAddedMovedRecommendedAndDeletedWithTheirBranch()
         {
-            SiteClient site = Admin();
+            SiteClient site = SiteClient.Admin();
             int a = AddCategory(site, "分类A" + Tick, 0), b = AddCategory(site, "分类B" + Tick, a), c = AddCategory(site, "分类C" + Tick, 0);
             Assert.True(a > 0 && b > 0 && c > 0);
             site.Get("Admin/Product/Pro_Categories_List.aspx");
@@ -111,7 +104,7 @@ namespace PelneLor.Tests
         [Fact]
         public void HomePageCategoryNavigationIsKeptInLeadXml()
         {
-            SiteClient site = Admin();
+            SiteClient site = SiteClient.Admin();
             int c = AddCategory(site, "导航" + Tick, 0);
             site.Get("Admin/Product/Pro_Categories_fl.aspx");
             site.PostBack(new Dictionary<string, string> { { "ProductCategories", c.ToString() }, { "szsz", "1" }, { "TextBox1", "3" }, { "Button1", "保存" } });
@@ -126,7 +119,7 @@ namespace PelneLor.Tests
         [Fact]
         public void BrandsAreAddedWithALogoEditedAndDeletedLeafFirst()
         {
-            SiteClient site = Admin();
+            SiteClient site = SiteClient.Admin();
             string top = "品牌" + Tick, leaf = "子品牌" + Tick;
             var logo = new List<KeyValuePair<string, Tuple<string, string, byte[]>>>
             {
@@ -165,7 +158,7 @@ namespace PelneLor.Tests
         [Fact]
         public void ProductIsAddedInItsCategoryAndFoundByStateAndName()
         {
-            SiteClient site = Admin();
+            SiteClient site = SiteClient.Admin();
             int parent = AddCategory(site, "家电" + Tick, 0), cid = AddCategory(site, "冰箱" + Tick, parent);
             // the category picker loads the next level from the page itself
             Assert.Contains(">冰箱" + Tick + "<", site.Post("Admin/Product/Product.aspx", new Dictionary<string, string> { { "Option", "first" }, { "ID", parent.ToString() } }));
@@ -192,7 +185,7 @@ namespace PelneLor.Tests
         [Fact]
         public void ProductWithoutCategoryIsRefused()
         {
-            SiteClient site = Admin();
+            SiteClient site = SiteClient.Admin();
             AddProduct(site, "无分类" + Tick, 0);
             Assert.Contains("请选择商品分类", site.Html);
             Assert.Equal(0, ProductId("无分类" + Tick));
@@ -201,7 +194,7 @@ namespace PelneLor.Tests
         [Fact]
         public void ProductIsCopiedRecycledRestoredAndDeleted()
         {
-            SiteClient site = Admin();
+            SiteClient site = SiteClient.Admin();
             string name = "回收" + Tick;
             int id = AddProduct(site, name, AddCategory(site, "回收类" + Tick, 0));
             site.Get("Admin/Product/CategoryPro.aspx?CID=0_" + CategoryId("回收类" + Tick));
@@ -240,7 +233,7 @@ namespace PelneLor.Tests
             MemoryStream xls = new MemoryStream();
             book.Write(xls);
 
-            SiteClient site = Admin();
+            SiteClient site = SiteClient.Admin();
             site.Get("Admin/Product/ProductImport.aspx");
             site.PostBackFiles(new Dictionary<string, string> { { P + "Button1", "导入" } }, new List<KeyValuePair<string, Tuple<string, string, byte[]>>>
             {
@@ -262,7 +255,7 @@ namespace PelneLor.Tests
         [Fact]
         public void BatchEditChangesOnlyTheChosenProducts()
         {
-            SiteClient site = Admin();
+            SiteClient site = SiteClient.Admin();
             int cid = AddCategory(site, "批量" + Tick, 0);
             int first = AddProduct(site, "批量一" + Tick, cid), second = AddProduct(site, "批量二" + Tick, cid);
             site.Get("Admin/Product/probat.aspx");
@@ -278,7 +271,7 @@ namespace PelneLor.Tests
         [Fact]
         public void GalleryPicturesAreUploadedDescribedAndDeleted()
         {
-            SiteClient site = Admin();
+            SiteClient site = SiteClient.Admin();
             string name = "相册" + Tick;
             int id = AddProduct(site, name, AddCategory(site, "相册类" + Tick, 0));
             site.Get("Admin/Product/Product.aspx?ID=" + id);
@@ -306,7 +299,7 @@ namespace PelneLor.Tests
         [Fact]
         public void ProductPickerFindsProductsByKeyword()
         {
-            SiteClient site = Admin();
+            SiteClient site = SiteClient.Admin();
             string name = "挑选" + Tick;
             int id = AddProduct(site, name, AddCategory(site, "挑选类" + Tick, 0));
             site.Get("Admin/Product/SelProduct.aspx?type=1&tchid=pCode&tchname=pName&gjz=" + Uri.EscapeDataString(name));
@@ -317,7 +310,7 @@ namespace PelneLor.Tests
         [Fact]
         public void ExtendedPropertiesAreAddedEditedServedForTheirCategoryAndDeleted()
         {
-            SiteClient site = Admin();
+            SiteClient site = SiteClient.Admin();
             int cid = AddCategory(site, "属性类" + Tick, 0);
             site.Get("Admin/Product/ProProperty.aspx");
             site.PostBack(new Dictionary<string, string> { { "txtProP_Filed", "颜色" + Tick }, { "ClassID", cid.ToString() }, { "ddlProType", "1" }, { "txtProP_Value", "红\n蓝" }, { "rblProP_Term", "1" }, { "txtProP_Order", "1" }, { "btnAdd", "添 加" } });
@@ -341,7 +334,7 @@ namespace PelneLor.Tests
         [Fact]
         public void UnitsAreAddedEditedAndDeleted()
         {
-            SiteClient site = Admin();
+            SiteClient site = SiteClient.Admin();
             site.Get("Admin/Product/Pro_Unit_Add.aspx");
             site.PostBack(new Dictionary<string, string> { { P + "txtUnit", "盒" + Tick }, { P + "txtOrder", "8" }, { P + "Button1", "保存" } });
             Assert.Contains("商品单位添加成功", site.Html);
@@ -363,7 +356,7 @@ namespace PelneLor.Tests
             {
                 Cmt_Type = 1, Cmt_UserName = "会员", Cmt_IsRegUser = 1, Cmt_Content = "很好", Cmt_Title = "评论" + Tick, Cmt_CommentedID = 0, Cmt_AuditingState = 0
             });
-            SiteClient site = Admin();
+            SiteClient site = SiteClient.Admin();
             site.Get("Admin/Product/Comment_List.aspx");
             string id = Regex.Match(site.Html, "value=\"(\\d+)\" /></td>\\s*<td>评论" + Tick).Groups[1].Value;
 
@@ -388,7 +381,7 @@ namespace PelneLor.Tests
         [Fact]
         public void ReviewFormFieldsAndTagsAreKeptAndDeleted()
         {
-            SiteClient site = Admin();
+            SiteClient site = SiteClient.Admin();
             site.Get("Admin/Product/CommentForm.aspx");
             site.PostBack(new Dictionary<string, string> { { "txtProP_Filed", "外观" + Tick }, { "cbProClass", "1" }, { "ddlProType", "2" }, { "txtProP_Value", "好\n差" }, { "rblProP_Term", "1" }, { "txtProP_Order", "1" }, { "btnAdd", "添 加" } });
             Assert.Contains("商品评论表单定制成功", site.Html);
@@ -414,7 +407,7 @@ namespace PelneLor.Tests
             BLL.PelneLor_OutOfStock bll = new BLL.PelneLor_OutOfStock();
             bll.Create(new Model.PelneLor_OutOfStock { OOS_ClassAndName = "0|冰箱", OOS_Name = "缺货甲" + Tick, OOS_IsRegUser = 0, OOS_Telephone = "123", OOS_Content = "请补货" });
             bll.Create(new Model.PelneLor_OutOfStock { OOS_ClassAndName = "0|冰箱", OOS_Name = "缺货乙" + Tick, OOS_IsRegUser = 0, OOS_Telephone = "456", OOS_Content = "请补货" });
-            SiteClient site = Admin();
+            SiteClient site = SiteClient.Admin();
             site.Get("Admin/Product/outStock_List.aspx");
             string first = Regex.Match(site.Html, "value=\"(\\d+)\" /></td>\\s*<td>缺货甲" + Tick).Groups[1].Value;
             string second = Regex.Match(site.Html, "value=\"(\\d+)\" /></td>\\s*<td>缺货乙" + Tick).Groups[1].Value;

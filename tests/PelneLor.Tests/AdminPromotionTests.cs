@@ -14,21 +14,6 @@ namespace PelneLor.Tests
         private const string P = "ctl00$ContentPlaceHolderMain$";
         private const string Pick = "ctl00_ContentPlaceHolderMain_SelectProduct1Code";
 
-        private static SiteClient Admin()
-        {
-            SiteClient site = new SiteClient();
-            site.SignInAdmin("admin", "admin888");
-            return site;
-        }
-
-        private static Dictionary<string, string> Fields(params string[] nameValues)
-        {
-            Dictionary<string, string> fields = new Dictionary<string, string>();
-            for (int i = 0; i < nameValues.Length; i += 2)
-                fields[nameValues[i]] = nameValues[i + 1];
-            return fields;
-        }
-
         private static int NewProduct(string name)
         {
             return new PelneLor.BLL.Product().Create(new PelneLor.Model.Product { Pro_Name = name, Pro_ShopPrice = 100, Pro_MarketPrice = 120, Pro_Weight = 500, Pro_WeightUnit = 0 });
@@ -37,11 +22,11 @@ namespace PelneLor.Tests
         [Fact]
         public void AuctionIsAddedEditedFoundAndDeleted()
         {
-            SiteClient site = Admin();
+            SiteClient site = SiteClient.Admin();
             string name = "auc" + DateTime.Now.Ticks;
             int product = NewProduct(name + "p");
             site.Get("Admin/Product/Pro_Auction_Add.aspx");
-            Dictionary<string, string> form = Fields("txtpmc", name, "dpStart", "2030-01-01", "dpEnd", "2030-02-01", "txtqpj", "10",
+            Dictionary<string, string> form = SiteClient.Form("txtpmc", name, "dpStart", "2030-01-01", "dpEnd", "2030-02-01", "txtqpj", "10",
                 "txtjjfd", "1", "txtbzj", "", "txtpmms", "拍卖说明", "Button1", "保存");
             site.PostBack(form);
             Assert.Contains("该项必填", site.Html);
@@ -53,12 +38,12 @@ namespace PelneLor.Tests
 
             site.Get("Admin/Product/Pro_Auction_Add.aspx?Pro_ID=" + added.Auc_ID);
             Assert.Contains("value=\"" + name + "p\"", site.Html);
-            site.PostBack(Fields("txtpmc", name, "txtqpj", "11.5", "txtjjfd", "2", "txtbzj", "3", "Button1", "保存"));
+            site.PostBack(SiteClient.Form("txtpmc", name, "txtqpj", "11.5", "txtjjfd", "2", "txtbzj", "3", "Button1", "保存"));
             Assert.Contains("拍卖商品修改成功", site.Html);
 
             // the list shows the administrator's auctions and finds them by name
             site.Get("Admin/Product/Pro_Auction_List.aspx");
-            site.PostBack(Fields("TextBox3", name, "TextBox4", "", "TextBox5", "", "DropDownList1", "0", "dpStart", "", "dpEnd", "", "Button2", "搜索"));
+            site.PostBack(SiteClient.Form("TextBox3", name, "TextBox4", "", "TextBox5", "", "DropDownList1", "0", "dpStart", "", "dpEnd", "", "Button2", "搜索"));
             Assert.Contains("<td>" + name + "p</td>", site.Html);
             Assert.Contains("<td>11.50</td>", site.Html);
 
@@ -69,10 +54,10 @@ namespace PelneLor.Tests
         [Fact]
         public void GroupBuyWithPriceLadderIsAddedEditedAndDeleted()
         {
-            SiteClient site = Admin();
+            SiteClient site = SiteClient.Admin();
             int product = NewProduct("gb" + DateTime.Now.Ticks);
             site.Get("Admin/Product/Pro_IntePurchaseAdd.aspx");
-            Dictionary<string, string> form = Fields(Pick, product.ToString(), P + "dpStart", "2030-03-01", P + "dpEnd", "2030-02-01",
+            Dictionary<string, string> form = SiteClient.Form(Pick, product.ToString(), P + "dpStart", "2030-03-01", P + "dpEnd", "2030-02-01",
                 P + "txtbzj", "10", P + "txtxgsl", "5", P + "txtzsjf", "20", P + "txthdms", "团购", P + "txtsl", "10", P + "txtjg", "90",
                 "Conut", "3", "txtwsl", "20,50", "txtwjg", "80,70", P + "Button1", "保存");
             site.PostBack(form);
@@ -87,7 +72,7 @@ namespace PelneLor.Tests
             // the edit page fills the form (the further steps come from its script) and saves what it shows
             site.Get("Admin/Product/Pro_IntePurchaseAdd.aspx?Pro_ID=" + added.Pur_ID);
             Assert.Contains("\"10,20,50\".split(\",\")", site.Html);
-            site.PostBack(Fields(P + "txtbzj", "15", "Conut", "2", "txtwsl", "30", "txtwjg", "75", P + "Button1", "保存"));
+            site.PostBack(SiteClient.Form(P + "txtbzj", "15", "Conut", "2", "txtwsl", "30", "txtwjg", "75", P + "Button1", "保存"));
             Assert.Contains("团购商品修改成功", site.Html);
             added = new PelneLor.BLL.Pro_intePurchase().GetId(added.Pur_ID)[0];
             Assert.Equal(15m, added.Pur_Deposit);
@@ -95,14 +80,14 @@ namespace PelneLor.Tests
 
             site.Get("Admin/Product/Pro_IntePurchaseList.aspx");
             Assert.Contains("showIPR.aspx?proID=" + product + "\">0 人", site.Html);
-            site.Post("Admin/Product/Pro_IntePurchaseList.aspx", Fields("Option", "del", "ID", added.Pur_ID.ToString()));
+            site.Post("Admin/Product/Pro_IntePurchaseList.aspx", SiteClient.Form("Option", "del", "ID", added.Pur_ID.ToString()));
             Assert.Empty(new PelneLor.BLL.Pro_intePurchase().GetId(added.Pur_ID));
         }
 
         [Fact]
         public void GroupBuySignUpsAreCountedListedAndDeleted()
         {
-            SiteClient site = Admin();
+            SiteClient site = SiteClient.Admin();
             int product = NewProduct("gbs" + DateTime.Now.Ticks);
             new PelneLor.BLL.Pro_intePurchase().Create(new PelneLor.Model.Pro_intePurchase { Pro_ID = product, Pur_ActStartTime = DateTime.Today,
                 Pur_ActEndTime = DateTime.Today.AddDays(9), Pur_ladderCount = "1", Pur_ladderPrice = "90" });
@@ -121,7 +106,7 @@ namespace PelneLor.Tests
             site.Get("Admin/Product/showIPR.aspx?act=del&IPR_ID=" + rows[0].IPR_ID + "&proID=" + product);
             Assert.Contains("报名信息删除成功", site.Html);
             site.Get("Admin/Product/showIPR.aspx?proID=" + product);
-            site.PostBack(Fields("cbID", rows[1].IPR_ID + "," + rows[2].IPR_ID, "btnOpreate", "删除选中"));
+            site.PostBack(SiteClient.Form("cbID", rows[1].IPR_ID + "," + rows[2].IPR_ID, "btnOpreate", "删除选中"));
             Assert.Contains("报名项删除成功", site.Html);
             Assert.Equal("0", signUps.countPerson(product));
         }
@@ -129,11 +114,11 @@ namespace PelneLor.Tests
         [Fact]
         public void WholesaleTiersAreSavedListedAndDeleted()
         {
-            SiteClient site = Admin();
+            SiteClient site = SiteClient.Admin();
             string name = "ws" + DateTime.Now.Ticks;
             int product = NewProduct(name);
             site.Get("Admin/Product/WholesaleAdd.aspx");
-            Dictionary<string, string> form = Fields("CheckBoxList1$0", "1", "CheckBoxList1$2", "3", "CheckBox1", "on", "txtsl", "10", "txtjg", "95",
+            Dictionary<string, string> form = SiteClient.Form("CheckBoxList1$0", "1", "CheckBoxList1$2", "3", "CheckBox1", "on", "txtsl", "10", "txtjg", "95",
                 "txtwsl", "50,,x", "txtwjg", "90,80,70", "Button1", "保存");
             site.PostBack(form);
             Assert.Contains("请选择产品", site.Html);
@@ -156,16 +141,16 @@ namespace PelneLor.Tests
         [Fact]
         public void GiftsAreAddedWithTheirPictureEditedAndDeleted()
         {
-            SiteClient site = Admin();
+            SiteClient site = SiteClient.Admin();
             string name = "gift" + DateTime.Now.Ticks;
             byte[] png = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAIAAACQd1PeAAAADElEQVR4nGP4z8AAAAMBAQDJ/pLvAAAAAElFTkSuQmCC");
             site.Get("Admin/Product/Pro_Gift_Add.aspx");
-            site.PostBackFiles(Fields(P + "txtname", name, P + "txtrmb", "25", P + "txtjf", "100", P + "txtsl", "50", P + "FCKeditor1", "<p>杯</p>", P + "Button1", "保存"),
+            site.PostBackFiles(SiteClient.Form(P + "txtname", name, P + "txtrmb", "25", P + "txtjf", "100", P + "txtsl", "50", P + "FCKeditor1", "<p>杯</p>", P + "Button1", "保存"),
                 new[] { new KeyValuePair<string, Tuple<string, string, byte[]>>(P + "FileUpload1", Tuple.Create("cup.png", "image/png", png)) });
             Assert.Contains("礼品添加成功", site.Html);
             // price, points and number left empty are saved as 0
             site.Get("Admin/Product/Pro_Gift_Add.aspx");
-            site.PostBackFiles(Fields(P + "txtname", name + "b", P + "txtrmb", "", P + "txtjf", "", P + "txtsl", "", P + "Button1", "保存"),
+            site.PostBackFiles(SiteClient.Form(P + "txtname", name + "b", P + "txtrmb", "", P + "txtjf", "", P + "txtsl", "", P + "Button1", "保存"),
                 new[] { new KeyValuePair<string, Tuple<string, string, byte[]>>(P + "FileUpload1", Tuple.Create("", "application/octet-stream", new byte[0])) });
             List<PelneLor.Model.Pro_Gift> all = new PelneLor.BLL.Pro_Gift().GetAll();
             PelneLor.Model.Pro_Gift cup = all.Find(g => g.ProG_Name == name), plain = all.Find(g => g.ProG_Name == name + "b");
@@ -174,7 +159,7 @@ namespace PelneLor.Tests
 
             // editing without a new picture keeps the picture
             site.Get("Admin/Product/Pro_Gift_Add.aspx?type=xg&YX_MID=" + cup.ProG_ID);
-            site.PostBackFiles(Fields(P + "txtname", name, P + "txtrmb", "25.00", P + "txtjf", "100.00", P + "txtsl", "40", P + "FCKeditor1", "<p>杯</p>", P + "Button1", "保存"),
+            site.PostBackFiles(SiteClient.Form(P + "txtname", name, P + "txtrmb", "25.00", P + "txtjf", "100.00", P + "txtsl", "40", P + "FCKeditor1", "<p>杯</p>", P + "Button1", "保存"),
                 new[] { new KeyValuePair<string, Tuple<string, string, byte[]>>(P + "FileUpload1", Tuple.Create("", "application/octet-stream", new byte[0])) });
             Assert.Contains("礼品修改成功", site.Html);
             Assert.Equal(cup.ProG_Images, new PelneLor.BLL.Pro_Gift().GetId(cup.ProG_ID)[0].ProG_Images);
@@ -184,7 +169,7 @@ namespace PelneLor.Tests
             site.Ajax("PelneLor.Web.Admin.Product.Pro_Gift_list", "GiftDel", "{\"id\":" + plain.ProG_ID + "}");
             site.Get("Admin/Product/Pro_Gift_list.aspx");
             string box = System.Text.RegularExpressions.Regex.Match(site.Html, "name=\"([^\"]*chkItem)\" /></td><td>" + cup.ProG_ID + "</td>").Groups[1].Value;
-            site.PostBack(Fields(box, "on", P + "Button2", "删除选中"));
+            site.PostBack(SiteClient.Form(box, "on", P + "Button2", "删除选中"));
             Assert.Empty(new PelneLor.BLL.Pro_Gift().GetId(cup.ProG_ID));
             Assert.Empty(new PelneLor.BLL.Pro_Gift().GetId(plain.ProG_ID));
         }
@@ -192,7 +177,7 @@ namespace PelneLor.Tests
         [Fact]
         public void PromotionWithGiftsIsAddedEditedAndDeleted()
         {
-            SiteClient site = Admin();
+            SiteClient site = SiteClient.Admin();
             string name = "pm" + DateTime.Now.Ticks;
             int product = NewProduct(name + "p");
             PelneLor.BLL.Pro_Gift gifts = new PelneLor.BLL.Pro_Gift();
@@ -201,7 +186,7 @@ namespace PelneLor.Tests
             int g1 = gifts.GetAll().Find(g => g.ProG_Name == name + "g1").ProG_ID, g2 = gifts.GetAll().Find(g => g.ProG_Name == name + "g2").ProG_ID;
 
             site.Get("Admin/Product/PromotionAdd.aspx");
-            Dictionary<string, string> form = Fields(P + "PromName", name, P + "dpStart", "2030-01-01", P + "dpEnd", "2030-01-31", P + "cbUser$0", "1",
+            Dictionary<string, string> form = SiteClient.Form(P + "PromName", name, P + "dpStart", "2030-01-01", P + "dpEnd", "2030-01-31", P + "cbUser$0", "1",
                 P + "MemberLevel", "100", P + "TextBox3", "1000", P + "DropDownList2", "1", P + "hidGiftInfo", g1 + "," + g2 + ",", P + "TextBox8", "满百送礼", P + "Button1", "保存");
             site.PostBack(form);
             Assert.Contains("请选择商品", site.Html);
@@ -218,7 +203,7 @@ namespace PelneLor.Tests
             Assert.Contains("<option value=\"" + g2 + "\">" + name + "g2</option>", site.Html.Substring(site.Html.IndexOf("gift_lb")));
 
             // cash off: the amount is kept and the gift list is hidden when the page opens again
-            site.PostBack(Fields(P + "DropDownList2", "2", P + "TextBox9", "30", P + "hidGiftInfo", "", P + "Button1", "保存"));
+            site.PostBack(SiteClient.Form(P + "DropDownList2", "2", P + "TextBox9", "30", P + "hidGiftInfo", "", P + "Button1", "保存"));
             Assert.Contains("优惠商品修改成功", site.Html);
             site.Get("Admin/Product/PromotionAdd.aspx?ID=" + added.SP_ID);
             Assert.Contains("activeList\" style=\"display:none;\"", site.Html);
@@ -231,13 +216,13 @@ namespace PelneLor.Tests
         [Fact]
         public void InvoiceTypesAreAddedEditedAndDeleted()
         {
-            SiteClient site = Admin();
+            SiteClient site = SiteClient.Admin();
             string name = "inv" + DateTime.Now.Ticks;
             site.Get("Admin/Product/invoicemanage.aspx");
-            site.PostBack(Fields("txtfpmc", name, "txtsl", "17", "Button1", "保存"));
+            site.PostBack(SiteClient.Form("txtfpmc", name, "txtsl", "17", "Button1", "保存"));
             Assert.Contains("发票添加成功", site.Html);
             site.Get("Admin/Product/invoicemanage.aspx");
-            site.PostBack(Fields("txtfpmc", name + "b", "txtsl", "", "Button1", "保存"));
+            site.PostBack(SiteClient.Form("txtfpmc", name + "b", "txtsl", "", "Button1", "保存"));
             List<PelneLor.Model.InvoiceManage> all = new PelneLor.BLL.InvoiceManage().GetAll();
             PelneLor.Model.InvoiceManage added = all.Find(i => i.IM_Type == name), plain = all.Find(i => i.IM_Type == name + "b");
             Assert.Equal("17%", added.IM_Tax);
@@ -245,7 +230,7 @@ namespace PelneLor.Tests
 
             site.Get("Admin/Product/invoicemanage.aspx?Pro_ID=" + added.IM_ID);
             Assert.Contains("value=\"17\" name=\"txtsl\"", site.Html);
-            site.PostBack(Fields("txtsl", "13", "Button1", "保存"));
+            site.PostBack(SiteClient.Form("txtsl", "13", "Button1", "保存"));
             Assert.Contains("发票修改成功", site.Html);
             site.Get("Admin/Product/invoicemanagelist.aspx");
             Assert.Contains("<td>" + name + "</td><td>13%</td>", site.Html);
@@ -258,10 +243,10 @@ namespace PelneLor.Tests
         [Fact]
         public void DeliveryMethodWithWeightPricesIsAddedEditedFoundAndDeleted()
         {
-            SiteClient site = Admin();
+            SiteClient site = SiteClient.Admin();
             string name = "dl" + DateTime.Now.Ticks;
             site.Get("Admin/Shop/DeliverAdd.aspx");
-            site.PostBack(Fields(P + "DeliverName", name, P + "PromName0", "12", P + "PromName1", "1000", P + "PromName2", "5", P + "PromName3", "500",
+            site.PostBack(SiteClient.Form(P + "DeliverName", name, P + "PromName0", "12", P + "PromName1", "1000", P + "PromName2", "5", P + "PromName3", "500",
                 P + "weight1", "0", P + "weight2", "1000", P + "price1", "12", P + "weight3", "1000", P + "weight4", "abc", P + "price3", "20",
                 P + "weight5", "2000", P + "weight6", "5000", P + "price5", "30", P + "CheckBox1", "on", P + "CheckBox3", "on", P + "Button1", "保存"));
             Assert.Contains("送货方式添加成功", site.Html);
@@ -270,10 +255,10 @@ namespace PelneLor.Tests
             Assert.Equal(1, added.D_ArrivePay);
 
             site.Get("Admin/Shop/DeliverAdd.aspx?ID=" + added.D_ID);
-            site.PostBack(Fields(P + "PromName0", "15", P + "CheckBox3", "on", P + "Button1", "保存"));
+            site.PostBack(SiteClient.Form(P + "PromName0", "15", P + "CheckBox3", "on", P + "Button1", "保存"));
             Assert.Contains("送货方式修改成功", site.Html);
             site.Get("Admin/Shop/DeliverList.aspx");
-            site.PostBack(Fields("TextBox3", name, "TextBox4", "", "DropDownList1", "-1", "Button2", "搜索"));
+            site.PostBack(SiteClient.Form("TextBox3", name, "TextBox4", "", "DropDownList1", "-1", "Button2", "搜索"));
             Assert.Contains("<td>" + name + "</td><td>1000</td><td>15</td>", site.Html);
             Assert.Contains("共找到 1 条记录", site.Html);
 
@@ -284,12 +269,12 @@ namespace PelneLor.Tests
         [Fact]
         public void CourierCompaniesAreAddedEditedAndDeletedTogether()
         {
-            SiteClient site = Admin();
+            SiteClient site = SiteClient.Admin();
             string name = "ex" + DateTime.Now.Ticks % 100000000;
             foreach (string suffix in new[] { "a", "b" })
             {
                 site.Get("Admin/Product/ExpressAdd.aspx");
-                site.PostBack(Fields("exName", name + suffix, "exFullName", "快递公司" + suffix, "exAddr", "上海", "exPhon", "95311", "exPers", "李经理", "Button1", "保存"));
+                site.PostBack(SiteClient.Form("exName", name + suffix, "exFullName", "快递公司" + suffix, "exAddr", "上海", "exPhon", "95311", "exPers", "李经理", "Button1", "保存"));
                 Assert.Contains("快递公司添加成功", site.Html);
             }
             List<PelneLor.Model.Express> all = new PelneLor.BLL.Express().GetList();
@@ -298,7 +283,7 @@ namespace PelneLor.Tests
 
             site.Get("Admin/Product/ExpressAdd.aspx?ID=" + a.EX_Id);
             Assert.Contains("value=\"快递公司a\"", site.Html);
-            site.PostBack(Fields("exAddr", "深圳", "Button1", "保存"));
+            site.PostBack(SiteClient.Form("exAddr", "深圳", "Button1", "保存"));
             Assert.Contains("快递公司修改成功", site.Html);
             site.Get("Admin/Product/ExpressList.aspx");
             Assert.Contains("<td>" + name + "a</td><td>快递公司a</td><td>深圳</td>", site.Html);

@@ -13,21 +13,6 @@ namespace PelneLor.Tests
     {
         private const string P = "ctl00$ContentPlaceHolderMain$";
 
-        private static SiteClient Admin()
-        {
-            SiteClient site = new SiteClient();
-            site.SignInAdmin("admin", "admin888");
-            return site;
-        }
-
-        private static Dictionary<string, string> Fields(params string[] nameValues)
-        {
-            Dictionary<string, string> fields = new Dictionary<string, string>();
-            for (int i = 0; i < nameValues.Length; i += 2)
-                fields[nameValues[i]] = nameValues[i + 1];
-            return fields;
-        }
-
         private static string InputValue(string html, string name)
         {
             return Regex.Match(html, "value=\"([^\"]*)\" name=\"" + Regex.Escape(name) + "\"").Groups[1].Value;
@@ -37,7 +22,7 @@ namespace PelneLor.Tests
         [Fact]
         public void ShortcutEntriesAreAddedEditedShownAndDeletedWithTheirChildren()
         {
-            SiteClient site = Admin();
+            SiteClient site = SiteClient.Admin();
             string name = "nav" + DateTime.Now.Ticks;
             AddShortcut(site, "0", name, "ModifyPass.aspx?" + name);
             Assert.Contains("快捷导航添加一项成功", site.Html);
@@ -50,7 +35,7 @@ namespace PelneLor.Tests
             // the entry under another one opens with its parent chosen and is saved under a new name
             site.Get("Admin/ShortcutNavAdd.aspx?Edit=" + child + "&ParID=" + parent);
             Assert.Contains("<option selected=\"selected\" value=\"" + parent + "\">", site.Html);
-            site.Submit(Fields(P + "TextBox1", name + "d", P + "Button1", "保存"));
+            site.Submit(SiteClient.Form(P + "TextBox1", name + "d", P + "Button1", "保存"));
             Assert.Contains("修改成功", site.Html);
             Assert.Single(ShortcutIds(name + "d"));
 
@@ -61,7 +46,7 @@ namespace PelneLor.Tests
             Assert.Contains(">" + name + "</a>", site.Html);
             Assert.DoesNotContain(name + "d", site.Html);
 
-            site.Post("Admin/ShortcutNavList.aspx", Fields("Option", "del", "ID", parent + ","));
+            site.Post("Admin/ShortcutNavList.aspx", SiteClient.Form("Option", "del", "ID", parent + ","));
             Assert.StartsWith("2%", site.Html);
             Assert.Empty(ShortcutIds(name + "d"));
         }
@@ -69,7 +54,7 @@ namespace PelneLor.Tests
         private static void AddShortcut(SiteClient site, string parent, string name, string url)
         {
             site.Get("Admin/ShortcutNavAdd.aspx");
-            site.Submit(Fields(P + "DropDownList1", parent, P + "TextBox1", name, P + "TextBox2", url, P + "CheckBox1", "on", P + "Button1", "添加"));
+            site.Submit(SiteClient.Form(P + "DropDownList1", parent, P + "TextBox1", name, P + "TextBox2", url, P + "CheckBox1", "on", P + "Button1", "添加"));
         }
 
         private static List<int> ShortcutIds(string name)
@@ -85,21 +70,21 @@ namespace PelneLor.Tests
         [Fact]
         public void SiteConfigurationIsSavedAndShownAgain()
         {
-            SiteClient site = Admin();
+            SiteClient site = SiteClient.Admin();
             site.Get("Admin/WebsiteInstall/Website.aspx");
             string old = InputValue(site.Html, P + "txtmms");
             string text = "描述" + DateTime.Now.Ticks;
-            site.Submit(Fields(P + "txtmms", text, P + "Button1", "保存设置"));
+            site.Submit(SiteClient.Form(P + "txtmms", text, P + "Button1", "保存设置"));
             Assert.Contains("修改成功", site.Html);
             site.Get("Admin/WebsiteInstall/Website.aspx");
             Assert.Equal(text, InputValue(site.Html, P + "txtmms"));
-            site.Submit(Fields(P + "txtmms", old, P + "Button1", "保存设置"));
+            site.Submit(SiteClient.Form(P + "txtmms", old, P + "Button1", "保存设置"));
         }
 
         [Fact]
         public void SystemProductMailAndWatermarkSettingsAreSaved()
         {
-            SiteClient site = Admin();
+            SiteClient site = SiteClient.Admin();
             string[][] pages =
             {
                 new[] { "Admin/System_Main.aspx", "SysContorl$tbKey", "SysContorl$Button1", "保存成功" },
@@ -113,22 +98,22 @@ namespace PelneLor.Tests
                 string old = InputValue(site.Html, page[1]);
                 string text = "v" + DateTime.Now.Ticks;
                 // the mail page shows the password as stars and saves what the box holds
-                site.Submit(Fields(page[1], text, page[2], "保存设置", P + "txtPwd", ""));
+                site.Submit(SiteClient.Form(page[1], text, page[2], "保存设置", P + "txtPwd", ""));
                 Assert.Contains(page[3], site.Html);
                 site.Get(page[0]);
                 Assert.Equal(text, InputValue(site.Html, page[1]));
-                site.Submit(Fields(page[1], old, page[2], "保存设置", P + "txtPwd", ""));
+                site.Submit(SiteClient.Form(page[1], old, page[2], "保存设置", P + "txtPwd", ""));
             }
         }
 
         [Fact]
         public void RegistrationFieldsAreWrittenToTheRegionFileAndReadBack()
         {
-            SiteClient site = Admin();
+            SiteClient site = SiteClient.Admin();
             site.Get("Admin/WebsiteInstall/Customercsz.aspx");
             Assert.Matches("<select name=\"lbbx\"[^>]*>\\s*<option value=\"Regverify\">", site.Html);
 
-            site.Submit(Fields("lbbx", "Regverify,RegPhone", "lbxt", "RegName", "Button1", "保存设置"));
+            site.Submit(SiteClient.Form("lbbx", "Regverify,RegPhone", "lbxt", "RegName", "Button1", "保存设置"));
             Assert.Contains("修改成功", site.Html);
             site.Get("Admin/WebsiteInstall/Customercsz.aspx");
             Assert.Matches("<select name=\"lbbx\"[^>]*>\\s*<option value=\"Regverify\">验证码</option>\\s*<option value=\"RegPhone\">", site.Html);
@@ -138,7 +123,7 @@ namespace PelneLor.Tests
             Assert.Contains("<input type=\"text\" name=\"RegPhone\"", site.Html);
 
             site.Get("Admin/WebsiteInstall/Customercsz.aspx");
-            site.Submit(Fields("lbbx", "Regverify", "lbxt", "RegName,RegPhone", "Button1", "保存设置"));
+            site.Submit(SiteClient.Form("lbbx", "Regverify", "lbxt", "RegName,RegPhone", "Button1", "保存设置"));
             site.Get("Admin/XML/Region.xml");
             Assert.Contains("isnull=\"0\" name=\"RegPhone\"", site.Html);
         }
@@ -146,9 +131,9 @@ namespace PelneLor.Tests
         [Fact]
         public void RegistrationSettingsRefuseAGiftPeriodEndingBeforeItStarts()
         {
-            SiteClient site = Admin();
+            SiteClient site = SiteClient.Admin();
             site.Get("Admin/WebsiteInstall/Customercsz.aspx");
-            site.Submit(Fields("lbbx", "Regverify", "lbxt", "RegName,RegPhone", "dpStart", "2030-01-02", "dpEnd", "2030-01-01", "Button1", "保存设置"));
+            site.Submit(SiteClient.Form("lbbx", "Regverify", "lbxt", "RegName,RegPhone", "dpStart", "2030-01-02", "dpEnd", "2030-01-01", "Button1", "保存设置"));
             Assert.Contains("结束日期小于开始日期", site.Html);
             Assert.DoesNotContain("修改成功", site.Html);
         }
@@ -158,9 +143,9 @@ namespace PelneLor.Tests
         [Fact]
         public void DatabaseBackupIsWrittenAndDownloaded()
         {
-            SiteClient site = Admin();
+            SiteClient site = SiteClient.Admin();
             site.Get("Admin/WebsiteInstall/BackDatabase.aspx");
-            site.PostBack(Fields(P + "ImageButton1.x", "1", P + "ImageButton1.y", "1"));
+            site.PostBack(SiteClient.Form(P + "ImageButton1.x", "1", P + "ImageButton1.y", "1"));
             Assert.DoesNotContain("备份数据库时出错", site.Html);
             Assert.DoesNotContain("没有找到备份数据库文件", site.Html);
             // the page sends the backup file and then its path
@@ -173,7 +158,7 @@ namespace PelneLor.Tests
         [Fact]
         public void RegionsAreAddedEditedSwitchedAndDeleted()
         {
-            SiteClient site = Admin();
+            SiteClient site = SiteClient.Admin();
             string name = "省" + DateTime.Now.Ticks;
             int province = AddRegion(site, 0, name);
             Assert.Contains("default.aspx?FID=0", site.Html);
@@ -182,13 +167,13 @@ namespace PelneLor.Tests
             Assert.Equal(1, Region(province).Child);
 
             site.Get("Admin/Area/Area_Operation.aspx?operationType=Edit&ID=" + city + "&FID=" + province);
-            site.Submit(Fields(P + "txtCName", name + "城", "sltParentID", province.ToString(), P + "btnSubmit", "保存"));
+            site.Submit(SiteClient.Form(P + "txtCName", name + "城", "sltParentID", province.ToString(), P + "btnSubmit", "保存"));
             Assert.Contains("修改省份成功", site.Html);
             Assert.Equal(name + "城", Region(city).Province_city);
 
             site.Get("Admin/Area/default.aspx?FID=" + province);
             Assert.Contains(name + "城", site.Html);
-            site.PostBack(Fields("__EVENTTARGET", P + "rptArea$ctl01$lbtUse"));
+            site.PostBack(SiteClient.Form("__EVENTTARGET", P + "rptArea$ctl01$lbtUse"));
             Assert.Equal(0, Region(city).IsUse);
 
             site.Get("Admin/Area/Area_List.aspx?Action=BuildCityJS");
@@ -201,20 +186,20 @@ namespace PelneLor.Tests
             Assert.Contains(province + "%252c" + city, site.Cookie("PelneLor_City"));
 
             site.Get("Admin/Area/Area_List.aspx");
-            site.PostBack(Fields("__EVENTTARGET", LinkOf(site.Html, province, "lbtDel")));
+            site.PostBack(SiteClient.Form("__EVENTTARGET", LinkOf(site.Html, province, "lbtDel")));
             Assert.Contains("请删除子节点在删除该项", site.Html);
             site.Get("Admin/Area/Area_List.aspx?FID=" + province);
-            site.PostBack(Fields("__EVENTTARGET", P + "rptArea$ctl01$lbtDel"));
+            site.PostBack(SiteClient.Form("__EVENTTARGET", P + "rptArea$ctl01$lbtDel"));
             Assert.Contains("删除城市成功", site.Html);
             site.Get("Admin/Area/Area_List.aspx");
-            site.PostBack(Fields("__EVENTTARGET", LinkOf(site.Html, province, "lbtDel")));
+            site.PostBack(SiteClient.Form("__EVENTTARGET", LinkOf(site.Html, province, "lbtDel")));
             Assert.Empty(new PelneLor.BLL.Provinces().GetListByColumn("ID", province));
         }
 
         [Fact]
         public void MovingARegionSwapsItWithItsNeighbourUnderTheSameParent()
         {
-            SiteClient site = Admin();
+            SiteClient site = SiteClient.Admin();
             string name = "移" + DateTime.Now.Ticks;
             int province = AddRegion(site, 0, name);
             int first = AddRegion(site, province, name + "甲");
@@ -222,7 +207,7 @@ namespace PelneLor.Tests
 
             site.Get("Admin/Area/Area_List.aspx?FID=" + province);
             Assert.Contains("aspNetDisabled", Regex.Match(site.Html, "<a[^>]*ctl01_lbtUp[^>]*>").Value);
-            site.PostBack(Fields("__EVENTTARGET", P + "rptArea$ctl02$lbtUp"));
+            site.PostBack(SiteClient.Form("__EVENTTARGET", P + "rptArea$ctl02$lbtUp"));
             Assert.True(Region(second).OrderID < Region(first).OrderID);
 
             List<int> orders = new List<int>();
@@ -238,7 +223,7 @@ namespace PelneLor.Tests
         private static int AddRegion(SiteClient site, int parent, string name)
         {
             site.Get("Admin/Area/Area_Operation.aspx?FID=" + parent);
-            site.Submit(Fields(P + "txtCName", name, P + "txtECName", "E" + name.Length, "sltParentID", parent.ToString(), P + "btnSubmit", "保存"));
+            site.Submit(SiteClient.Form(P + "txtCName", name, P + "txtECName", "E" + name.Length, "sltParentID", parent.ToString(), P + "btnSubmit", "保存"));
             Assert.Contains("添加省份成功", site.Html);
             return new PelneLor.BLL.Provinces().GetListByColumn("Province_city", name)[0].ID;
         }
@@ -259,26 +244,26 @@ namespace PelneLor.Tests
         [Fact]
         public void RolesAreAddedGivenMembersAndDeleted()
         {
-            SiteClient site = Admin();
+            SiteClient site = SiteClient.Admin();
             string role = "角色" + DateTime.Now.Ticks;
             site.Get("Admin/Consumer/RoleManageadd.aspx");
-            site.Submit(Fields(P + "tbCategriesName", role, P + "tbDescription", "测试", P + "Button1", "保存"));
+            site.Submit(SiteClient.Form(P + "tbCategriesName", role, P + "tbDescription", "测试", P + "Button1", "保存"));
             Assert.EndsWith("/Admin/Consumer/RoleManage.aspx", site.Url.AbsolutePath);
             Assert.Single(new PelneLor.BLL.Role().GetListByColumn("RoleName", role));
             site.Get("Admin/Consumer/RoleManageadd.aspx");
-            site.Submit(Fields(P + "tbCategriesName", role, P + "Button1", "保存"));
+            site.Submit(SiteClient.Form(P + "tbCategriesName", role, P + "Button1", "保存"));
             Assert.Contains("也有此角色名", site.Html);
 
             int roleId = new PelneLor.BLL.Role().GetListByColumn("RoleName", role)[0].RoleID;
             int admin = CreateAdministrator("rm" + DateTime.Now.Ticks, "");
             site.Get("Admin/Consumer/RoleMember.aspx?Pro_ID=" + roleId);
-            site.Submit(Fields(P + "lbOption", admin.ToString(), P + "Button3", "加入角色"));
+            site.Submit(SiteClient.Form(P + "lbOption", admin.ToString(), P + "Button3", "加入角色"));
             Assert.Matches("lbOption2\"[^>]*>\\s*<option value=\"" + admin + "\"", site.Html);
             Assert.Equal("," + roleId, Administrator(admin).Admin_Role);
-            site.Submit(Fields(P + "lbOption2", admin.ToString(), P + "Button4", "移出角色"));
+            site.Submit(SiteClient.Form(P + "lbOption2", admin.ToString(), P + "Button4", "移出角色"));
             Assert.Equal("", Administrator(admin).Admin_Role);
 
-            site.Post("Admin/Consumer/RoleManage.aspx", Fields("Option", "del", "ID", roleId.ToString()));
+            site.Post("Admin/Consumer/RoleManage.aspx", SiteClient.Form("Option", "del", "ID", roleId.ToString()));
             Assert.Empty(new PelneLor.BLL.Role().GetListByColumn("RoleName", role));
         }
 
@@ -295,11 +280,11 @@ namespace PelneLor.Tests
             site.Get("Admin/Consumer/RoleManage.aspx");
             Assert.Contains("查看员", site.Html);
             Assert.DoesNotContain("javascript:DelRole(", site.Html);
-            site.Post("Admin/Consumer/RoleManage.aspx", Fields("Option", "del", "ID", viewRole.ToString()));
+            site.Post("Admin/Consumer/RoleManage.aspx", SiteClient.Form("Option", "del", "ID", viewRole.ToString()));
             Assert.NotEmpty(new PelneLor.BLL.Role().GetListByColumn("RoleID", viewRole));
 
             site.Get("Admin/WebsiteInstall/Website.aspx");
-            site.Submit(Fields(P + "Button1", "保存设置"));
+            site.Submit(SiteClient.Form(P + "Button1", "保存设置"));
             Assert.Contains("没有修改网站配置的权限", site.Html);
         }
 

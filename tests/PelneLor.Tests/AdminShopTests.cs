@@ -18,7 +18,7 @@ namespace PelneLor.Tests
         public void J39_AdminAddsFindsAndDeletesPaymentPlatformsAndBankAccounts()
         {
             string name = "pay" + DateTime.Now.Ticks;
-            SiteClient admin = Admin();
+            SiteClient admin = SiteClient.Admin();
             admin.Get("Admin/PayTerrace/TerraceManageADD.aspx");
             admin.PostBack(new Dictionary<string, string>
             {
@@ -53,7 +53,7 @@ namespace PelneLor.Tests
         [Fact]
         public void J40_AdminCreatesAShopForAMemberAuditsAndDeletesIt()
         {
-            SiteClient admin = Admin();
+            SiteClient admin = SiteClient.Admin();
             string name = "店" + DateTime.Now.Ticks;
             PelneLor.BLL.ShopCategory categories = new PelneLor.BLL.ShopCategory();
             categories.Create(new PelneLor.Model.ShopCategory { scName = "c" + name, IsUse = 1, AddDate = DateTime.Now, scPath = "0" });
@@ -94,7 +94,7 @@ namespace PelneLor.Tests
         public void J41_AdminAddsRenamesSwitchesOffAndDeletesAShopCategory()
         {
             string name = "cat" + DateTime.Now.Ticks;
-            SiteClient admin = Admin();
+            SiteClient admin = SiteClient.Admin();
             admin.Get("Admin/Shop/ShopCategoryOperation.aspx");
             admin.PostBack(new Dictionary<string, string> { { M + "txtName", name }, { M + "rblIsUse", "1" }, { M + "btnSubmit", "保存" } });
             Assert.Contains("添加成功", admin.Html);
@@ -118,7 +118,7 @@ namespace PelneLor.Tests
         public void J42_AdminAddsEditsAndDeletesShopTypesAndNamesAreUnique()
         {
             string name = "type" + DateTime.Now.Ticks;
-            SiteClient admin = Admin();
+            SiteClient admin = SiteClient.Admin();
             AddShopType(admin, name, "100");
             Assert.Contains("添加栏目成功", admin.Html);
             AddShopType(admin, name, "200");
@@ -139,7 +139,7 @@ namespace PelneLor.Tests
         [Fact]
         public void J43_AdminEditsAndDeletesAShopAnnouncement()
         {
-            SiteClient admin = Admin();
+            SiteClient admin = SiteClient.Admin();
             string name = "店" + DateTime.Now.Ticks;
             NewShop(admin, name, "a" + DateTime.Now.Ticks);
             int sid = new PelneLor.BLL.PelneLor_Shop().GetListByColumn("ShopName", name)[0].SID.Value;
@@ -157,7 +157,7 @@ namespace PelneLor.Tests
         [Fact]
         public void J44_AdminChangesAuditsAndDeletesASecondLevelDomainAndDomainsAreUnique()
         {
-            SiteClient admin = Admin();
+            SiteClient admin = SiteClient.Admin();
             string name = "店" + DateTime.Now.Ticks, taken = "t" + DateTime.Now.Ticks;
             NewShop(admin, "店" + taken, taken);
             NewShop(admin, name, "b" + DateTime.Now.Ticks);
@@ -182,7 +182,7 @@ namespace PelneLor.Tests
         public void J45_AdminAddsAThemeWithAPageTemplateAndAStyleSheetThatIsWrittenWhereShopsReadIt()
         {
             string dec = "t" + DateTime.Now.Ticks;
-            SiteClient admin = Admin();
+            SiteClient admin = SiteClient.Admin();
             AddTheme(admin, dec);
             Assert.Contains("创建成功", admin.Html);
             AddTheme(admin, dec);
@@ -220,20 +220,13 @@ namespace PelneLor.Tests
             PelneLor.BLL.PelneLor_ShopTemplates templates = new PelneLor.BLL.PelneLor_ShopTemplates();
             foreach (string t in new[] { "a", "b", "c" })
                 templates.Create(new PelneLor.Model.PelneLor_ShopTemplates { TID = tid, StPageID = t == "c" ? 2 : 1, STName = name + t, STContent = t, STState = t == "b" ? 0 : 1 });
-            SiteClient admin = Admin();
+            SiteClient admin = SiteClient.Admin();
             admin.Get("Admin/ShopThemes/Templates.aspx?TID=" + tid);
             admin.PostBack(new Dictionary<string, string> { { "__EVENTTARGET", Target(admin.Html, name + "b", "lbtUse") } });
             Assert.Contains("修改使用状态成功", admin.Html);
             Assert.Equal(0, templates.GetListByColumn("STName", name + "a")[0].STState);
             Assert.Equal(1, templates.GetListByColumn("STName", name + "b")[0].STState);
             Assert.Equal(1, templates.GetListByColumn("STName", name + "c")[0].STState);
-        }
-
-        private static SiteClient Admin()
-        {
-            SiteClient admin = new SiteClient();
-            admin.SignInAdmin("admin", "admin888");
-            return admin;
         }
 
         /// <summary>Ids of the rows' select boxes on a list page.</summary>

@@ -14,13 +14,6 @@ namespace PelneLor.Tests
         private const string Main = "ctl00$ContentPlaceHolderMain$";   // PagesMian.Master
         private const string Admin = "ctl00$ContentPlaceHolder1$";     // Admin.Master
 
-        private static SiteClient SignedIn()
-        {
-            SiteClient site = new SiteClient();
-            site.SignInAdmin("admin", "admin888");
-            return site;
-        }
-
         private static string Find(string html, string pattern)
         {
             return Regex.Match(html, pattern).Groups[1].Value;
@@ -32,21 +25,13 @@ namespace PelneLor.Tests
             return Find(Find(html, "(<input(?:[^>\"]|\"[^\"]*\")*id=\"" + id + "\"(?:[^>\"]|\"[^\"]*\")*>)"), "value=\"([^\"]*)\"");
         }
 
-        private static Dictionary<string, string> Fields(params string[] nameValue)
-        {
-            Dictionary<string, string> fields = new Dictionary<string, string>();
-            for (int i = 0; i < nameValue.Length; i += 2)
-                fields[nameValue[i]] = nameValue[i + 1];
-            return fields;
-        }
-
         [Fact]
         public void J46_AdminAddsASchemeAndAPageTemplateThenEditsAndPreviewsIt()
         {
-            SiteClient site = SignedIn();
+            SiteClient site = SiteClient.Admin();
             string name = "方案" + DateTime.Now.Ticks;
             site.Get("Admin/Templates/Mo_Add.aspx");
-            site.PostBack(Fields("ProgrammeName", name, "ProgrammeDes", "测试", "addBtn", "添加"));
+            site.PostBack(SiteClient.Form("ProgrammeName", name, "ProgrammeDes", "测试", "addBtn", "添加"));
             site.Get("Admin/Templates/Mo_Manage.aspx");
             string tp = Find(site.Html, @"<td>(\d+)</td>\s*<td>" + name + "</td>");
             Assert.NotEqual("", tp);
@@ -54,7 +39,7 @@ namespace PelneLor.Tests
             // a page template in the default scheme; the edit page reads the row back column by column
             string channel = (900 + DateTime.Now.Ticks % 90).ToString();
             site.Get("Admin/Templates/Mo_TemplateContent_Add.aspx");
-            site.PostBack(Fields("MO_Name", name, "TP_List", "1", "channel", channel, "type", "1",
+            site.PostBack(SiteClient.Form("MO_Name", name, "TP_List", "1", "channel", channel, "type", "1",
                 "templateContent", "<p>[$WebName$]</p>", "AddBtn", "添加"));
             Assert.Contains("成功", site.Html);
             site.Get("Admin/Templates/Mo_TemplateContent_Manage.aspx?TP_ID=1&Channel_ID=" + channel);
@@ -64,11 +49,11 @@ namespace PelneLor.Tests
             Assert.Equal(channel, Value(site.Html, "channelBak"));
             Assert.Contains("&lt;p&gt;[$WebName$]&lt;/p&gt;</textarea>", site.Html);
 
-            site.Post("Admin/Templates/Mo_ViewTemplateContent.aspx", Fields("ProgrammeContent", "<b>[$WebName$]</b>"));
+            site.Post("Admin/Templates/Mo_ViewTemplateContent.aspx", SiteClient.Form("ProgrammeContent", "<b>[$WebName$]</b>"));
             Assert.DoesNotContain("[$WebName$]", site.Html);
 
             site.Get("Admin/Templates/Mo_TemplateContent_Manage.aspx?TP_ID=1&Channel_ID=" + channel);
-            site.PostBack(Fields("__EVENTTARGET", Find(site.Html, "__doPostBack\\(&#39;([^&]*\\$delBtn)&#39;"), "__EVENTARGUMENT", ""));
+            site.PostBack(SiteClient.Form("__EVENTTARGET", Find(site.Html, "__doPostBack\\(&#39;([^&]*\\$delBtn)&#39;"), "__EVENTARGUMENT", ""));
             Assert.DoesNotContain(name, site.Html);
             site.Get("Admin/Templates/Mo_Manage.aspx?TPID=" + tp + "&delaction=del");
             Assert.DoesNotContain(name, site.Html);
@@ -77,11 +62,11 @@ namespace PelneLor.Tests
         [Fact]
         public void J46_EmptySchemeNameAddsNothing()
         {
-            SiteClient site = SignedIn();
+            SiteClient site = SiteClient.Admin();
             site.Get("Admin/Templates/Mo_Manage.aspx");
             int rows = Regex.Matches(site.Html, "Mo_ModiNameDes.aspx").Count;
             site.Get("Admin/Templates/Mo_Add.aspx");
-            site.PostBack(Fields("ProgrammeName", "", "ProgrammeDes", "空名称", "addBtn", "添加"));
+            site.PostBack(SiteClient.Form("ProgrammeName", "", "ProgrammeDes", "空名称", "addBtn", "添加"));
             site.Get("Admin/Templates/Mo_Manage.aspx");
             Assert.Equal(rows, Regex.Matches(site.Html, "Mo_ModiNameDes.aspx").Count);
         }
@@ -89,16 +74,16 @@ namespace PelneLor.Tests
         [Fact]
         public void J47_AdminAddsEditsAndDeletesADynamicPage()
         {
-            SiteClient site = SignedIn();
+            SiteClient site = SiteClient.Admin();
             string name = "dy" + DateTime.Now.Ticks;
             site.Get("Admin/Templates/MMemDynamic.aspx");
-            site.PostBack(Fields("DynamicPageName", name, "DynamicPageText", "说明", "TemplateContent", "<h1>x</h1>", "addBtn", "添加"));
+            site.PostBack(SiteClient.Form("DynamicPageName", name, "DynamicPageText", "说明", "TemplateContent", "<h1>x</h1>", "addBtn", "添加"));
             site.Get("Admin/Templates/Mo_Dynamic_Manage.aspx");
             string id = Find(site.Html, @"<td>(\d+)</td>\s*<td>" + name + "</td>");
             Assert.NotEqual("", id);
 
             site.Get("Admin/Templates/Mo_Dynamic_Modi.aspx?dyID=" + id);
-            site.PostBack(Fields("DynamicPageName", name + "b", "DynamicPageText", "说明", "TemplateContent", "<h1>y</h1>", "addBtn", "修改"));
+            site.PostBack(SiteClient.Form("DynamicPageName", name + "b", "DynamicPageText", "说明", "TemplateContent", "<h1>y</h1>", "addBtn", "修改"));
             Assert.Contains("修改成功", site.Html);
 
             site.Get("Admin/Templates/Mo_Dynamic_Manage.aspx?dyID=" + id + "&delaction=del");
@@ -108,17 +93,17 @@ namespace PelneLor.Tests
         [Fact]
         public void J48_AdminAddsEditsAndDeletesAStyleFileUnderSkins()
         {
-            SiteClient site = SignedIn();
+            SiteClient site = SiteClient.Admin();
             string file = "t" + DateTime.Now.Ticks;
             site.Get("Admin/Templates/MMemStyleAdd.aspx");
-            site.PostBack(Fields("cssName", file, "cssFileName", file, "TP_List", "1", "cssContent", "body{color:red}", "addBtn", "添加"));
+            site.PostBack(SiteClient.Form("cssName", file, "cssFileName", file, "TP_List", "1", "cssContent", "body{color:red}", "addBtn", "添加"));
             Assert.Contains("body{color:red}", site.Get("Skins/Skins1/" + file + ".css"));
 
             site.Get("Admin/Templates/Mo_Style_Manage.aspx");
             string id = Find(site.Html, @"<td>(\d+)</td>\s*<td>" + file + "</td>");
             site.Get("Admin/Templates/Mo_Style_Modi.aspx?Css_ID=" + id);
             Assert.Contains("body{color:red}</textarea>", site.Html);
-            site.PostBack(Fields("cssName", file, "cssFileName", file, "TP_List", "1", "cssContent", "body{color:blue}", "modiBtn", "修改"));
+            site.PostBack(SiteClient.Form("cssName", file, "cssFileName", file, "TP_List", "1", "cssContent", "body{color:blue}", "modiBtn", "修改"));
             Assert.Contains("body{color:blue}", site.Get("Skins/Skins1/" + file + ".css"));
 
             // deleting the row deletes the file that MMemStyleAdd wrote
@@ -131,20 +116,20 @@ namespace PelneLor.Tests
         [Fact]
         public void J49_AdminAddsALabelKindAndACustomLabelRefusingDuplicateNames()
         {
-            SiteClient site = SignedIn();
+            SiteClient site = SiteClient.Admin();
             string kind = "kind" + DateTime.Now.Ticks;
             site.Get("Admin/Templates/CusLabelKind_Add.aspx");
-            site.PostBack(Fields("CusLabelKindName", kind, "addBtn", "添加"));
-            site.PostBack(Fields("CusLabelKindName", kind, "addBtn", "添加"));
+            site.PostBack(SiteClient.Form("CusLabelKindName", kind, "addBtn", "添加"));
+            site.PostBack(SiteClient.Form("CusLabelKindName", kind, "addBtn", "添加"));
             Assert.Contains("标签类型名称已经存在", site.Html);
 
             string label = "L" + DateTime.Now.Ticks;
             site.Get("Admin/Templates/Mo_CustomLabel_Add.aspx");
             string kindId = Find(site.Html, "<option value=\"(\\d+)\">" + kind + "</option>");
-            site.PostBack(Fields("CusLabelName", label, "CusLabelKind", kindId, "TP_List", "1", "CusLabelDes", "d",
+            site.PostBack(SiteClient.Form("CusLabelName", label, "CusLabelKind", kindId, "TP_List", "1", "CusLabelDes", "d",
                 "CusLabelContent", "<i>[$WebName$]</i>", "addBtn", "添加"));
             Assert.Contains("用户自定义标签成功", site.Html);
-            site.PostBack(Fields("CusLabelName", label, "CusLabelKind", kindId, "TP_List", "1", "CusLabelDes", "d",
+            site.PostBack(SiteClient.Form("CusLabelName", label, "CusLabelKind", kindId, "TP_List", "1", "CusLabelDes", "d",
                 "CusLabelContent", "x", "addBtn", "添加"));
             Assert.Contains("名称已经存在", site.Html);
 
@@ -156,7 +141,7 @@ namespace PelneLor.Tests
 
             // the edit page's preview button hands the posted content to Mo_ViewModiCusLabel.aspx
             site.Get("Admin/Templates/Mo_ModiCusLabel.aspx?LabelID=" + id);
-            site.PostBack(Fields("CusLabelName", label, "CusLabelKind", kindId, "TP_List", "1", "CusLabelDes", "d",
+            site.PostBack(SiteClient.Form("CusLabelName", label, "CusLabelKind", kindId, "TP_List", "1", "CusLabelDes", "d",
                 "CusLabelContent", "<u>preview</u>", "viewBtn", "预览"));
             Assert.Contains("<u>preview</u>", site.Html);
 
@@ -167,21 +152,21 @@ namespace PelneLor.Tests
         [Fact]
         public void J50_AdminAddsAChannelWhosePagesShowTheTemplateInUse()
         {
-            SiteClient site = SignedIn();
+            SiteClient site = SiteClient.Admin();
             string folder = "ch" + DateTime.Now.Ticks;
             site.Get("Admin/Article/InforChannel/ChannelAnd.aspx");
-            site.PostBack(Fields(Main + "txtName", folder, Main + "txtFolder", folder, Main + "rblType", "0", Main + "submit", "提交"));
+            site.PostBack(SiteClient.Form(Main + "txtName", folder, Main + "txtFolder", folder, Main + "rblType", "0", Main + "submit", "提交"));
             Assert.Contains("添加频道成功", site.Html);
             site.Get("Admin/Article/InforChannel/ChannelAnd.aspx");
-            site.PostBack(Fields(Main + "txtName", "x", Main + "txtFolder", "Admin", Main + "rblType", "0", Main + "submit", "提交"));
+            site.PostBack(SiteClient.Form(Main + "txtName", "x", Main + "txtFolder", "Admin", Main + "rblType", "0", Main + "submit", "提交"));
             Assert.Contains("文件夹名称已经存在", site.Html);
 
             site.Get("Admin/Article/InforChannel/ChannelManage.aspx");
             string id = Find(site.Html, @"<td>(\d+)</td>\s*<td><a href=""/" + folder + "/");
             site.Get("Admin/Article/InforChannel/CTAdd.aspx");
-            site.PostBack(Fields(Admin + "ddlChannelName", id, Admin + "ddlType", "1", Admin + "txtContent", "<h1>" + folder + " [$WebName$]</h1>", Admin + "submit", "提交"));
+            site.PostBack(SiteClient.Form(Admin + "ddlChannelName", id, Admin + "ddlType", "1", Admin + "txtContent", "<h1>" + folder + " [$WebName$]</h1>", Admin + "submit", "提交"));
             site.Get("Admin/Article/InforChannel/ChannelTemplates.aspx?id=" + id);
-            site.PostBack(Fields("__EVENTTARGET", Find(site.Html, "__doPostBack\\(&#39;([^&]*\\$Operate)&#39;"), "__EVENTARGUMENT", ""));
+            site.PostBack(SiteClient.Form("__EVENTTARGET", Find(site.Html, "__doPostBack\\(&#39;([^&]*\\$Operate)&#39;"), "__EVENTARGUMENT", ""));
             Assert.Contains("设置成功", site.Html);
 
             site.Get(folder + "/Index.aspx");
@@ -189,7 +174,7 @@ namespace PelneLor.Tests
             Assert.DoesNotContain("[$WebName$]", site.Html);
 
             site.Get("Admin/Article/InforChannel/ChannelManage.aspx");
-            site.PostBack(Fields(Admin + "valuelist", id, Admin + "Button1", "批量删除"));
+            site.PostBack(SiteClient.Form(Admin + "valuelist", id, Admin + "Button1", "批量删除"));
             Assert.DoesNotContain(folder, site.Html);
             site.Get(folder + "/Index.aspx");
             Assert.DoesNotContain("<h1>" + folder, site.Html);
@@ -198,26 +183,26 @@ namespace PelneLor.Tests
         [Fact]
         public void J51_AdminAddsEditsMovesAndDeletesArticleCategories()
         {
-            SiteClient site = SignedIn();
+            SiteClient site = SiteClient.Admin();
             string name = "类" + DateTime.Now.Ticks;
             site.Get("Admin/Article/Channel_Class_Add.aspx?channelID=1");
-            site.PostBack(Fields(Main + "ParentID_List", "0", Main + "ClassName_Text", name, Main + "ClassDes_Text", "", Main + "ClassAddBtn", "添加"));
+            site.PostBack(SiteClient.Form(Main + "ParentID_List", "0", Main + "ClassName_Text", name, Main + "ClassDes_Text", "", Main + "ClassAddBtn", "添加"));
             Assert.Contains("添加类别成功", site.Html);
             site.Get("Admin/Article/Channel_Class_Add.aspx?channelID=1");
             string parent = Find(site.Html, "value=\"(\\d+)\">┝" + name + "<");
-            site.PostBack(Fields(Main + "ParentID_List", parent, Main + "ClassName_Text", name + "子", Main + "ClassDes_Text", "", Main + "ClassAddBtn", "添加"));
+            site.PostBack(SiteClient.Form(Main + "ParentID_List", parent, Main + "ClassName_Text", name + "子", Main + "ClassDes_Text", "", Main + "ClassAddBtn", "添加"));
             site.Get("Admin/Article/Channel_Class_Add.aspx?channelID=1");
             string child = Find(site.Html, "value=\"(\\d+)\">&amp;nbsp;┝" + name + "子<");
             Assert.NotEqual("", child);
 
             site.Get("Admin/Article/Channel_Class_Modify.aspx?Class_ID=" + child);
-            site.PostBack(Fields("Class_Name", name + "乙", "Class_Des", "说明", "modiBtn", "修改"));
+            site.PostBack(SiteClient.Form("Class_Name", name + "乙", "Class_Des", "说明", "modiBtn", "修改"));
             Assert.Contains("修改成功", site.Html);
 
             // a class cannot go into its own subtree; it can become a top class
             Assert.Contains("2", site.Get("Admin/Article/dragClassUpdate.ashx?Class_ID=" + parent + "&Parent_ID=" + child + "&Channel_ID=1"));
             site.Get("Admin/Article/Channel_Class_Change.aspx?Class_ID=" + child + "&channelID=1");
-            site.PostBack(Fields(Main + "ClassList", "0", Main + "changeBtn.x", "1", Main + "changeBtn.y", "1"));
+            site.PostBack(SiteClient.Form(Main + "ClassList", "0", Main + "changeBtn.x", "1", Main + "changeBtn.y", "1"));
             Assert.Contains("转换成功", site.Html);
             site.Get("Admin/Article/Channel_Class_Add.aspx?channelID=1");
             Assert.Contains("value=\"" + child + "\">┝" + name + "乙<", site.Html);
@@ -238,10 +223,10 @@ namespace PelneLor.Tests
             int id = articles.AddArticle("1", "1", title, "", "", "", "", "admin", "admin", "k", "0", "简介",
                 "2026-01-02", "2026-01-02", "0", "0", "<p>正文</p>", "0", "0", "0", "0", "", "");
 
-            SiteClient site = SignedIn();
+            SiteClient site = SiteClient.Admin();
             site.Get("Admin/Article/Article_Modify.aspx?articleId=" + id + "&channelID=1&Class_ID=1");
             Assert.Equal(title, Value(site.Html, "title_text"));
-            site.PostBack(Fields("channelId_droplist", "1", "classId_droplistVal", "1", "title_text", title + "改",
+            site.PostBack(SiteClient.Form("channelId_droplist", "1", "classId_droplistVal", "1", "title_text", title + "改",
                 "artDes_text", "新简介", "FCKeditor1", "<p>新正文</p>", "artKeyword_text", "k", "hits_text", "3",
                 "createDate_text", "2026-01-02", "modiDate_text", "2026-01-03", "stateNow_lable", "on", "modiArtBtn", "修改文章"));
             Assert.Contains("修改文章成功", site.Html);
@@ -262,9 +247,9 @@ namespace PelneLor.Tests
             int id = articles.AddArticle("1", "1", title, "", "", "", "", "admin", "admin", "k", "0", "简介",
                 "2026-01-02", "2026-01-02", "0", "0", "<p>正文</p>", "0", "0", "0", "0", "", "");
 
-            SiteClient site = SignedIn();
+            SiteClient site = SiteClient.Admin();
             site.Get("Admin/Article/Article_Modify.aspx?articleId=" + id);
-            site.PostBack(Fields("channelId_droplist", "1", "classId_droplistVal", "1", "title_text", title + "改",
+            site.PostBack(SiteClient.Form("channelId_droplist", "1", "classId_droplistVal", "1", "title_text", title + "改",
                 "artDes_text", "新简介", "FCKeditor1", "", "artKeyword_text", "k", "hits_text", "3",
                 "createDate_text", "2026-01-02", "modiDate_text", "2026-01-03", "modiArtBtn", "修改文章"));
             Assert.Contains("请输入文章内容", site.Html);
@@ -275,10 +260,10 @@ namespace PelneLor.Tests
         [Fact]
         public void J53_AdminAddsAndEditsAHealthSelfTest()
         {
-            SiteClient site = SignedIn();
+            SiteClient site = SiteClient.Admin();
             string title = "测" + DateTime.Now.Ticks;
             site.Get("Admin/Article/Health/HealthOperation.aspx");
-            site.PostBack(Fields("txtName", title, "txtContent", "说明", "txtNum", "2", "txtQ_1", "问一", "txtA_1", "答一",
+            site.PostBack(SiteClient.Form("txtName", title, "txtContent", "说明", "txtNum", "2", "txtQ_1", "问一", "txtA_1", "答一",
                 "txtQ_2", "问二", "txtA_2", "答二", "txtConclusion", "结论", "btnSubmit", "提交"));
             site.Get("Admin/Article/Health/Health.aspx");
             string hid = Find(site.Html, @"<td>(\d+)</td>\s*<td>" + title + "</td>");
@@ -286,7 +271,7 @@ namespace PelneLor.Tests
 
             site.Get("Admin/Article/Health/HealthOperation.aspx?HID=" + hid);
             Assert.Contains("问一&lt;|&gt;问二", site.Html);
-            site.PostBack(Fields("txtName", title, "txtContent", "说明", "txtNum", "1", "txtQ_1", "问三", "txtA_1", "答三",
+            site.PostBack(SiteClient.Form("txtName", title, "txtContent", "说明", "txtNum", "1", "txtQ_1", "问三", "txtA_1", "答三",
                 "txtConclusion", "结论", "btnSubmit", "提交"));
             PelneLor.Model.PelneLor_Health health = new PelneLor.BLL.PelneLor_Health().GetListByColumn("hid", int.Parse(hid))[0];
             Assert.Equal("问三", health.hQ);

@@ -60,13 +60,6 @@ namespace PelneLor.Tests
             this.data = data;
         }
 
-        private static Dictionary<string, string> Form(params string[] pairs)
-        {
-            Dictionary<string, string> form = new Dictionary<string, string>();
-            for (int i = 0; i < pairs.Length; i += 2) form[pairs[i]] = pairs[i + 1];
-            return form;
-        }
-
         /// <summary>A signed-in member with the given balance (fSurplusCapital).</summary>
         private static SiteClient Member(string prefix, decimal balance, out int id, out string name)
         {
@@ -94,25 +87,25 @@ namespace PelneLor.Tests
             // a visitor's bid button leads to the login page, at the name it links
             Assert.Contains("window.location.href='Login.aspx'", visitor.Get("ProductBid.aspx?ID=" + data.AuctionProID));
             Assert.Contains("<title>会员登录</title>", visitor.Get("Login.aspx"));
-            Assert.Equal("请登陆,再进行出价!", visitor.Post("ProductBid.aspx", Form("Option", "bid", "Count", "1", "Price", "120", "Deposit", "50", "ProId", data.AuctionProID.ToString())));
+            Assert.Equal("请登陆,再进行出价!", visitor.Post("ProductBid.aspx", SiteClient.Form("Option", "bid", "Count", "1", "Price", "120", "Deposit", "50", "ProId", data.AuctionProID.ToString())));
 
             int id; string name;
             SiteClient site = Member("bid", 80m, out id, out name);
             site.Get("ProductBid.aspx?ID=" + data.AuctionProID);
             Assert.Contains("onClick=\"javascript:Bid(Count.value,Price.value,Deposit.value,ProId.value)\"", site.Html);
             Assert.Contains("value=\"" + data.AuctionProID + "\"", site.Html);
-            Assert.Equal("您的余额不足以缴纳保证金！", site.Post("ProductBid.aspx", Form("Option", "bid", "Count", "1", "Price", "120", "Deposit", "90", "ProId", data.AuctionProID.ToString())));
-            Assert.Equal("保证金额不正确！", site.Post("ProductBid.aspx", Form("Option", "bid", "Count", "1", "Price", "120", "Deposit", "-1", "ProId", data.AuctionProID.ToString())));
-            Assert.Equal("出价成功。", site.Post("ProductBid.aspx", Form("Option", "bid", "Count", "2", "Price", "130", "Deposit", "50", "ProId", data.AuctionProID.ToString())));
+            Assert.Equal("您的余额不足以缴纳保证金！", site.Post("ProductBid.aspx", SiteClient.Form("Option", "bid", "Count", "1", "Price", "120", "Deposit", "90", "ProId", data.AuctionProID.ToString())));
+            Assert.Equal("保证金额不正确！", site.Post("ProductBid.aspx", SiteClient.Form("Option", "bid", "Count", "1", "Price", "120", "Deposit", "-1", "ProId", data.AuctionProID.ToString())));
+            Assert.Equal("出价成功。", site.Post("ProductBid.aspx", SiteClient.Form("Option", "bid", "Count", "2", "Price", "130", "Deposit", "50", "ProId", data.AuctionProID.ToString())));
             Assert.Equal(30m, Balance(id));
-            Assert.Equal("出价成功。", site.Post("ProductBid.aspx", Form("Option", "bid", "Count", "1", "Price", "140", "Deposit", "0", "ProId", data.AuctionProID.ToString())));
+            Assert.Equal("出价成功。", site.Post("ProductBid.aspx", SiteClient.Form("Option", "bid", "Count", "1", "Price", "140", "Deposit", "0", "ProId", data.AuctionProID.ToString())));
 
             site.Get("Membercenter/Dynamic/AuctionPriceManage.aspx");
             Assert.Contains(">Vase" + data.Tick + "</a>", site.Html);
             Assert.Contains("<td>130.00</td>", site.Html);
             Assert.Contains("<td>140.00</td>", site.Html);
             int bidId = new AuctionPrice().GetListByColumn("UserName", name, 1, 20, out int rows, out int pages)[0].ID;
-            Assert.Equal("1%成功删除1条信息！", site.Post("Membercenter/Dynamic/AuctionPriceManage.aspx", Form("Option", "del", "ID", bidId + ",")));
+            Assert.Equal("1%成功删除1条信息！", site.Post("Membercenter/Dynamic/AuctionPriceManage.aspx", SiteClient.Form("Option", "del", "ID", bidId + ",")));
             site.Get("Membercenter/Dynamic/AuctionPriceManage.aspx");
             Assert.DoesNotContain("<td>140.00</td>", site.Html);
             Assert.Contains("<td>130.00</td>", site.Html);
@@ -124,9 +117,9 @@ namespace PelneLor.Tests
             SiteClient visitor = new SiteClient();
             visitor.Get("TeamShopping.aspx");
             Assert.Contains("<h1>团购专区</h1>", visitor.Html);
-            string list = visitor.Post("TeamShopping.aspx", Form("Option", "ConMain", "OF", "P.Pro_ID", "CID", "0", "PI", "1"));
+            string list = visitor.Post("TeamShopping.aspx", SiteClient.Form("Option", "ConMain", "OF", "P.Pro_ID", "CID", "0", "PI", "1"));
             Assert.Contains("<a href=\"/groupBuy.aspx?ID=" + data.GroupProID + "\">Kettle" + data.Tick + "</a>", list);
-            Assert.Contains("/groupBuy.aspx?ID=" + data.GroupProID, visitor.Post("TeamShopping.aspx", Form("Option", "Comment")));
+            Assert.Contains("/groupBuy.aspx?ID=" + data.GroupProID, visitor.Post("TeamShopping.aspx", SiteClient.Form("Option", "Comment")));
 
             // the ended group-buy takes no sign-ups; the running one links its sign-up page
             Assert.Contains("alt=\"团购已结束\"", visitor.Get("groupBuy.aspx?ID=" + data.EndedProID));
@@ -138,10 +131,10 @@ namespace PelneLor.Tests
             Assert.Contains("数量满<span class=\"IPnum\">50</span>,价格为：<span class=\"IPPirce\">80元</span>", visitor.Html);
             Assert.Contains("已报名：0 人", visitor.Html);
             string url = "IPReg.aspx?act=addIPR&ID=" + data.GroupProID + "&Pur_ID=" + data.PurID;
-            Assert.Contains("alert('恭喜，报名成功！')", visitor.Post(url, Form("Name", "Visitor" + data.Tick, "Mobile", "13800000000", "Phone", "010-1", "txtIPContent", "two please")));
+            Assert.Contains("alert('恭喜，报名成功！')", visitor.Post(url, SiteClient.Form("Name", "Visitor" + data.Tick, "Mobile", "13800000000", "Phone", "010-1", "txtIPContent", "two please")));
             int id; string name;
             SiteClient member = Member("ip", 0m, out id, out name);
-            member.Post(url, Form("Name", name, "Mobile", "13900000000", "Phone", "", "txtIPContent", ""));
+            member.Post(url, SiteClient.Form("Name", name, "Mobile", "13900000000", "Phone", "", "txtIPContent", ""));
             Assert.Contains("已报名：2 人", member.Get("IPReg.aspx?ID=" + data.GroupProID + "&Pur_ID=" + data.PurID));
             List<PelneLor.Model.PelneLor_IPReg> regs = new PelneLor_IPReg().GetList("where Pro_ID=" + data.GroupProID, 1, 10, out int rows, out int pages);
             Assert.Equal(1, regs.Find(r => r.IPR_UserName == name).IPR_IsRegUser);
@@ -157,7 +150,7 @@ namespace PelneLor.Tests
             site.Get("GroupBuy/CreateGroup.aspx?proid=" + data.GroupProID + "&proname=Kettle" + data.Tick);
             Assert.Contains("<input type='hidden' id='proid' name='proid' value='" + data.GroupProID + "'/>", site.Html);
             Assert.Contains("action=\"/GroupBuy/execCreate.aspx?Type=Add\"", site.Html);
-            Dictionary<string, string> form = Form("proid", data.GroupProID.ToString(), "proname", "Kettle" + data.Tick, "activityename", "Group" + data.Tick,
+            Dictionary<string, string> form = SiteClient.Form("proid", data.GroupProID.ToString(), "proname", "Kettle" + data.Tick, "activityename", "Group" + data.Tick,
                 "activityarea", "Beijing", "activitytime", DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd"), "activitytime1", DateTime.Now.AddDays(30).ToString("yyyy-MM-dd"),
                 "activitynum", "20", "activityintro1", "Intro" + data.Tick, "activityintro2", "Text");
             // the deposit of the product's group-buy (37) is more than the balance
@@ -186,15 +179,15 @@ namespace PelneLor.Tests
             Assert.Contains("<td>Say0" + data.Tick + "</td>", site.Html);
             Assert.Contains("<td>Say1" + data.Tick + "</td>", site.Html);
             List<PelneLor.Model.PelneLor_ProposerList> rows = proposers.GetList("gbID='" + group.Id + "'");
-            Assert.Equal("审核成功", site.Post(page, Form("Option", "review", "ID", rows[0].id.ToString())));
-            Assert.StartsWith("数据成功删除.", site.Post(page, Form("Option", "del", "ID", rows[1].id.ToString())));
+            Assert.Equal("审核成功", site.Post(page, SiteClient.Form("Option", "review", "ID", rows[0].id.ToString())));
+            Assert.StartsWith("数据成功删除.", site.Post(page, SiteClient.Form("Option", "del", "ID", rows[1].id.ToString())));
             site.Get(page);
             Assert.Contains("审：审核成功", site.Html);
             Assert.DoesNotContain("Say1" + data.Tick, site.Html);
 
             site.Get("Membercenter/SendGroupNews.aspx?gid=" + group.Id);
             Assert.Contains("value=\"" + rows[0].propName + "\"", site.Html);
-            Assert.Contains("alert('发送信息成功.')", site.PostBack(Form("txtxxzt", "News" + data.Tick, "txtxxrl", "Meet at noon", "Button1", "发送")));
+            Assert.Contains("alert('发送信息成功.')", site.PostBack(SiteClient.Form("txtxxzt", "News" + data.Tick, "txtxxrl", "Meet at noon", "Button1", "发送")));
             Assert.Single(new Shortnews().GetListByColumns("NM_MemberID", ids[0], "NM_Headline", "News" + data.Tick));
         }
     }

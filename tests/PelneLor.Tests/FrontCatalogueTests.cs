@@ -70,14 +70,6 @@ namespace PelneLor.Tests
             this.data = data;
         }
 
-        private static Dictionary<string, string> Form(params string[] pairs)
-        {
-            Dictionary<string, string> form = new Dictionary<string, string>();
-            for (int i = 0; i < pairs.Length; i += 2)
-                form[pairs[i]] = pairs[i + 1];
-            return form;
-        }
-
         private string Name(int i)
         {
             return new[] { "Kettle", "Teapot", "Cup", "Mug" }[i] + data.Tick;
@@ -99,13 +91,13 @@ namespace PelneLor.Tests
             // The brand page lists the brand's products in its list and picture views (the page script posts ConMain).
             Assert.Contains("Brand" + data.Tick, site.Get("BrandList_" + data.BrandID + ".html"));
             foreach (string mode in new[] { "Gls", "Pic" })
-                Assert.Contains(Name(2), site.Post("BrandList_" + data.BrandID + ".html", Form("Option", "ConMain", "OF", "Pro_ID", "ID", data.BrandID.ToString(), "ShowMode", mode, "PI", "1")));
+                Assert.Contains(Name(2), site.Post("BrandList_" + data.BrandID + ".html", SiteClient.Form("Option", "ConMain", "OF", "Pro_ID", "ID", data.BrandID.ToString(), "ShowMode", mode, "PI", "1")));
             Assert.Contains(Name(0), site.Get("BDetail.aspx?brandID=" + data.BrandID));
             Assert.Contains(Name(0), site.Get("ChuXiao.aspx"));
-            Assert.Contains(Name(0), site.Post("special.aspx", Form("Option", "ConMain", "PI", "1")));
+            Assert.Contains(Name(0), site.Post("special.aspx", SiteClient.Form("Option", "ConMain", "PI", "1")));
 
             // Only the product a recharge card is sold as is a point-card product.
-            string cards = site.Post("PointCard.aspx", Form("Option", "ConMain", "OF", "O.OCW_CreateDate", "CID", data.ClassID.ToString(), "ShowMode", "Gls", "PI", "1"));
+            string cards = site.Post("PointCard.aspx", SiteClient.Form("Option", "ConMain", "OF", "O.OCW_CreateDate", "CID", data.ClassID.ToString(), "ShowMode", "Gls", "PI", "1"));
             Assert.Contains(Name(2), cards);
             Assert.DoesNotContain(Name(0), cards);
         }
@@ -119,8 +111,8 @@ namespace PelneLor.Tests
             try
             {
                 SiteClient site = new SiteClient();
-                Assert.Equal("订单状态：处理中；物流状态：备货中", site.Post("Default.aspx", Form("Option", "ConMain", "OrderId", id)));
-                Assert.Equal("没有找到此订单!", site.Post("Default.aspx", Form("Option", "ConMain", "OrderId", id + "x")));
+                Assert.Equal("订单状态：处理中；物流状态：备货中", site.Post("Default.aspx", SiteClient.Form("Option", "ConMain", "OrderId", id)));
+                Assert.Equal("没有找到此订单!", site.Post("Default.aspx", SiteClient.Form("Option", "ConMain", "OrderId", id + "x")));
             }
             finally
             {
@@ -137,7 +129,7 @@ namespace PelneLor.Tests
             Assert.DoesNotContain(Name(0), found);
             Assert.Contains("您没有找到信息", site.Get("search.aspx?ProKeyword=none" + data.Tick + "&ID=" + data.ParentClassID));
             // The page script's paging in the picture view, and a hot-search link.
-            Assert.Contains(Name(2), site.Post("search.aspx", Form("Option", "ConMain", "OF", "Pro_ID", "CID", "0", "ShowMode", "Pic", "snna", Name(2), "sttid", "0", "PI", "1")));
+            Assert.Contains(Name(2), site.Post("search.aspx", SiteClient.Form("Option", "ConMain", "OF", "Pro_ID", "CID", "0", "ShowMode", "Pic", "snna", Name(2), "sttid", "0", "PI", "1")));
             Assert.Contains(Name(2), site.Get("search_" + data.ParentClassID + "_30_11_" + Name(2) + ".html"));
 
             // The advanced form sends its fields to the search results: a category with its sub-categories, a brand
@@ -164,8 +156,8 @@ namespace PelneLor.Tests
             SiteClient site = new SiteClient();
             site.SignInMember("s" + data.Tick, "pw" + data.Tick);
             Assert.Contains("￥11.00", site.Get("search.aspx?ProKeyword=Teapot" + data.Tick + "&ID=0"));
-            Assert.Contains(Name(1), site.Post("search.aspx", Form("Option", "ConMain", "OF", "Pro_ID", "CID", "0", "ShowMode", "Pic", "snna", Name(1), "sttid", "0", "PI", "1")));
-            Assert.Contains(Name(1), site.Post("PropertyDemand.aspx", Form("Option", "PropertyConMain", "OF", "Pro_ID", "CID", data.ClassID.ToString(), "ShowMode", "Gls", "Condition", "1=1", "PI", "1")));
+            Assert.Contains(Name(1), site.Post("search.aspx", SiteClient.Form("Option", "ConMain", "OF", "Pro_ID", "CID", "0", "ShowMode", "Pic", "snna", Name(1), "sttid", "0", "PI", "1")));
+            Assert.Contains(Name(1), site.Post("PropertyDemand.aspx", SiteClient.Form("Option", "PropertyConMain", "OF", "Pro_ID", "CID", data.ClassID.ToString(), "ShowMode", "Gls", "Condition", "1=1", "PI", "1")));
         }
 
         [Fact]
@@ -180,14 +172,14 @@ namespace PelneLor.Tests
             Assert.Contains("Teapot" + data.Tick + " （T1" + data.Tick + "）", site.Get("ProAlbum.aspx?Id=" + id));
 
             // A review waits for the administrator's check before it is listed; one without title is refused.
-            Assert.Contains("评论成功", site.Post("ProductContent_" + id + ".html?act=coment", Form("Title", "Good" + data.Tick, "comtent", "Pours well", "tag", "tag" + data.Tick, "hiddenName", "1")));
-            Assert.Contains("标题不能为空", site.Post("ProductContent_" + id + ".html?act=coment", Form("Title", "", "comtent", "x", "tag", "", "hiddenName", "1")));
+            Assert.Contains("评论成功", site.Post("ProductContent_" + id + ".html?act=coment", SiteClient.Form("Title", "Good" + data.Tick, "comtent", "Pours well", "tag", "tag" + data.Tick, "hiddenName", "1")));
+            Assert.Contains("标题不能为空", site.Post("ProductContent_" + id + ".html?act=coment", SiteClient.Form("Title", "", "comtent", "x", "tag", "", "hiddenName", "1")));
             PelneLor.BLL.PelneLor_Comment comments = new PelneLor.BLL.PelneLor_Comment();
             PelneLor.Model.PelneLor_Comment review = comments.GetModel(2, id);
             Assert.Equal("Good" + data.Tick, review.Cmt_Title);
-            Assert.DoesNotContain("Good" + data.Tick, site.Post("ProductContent_" + id + ".html", Form("Option", "Commen", "PI", "1", "ProID", id.ToString())));
+            Assert.DoesNotContain("Good" + data.Tick, site.Post("ProductContent_" + id + ".html", SiteClient.Form("Option", "Commen", "PI", "1", "ProID", id.ToString())));
             comments.operateCom("yes", review.Cmt_ID.ToString());
-            Assert.Contains("Good" + data.Tick, site.Post("ProductContent_" + id + ".html", Form("Option", "Commen", "PI", "1", "ProID", id.ToString())));
+            Assert.Contains("Good" + data.Tick, site.Post("ProductContent_" + id + ".html", SiteClient.Form("Option", "Commen", "PI", "1", "ProID", id.ToString())));
             Assert.Contains("Good" + data.Tick, site.Get("comment.aspx?ID=" + id));
             Assert.Equal("1", site.Get("operateComment.aspx?act=stand&cmt_ID=" + review.Cmt_ID));
             Assert.Equal(1, comments.GetModel(2, id).Cmt_StandNum);
@@ -199,7 +191,7 @@ namespace PelneLor.Tests
             Assert.Contains(Name(0), compared);
             Assert.Contains(Name(1), compared);
 
-            Assert.Contains("提交成功", site.Post("outStock.aspx?act=add", Form("ID", id.ToString(), "proName", Name(1), "usrName", "Ann" + data.Tick, "telePhone", "1", "Mobile", "2", "QQ", "", "Email", "a@b.c", "MSN", "", "Content", "when?")));
+            Assert.Contains("提交成功", site.Post("outStock.aspx?act=add", SiteClient.Form("ID", id.ToString(), "proName", Name(1), "usrName", "Ann" + data.Tick, "telePhone", "1", "Mobile", "2", "QQ", "", "Email", "a@b.c", "MSN", "", "Content", "when?")));
             int rows, pages;
             PelneLor.Model.PelneLor_OutOfStock registered = new PelneLor.BLL.PelneLor_OutOfStock().GetList("", 1, 10, out rows, out pages).Find(o => o.OOS_Name == "Ann" + data.Tick);
             Assert.Equal(id + "|" + Name(1), registered.OOS_ClassAndName);

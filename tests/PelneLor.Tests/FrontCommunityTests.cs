@@ -18,13 +18,6 @@ namespace PelneLor.Tests
         /// <summary>Grows from run to run, so that what a run makes comes first in the lists by popularity.</summary>
         private static readonly int Top = (int)(DateTime.Now - new DateTime(2020, 1, 1)).TotalSeconds;
 
-        private static Dictionary<string, string> Form(params string[] pairs)
-        {
-            Dictionary<string, string> form = new Dictionary<string, string>();
-            for (int i = 0; i < pairs.Length; i += 2) form[pairs[i]] = pairs[i + 1];
-            return form;
-        }
-
         private static int NewCategory(string name)
         {
             Garrenix categories = new Garrenix();
@@ -132,7 +125,7 @@ namespace PelneLor.Tests
         private static void CreateCircle(SiteClient site, string name, int category, string joinaway)
         {
             site.Get("Circle/Circleadd1.aspx");
-            site.PostBackFiles(Form("TextBox1", name, "TextBox4", "kw" + name, "DropDownList3", category.ToString(), "DropDownList4", "1", "DropDownList5", "4",
+            site.PostBackFiles(SiteClient.Form("TextBox1", name, "TextBox4", "kw" + name, "DropDownList3", category.ToString(), "DropDownList4", "1", "DropDownList5", "4",
                 "kfdj", "0", "jrfs", joinaway, "TextBox5", "About " + name, "TextBox3", "Notice of " + name, "Button1", "创建圈子"),
                 new List<KeyValuePair<string, Tuple<string, string, byte[]>>> { new KeyValuePair<string, Tuple<string, string, byte[]>>("FileUpload1",
                     Tuple.Create("logo.png", "image/png", Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNk+M9QDwADhgGAWjR9awAAAABJRU5ErkJggg=="))) });
@@ -297,13 +290,6 @@ namespace PelneLor.Tests
             Tick = shops.Tick;
         }
 
-        private static Dictionary<string, string> Form(params string[] pairs)
-        {
-            Dictionary<string, string> form = new Dictionary<string, string>();
-            for (int i = 0; i < pairs.Length; i += 2) form[pairs[i]] = pairs[i + 1];
-            return form;
-        }
-
         /// <summary>The AjaxPro answer with its JSON escapes undone.</summary>
         private static string Json(string answer)
         {
@@ -320,7 +306,7 @@ namespace PelneLor.Tests
             Assert.Contains("javascript:ProCategroies(" + shops.Type[1] + ")\">Type1" + Tick, Json(site.Ajax("PelneLor.Web.shopall", "Categories", "{}")));
 
             // the shops of one type, a search by name and by owner
-            site.Post("shopall.aspx", Form("Option", "ConMain", "OF", "SID", "CID", shops.Type[1].ToString(), "PI", "1"));
+            site.Post("shopall.aspx", SiteClient.Form("Option", "ConMain", "OF", "SID", "CID", shops.Type[1].ToString(), "PI", "1"));
             Assert.Contains("Shop1" + Tick, site.Html);
             Assert.DoesNotContain("Shop0" + Tick, site.Html);
             string found = Json(site.Ajax("PelneLor.Web.shopall", "Search", "{\"shopName\":\"Shop0" + Tick + "\",\"userName\":\"\",\"areat1\":\"\",\"areat2\":\"\",\"areat3\":\"\"}"));
@@ -348,10 +334,10 @@ namespace PelneLor.Tests
             Assert.Contains("Kettle0" + Tick, site.Html);
             Assert.DoesNotContain("Kettle1" + Tick, site.Html);
 
-            site.Post("Storeshop/shoplist.aspx", Form("Option", "ConMain", "PI", "1"));
+            site.Post("Storeshop/shoplist.aspx", SiteClient.Form("Option", "ConMain", "PI", "1"));
             Assert.Contains("Teapot0" + Tick, site.Html);
             Assert.Contains("共有记录2条", site.Html);
-            site.Post("Storeshop/shoptj.aspx", Form("Option", "ConMain", "PI", "1"));
+            site.Post("Storeshop/shoptj.aspx", SiteClient.Form("Option", "ConMain", "PI", "1"));
             Assert.Contains("Kettle0" + Tick, site.Html);
             site.Get("Storeshop/shoppm.aspx");
             Assert.True(site.Html.IndexOf("Teapot0" + Tick) < site.Html.IndexOf("Kettle0" + Tick), "the best seller comes first");

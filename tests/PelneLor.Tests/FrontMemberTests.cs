@@ -24,19 +24,19 @@ namespace PelneLor.Tests
             site.Get("Reg.aspx");
             Assert.Contains("action=\"/userReg.aspx\"", site.Html);
             Assert.Contains("name=\"RegName\"", site.Html); // a field of Admin/XML/Region.xml
-            Assert.Equal("", site.Post("Reg.aspx", Form("Option", "Main", "UserName", name)));
+            Assert.Equal("", site.Post("Reg.aspx", SiteClient.Form("Option", "Main", "UserName", name)));
 
             site.Get("Admin/tools/checkcode.aspx");
-            Dictionary<string, string> form = Form("regusername", name, "regrepwd", "pw1", "question", "q", "insolution", "a",
+            Dictionary<string, string> form = SiteClient.Form("regusername", name, "regrepwd", "pw1", "question", "q", "insolution", "a",
                 "RegName", "Reg Test", "Email", name + "@example.com", "regmemgroup", "1", "Regverify", "WRONG");
             Assert.Contains("验证码不正确", site.Post("userReg.aspx", form));
-            Assert.Equal("", site.Post("Reg.aspx", Form("Option", "Main", "UserName", name)));
+            Assert.Equal("", site.Post("Reg.aspx", SiteClient.Form("Option", "Main", "UserName", name)));
 
             form["Regverify"] = site.Cookie("CheckCode");
             Assert.Contains("注册成功", site.Post("userReg.aspx", form));
-            Assert.Contains("已存在", site.Post("Reg.aspx", Form("Option", "Main", "UserName", name)));
-            Assert.Equal("True", site.Post("Ajaxtest.aspx", Form("checkValue", name + "@example.com")));
-            Assert.Equal("Suucced", site.Post("Membercenter/requestLogo.aspx", Form("Name", name, "passWrod", "pw1", "Option", "login")));
+            Assert.Contains("已存在", site.Post("Reg.aspx", SiteClient.Form("Option", "Main", "UserName", name)));
+            Assert.Equal("True", site.Post("Ajaxtest.aspx", SiteClient.Form("checkValue", name + "@example.com")));
+            Assert.Equal("Suucced", site.Post("Membercenter/requestLogo.aspx", SiteClient.Form("Name", name, "passWrod", "pw1", "Option", "login")));
         }
 
         [Fact]
@@ -44,12 +44,12 @@ namespace PelneLor.Tests
         {
             string name = "corp" + DateTime.Now.Ticks;
             SiteClient site = new SiteClient();
-            Dictionary<string, string> form = Form("userName", name, "rePwd", "pw1", "ques", "q", "uAnswer", "a", "uEmail", name + "@example.com");
+            Dictionary<string, string> form = SiteClient.Form("userName", name, "rePwd", "pw1", "ques", "q", "uAnswer", "a", "uEmail", name + "@example.com");
             Assert.Contains("创建成功", site.Post("Shop/simpleReg.aspx", form));
             Assert.Contains("已经存在", site.Post("Shop/simpleReg.aspx", form));
 
             // the quick registration signed the member in; the enterprise form adds the company to that member
-            Assert.Contains("会员注册成功", site.Post("Shop/shopReg.aspx", Form("UserType", "1", "enterpriseName", name + " Ltd",
+            Assert.Contains("会员注册成功", site.Post("Shop/shopReg.aspx", SiteClient.Form("UserType", "1", "enterpriseName", name + " Ltd",
                 "enterpriseType", "0", "license_key", "L1", "liAuthority", "AIC", "identification_card", "ID1", "tax_num", "T1",
                 "company_address", "No. 1 Road", "zip", "100000", "principal", "Boss", "phone_mobile", "010-1", "faxes", "010-2",
                 "eMail", name + "@example.com", "web_addr", "http://example.com", "hid_addr", "")));
@@ -84,15 +84,15 @@ namespace PelneLor.Tests
             SiteClient site = new SiteClient();
             site.Get(QuickRegistration(name, "pw1", "colour", "blue"));
             Assert.Contains("找回密码", site.Get("Membercenter/PwdFind.aspx"));
-            Assert.Equal("colour", site.Post("Membercenter/PwdFind.aspx", Form("Option", "UserName", "parameter1", name)));
+            Assert.Equal("colour", site.Post("Membercenter/PwdFind.aspx", SiteClient.Form("Option", "UserName", "parameter1", name)));
 
-            site.Post("Membercenter/PwdFind.aspx", Form("Option", "PW", "parameter1", name, "PW", "pw2"));
-            Assert.Equal("", site.Post("Membercenter/PwdFind.aspx", Form("Option", "Qu", "parameter1", name, "hd", "red")));
-            site.Post("Membercenter/PwdFind.aspx", Form("Option", "PW", "parameter1", name, "PW", "pw2"));
+            site.Post("Membercenter/PwdFind.aspx", SiteClient.Form("Option", "PW", "parameter1", name, "PW", "pw2"));
+            Assert.Equal("", site.Post("Membercenter/PwdFind.aspx", SiteClient.Form("Option", "Qu", "parameter1", name, "hd", "red")));
+            site.Post("Membercenter/PwdFind.aspx", SiteClient.Form("Option", "PW", "parameter1", name, "PW", "pw2"));
             Assert.NotEqual("Suucced", SignIn(name, "pw2"));
 
-            Assert.Equal("OK", site.Post("Membercenter/PwdFind.aspx", Form("Option", "Qu", "parameter1", name, "hd", "blue")));
-            site.Post("Membercenter/PwdFind.aspx", Form("Option", "PW", "parameter1", name, "PW", "pw2"));
+            Assert.Equal("OK", site.Post("Membercenter/PwdFind.aspx", SiteClient.Form("Option", "Qu", "parameter1", name, "hd", "blue")));
+            site.Post("Membercenter/PwdFind.aspx", SiteClient.Form("Option", "PW", "parameter1", name, "PW", "pw2"));
             Assert.Equal("Suucced", SignIn(name, "pw2"));
             Assert.NotEqual("Suucced", SignIn(name, "pw1"));
         }
@@ -112,13 +112,13 @@ namespace PelneLor.Tests
             Assert.Contains(cup, site.Html);
             Assert.Contains(pot, site.Html);
             Assert.Contains("value=\"3\" onBlur=\"UpdataShoppCart(this.value,'" + potId + "')\"",
-                site.Post("ShoppingCartFirst.aspx", Form("Option", "updates", "proID", potId.ToString(), "count", "3")));
-            Assert.Contains("111.00", site.Post("ShoppingCartFirst.aspx", Form("Option", "SubmitOrders"))); // 2 x 10.50 + 3 x 30
+                site.Post("ShoppingCartFirst.aspx", SiteClient.Form("Option", "updates", "proID", potId.ToString(), "count", "3")));
+            Assert.Contains("111.00", site.Post("ShoppingCartFirst.aspx", SiteClient.Form("Option", "SubmitOrders"))); // 2 x 10.50 + 3 x 30
 
             site.Get("Membercenter/submitOrder.aspx?MeId=0&MeTyId=0");
             string orderId = Regex.Match(site.Html, "name=\"OrderID\" id=\"OrderID\" type=\"hidden\" value=\"([^\"]+)\"").Groups[1].Value;
             string alipay = Regex.Match(site.Html, "value=\"(\\d+)\" onclick=\"changePM\\(this\\)\" /></li><li>支付宝").Groups[1].Value;
-            site.Post("Membercenter/getOrders.aspx", Form("OrderID", orderId, "ShopMemberID", "0", "ShopMemberTypeID", "0",
+            site.Post("Membercenter/getOrders.aspx", SiteClient.Form("OrderID", orderId, "ShopMemberID", "0", "ShopMemberTypeID", "0",
                 "userName", "Wang Wu", "Provinces", "1", "City", "4", "borough", "", "userAddr", "No. 8 Street", "userZip", "100000",
                 "userPhone", "010-12345678", "userMobile", "", "userFax", "", "userEmail", "ww@example.com",
                 "Payment", "2", "paymentMethod", alipay, "deilver", "1", "invType", "", "InvoiceContent", ""));
@@ -147,12 +147,12 @@ namespace PelneLor.Tests
             visitor.Get("ShoppingCartFirst.aspx?addItem=" + cupId);
             Assert.DoesNotContain(cup, other.Get("ShoppingCart.aspx"));
 
-            Assert.Contains("value=\"2\"", visitor.Post("ShoppingCartFirst.aspx", Form("Option", "updates", "proID", cupId, "count", "x")));
-            Assert.DoesNotContain(cup, visitor.Post("ShoppingCartFirst.aspx", Form("Option", "updates", "proID", cupId, "count", "0")));
+            Assert.Contains("value=\"2\"", visitor.Post("ShoppingCartFirst.aspx", SiteClient.Form("Option", "updates", "proID", cupId, "count", "x")));
+            Assert.DoesNotContain(cup, visitor.Post("ShoppingCartFirst.aspx", SiteClient.Form("Option", "updates", "proID", cupId, "count", "0")));
             Assert.DoesNotContain(cup, visitor.Get("ShoppingCart.aspx"));
             visitor.Get("ShoppingCartFirst.aspx?addItem=" + cupId);
-            Assert.DoesNotContain(cup, visitor.Post("ShoppingCartFirst.aspx", Form("Option", "del", "PI", cupId)));
-            Assert.Equal("", visitor.Post("ShoppingCartFirst.aspx", Form("Option", "SubmitOrders")));
+            Assert.DoesNotContain(cup, visitor.Post("ShoppingCartFirst.aspx", SiteClient.Form("Option", "del", "PI", cupId)));
+            Assert.Equal("", visitor.Post("ShoppingCartFirst.aspx", SiteClient.Form("Option", "SubmitOrders")));
 
             Assert.Equal("订单号为空", visitor.Get("Membercenter/PaymentPage.aspx"));
         }
@@ -169,8 +169,8 @@ namespace PelneLor.Tests
             {
                 SiteClient site = new SiteClient();
                 Assert.Contains("Option=ConMain&OrderId=", site.Get("orderSearch.aspx"));
-                Assert.Equal("订单状态：已确定；物流状态：备货中", site.Post("Default.aspx", Form("Option", "ConMain", "OrderId", orderId)));
-                Assert.Equal("没有找到此订单!", site.Post("Default.aspx", Form("Option", "ConMain", "OrderId", orderId + "X")));
+                Assert.Equal("订单状态：已确定；物流状态：备货中", site.Post("Default.aspx", SiteClient.Form("Option", "ConMain", "OrderId", orderId)));
+                Assert.Equal("没有找到此订单!", site.Post("Default.aspx", SiteClient.Form("Option", "ConMain", "OrderId", orderId + "X")));
             }
             finally
             {
@@ -182,14 +182,6 @@ namespace PelneLor.Tests
         #region helpers
         private const string LoginPage = "PelneLor.Web.Membercenter.CustomerLand";
 
-        private static Dictionary<string, string> Form(params string[] namesAndValues)
-        {
-            Dictionary<string, string> form = new Dictionary<string, string>();
-            for (int i = 0; i < namesAndValues.Length; i += 2)
-                form[namesAndValues[i]] = namesAndValues[i + 1];
-            return form;
-        }
-
         private static string QuickRegistration(string name, string password, string question, string answer)
         {
             return "checkUserName.aspx?Event=Reg&uUserName=" + name + "&uUserPwd=" + password + "&uQuestion=" + question
@@ -198,7 +190,7 @@ namespace PelneLor.Tests
 
         private static string SignIn(string name, string password)
         {
-            return new SiteClient().Post("Membercenter/requestLogo.aspx", Form("Name", name, "passWrod", password, "Option", "login"));
+            return new SiteClient().Post("Membercenter/requestLogo.aspx", SiteClient.Form("Name", name, "passWrod", password, "Option", "login"));
         }
 
         private static string Login(string name, string password)

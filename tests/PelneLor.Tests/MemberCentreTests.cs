@@ -11,13 +11,6 @@ namespace PelneLor.Tests
     /// </summary>
     public class MemberCentreTests
     {
-        private static Dictionary<string, string> Form(params string[] pairs)
-        {
-            Dictionary<string, string> form = new Dictionary<string, string>();
-            for (int i = 0; i < pairs.Length; i += 2) form[pairs[i]] = pairs[i + 1];
-            return form;
-        }
-
         private static SiteClient SignedIn(out string name, out int id)
         {
             name = "mc" + DateTime.Now.Ticks;
@@ -54,15 +47,15 @@ namespace PelneLor.Tests
             Assert.Contains("href=\"Dynamic/myOrderList.aspx\" target=\"memberMain\"", site.Html);
 
             // a field left empty keeps what is stored
-            site.Post("Membercenter/MemberInfoModfy.aspx?type=memlinkinfo", Form("ctruename", "张三", "cmobilephone", "13800000000"));
-            site.Post("Membercenter/MemberInfoModfy.aspx?type=memlinkinfo", Form("ctruename", "", "caddrinfo", "人民路1号"));
+            site.Post("Membercenter/MemberInfoModfy.aspx?type=memlinkinfo", SiteClient.Form("ctruename", "张三", "cmobilephone", "13800000000"));
+            site.Post("Membercenter/MemberInfoModfy.aspx?type=memlinkinfo", SiteClient.Form("ctruename", "", "caddrinfo", "人民路1号"));
             site.Get("Membercenter/showMemberInfo.aspx");
             Assert.Contains("真实姓名：</td><td>张三", site.Html);
             Assert.Contains("<td>人民路1号</td>", site.Html);
 
             Assert.Contains("旧密码不正确", site.Ajax("PelneLor.Web.Membercenter.PassModify", "ModPass", "{\"old\":\"wrong\",\"News\":\"pw2\"}"));
             Assert.Contains("修改成功", site.Ajax("PelneLor.Web.Membercenter.PassModify", "ModPass", "{\"old\":\"pw1\",\"News\":\"pw2\"}"));
-            Assert.Equal("Suucced", new SiteClient().Post("Membercenter/requestLogo.aspx", Form("Name", name, "passWrod", "pw2", "Option", "login")));
+            Assert.Equal("Suucced", new SiteClient().Post("Membercenter/requestLogo.aspx", SiteClient.Form("Name", name, "passWrod", "pw2", "Option", "login")));
 
             site.Get("Membercenter/Error.aspx?Key=" + Uri.EscapeDataString("资料不存在"));
             Assert.Contains("资料不存在", site.Html);
@@ -73,7 +66,7 @@ namespace PelneLor.Tests
         {
             string name; int id;
             SiteClient site = SignedIn(out name, out id);
-            site.Post("Membercenter/MemberModfy.aspx", Form("cTrueName", "李四", "cTitle", "先生"));
+            site.Post("Membercenter/MemberModfy.aspx", SiteClient.Form("cTrueName", "李四", "cTitle", "先生"));
             Assert.Contains("个人信息修改成功", site.Html);
             PelneLor.Model.MemberInfo saved = new PelneLor.BLL.MemberInfo().GetListByColumn("UID", id)[0];
             Assert.Equal("李四", saved.cTrueName);
@@ -95,7 +88,7 @@ namespace PelneLor.Tests
             Assert.Contains("测试商品" + first, site.Html);
 
             site.Get("Membercenter/Dynamic/myOrderPay1.aspx?OrderID=" + first);
-            site.PostBack(Form("TextBox4", "30", "saveInfo", "支付"));
+            site.PostBack(SiteClient.Form("TextBox4", "30", "saveInfo", "支付"));
             Assert.Contains("预付款支付成功", site.Html);
             PelneLor.BLL.Orders orders = new PelneLor.BLL.Orders();
             Assert.Equal(2, orders.GetId(first).PaymentStatus);
@@ -105,7 +98,7 @@ namespace PelneLor.Tests
 
             // more than the balance is refused and the order stays unpaid
             site.Get("Membercenter/Dynamic/myOrderPay1.aspx?OrderID=" + second);
-            site.PostBack(Form("TextBox4", "45", "saveInfo", "支付"));
+            site.PostBack(SiteClient.Form("TextBox4", "45", "saveInfo", "支付"));
             Assert.Contains("用户余额不足", site.Html);
             Assert.Equal(0, orders.GetId(second).PaymentStatus);
         }
@@ -117,7 +110,7 @@ namespace PelneLor.Tests
             SiteClient site = SignedIn(out name, out id);
             string order = NewOrder(id, name, 12m);
             site.Get("Membercenter/Dynamic/myOrderLeave.aspx?OrderID=" + order);
-            site.PostBack(Form("TextBox1", "请尽快发货", "Button1", "提交留言"));
+            site.PostBack(SiteClient.Form("TextBox1", "请尽快发货", "Button1", "提交留言"));
             Assert.Contains("反馈成功", site.Html);
             site.Get("Membercenter/Dynamic/orderLeave.2.aspx?OrderID=" + order);
             Assert.Contains("请尽快发货", site.Html);
@@ -146,11 +139,11 @@ namespace PelneLor.Tests
                 OCW_ExpirationDate = DateTime.Now.AddYears(1), OCW_CreateDate = DateTime.Now, OCW_WhetherRelease = 0
             });
 
-            site.Post("Membercenter/Add-on-chongzhiChengGong.aspx", Form("cardNum", card, "cardPwd", "wrong"));
+            site.Post("Membercenter/Add-on-chongzhiChengGong.aspx", SiteClient.Form("cardNum", card, "cardPwd", "wrong"));
             Assert.Contains("卡号或者密码不正确", site.Html);
-            site.Post("Membercenter/Add-on-chongzhiChengGong.aspx", Form("cardNum", card, "cardPwd", "8H2k"));
+            site.Post("Membercenter/Add-on-chongzhiChengGong.aspx", SiteClient.Form("cardNum", card, "cardPwd", "8H2k"));
             Assert.Contains(name + "成功充值50", site.Html);
-            site.Post("Membercenter/Add-on-chongzhiChengGong.aspx", Form("cardNum", card, "cardPwd", "8H2k"));
+            site.Post("Membercenter/Add-on-chongzhiChengGong.aspx", SiteClient.Form("cardNum", card, "cardPwd", "8H2k"));
             Assert.Contains("此卡以使用", site.Html);
 
             site.Get("Membercenter/rechargeable.aspx");
@@ -192,10 +185,10 @@ namespace PelneLor.Tests
         {
             string name; int id;
             SiteClient site = SignedIn(out name, out id);
-            site.Post("Membercenter/LinkmanAdd.aspx", Form("linkman", "王五", "addr", "解放路2号", "phone", "010-1234567", "email", "w@example.com", "state", "1", "cit", "4", "county", "", "zip", "100000"));
-            site.Post("Membercenter/LinkmanAdd.aspx", Form("linkman", "赵六", "addr", "中山路8号", "phone", "021-7654321", "email", "z@example.com"));
+            site.Post("Membercenter/LinkmanAdd.aspx", SiteClient.Form("linkman", "王五", "addr", "解放路2号", "phone", "010-1234567", "email", "w@example.com", "state", "1", "cit", "4", "county", "", "zip", "100000"));
+            site.Post("Membercenter/LinkmanAdd.aspx", SiteClient.Form("linkman", "赵六", "addr", "中山路8号", "phone", "021-7654321", "email", "z@example.com"));
             Assert.EndsWith("/Membercenter/DefaultLinkman.aspx", site.Url.AbsolutePath);
-            site.Post("Membercenter/LinkmanAdd.aspx", Form("linkman", "", "addr", "无名路", "phone", "1", "email", "n@example.com"));
+            site.Post("Membercenter/LinkmanAdd.aspx", SiteClient.Form("linkman", "", "addr", "无名路", "phone", "1", "email", "n@example.com"));
             Assert.Contains("请填写收货人", site.Html);
 
             int records, pages;
@@ -206,7 +199,7 @@ namespace PelneLor.Tests
             site.Get("Membercenter/linkmanUpdate.aspx?LinkmanID=" + wang);
             Assert.Contains("value=\"解放路2号\"", site.Html);
             Assert.Contains("<option value=4 selected='selected'>", site.Html);
-            site.Post("Membercenter/linkmanalter.aspx?LinkmanID=" + wang, Form("linkman", "王五", "addr", "解放路3号", "phone", "010-1234567", "email", "w@example.com", "state", "1", "City", "5"));
+            site.Post("Membercenter/linkmanalter.aspx?LinkmanID=" + wang, SiteClient.Form("linkman", "王五", "addr", "解放路3号", "phone", "010-1234567", "email", "w@example.com", "state", "1", "City", "5"));
             site.Get("Membercenter/linkmanDel.aspx?LinkmanID=" + zhao);
 
             Assert.Contains("<td>解放路3号</td>", site.Html);

@@ -12,13 +12,6 @@ namespace PelneLor.Tests
     /// </summary>
     public class ShopOwnerTests
     {
-        private static Dictionary<string, string> Form(params string[] pairs)
-        {
-            Dictionary<string, string> form = new Dictionary<string, string>();
-            for (int i = 0; i < pairs.Length; i += 2) form[pairs[i]] = pairs[i + 1];
-            return form;
-        }
-
         private static SiteClient Member(string name, out int id)
         {
             SiteClient site = new SiteClient();
@@ -31,7 +24,7 @@ namespace PelneLor.Tests
         private static string ApplyForShop(SiteClient site, string shopName)
         {
             site.Get("Membercenter/Shop/AddShop.aspx");
-            return site.Submit(Form("TextBox1", shopName, "RadioButtonList1", "1,365", "DropDownList2", "2", "tbAddress", "海淀区",
+            return site.Submit(SiteClient.Form("TextBox1", shopName, "RadioButtonList1", "1,365", "DropDownList2", "2", "tbAddress", "海淀区",
                 "ClassID", "5", "TextBox4", "1", "TextBox3", "小店简介", "Button1", "申请"));
         }
 
@@ -73,7 +66,7 @@ namespace PelneLor.Tests
         private static string Record(SiteClient site, string page, string orderId, params string[] more)
         {
             site.Get("Membercenter/Dynamic/" + page + ".aspx?OrderID=" + orderId);
-            Dictionary<string, string> form = Form("getMoneyDate", "2030-01-01", "saveInfo", "保存");
+            Dictionary<string, string> form = SiteClient.Form("getMoneyDate", "2030-01-01", "saveInfo", "保存");
             for (int i = 0; i < more.Length; i += 2) form[more[i]] = more[i + 1];
             return site.Submit(form);
         }
@@ -108,7 +101,7 @@ namespace PelneLor.Tests
 
             // an expired shop opens again from the chosen date for the rent of its rank
             Assert.Contains("以过期", site.Get("Membercenter/Shop/OpenShop.aspx"));
-            site.Submit(Form("dpStart", "2030-01-01", "rblShopType", "1", "btnSubmit", "开通"));
+            site.Submit(SiteClient.Form("dpStart", "2030-01-01", "rblShopType", "1", "btnSubmit", "开通"));
             Assert.Contains("申请成功", site.Html);
             shop = shops.GetListByColumn("UID", id)[0];
             Assert.Equal(new DateTime(2031, 1, 1), shop.EndDate);
@@ -117,14 +110,14 @@ namespace PelneLor.Tests
             // renewing the running shop needs another year's rent, which the balance no longer holds
             shops.Amend(id, "StartDate", DateTime.Today.AddDays(-1), 0);
             Assert.Contains("未过期", site.Get("Membercenter/Shop/OpenShop.aspx"));
-            site.Submit(Form("btnSubmit", "续 费"));
+            site.Submit(SiteClient.Form("btnSubmit", "续 费"));
             Assert.Contains("你的帐户余额不足", site.Html);
             Assert.Equal(new DateTime(2031, 1, 1), shops.GetListByColumn("UID", id)[0].EndDate);
 
             // the owner edits the shop: the name stays, the description changes
             Assert.Contains("修改我的店铺", site.Get("Membercenter/Shop/AddShop.aspx?ID=1"));
             Assert.Contains("海淀区", site.Html);
-            site.Submit(Form("TextBox3", "新的简介", "Button1", "修改"));
+            site.Submit(SiteClient.Form("TextBox3", "新的简介", "Button1", "修改"));
             Assert.Contains("店铺信息已经更新", site.Html);
             shop = shops.GetListByColumn("UID", id)[0];
             Assert.Equal("新的简介", shop.Discription);
@@ -143,7 +136,7 @@ namespace PelneLor.Tests
             SiteClient site = Owner(out id, out shop);
             string name = "货" + DateTime.Now.Ticks;
             site.Get("Membercenter/Dynamic/Product.aspx");
-            site.Submit(Form("txtPro_CID", NewCategory(name + "类").ToString(), "txtPro_Name", name, "txtPro_ShopPrice", "25", "txtPro_Stock", "8", "txtPro_AutoUp", "2030-01-01",
+            site.Submit(SiteClient.Form("txtPro_CID", NewCategory(name + "类").ToString(), "txtPro_Name", name, "txtPro_ShopPrice", "25", "txtPro_Stock", "8", "txtPro_AutoUp", "2030-01-01",
                 "txtPro_AutoDown", "2030-12-31", "btnAdd", "添 加"));
             Assert.Contains("添加商品信息成功", site.Html);
             PelneLor.Model.Product product = Assert.Single(new PelneLor.BLL.Product().getcolumn("Pro_PutoutID", id));
@@ -153,7 +146,7 @@ namespace PelneLor.Tests
             // the shop's list shows the owner's products only; a copy is a second product of the owner
             Assert.Contains(name, site.Get("Membercenter/Shop/ProductList.aspx"));
             Assert.DoesNotContain("TestGoods", site.Html);
-            site.PostBack(Form("Productlists$ctl01$ImageButton1.x", "1", "Productlists$ctl01$ImageButton1.y", "1"));
+            site.PostBack(SiteClient.Form("Productlists$ctl01$ImageButton1.x", "1", "Productlists$ctl01$ImageButton1.y", "1"));
             List<PelneLor.Model.Product> products = new PelneLor.BLL.Product().getcolumn("Pro_PutoutID", id);
             Assert.Equal(2, products.Count);
             Assert.Contains(name, site.Get("Membercenter/Dynamic/ProductList.aspx"));
@@ -164,7 +157,7 @@ namespace PelneLor.Tests
             Assert.Contains("你没有添加拍卖项的权限", site.Get("Membercenter/Dynamic/PaypalProduct.aspx"));
             site.SignInAdmin("admin", "admin888");
             site.Get("Membercenter/Dynamic/PaypalProduct.aspx");
-            site.Submit(Form("txtpmc", auction, "SelectProduct1Code", products[0].Pro_ID.ToString(), "SelectProduct1Name", name,
+            site.Submit(SiteClient.Form("txtpmc", auction, "SelectProduct1Code", products[0].Pro_ID.ToString(), "SelectProduct1Name", name,
                 "dpStart", "2030-01-01", "dpEnd", "2030-02-01", "txtqpj", "10", "txtjjfd", "1", "Button1", "保存"));
             Assert.Contains("拍卖商品添加成功", site.Html);
             PelneLor.Model.Pro_Auction added = new PelneLor.BLL.Pro_Auction().GetAll().Find(a => a.Auc_ActName == auction);
@@ -173,10 +166,10 @@ namespace PelneLor.Tests
 
             // the owner edits one, deletes one from the published list and the other through BetchDel
             site.Get("Membercenter/Dynamic/Product.aspx?ID=" + products[1].Pro_ID);
-            site.Submit(Form("txtPro_Name", name + "改", "btnAdd", "修改"));
+            site.Submit(SiteClient.Form("txtPro_Name", name + "改", "btnAdd", "修改"));
             Assert.Contains("修改商品信息成功", site.Html);
             Assert.Equal(name + "改", new PelneLor.BLL.Product().GetIdModel(products[1].Pro_ID).Pro_Name);
-            Assert.StartsWith("1%", site.Post("Membercenter/Dynamic/ProductList.aspx", Form("Option", "del", "ID", products[1].Pro_ID + ",")));
+            Assert.StartsWith("1%", site.Post("Membercenter/Dynamic/ProductList.aspx", SiteClient.Form("Option", "del", "ID", products[1].Pro_ID + ",")));
             site.Get("Membercenter/Shop/ProductList.aspx");
             site.Ajax("PelneLor.Web.Membercenter.Shop.ProductList", "BetchDel", "{\"id\":\"" + products[0].Pro_ID + ",\"}");
             Assert.Empty(new PelneLor.BLL.Product().getcolumn("Pro_PutoutID", id));
@@ -233,13 +226,13 @@ namespace PelneLor.Tests
 
             // the order goes to another member, who pays the fee; an unknown member is refused
             site.Get("Membercenter/Dynamic/OrderTransfer.aspx?OrderID=" + orderId);
-            Assert.Contains("找不到指定的用户名", site.Submit(Form("TextBox1", "nobody" + DateTime.Now.Ticks, "TextBox2", "5", "okBtn", "过户")));
+            Assert.Contains("找不到指定的用户名", site.Submit(SiteClient.Form("TextBox1", "nobody" + DateTime.Now.Ticks, "TextBox2", "5", "okBtn", "过户")));
             site.Get("Membercenter/Dynamic/OrderTransfer.aspx?OrderID=" + orderId);
-            Assert.Contains("订单过户成功", site.Submit(Form("TextBox1", receiverName, "TextBox2", "5", "RadioButtonList1", "1", "okBtn", "过户")));
+            Assert.Contains("订单过户成功", site.Submit(SiteClient.Form("TextBox1", receiverName, "TextBox2", "5", "RadioButtonList1", "1", "okBtn", "过户")));
             Assert.Equal(receiver.ToString(), orders.GetId(orderId).UserId);
             Assert.Equal(5m, new PelneLor.BLL.MemberInfo().GetListByColumn("UID", receiver)[0].fSurplusCapital);
 
-            Assert.StartsWith("1%", site.Post("Membercenter/Dynamic/OrderList.aspx", Form("Option", "del", "ID", orderId + ",")));
+            Assert.StartsWith("1%", site.Post("Membercenter/Dynamic/OrderList.aspx", SiteClient.Form("Option", "del", "ID", orderId + ",")));
             Assert.Null(orders.GetId(orderId));
         }
 
@@ -271,7 +264,7 @@ namespace PelneLor.Tests
             Assert.Contains("dplxgls.aspx?WZ_ID=" + first, site.Html);
 
             Assert.Contains(t + "a的内容", site.Get("Shop/dplxgls.aspx?WZ_ID=" + first));
-            site.Submit(Form("TextBox1", "谢谢光临", "Button1", "回复"));
+            site.Submit(SiteClient.Form("TextBox1", "谢谢光临", "Button1", "回复"));
             Assert.EndsWith("/Shop/dplxgl.aspx", site.Url.AbsolutePath);
             PelneLor.Model.PelneLor_LeaveWord answered = new PelneLor.BLL.PelneLor_LeaveWord().GetModel(first);
             Assert.Equal("谢谢光临", answered.LW_RevertContent);
@@ -322,7 +315,7 @@ namespace PelneLor.Tests
             Assert.Contains("Region.html", site.Get("TestTag.aspx"));
             Assert.Contains("<html", site.Get("Region.html"));
             site.Get("ZKTest.aspx");
-            Assert.Contains("<div>店铺", site.Submit(Form("txtCode", "店铺[$WebSkins$]", "btnSubmit", "解析")));
+            Assert.Contains("<div>店铺", site.Submit(SiteClient.Form("txtCode", "店铺[$WebSkins$]", "btnSubmit", "解析")));
             Assert.Contains("Skins/Skins9", site.Html);
             Assert.Contains("form1", site.Get("Admin/Product/ProExcelTest.aspx"));
             Assert.Contains("TextBox1", site.Get("configuration/system/Coomon.aspx"));

@@ -72,6 +72,23 @@ namespace PelneLor.Tests
             });
         }
 
+        /// <summary>A client signed in as the seeded administrator (admin / admin888).</summary>
+        public static SiteClient Admin()
+        {
+            SiteClient site = new SiteClient();
+            site.SignInAdmin("admin", "admin888");
+            return site;
+        }
+
+        /// <summary>Form fields from name, value pairs.</summary>
+        public static Dictionary<string, string> Form(params string[] pairs)
+        {
+            Dictionary<string, string> form = new Dictionary<string, string>();
+            for (int i = 0; i < pairs.Length; i += 2)
+                form[pairs[i]] = pairs[i + 1];
+            return form;
+        }
+
         /// <summary>Posts the given fields to a page, as a form or a page script does.</summary>
         public string Post(string path, IDictionary<string, string> fields)
         {
