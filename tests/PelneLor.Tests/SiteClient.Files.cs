@@ -41,60 +41,19 @@ namespace PelneLor.Tests
                 write("\r\n");
             }
             write("--" + boundary + "--\r\n");
-            return SendBody(Url, body.ToArray(), "multipart/form-data; boundary=" + boundary);
+            return Send(Url, body.ToArray(), "multipart/form-data; boundary=" + boundary);
         }
 
         /// <summary>The body of a response that is a file (an export): its bytes.</summary>
         public byte[] PostBackForBytes(IDictionary<string, string> fields)
         {
-            StringBuilder form = new StringBuilder();
-            foreach (Match input in Regex.Matches(Html, "<input[^>]*type=\"hidden\"[^>]*>"))
-            {
-                string name = Regex.Match(input.Value, "name=\"([^\"]*)\"").Groups[1].Value;
-                if (!fields.ContainsKey(name))
-                    form.Append(Uri.EscapeDataString(name)).Append('=').Append(Uri.EscapeDataString(WebUtility.HtmlDecode(Regex.Match(input.Value, "value=\"([^\"]*)\"").Groups[1].Value))).Append('&');
-            }
-            foreach (KeyValuePair<string, string> field in fields)
-                form.Append(Uri.EscapeDataString(field.Key)).Append('=').Append(Uri.EscapeDataString(field.Value)).Append('&');
-            HttpWebRequest request = Request(Url, Encoding.UTF8.GetBytes(form.ToString()), "application/x-www-form-urlencoded");
+            HttpWebRequest request = Request(Url, Encoding.UTF8.GetBytes(PostBackBody(fields)), "application/x-www-form-urlencoded");
             using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
             using (MemoryStream data = new MemoryStream())
             {
                 response.GetResponseStream().CopyTo(data);
                 return data.ToArray();
             }
-        }
-
-        private HttpWebRequest Request(Uri url, byte[] body, string contentType)
-        {
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
-            request.CookieContainer = cookies;
-            request.Method = "POST";
-            request.ContentType = contentType;
-            request.ContentLength = body.Length;
-            using (Stream s = request.GetRequestStream())
-                s.Write(body, 0, body.Length);
-            return request;
-        }
-
-        private string SendBody(Uri url, byte[] body, string contentType)
-        {
-            HttpWebResponse response;
-            try
-            {
-                response = (HttpWebResponse)Request(url, body, contentType).GetResponse();
-            }
-            catch (WebException ex) when (ex.Response != null)
-            {
-                response = (HttpWebResponse)ex.Response;
-            }
-            using (response)
-            using (StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
-            {
-                Url = response.ResponseUri;
-                Html = reader.ReadToEnd();
-            }
-            return Html;
         }
     }
 }

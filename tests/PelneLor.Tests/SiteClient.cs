@@ -35,6 +35,12 @@ namespace PelneLor.Tests
         /// <summary>Posts the last page's form: its hidden fields plus the given fields (full control names).</summary>
         public string PostBack(IDictionary<string, string> fields)
         {
+            return Send(Url, PostBackBody(fields));
+        }
+
+        /// <summary>The last page's hidden fields plus the given fields, form-encoded.</summary>
+        private string PostBackBody(IDictionary<string, string> fields)
+        {
             StringBuilder body = new StringBuilder();
             foreach (Match input in Regex.Matches(Html, "<input[^>]*type=\"hidden\"[^>]*>"))
             {
@@ -44,7 +50,7 @@ namespace PelneLor.Tests
             }
             foreach (KeyValuePair<string, string> field in fields)
                 Append(body, field.Key, field.Value);
-            return Send(Url, body.ToString());
+            return body.ToString();
         }
 
         public string Cookie(string name)
@@ -120,22 +126,16 @@ namespace PelneLor.Tests
 
         private string Send(Uri url, string form)
         {
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
-            request.CookieContainer = cookies;
-            request.AllowAutoRedirect = true;
-            if (form != null)
-            {
-                byte[] data = Encoding.UTF8.GetBytes(form);
-                request.Method = "POST";
-                request.ContentType = "application/x-www-form-urlencoded; charset=utf-8";
-                request.ContentLength = data.Length;
-                using (Stream s = request.GetRequestStream())
-                    s.Write(data, 0, data.Length);
-            }
+            return Send(url, form == null ? null : Encoding.UTF8.GetBytes(form), "application/x-www-form-urlencoded; charset=utf-8");
+        }
+
+        /// <summary>GET when body is null, else POST of body; keeps the answer (also of an error) in Url and Html.</summary>
+        private string Send(Uri url, byte[] body, string contentType)
+        {
             HttpWebResponse response;
             try
             {
-                response = (HttpWebResponse)request.GetResponse();
+                response = (HttpWebResponse)Request(url, body, contentType).GetResponse();
             }
             catch (WebException ex) when (ex.Response != null)
             {
@@ -148,6 +148,21 @@ namespace PelneLor.Tests
                 Html = reader.ReadToEnd();
             }
             return Html;
+        }
+
+        private HttpWebRequest Request(Uri url, byte[] body, string contentType)
+        {
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
+            request.CookieContainer = cookies;
+            if (body != null)
+            {
+                request.Method = "POST";
+                request.ContentType = contentType;
+                request.ContentLength = body.Length;
+                using (Stream s = request.GetRequestStream())
+                    s.Write(body, 0, body.Length);
+            }
+            return request;
         }
     }
 }
