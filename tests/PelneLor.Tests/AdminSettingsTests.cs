@@ -288,6 +288,23 @@ namespace PelneLor.Tests
             Assert.Contains("没有修改网站配置的权限", site.Html);
         }
 
+        [Fact]
+        public void ARoleRightsListWithARepeatedRightIsRolledBackWhole()
+        {
+            int role = new Random().Next(1000000, int.MaxValue);
+            List<PelneLor.Model.Roles_Permissions> links = new List<PelneLor.Model.Roles_Permissions>();
+            foreach (int code in new int[] { 1, 1, 2 })
+            {
+                links.Add(new PelneLor.Model.Roles_Permissions { RoleID = role, OperateCode = code });
+            }
+            new PelneLor.BLL.Roles_Permissions().Add(links);
+            Assert.Empty(new PelneLor.BLL.Roles_Permissions().GetListByColumn("RoleID", role));
+
+            links.RemoveAt(1);
+            Assert.Equal(2, new PelneLor.BLL.Roles_Permissions().Add(links));
+            Assert.Equal(2, new PelneLor.BLL.Roles_Permissions().GetListByColumn("RoleID", role).Count);
+        }
+
         private static int CreateAdministrator(string name, string roles)
         {
             new PelneLor.BLL.Administrators().Create(new PelneLor.Model.Administrators

@@ -44,6 +44,7 @@ namespace PelneLor.Tests
             bll.AddChannelClass("A", 0, "", int.Parse(channel));
             bll.AddChannelClass("C", 0, "", int.Parse(channel));
             bll.AddChannelClass("B", Id(bll, channel, "A"), "", int.Parse(channel));
+            Assert.Equal(0, bll.AddChannelClass("D", int.MaxValue, "", int.Parse(channel)));
             Assert.Equal("A1 B2 C1", Tree(bll, channel));
 
             Assert.Equal(2, bll.UpdateChannelClassSimple(Id(bll, channel, "A").ToString(), Id(bll, channel, "B").ToString(), channel));
