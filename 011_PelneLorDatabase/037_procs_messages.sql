@@ -61,12 +61,12 @@ AS
 DELETE FROM PelneLor_Manage WHERE NM_ID = @NM_ID
 GO
 
-/* 删除某发件人发给某会员的短消息 */
+/* 后台管理: 删除某发件人的全部短消息 (@NM_MemberID: the administrator's id that Newdelete passes, no filter) */
 CREATE PROCEDURE PelneLor_Manage_DeleteID
     @NM_MemberID int,
     @NM_Addresser nvarchar(255)
 AS
-DELETE FROM PelneLor_Manage WHERE NM_MemberID = @NM_MemberID AND NM_Addresser = @NM_Addresser
+DELETE FROM PelneLor_Manage WHERE NM_Addresser = @NM_Addresser
 GO
 
 /* 批量删除 1 已过期: messages already read */
@@ -144,32 +144,32 @@ WHERE NM_MemberID = @NM_MemberID AND (NM_Appearance = @NM_Appearance OR (@NM_App
 ORDER BY NM_ID DESC
 GO
 
-/* 后台管理: 会员的全部短消息 */
+/* 后台管理: 全部会员的短消息 (@NM_MemberID: the administrator's id that NewsManage passes, no filter) */
 CREATE PROCEDURE PelneLor_Manage_GetListgl
     @NM_MemberID int
 AS
 SELECT NM_ID, NM_MemberID, NM_Consignee, NM_Text, NM_Addresser, NM_SendoutTime, NM_Appearance, NM_Read, NM_Headline, 1 AS PersistStatus
-FROM PelneLor_Manage WHERE NM_MemberID = @NM_MemberID
+FROM PelneLor_Manage
 ORDER BY NM_ID DESC
 GO
 
-/* 后台管理: 按标题查询 */
+/* 后台管理: 按标题查询全部会员的短消息 */
 CREATE PROCEDURE PelneLor_Manage_GetListtjgl
     @NM_MemberID int,
     @NM_Headline nvarchar(100)
 AS
 SELECT NM_ID, NM_MemberID, NM_Consignee, NM_Text, NM_Addresser, NM_SendoutTime, NM_Appearance, NM_Read, NM_Headline, 1 AS PersistStatus
-FROM PelneLor_Manage WHERE NM_MemberID = @NM_MemberID AND NM_Headline LIKE '%' + @NM_Headline + '%'
+FROM PelneLor_Manage WHERE NM_Headline LIKE '%' + @NM_Headline + '%'
 ORDER BY NM_ID DESC
 GO
 
-/* 后台管理: 按内容查询 */
+/* 后台管理: 按内容查询全部会员的短消息 */
 CREATE PROCEDURE PelneLor_Manage_GetListlrgl
     @NM_MemberID int,
     @NM_Text nvarchar(max)
 AS
 SELECT NM_ID, NM_MemberID, NM_Consignee, NM_Text, NM_Addresser, NM_SendoutTime, NM_Appearance, NM_Read, NM_Headline, 1 AS PersistStatus
-FROM PelneLor_Manage WHERE NM_MemberID = @NM_MemberID AND NM_Text LIKE '%' + @NM_Text + '%'
+FROM PelneLor_Manage WHERE NM_Text LIKE '%' + @NM_Text + '%'
 ORDER BY NM_ID DESC
 GO
 

@@ -282,6 +282,27 @@ namespace PelneLor.Tests
         }
 
         [Fact]
+        public void J13_MessagesBetweenMembersAppearOnNewsManage()
+        {
+            string alice = "na" + DateTime.Now.Ticks, bob = alice + "b", subject = "Hi " + alice;
+            SiteClient member = new SiteClient();
+            member.SignInMember(alice, "secret1");
+            new SiteClient().SignInMember(bob, "secret1");
+            member.Get("Membercenter/Shortnews.aspx");
+            member.Ajax("PelneLor.Web.Membercenter.Shortnews", "fs", "{\"strsjrh\":\"" + bob + "\",\"strxxzth\":\"" + subject + "\",\"strxxrlh\":\"text\"}");
+
+            SiteClient site = Admin();
+            Assert.Contains(subject, site.Get("Admin/Accessories/NewsManage.aspx"));
+            site.PostBack(Fields("ctl00$ContentPlaceHolderSearch$", "DropDownList2", "0", "txttj", subject, "Button3", "查询"));
+            Assert.Contains(">" + bob + "<", site.Html);
+
+            // the bulk clean-up deletes the sender's messages to any member
+            site.Get("Admin/Accessories/Newdelete.aspx");
+            site.PostBack(Fields(M, "txtfjr", alice, "Button1", "删除"));
+            Assert.Empty(new PelneLor.BLL.Shortnews().GetAlltjgl(1, subject));
+        }
+
+        [Fact]
         public void J14_AdminStepsAReturnRequestThroughItsStatesAndDeletesIt()
         {
             string order = "O" + DateTime.Now.Ticks;
