@@ -55,6 +55,19 @@ namespace PelneLor.Tests
         }
 
         [Fact]
+        public void J31_OperListShowsTheMoneyRecordsOfTheOrdersMember()
+        {
+            string name = "m" + DateTime.Now.Ticks;
+            string orderId = NewOrder(NewMember(name), 20m);
+            SiteClient admin = SiteClient.Admin();
+            admin.Get("Admin/Consumer/Cashaward.aspx");
+            admin.PostBack(new Dictionary<string, string> { { M + "rbRange", "RadioButton3" }, { M + "TextBox1", name }, { M + "txtdj", "5" }, { M + "TextBox3", "r" + name }, { M + "Button1", "奖励" } });
+
+            Assert.Contains("operList.aspx?OrderID=" + orderId, admin.Get("Admin/Orders/orderList.aspx"));
+            Assert.Contains("<td>r" + name + "</td>", admin.Get("Admin/Orders/operList.aspx?OrderID=" + orderId));
+        }
+
+        [Fact]
         public void J32_BankTransferAndPrepaymentSettleTheOrderAndARefundIsRecorded()
         {
             int uid = NewMember();

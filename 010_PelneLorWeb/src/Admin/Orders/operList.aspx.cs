@@ -49,7 +49,7 @@ namespace PelneLor.Web.Admin.Orders
                 if (!string.IsNullOrEmpty(Request.QueryString["OrderID"]))
                 {
                     orderId = WebUtility.replaceStr(Request.QueryString["OrderID"]);
-                        BindMoneyInfo(2);
+                        BindMoneyInfo(Convert.ToInt32(bll.GetId(orderId).UserId));
                         BindInvoInfo(orderId);
                         BindGoodsInfo(orderId);
                         BindTransferInfo(orderId);
