@@ -288,6 +288,35 @@ namespace PelneLor.Tests
             Assert.Contains("没有修改网站配置的权限", site.Html);
         }
 
+        [Fact]
+        public void ARoleGivenTheViewRightOnRolepowerLetsItsAdministratorView()
+        {
+            string role = "权限" + DateTime.Now.Ticks, name = "rp" + DateTime.Now.Ticks;
+            new PelneLor.BLL.Role().Create(new PelneLor.Model.Role { RoleName = role, Description = "测试" });
+            int roleId = new PelneLor.BLL.Role().GetListByColumn("RoleName", role)[0].RoleID;
+            CreateAdministrator(name, "," + roleId);
+            SiteClient member = new SiteClient();
+            member.SignInAdmin(name, "a");
+            Assert.Contains("没有查看此页面的权限", member.Get("Admin/Consumer/RoleManage.aspx"));
+
+            SiteClient site = SiteClient.Admin();
+            Assert.Contains("Rolepower.aspx?Pro_ID=" + roleId, site.Get("Admin/Consumer/RoleManage.aspx"));
+            site.Get("Admin/Consumer/Rolepower.aspx?Pro_ID=" + roleId);
+            Assert.Contains(role, site.Html);
+            site.Submit(SiteClient.Form("ctl00_ContentPlaceHolderMain_TreeView1_cs_1", "on", P + "Button2", "保存"));
+            Assert.Contains("角色权限保存成功", site.Html);
+            Assert.Equal(new[] { 2 }, new PelneLor.BLL.Roles_Permissions().GetListByColumn("RoleID", roleId).ConvertAll(r => r.OperateCode).ToArray());
+
+            member = new SiteClient();
+            member.SignInAdmin(name, "a");
+            Assert.Contains(role, member.Get("Admin/Consumer/RoleManage.aspx"));
+
+            // a box left unchecked takes the right away
+            site.Get("Admin/Consumer/Rolepower.aspx?Pro_ID=" + roleId);
+            site.PostBack(SiteClient.Form("ctl00_ContentPlaceHolderMain_TreeView1_cs_0", "on", P + "Button2", "保存"));
+            Assert.Equal(new[] { 1 }, new PelneLor.BLL.Roles_Permissions().GetListByColumn("RoleID", roleId).ConvertAll(r => r.OperateCode).ToArray());
+        }
+
         private static int CreateAdministrator(string name, string roles)
         {
             new PelneLor.BLL.Administrators().Create(new PelneLor.Model.Administrators

@@ -3,5 +3,5 @@
 <asp:Content ID="Content2" ContentPlaceHolderID="ContentPlaceHolderMain" runat="server">
     <p><asp:Label ID="Label3" runat="server" /> <asp:Label ID="Label4" runat="server" /></p>
     <asp:TreeView ID="TreeView1" runat="server" ShowCheckBoxes="All" />
-    <asp:Button ID="Button2" runat="server" Text="返回" OnClientClick="location.href='RoleManage.aspx'; return false;" />
+    <asp:Button ID="Button2" runat="server" Text="保存" OnClick="Button2_Click" /> <a href="RoleManage.aspx">返回</a>
 </asp:Content>
