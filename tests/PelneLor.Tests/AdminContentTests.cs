@@ -120,6 +120,29 @@ namespace PelneLor.Tests
         }
 
         [Fact]
+        public void J56_AdminApprovesAMembersFriendshipLinkOnItsEditPage()
+        {
+            string member = "hl" + Tick();
+            SiteClient site = new SiteClient();
+            site.SignInMember(member, "pw123456");
+            site.Get("Membercenter/HailFellowLink.aspx");
+            site.Submit(SiteClient.Form("tbSiteName", member, "tbSiteUrl", "http://example.com/" + member, "Button1", "提交"));
+            PelneLor.BLL.HailFellowLink links = new PelneLor.BLL.HailFellowLink();
+            int id = links.GetListByColumn("SiteName", member)[0].ID;
+
+            SiteClient admin = SiteClient.Admin();
+            admin.Get("Admin/Accessories/HailFellowLinkList.aspx");
+            admin.PostBack(SiteClient.Form(S + "TextBox3", "", S + "TextBox4", member, S + "DropDownList1", "-1", S + "Button2", "查询"));
+            Assert.Contains("<a href=\"HailFellowLink.aspx?ID=" + id + "\">编辑</a>", admin.Html);
+            admin.Get("Admin/Accessories/HailFellowLink.aspx?ID=" + id);
+            admin.Submit(SiteClient.Form(M + "rbState", "2", M + "Button1", "保存"));
+            Assert.Contains("友情链接修改成功", admin.Html);
+            PelneLor.Model.HailFellowLink link = links.GetListByColumn("ID", id)[0];
+            Assert.Equal(2, link.SiteState);
+            Assert.Equal(new PelneLor.BLL.UserCommon().GetListByColumn("UserName", member)[0].UID, link.PutoutID);
+        }
+
+        [Fact]
         public void J57_AdminAuditsFiltersAndDeletesGuestbookMessages()
         {
             string name = "guest" + Tick();
