@@ -182,6 +182,29 @@ namespace PelneLor.Tests
         }
 
         [Fact]
+        public void J10_BulkDeductTakesFundsFromTheChosenMembersAndRefusesOneWithTooLittle()
+        {
+            SiteClient site = Admin();
+            string a = "mr" + DateTime.Now.Ticks, b = a + "b", c = a + "c";
+            int ua = NewMember(a), ub = NewMember(b), uc = NewMember(c);
+            site.Get("Admin/Consumer/Cashaward.aspx");
+            site.PostBack(Fields(M, "rbRange", "RadioButton3", "TextBox1", a + "," + b, "txtdj", "10", "TextBox3", "bonus", "Button1", "奖励"));
+
+            // the member list hands the chosen members to the page as strId
+            site.Get("Admin/Consumer/CashawardReduce.aspx?strId=" + ua + "," + ub + "," + uc);
+            Assert.Contains("value=\"" + a + "," + b + "," + c + "\"", site.Html);
+            site.Submit(Fields(M, "txtdj", "6", "TextBox3", "fee", "Button1", "扣除"));
+            Assert.Equal("会员资金余额小于扣除金额，未扣除：" + c, Alert(site.Html));
+            Assert.Equal(4m, Member(ua).fSurplusCapital);
+            Assert.Equal(4m, Member(ub).fSurplusCapital);
+            Assert.Equal(0m, Member(uc).fSurplusCapital);
+            PelneLor.Model.UserInAndExp record = new PelneLor.BLL.UserInAndExp().GetLista(ub).Find(r => r.Remark == "fee");
+            Assert.Equal(6m, record.AdsumMoney);
+            Assert.Equal(1, record.incomeAndExpStatus);
+            Assert.Empty(new PelneLor.BLL.UserInAndExp().GetLista(uc));
+        }
+
+        [Fact]
         public void J11_AdminAddsEditsAndDeletesRechargeCards()
         {
             SiteClient site = Admin();
