@@ -1,1 +1,1 @@
-<%@ Page Language="C#" %><%-- 频道页：显示所在目录的频道中使用中的模板（YX_ChannelTemplates） --%><%= PelneLor.TemplateAction.TemplateDo.getCT(new System.IO.DirectoryInfo(Server.MapPath(".")).Name, "list") %>
+<%@ Page Language="C#" %><%-- 频道页：显示所在目录的频道中使用中的模板（YX_ChannelTemplates），文章标签（NewsList、NewsMatter、ClassNewsList 等）由 PelneLor_TemplateReplace 替换 --%><%= PelneLor.TemplateAction.PelneLor_TemplateReplace.getCT(new System.IO.DirectoryInfo(Server.MapPath(".")).Name, "list") %>
