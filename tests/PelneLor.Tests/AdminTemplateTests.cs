@@ -258,6 +258,51 @@ namespace PelneLor.Tests
         }
 
         [Fact]
+        public void J51_CategoryListShowsTheChannelsCategoriesWithTheirLinks()
+        {
+            SiteClient site = SiteClient.Admin();
+            string name = "类" + DateTime.Now.Ticks;
+            site.Get("Admin/Article/Channel_Class_Add.aspx?channelID=1");
+            site.PostBack(SiteClient.Form(Main + "ParentID_List", "0", Main + "ClassName_Text", name, Main + "ClassDes_Text", "", Main + "ClassAddBtn", "添加"));
+            site.Get("Admin/Article/" + Find(site.Html, "href='(Channel_Class_Manage.aspx\\?channelID=1)'"));
+            string id = Find(site.Html, "classid=\"(\\d+)\"[^>]*>┝" + name + "<");
+            Assert.Contains("Channel_Class_Modify.aspx?Class_ID=" + id + "\"", site.Html);
+            Assert.Contains("Channel_Class_Change.aspx?Class_ID=" + id + "&channelID=1\"", site.Html);
+
+            site.Get("Admin/Article/" + Find(site.Html, "href=\"(Channel_Class_Del.ashx[^\"]*Class_ID=" + id + ")\""));
+            site.Get("Admin/Article/Channel_Class_Manage.aspx?channelID=1");
+            Assert.DoesNotContain(name, site.Html);
+        }
+
+        [Fact]
+        public void J52_AdminAddsAnArticleAuditsItAndTheNewsChannelListsIt()
+        {
+            SiteClient site = SiteClient.Admin();
+            string title = "文" + DateTime.Now.Ticks;
+            site.Get("Admin/index.aspx");
+            site.Get("Admin/" + Find(site.Html, "href='(Article/Add_Article.aspx\\?channelID=1)'"));
+            site.PostBack(SiteClient.Form("channelId_droplist", "1", "classId_droplistVal", "1", "title_text", title,
+                "artDes_text", "简介", "FCKeditor1", "<p>正文" + title + "</p>", "artKeyword_text", "k", "hits_text", "0",
+                "createDate_text", DateTime.Now.ToShortDateString(), "modiDate_text", DateTime.Now.ToShortDateString(), "addArtBtn", "添加文章"));
+            Assert.Contains("添加文章成功", site.Html);
+
+            // a new article waits for the audit: the manage list shows it, the channel does not
+            site.Get("Admin/Article/" + Find(site.Html, "location.href='(Article_Manage.aspx[^']*)'"));
+            string row = Find(site.Html, "(<tr>(?:(?!</tr>)[\\s\\S])*>" + title + "<(?:(?!</tr>)[\\s\\S])*</tr>)");
+            Assert.Contains(">审核<", row);
+            Assert.DoesNotContain(title, site.Get("news/list.aspx"));
+
+            site.Get("Admin/Article/" + Find(row, "href=\"(Article_Action.ashx[^\"]*typeId=pass)\""));
+            site.Get("news/list.aspx");
+            string id = Find(site.Html, "href=\"info.aspx\\?id=(\\d+)\"[^>]*>" + title + "<");
+            Assert.NotEqual("", id);
+            Assert.Contains("正文" + title, site.Get("news/info.aspx?id=" + id));
+
+            site.Get("Admin/Article/" + Find(row, "href=\"(Article_Action.ashx[^\"]*actionDel=del[^\"]*)\""));
+            Assert.DoesNotContain(title, site.Get("news/list.aspx"));
+        }
+
+        [Fact]
         public void J53_AdminAddsAndEditsAHealthSelfTest()
         {
             SiteClient site = SiteClient.Admin();
