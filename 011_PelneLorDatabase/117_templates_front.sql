@@ -249,7 +249,8 @@ function newPassword() {
 </html>')
 GO
 
-/* (4, 1) ShoppingCartFirst.aspx and Controls/ShoppingCartControl.ascx: the cart */
+/* (4, 1) ShoppingCartFirst.aspx (also as ShoppingCart.aspx): the cart; {#ShoppingCartControl#} writes its products with
+   a checkout link (去结算) per seller */
 INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content])
 VALUES (1, 4, 1, 1, N'购物车', N'<html>
 <head>
@@ -297,7 +298,7 @@ function AbuthDle() {
 <div id="cartItems">
 {#ShoppingCartControl#}
 </div>
-<p style="clear:both">合计：<span id="cartTotal"></span> <a href="[$DummyList$]Membercenter/submitOrder.aspx?MeId=0&amp;MeTyId=0">去结算</a> | <a href="[$DummyList$]Default.aspx">继续购物</a></p>
+<p style="clear:both">合计：<span id="cartTotal"></span> <a href="[$DummyList$]Default.aspx">继续购物</a></p>
 <script type="text/javascript">cartTotal();</script>
 </body>
 </html>')
@@ -416,7 +417,7 @@ VALUES (1, 7, 10, 1, N'支付方式', N'<html>
 <li>银行汇款：下单后按订单页上的银行帐号汇款。</li>
 <li>在线支付：下单后在支付页面转到所选的在线支付平台。</li>
 </ul>
-<p><a href="[$DummyList$]ShoppingCartFirst.aspx">返回购物车</a> | <a href="[$DummyList$]Membercenter/submitOrder.aspx?MeId=0&amp;MeTyId=0">去结算</a></p>
+<p><a href="[$DummyList$]ShoppingCartFirst.aspx">返回购物车</a></p>
 </body>
 </html>')
 GO

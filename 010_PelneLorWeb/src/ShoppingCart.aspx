@@ -1,3 +1,1 @@
-<%@ Page Language="C#" AutoEventWireup="true" %>
-<%@ Register Src="~/Controls/ShoppingCartControl.ascx" TagPrefix="uc1" TagName="ShoppingCartControl" %>
-<uc1:ShoppingCartControl ID="ShoppingCartControl1" runat="server" />
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="PelneLor.Web.ShoppingCartFirst" %>

@@ -138,6 +138,18 @@ namespace PelneLor.Tests
         }
 
         [Fact]
+        public void BuyLinkOfAProductListPutsTheProductInTheCart()
+        {
+            string cup = "cup" + DateTime.Now.Ticks;
+            int cupId = NewProduct(cup, 10.5m, 500);
+            SiteClient site = new SiteClient();
+            site.Get("search.aspx?ProKeyword=" + cup + "&ID=0");
+            string buy = Regex.Match(site.Html, "href=\"/(ShoppingCart.aspx\\?addItem=" + cupId + ")\">购买</a>").Groups[1].Value;
+            Assert.Contains(cup, site.Get(buy));
+            Assert.EndsWith("/ShoppingCart.aspx", site.Url.AbsolutePath);
+        }
+
+        [Fact]
         public void CartKeepsEachVisitorsProductsAndTakesThemOutAtQuantityZeroOrDelete()
         {
             string cup = "cup" + DateTime.Now.Ticks;
@@ -208,7 +220,7 @@ namespace PelneLor.Tests
             return new PelneLor.BLL.Product().Create(new PelneLor.Model.Product
             {
                 Pro_Name = name, Pro_CID = "1", Pro_ShopPrice = price, Pro_MarketPrice = price + 1, Pro_Integral = 1,
-                Pro_Weight = grams, Pro_WeightUnit = 0, Pro_Stock = 100, ProU_ID = 1, Pro_Audit = 1, Pro_SmallImages = "",
+                Pro_Weight = grams, Pro_WeightUnit = 0, Pro_Stock = 100, ProU_ID = 1, Pro_Audit = 1, Pro_Designation = "1|1|1|1|", Pro_SmallImages = "",
                 Pro_RatingDiscount = "1,2,3|-1,-1,-1", Pro_IntegralPrice = 0, Pro_VirtualCurrencies = 0, Pro_PutoutID = 0,
                 Pro_PutoutTypeId = 0, Pro_CreateTime = DateTime.Now
             });

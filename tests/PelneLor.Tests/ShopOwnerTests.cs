@@ -1,14 +1,16 @@
 using System;
 using System.Collections.Generic;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace PelneLor.Tests
 {
     /// <summary>
     /// J84–J89 over HTTP: a member applies for a shop, has it opened and renewed and edits it; manages the shop's
-    /// products and auctions; processes the shop's orders (payments, refund, return, invoice, transfer); answers the
-    /// shop guestbook; the shared area / category pickers and their AJAX helpers; the leftover test pages.
-    /// The administrator's approval, buyers' orders and guestbook entries are made through the BLL.
+    /// products and auctions; receives a buyer's checkout through the cart and processes the shop's orders (payments,
+    /// refund, return, invoice, transfer); answers the shop guestbook; the shared area / category pickers and their AJAX
+    /// helpers; the leftover test pages. The administrator's approval, the processed orders and guestbook entries are
+    /// made through the BLL.
     /// </summary>
     public class ShopOwnerTests
     {
@@ -234,6 +236,47 @@ namespace PelneLor.Tests
 
             Assert.StartsWith("1%", site.Post("Membercenter/Dynamic/OrderList.aspx", SiteClient.Form("Option", "del", "ID", orderId + ",")));
             Assert.Null(orders.GetId(orderId));
+        }
+
+        /// <summary>收款方式 of Admin/WebsiteInstall/WebsitePro.aspx: "1" the platform takes the payments (seeded), "0" each shop.</summary>
+        private static void PaymentsTakenBy(string mode)
+        {
+            SiteClient admin = SiteClient.Admin();
+            admin.Get("Admin/WebsiteInstall/WebsitePro.aspx");
+            admin.Submit(SiteClient.Form("ctl00$ContentPlaceHolderMain$rblOrderMether", mode, "ctl00$ContentPlaceHolderMain$Button1", "保存设置"));
+        }
+
+        [Fact]
+        public void J86_AShopProductCheckedOutThroughTheCartIsAnOrderOfTheShop()
+        {
+            int id, buyer;
+            PelneLor.Model.PelneLor_Shop shop;
+            SiteClient owner = Owner(out id, out shop);
+            SiteClient site = Member("sb" + DateTime.Now.Ticks, out buyer);
+            int product = new PelneLor.BLL.Product().Create(new PelneLor.Model.Product
+            {
+                Pro_Name = shop.ShopName + "货", Pro_CID = "1", Pro_ShopPrice = 8m, Pro_MarketPrice = 9m, Pro_Integral = 0, Pro_IntegralPrice = 0,
+                Pro_VirtualCurrencies = 0, Pro_Weight = 100, Pro_WeightUnit = 0, Pro_Stock = 10, Pro_Audit = 1, Pro_SmallImages = "",
+                Pro_PutoutID = id, Pro_PutoutTypeId = 1, Pro_CreateTime = DateTime.Now
+            });
+            PaymentsTakenBy("0");
+            try
+            {
+                // the cart writes a checkout link per seller; the shop's carries the owner
+                site.Get("ShoppingCart.aspx?addItem=" + product);
+                site.Get(Regex.Match(site.Html, "href=\"/(Membercenter/submitOrder.aspx\\?MeId=" + id + "&MeTyId=1)\"").Groups[1].Value);
+                Dictionary<string, string> form = SiteClient.Form("userName", "Wang Wu", "Provinces", "1", "City", "4", "borough", "", "userAddr", "No. 8 Street",
+                    "userZip", "100000", "userPhone", "010-1", "userMobile", "", "userFax", "", "userEmail", "ww@example.com", "Payment", "1", "paymentMethod", "1",
+                    "deilver", "1", "invType", "", "InvoiceContent", "");
+                foreach (string name in new[] { "OrderID", "ShopMemberID", "ShopMemberTypeID" })
+                    form[name] = Regex.Match(site.Html, "name=\"" + name + "\"[^>]*value=\"([^\"]*)\"").Groups[1].Value;
+                site.Post("Membercenter/getOrders.aspx", form);
+                Assert.Contains(form["OrderID"], owner.Get("Membercenter/Dynamic/OrderList.aspx"));
+            }
+            finally
+            {
+                PaymentsTakenBy("1");
+            }
         }
 
         /// <summary>A guestbook entry left on a storefront (Storeshop/shoply.aspx, AjaxPro httj).</summary>
