@@ -21,6 +21,7 @@ namespace PelneLor.Web
             new string[] { @"^~/Reg\.html$", "~/Reg.aspx" },
             new string[] { @"^~/login\.html$", "~/login.aspx" },
             new string[] { @"^~/Login\.aspx$", "~/login.aspx" },
+            new string[] { @"^~/Membercenter/ExitMemberCenter\.(aspx|html)$", "~/Admin/Consumer/ExitMemberCenter.aspx" },
             new string[] { @"^~/Admin/Area/default\.aspx$", "~/Admin/Area/Area_List.aspx" },
             new string[] { @"^~/Admin/Product/Brand_List\.aspx$", "~/Admin/Product/Pro_Brand_List.aspx" },
             new string[] { @"^~/Admin/Product/Brand_Add\.aspx$", "~/Admin/Product/Pro_Brand_Add.aspx" }

@@ -10,8 +10,8 @@ namespace PelneLor.Tests
 {
     /// <summary>
     /// J63 a visitor registers (registration form, quick, enterprise); J64 a member signs in on the login
-    /// page and recovers a forgotten password; J65 a visitor fills the cart and checks out to an order that
-    /// the payment stand-in leaves unpaid; J66 a visitor looks an order up.
+    /// page, signs out and recovers a forgotten password; J65 a visitor fills the cart and checks out to an
+    /// order that the payment stand-in leaves unpaid; J66 a visitor looks an order up.
     /// </summary>
     public class FrontMemberTests
     {
@@ -75,6 +75,17 @@ namespace PelneLor.Tests
             Assert.Equal("{\"value\":\"cw\",\"error\":null}", site.Ajax(LoginPage, "Login", Login(name, "wrong")));
             Assert.Equal("{\"value\":\"\",\"error\":null}", site.Ajax(LoginPage, "Login", Login(name, "pw1")));
             Assert.Contains(">" + name + "<", site.Get("Controls/AjaxUserState.ashx"));
+        }
+
+        [Fact]
+        public void MemberSignsOutThroughTheWelcomeLinkAndIsAVisitorAgain()
+        {
+            SiteClient site = new SiteClient();
+            site.SignInMember("out" + DateTime.Now.Ticks, "pw1");
+            string exit = Regex.Match(site.Get("Controls/AjaxUserState.ashx"), "href='/(Membercenter/ExitMemberCenter[^']*)'").Groups[1].Value;
+            site.Get(exit);
+            Assert.EndsWith("/Default.aspx", site.Url.AbsolutePath);
+            Assert.Contains("login.html", site.Get("Controls/AjaxUserState.ashx"));
         }
 
         [Fact]
