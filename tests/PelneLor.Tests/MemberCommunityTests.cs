@@ -124,6 +124,8 @@ namespace PelneLor.Tests
             Assert.Contains("<td>Mates" + tick + "</td><td>1</td>", alice.Html);
             Assert.Contains("<td>Team" + tick + "</td><td>0</td>", alice.Html);
             Assert.Contains("onclick='Mdelete(\"Mates" + tick + "\")'", alice.Html);
+            alice.Get("Membercenter/" + Regex.Match(alice.Html, "href= \"(friendlist.aspx\\?Pro_ID=Mates" + tick + ")\"").Groups[1].Value);
+            Assert.Contains("<td>bob" + tick + "</td>", alice.Html);
             alice.Ajax("PelneLor.Web.Membercenter.friendManage", "GiftDel", "{\"sid\":\"Mates" + tick + "\"}");
             alice.Get("Membercenter/friendManage.aspx");
             Assert.DoesNotContain("Mates" + tick, alice.Html);
