@@ -104,6 +104,25 @@ namespace PelneLor.Tests
         }
 
         [Fact]
+        public void OfflinePaymentNamesTheBankAccountOfTheOrdersShop()
+        {
+            string name; int id;
+            SiteClient site = SignedIn(out name, out id);
+            string order = NewOrder(id, name, 21m), number = "NO" + order;
+            new PelneLor.BLL.BankAccount().Create(new PelneLor.Model.BankAccount
+            {
+                BC_Name = "店主" + id, BC_Bankac = "店铺开户行", BC_Account = "", BC_Number = number, BC_Diagram = "", BC_Icon = "",
+                BC_Putout = 1, BC_PutoutID = id, BC_PutoutTypeID = 1, BC_OrderNum = 1
+            });
+            new PelneLor.BLL.Orders().UpdateOrders("SaleUserID", id, order);
+            new PelneLor.BLL.Orders().UpdateOrders("SaleUserType", 1, order);
+            site.Get("Membercenter/Dynamic/myOrderInfo.aspx?OrderID=" + order);
+            site.PostBack(SiteClient.Form("Button2", "线下付款"));
+            Assert.Contains("<td>店铺开户行</td><td>店主" + id + "</td><td>" + number + "</td>", site.Html);
+            Assert.Contains("myMHadPay.aspx?OrderID=" + order, site.Html);
+        }
+
+        [Fact]
         public void MemberLeavesFeedbackOnAnOrderAndIsSentToItsOnlineGateway()
         {
             string name; int id;
