@@ -1,11 +1,13 @@
 using System;
+using System.Security.Principal;
 using System.Web;
 using PelneLor.BLL;
 
 namespace PelneLor.Web
 {
     /// <summary>
-    /// 当前访客的个人配置：购物车和收藏夹保存在 ASP.NET Profile（属性 ShoppingCart、WishList）中
+    /// 当前访客的个人配置：购物车和收藏夹保存在 ASP.NET Profile（属性 ShoppingCart、WishList）中；
+    /// 已登录的会员（Session["MemberName"]）用会员自己的 Profile，访客用匿名标识的 Profile
     /// </summary>
     public class ProfileCommon
     {
@@ -32,6 +34,12 @@ namespace PelneLor.Web
             Cart cart = context.Items[key] as Cart;
             if (cart == null)
             {
+                // HttpContext.Profile is made, on first use, for the signed-in user, else for the anonymous id
+                object member = context.Session == null ? null : context.Session["MemberName"];
+                if (member != null)
+                {
+                    context.User = new GenericPrincipal(new GenericIdentity(member.ToString()), new string[0]);
+                }
                 cart = context.Profile[name] as Cart;
                 if (cart == null)
                 {

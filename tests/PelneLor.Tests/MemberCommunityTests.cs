@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
-using System.Data.SqlClient;
 using System.Text.RegularExpressions;
-using PelneLor.DBUtility;
 using Xunit;
 
 namespace PelneLor.Tests
@@ -38,6 +35,7 @@ namespace PelneLor.Tests
             {
                 Pro_Name = name, Pro_NO = name, Pro_CID = classId.ToString(), Brand_ID = 0, ProU_ID = 1, Pro_ShopPrice = price, Pro_MarketPrice = price,
                 Pro_Stock = 5, Pro_Description = "", Pro_Content = "", Pro_KeyWord = "", Pro_SmallImages = "", Pro_MarkPic = "", Pro_Audit = 1,
+                Pro_Integral = 0, Pro_IntegralPrice = 0, Pro_VirtualCurrencies = 0,
                 Pro_State = "1|1|1|1|1|1|", Pro_Designation = "1|1|1|1|", Pro_RatingDiscount = "1,2,3|-1,-1,-1", Pro_PValues = "", ProP_ID = "",
                 Pro_onClicks = 0, Pro_RelatingProID = "0", Pro_RelatingArtID = "0", Pro_IsAllowComment = 1, Pro_CreateTime = DateTime.Now,
                 Pro_UpdateTime = DateTime.Now, Pro_AutoUp = DateTime.Now.AddDays(-1), Pro_AutoDown = DateTime.Now.AddYears(1), Pro_MetaKeywords = "",
@@ -172,16 +170,10 @@ namespace PelneLor.Tests
             site.Get("Membercenter/myTag.aspx?act=del&tagID=" + tags[0].Groups[1].Value);
             Assert.Single(Regex.Matches(site.Get("Membercenter/myTag.aspx"), "tagID=(\\d+)&act=del"));
 
-            // cart records are kept with the member's profile
-            object cart = SqlHelper.ExecuteScalar(SqlHelper.ConnectionStringLocalTransaction, CommandType.Text,
-                "INSERT INTO PelneLor_Profiles (Username,ApplicationName,LastActivityDate,LastUpdatedDate) VALUES (@Name,'PelneLor',@Now,@Now) SELECT SCOPE_IDENTITY()",
-                new SqlParameter("@Name", "fan" + tick), new SqlParameter("@Now", DateTime.Now));
-            SqlHelper.ExecuteNonQuery(SqlHelper.ConnectionStringLocalTransaction, CommandType.Text,
-                "INSERT INTO PelneLor_Cart (UniqueID,ProductId,Price,Quantity,ProductName) VALUES (@ID,@Pro,12,2,@ProName)",
-                new SqlParameter("@ID", Convert.ToInt32(cart)), new SqlParameter("@Pro", cup.ToString()), new SqlParameter("@ProName", "Cup" + tick));
+            // what the signed-in member puts in the cart is kept with the member's profile
+            site.Get("ShoppingCart.aspx?addItem=" + cup);
             site.Get("Membercenter/MemberShopCart.aspx");
             Assert.Contains("<td>" + cup + "</td><td>Cup" + tick + "</td>", site.Html);
-            new PelneLor.BLL.ShoppingCart().Delete("UniqueID=" + Convert.ToInt32(cart));
 
             Assert.Contains("会员中心提示", site.Get("Membercenter/myTS.aspx"));
         }
