@@ -9,8 +9,8 @@
  *   8,5  Garrenix/GarrenixSS.aspx, reached as MessageList.aspx by its paging ({$ExInfolb$}: circles found);
  *   8,6  Garrenix/Garrenixcy.aspx and Garrenixtt.aspx, reached as Circlecard.aspx ({$ExInfo$}: members, a post);
  *   7,31 Circle/Circleupdate.aspx, 7,32 Circle/Circlelist.aspx (reached as MessageList.aspx by its paging) and
- *   7,33 the other Circle pages and Garrenix/Garrenixgg.aspx ({$InfoList$}); their buttons call the pages'
- *        AjaxPro methods;
+ *   7,33 the other Circle pages, Garrenix/Garrenixgg.aspx and Shop/dplxgl.aspx ({$InfoList$}); their buttons call the
+ *        pages' AjaxPro methods;
  *   10,12 shopall.aspx (shop types and the shop list through its AjaxPro methods and Option posts), 10,2
  *        Shop/ShopSearch.aspx, 10,1 Shop/ShopTypeList.aspx, 10,9 Storeshop/shop.aspx.
  *   PelneLor_ShopTemplates of the theme TID 1 (STPageID, STState 1): the storefront of the shop that
@@ -140,7 +140,7 @@ VALUES (1, 7, 33, 1, N'圈子', N'<html>
 <script type="text/javascript">
 function overColor(tr) { tr.style.backgroundColor = "#f6f6f6"; }
 function outColor(tr) { tr.style.backgroundColor = ""; }
-function circle() { var c = window.PelneLor ? PelneLor.Web.Circle : {}; return c.Circlemember || c.Circleinvitation || c.Circlegl || c.CircleJoinjr; }
+function circle() { var w = window.PelneLor ? PelneLor.Web : {}, c = w.Circle || {}; return c.Circlemember || c.Circleinvitation || c.Circlegl || c.CircleJoinjr || (w.Shop || {}).dplxgl; }
 function done(res) { if (res.error) alert(res.error.Message); location.reload(); }
 function checked() { var s = "", c = document.getElementsByName("chkItem"); for (var i = 0; i < c.length; i++) if (c[i].checked) s += c[i].value + " "; return s; }
 function SelectAll(all) { var c = document.getElementsByName("chkItem"); for (var i = 0; i < c.length; i++) c[i].checked = all.checked; }
@@ -164,8 +164,8 @@ function hygl(id) { circle().hyglh(id, done); }
 function hyqx(id) { circle().hyqxh(id, done); }
 </script></head>
 <body>
-<div><a href="Circlelist.aspx">我的圈子</a> | <a href="../Garrenix/Garrenix1.aspx">圈子首页</a>
-<form action="CircleJoin.aspx" method="get" style="display:inline">按名称找圈子 <input type="text" name="gjz" /> <input type="submit" value="搜索" /></form></div>
+<div><a href="../Circle/Circlelist.aspx">我的圈子</a> | <a href="../Garrenix/Garrenix1.aspx">圈子首页</a>
+<form action="../Circle/CircleJoin.aspx" method="get" style="display:inline">按名称找圈子 <input type="text" name="gjz" /> <input type="submit" value="搜索" /></form></div>
 {$InfoList$}
 </body>
 </html>')

@@ -154,6 +154,7 @@ namespace PelneLor.Tests
             Assert.Contains("CircleJoinjr.aspx?qz_ID=" + first.ID, joiner.Html);
             joiner.Get("Circle/CircleJoinjr.aspx?qz_ID=" + first.ID);
             Assert.Contains("jrqz(" + first.ID + ")", joiner.Html);
+            Assert.Contains("PelneLor.Web.Circle.CircleJoinjr.jrpd(", joiner.Html);
             Assert.Contains("\"ok\"", joiner.Ajax("PelneLor.Web.Circle.CircleJoinjr", "jrpd", "{\"BIDh\":\"" + first.ID + "\"}"));
             Assert.Contains("\"y\"", joiner.Ajax("PelneLor.Web.Circle.CircleJoinjr", "jrpd", "{\"BIDh\":\"" + first.ID + "\"}"));
             Assert.Contains("\"kok\"", joiner.Ajax("PelneLor.Web.Circle.CircleJoinjr", "jrpd", "{\"BIDh\":\"" + second + "\"}"));
