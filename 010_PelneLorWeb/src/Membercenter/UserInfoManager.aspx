@@ -24,7 +24,6 @@
             <tr><td><asp:Label ID="Label11" runat="server" Text="营业执照：" /></td><td><asp:FileUpload ID="FileUpload2" runat="server" /></td></tr>
             <tr><td><asp:Label ID="Label12" runat="server" Text="公司介绍：" /></td><td><FCKeditorV2:FCKeditor ID="DemoEditor" runat="server" /></td></tr>
             <tr><td></td><td><asp:Label ID="Label13" runat="server" /><asp:Label ID="Label14" runat="server" /><asp:Label ID="Label15" runat="server" /></td></tr>
-            <tr><td></td><td><asp:Button ID="Button1" runat="server" Text="保存" /></td></tr>
         </table>
     </form>
 </body>
