@@ -10,8 +10,8 @@ namespace PelneLor.Tests
 {
     /// <summary>
     /// J63 a visitor registers (registration form, quick, enterprise); J64 a member signs in on the login
-    /// page and recovers a forgotten password; J65 a visitor fills the cart and checks out to an order that
-    /// the payment stand-in leaves unpaid; J66 a visitor looks an order up.
+    /// page, signs out and recovers a forgotten password; J65 a visitor fills the cart and checks out to an
+    /// order that the payment stand-in leaves unpaid; J66 a visitor looks an order up.
     /// </summary>
     public class FrontMemberTests
     {
@@ -78,6 +78,17 @@ namespace PelneLor.Tests
         }
 
         [Fact]
+        public void MemberSignsOutThroughTheWelcomeLinkAndIsAVisitorAgain()
+        {
+            SiteClient site = new SiteClient();
+            site.SignInMember("out" + DateTime.Now.Ticks, "pw1");
+            string exit = Regex.Match(site.Get("Controls/AjaxUserState.ashx"), "href='/(Membercenter/ExitMemberCenter[^']*)'").Groups[1].Value;
+            site.Get(exit);
+            Assert.EndsWith("/Default.aspx", site.Url.AbsolutePath);
+            Assert.Contains("login.html", site.Get("Controls/AjaxUserState.ashx"));
+        }
+
+        [Fact]
         public void ForgottenPasswordIsResetOnlyAfterTheRightAnswer()
         {
             string name = "pwd" + DateTime.Now.Ticks;
@@ -135,6 +146,18 @@ namespace PelneLor.Tests
             Assert.Equal(0, order.PaymentStatus);
             Assert.Equal(2, new PelneLor.BLL.LineItem().GetListByColumn("OrderId", orderId).Count);
             Assert.DoesNotContain(cup, site.Get("ShoppingCart.aspx"));
+        }
+
+        [Fact]
+        public void BuyLinkOfAProductListPutsTheProductInTheCart()
+        {
+            string cup = "cup" + DateTime.Now.Ticks;
+            int cupId = NewProduct(cup, 10.5m, 500);
+            SiteClient site = new SiteClient();
+            site.Get("search.aspx?ProKeyword=" + cup + "&ID=0");
+            string buy = Regex.Match(site.Html, "href=\"/(ShoppingCart.aspx\\?addItem=" + cupId + ")\">购买</a>").Groups[1].Value;
+            Assert.Contains(cup, site.Get(buy));
+            Assert.EndsWith("/ShoppingCart.aspx", site.Url.AbsolutePath);
         }
 
         [Fact]
@@ -208,7 +231,7 @@ namespace PelneLor.Tests
             return new PelneLor.BLL.Product().Create(new PelneLor.Model.Product
             {
                 Pro_Name = name, Pro_CID = "1", Pro_ShopPrice = price, Pro_MarketPrice = price + 1, Pro_Integral = 1,
-                Pro_Weight = grams, Pro_WeightUnit = 0, Pro_Stock = 100, ProU_ID = 1, Pro_Audit = 1, Pro_SmallImages = "",
+                Pro_Weight = grams, Pro_WeightUnit = 0, Pro_Stock = 100, ProU_ID = 1, Pro_Audit = 1, Pro_Designation = "1|1|1|1|", Pro_SmallImages = "",
                 Pro_RatingDiscount = "1,2,3|-1,-1,-1", Pro_IntegralPrice = 0, Pro_VirtualCurrencies = 0, Pro_PutoutID = 0,
                 Pro_PutoutTypeId = 0, Pro_CreateTime = DateTime.Now
             });
