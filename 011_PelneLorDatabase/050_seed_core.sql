@@ -38,11 +38,12 @@ VALUES (1, N'PelneLor商城', 'http://127.0.0.1:8080/', N'商城', N'PelneLor网
 	N'PelneLor', 0, 0)
 GO
 
-/* Site configuration, row WP_ID 1 (BLL.Websitepz.GetId(1)): open site (WP_Gb 0), no sub-sites. */
+/* Site configuration, row WP_ID 1 (BLL.Websitepz.GetId(1)): open site (WP_Gb 0), no sub-sites, the home page's logo
+   (WP_Logdz, {#GetLogo#}) in the skin. */
 INSERT INTO [PelneLor_WebsitePz] ([WP_Pt], [WP_Dh], [WP_Cz], [WP_Email], [WP_Wzdz], [WP_Logdz], [WP_WbanDZ],
 	[WP_Bqxx], [WP_Mgjc], [WP_Nms], [WP_Ms], [WP_Gb], [WP_Gbms], [WP_Gblt], [WP_Gbltms], [WP_GeneralID], [WP_Mc],
 	[WP_yongfuxieyi], [WhetherShop], [WhetherSites], [SiteHttp], [WP_LoginMode])
-VALUES (N'PelneLor商城', '', '', 'admin@localhost', '/', '', '',
+VALUES (N'PelneLor商城', '', '', 'admin@localhost', '/', 'Skins/Skins1/images/logo.gif', '',
 	N'Copyright PelneLor', '', N'PelneLor网上商城', 0, 0, N'网站维护中', 0, N'论坛维护中', 0, N'PelneLor商城',
 	N'会员注册协议', 1, 0, 'http://127.0.0.1:8080/', 0)
 GO
@@ -83,6 +84,11 @@ GO
 INSERT INTO [YX_TemplateProgramme] ([TP_Name], [TP_Des], [TP_IsDefault]) VALUES (N'默认模板', N'默认模板方案', 1)
 GO
 INSERT INTO [YX_Css] ([Css_TP], [Css_Name], [Css_FileName], [Css_IsDefault]) VALUES (1, N'默认样式', 'style', 1)
+GO
+
+/* The selected skin: folder ~/Skins/Skins1, whose images/ the product lists draw (SystemicParameter.WhetherfilePath,
+   the [$WebSkins$] label). */
+INSERT INTO [YX_Skin] ([YX_Template_SelectedFlag], [YX_Template_Dir]) VALUES (1, 'Skins1')
 GO
 
 /* Default store theme TID 1 with its style SCID 1 (Skins/ShopThemes/<TDec>/<SCPath>/style.css);

@@ -15,7 +15,7 @@ namespace PelneLor.Common
 
         /// <summary>网站虚拟目录（以“/”结尾）</summary>
         public static string DummyList = "/";
-        /// <summary>当前皮肤目录，如 Skin/default</summary>
+        /// <summary>当前皮肤目录（网站根目录下 Skins/ 中选中的 YX_Skin 目录），如 Skins/Skins1</summary>
         public static string WhetherfilePath = string.Empty;
         /// <summary>网站地址</summary>
         public static string WebUrl = string.Empty;
@@ -106,7 +106,7 @@ namespace PelneLor.Common
             }
             object skin = SqlHelper.ExecuteScalar(SqlHelper.ConnectionStringLocalTransaction, CommandType.Text,
                 "select YX_Template_Dir from YX_Skin where YX_Template_SelectedFlag=1");
-            WhetherfilePath = skin == null || skin is DBNull ? string.Empty : "Skin/" + skin.ToString();
+            WhetherfilePath = skin == null || skin is DBNull ? string.Empty : "Skins/" + skin.ToString();
             return new SystemicParameter();
         }
 

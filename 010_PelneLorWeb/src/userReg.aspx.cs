@@ -101,7 +101,7 @@ namespace PelneLor.Web
                     sbhtml.Append(" </table></td>");
                     sbhtml.Append("</tr>");
                     sbhtml.Append(" </table>");
-                    string newcn = PelneLor_TemplateReplace.GetAnalysisContent(8, 12).Replace("{$clew$}", sbhtml.ToString());
+                    string newcn = SystemLable.GetSysInfoStr(PelneLor_TemplateReplace.GetAnalysisContent(8, 12).Replace("{$clew$}", sbhtml.ToString()));
                     Response.Write(newcn);
                 }
                 else
@@ -123,7 +123,7 @@ namespace PelneLor.Web
                     sb.Append(" </table></td>");
                     sb.Append("</tr>");
                     sb.Append(" </table>");
-                    string newcn = PelneLor_TemplateReplace.GetAnalysisContent(8, 12).Replace("{$clew$}", sb.ToString());
+                    string newcn = SystemLable.GetSysInfoStr(PelneLor_TemplateReplace.GetAnalysisContent(8, 12).Replace("{$clew$}", sb.ToString()));
                     Response.Write(newcn);
                 }
             }
