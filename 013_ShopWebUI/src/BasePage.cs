@@ -11,55 +11,47 @@ namespace Shop.Web.UI
 
         #region 提示信息
         /// <summary>
-        /// 错误提示，弹出 message 后转到 url
+        /// 错误提示：提示页显示 message（HTML，如“继续添加”的链接）和转到 url 的链接
         /// </summary>
         public void PageError(string message, string url)
         {
-            ShowMessage(message, url, false);
+            ShowMessage(message, url);
         }
 
         /// <summary>
-        /// 错误提示；flag 为 true 时 message 是 HTML，显示在提示页中
+        /// 错误提示，同 PageError(message, url)
         /// </summary>
         public void PageError(string message, string url, bool flag)
         {
-            ShowMessage(message, url, flag);
+            ShowMessage(message, url);
         }
 
         /// <summary>
-        /// 成功提示，弹出 message 后转到 url
+        /// 成功提示：提示页显示 message（HTML，如“继续添加”的链接）和转到 url 的链接
         /// </summary>
         public void PageRight(string message, string url)
         {
-            ShowMessage(message, url, false);
+            ShowMessage(message, url);
         }
 
         /// <summary>
-        /// 成功提示；flag 为 true 时 message 是 HTML，显示在提示页中
+        /// 成功提示，同 PageRight(message, url)
         /// </summary>
         public void PageRight(string message, string url, bool flag)
         {
-            ShowMessage(message, url, flag);
+            ShowMessage(message, url);
         }
 
         /// <summary>
-        /// 输出提示并结束请求，调用之后的代码不再执行
+        /// 输出提示页并结束请求，调用之后的代码不再执行
         /// </summary>
-        private static void ShowMessage(string message, string url, bool isHtml)
+        private static void ShowMessage(string message, string url)
         {
             HttpResponse response = HttpContext.Current.Response;
             response.Clear();
             response.ContentType = "text/html";
             response.Write("<html><head><meta http-equiv=\"Content-Type\" content=\"text/html; charset=utf-8\" /><title>提示信息</title></head><body>");
-            if (isHtml)
-            {
-                response.Write("<div class=\"message\">" + message + "</div><a href=\"" + HttpUtility.HtmlAttributeEncode(url) + "\">返回</a>");
-            }
-            else
-            {
-                response.Write("<script type=\"text/javascript\">alert('" + HttpUtility.JavaScriptStringEncode(message)
-                    + "');location.href='" + HttpUtility.JavaScriptStringEncode(url) + "';</script>");
-            }
+            response.Write("<div class=\"message\">" + message + "</div><a href=\"" + HttpUtility.HtmlAttributeEncode(url) + "\">返回</a>");
             response.Write("</body></html>");
             response.End();
         }

@@ -47,10 +47,10 @@ namespace PelneLor.Tests
             return new PelneLor.BLL.MemberInfo().GetListByColumn("UID", uid)[0];
         }
 
-        /// <summary>The message of the alert the BasePage prompt shows.</summary>
+        /// <summary>The message the BasePage prompt shows.</summary>
         private static string Alert(string html)
         {
-            return Regex.Match(html, @"alert\('([^']*)'").Groups[1].Value;
+            return Regex.Match(html, "<div class=\"message\">(.*?)</div>").Groups[1].Value;
         }
 
         private static Dictionary<string, string> Fields(string prefix, params string[] pairs)
@@ -71,6 +71,7 @@ namespace PelneLor.Tests
             site.Get("Admin/Member/MemberAdd2.aspx");
             site.PostBack(add);
             Assert.StartsWith("会员添加成功", Alert(site.Html));
+            Assert.Contains("<a href=\"MemberAdd2.aspx?UserType=0\" class=\"list_link\">", Alert(site.Html)); // 继续添加, as a link
             site.Get("Admin/Member/MemberAdd2.aspx");
             site.PostBack(add);
             Assert.Equal("错误的参数,用户以存在！", Alert(site.Html));

@@ -193,7 +193,7 @@ namespace PelneLor.Tests
             form[Pick] = product.ToString();
             site.PostBack(form);
             Assert.Contains("优惠商品添加成功", site.Html);
-            Assert.Contains("location.href='PromotionManager.aspx'", site.Html);
+            Assert.Contains("href=\"PromotionManager.aspx\"", site.Html);
             PelneLor.Model.Promotion added = new PelneLor.BLL.Promotion().GetAll().Find(p => p.SP_Name == name);
             Assert.Equal(g1 + "," + g2, added.SP_GifiList);
 
