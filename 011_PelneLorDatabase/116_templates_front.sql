@@ -1,19 +1,25 @@
 /*
  * 116_templates_front.sql: the page templates of the storefront (YX_Templates of the default scheme TP_ID 1):
  * home page, category / tag / brand / promotion / special / point-card lists, search, advanced search, search by
- * properties, product detail, album, reviews, comparison and out-of-stock registration. Each page asks for its
- * (Mo_Channel, Mo_Type); the template engine fills the {#...#} tags, <!--$...$--> data labels and [$...$] labels,
- * the page's code the {$...$} placeholders. One {#...#} tag per line: the engine's pattern runs to the line's last "#}".
+ * properties, product detail, album, reviews, comparison, out-of-stock registration and survey result, and the survey
+ * the home page shows. Each page asks for its (Mo_Channel, Mo_Type); the template engine fills the {#...#} tags,
+ * <!--$...$--> data labels and [$...$] labels, the page's code the {$...$} placeholders. One {#...#} tag per line:
+ * the engine's pattern runs to the line's last "#}".
  */
 
 INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content])
 VALUES (1, 1, 1, 1, N'首页', N'<html>
 <head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>首页 - [$WebName$]</title></head>
 <body>
-<div><a href="Default.aspx">[$WebName$]</a> | <a href="BrandList.aspx">品牌</a> | <a href="ChuXiao.aspx">促销</a> | <a href="special.aspx">专题</a> | <a href="PointCard.aspx">点卡</a> | <a href="searchPro.aspx">高级搜索</a> | <a href="compare.aspx">商品对比</a></div>
+<div><a href="Default.aspx"><img src="{#GetLogo#}" alt="[$WebName$]" border="0" /></a></div>
+<div>
+{#SwitchCity#}
+</div>
+<div><a href="Default.aspx">[$WebName$]</a> | <a href="BrandList.aspx">品牌</a> | <a href="ChuXiao.aspx">促销</a> | <a href="special.aspx">专题</a> | <a href="PointCard.aspx">点卡</a> | <a href="searchPro.aspx">高级搜索</a> | <a href="compare.aspx">商品对比</a> | <a href="TeamShopping.aspx">团购</a> | <a href="Garrenix/Garrenix1.aspx">圈子</a> | <a href="Health/Default.aspx?ID=1">健康自测</a> | <a href="news/Index.aspx">新闻资讯</a></div>
 <form action="search.aspx" method="get">关键字 <input type="text" name="ProKeyword" />
 {#PelneLor_ClassForSearch*1#}
 <input type="submit" value="搜索" /></form>
+{#PelneLor_rmdaoxing#}
 <h2>商品分类</h2>
 <ul>
 {#ProCategoriseOneo*0#}
@@ -24,8 +30,12 @@ VALUES (1, 1, 1, 1, N'首页', N'<html>
 <ul>
 {#ProBrandList*BrandList,1,0,#}
 </ul>
+<h2>拍卖</h2>
+{#ProAuction*ProductList,1,0#}
 <h2>热门标签</h2>
 {#PelneLor_hotTag*10,10#}
+<h2>调查</h2>
+{#PelneLor_diaocha#}
 <h2>订单查询</h2>
 订单号 <input type="text" id="OrderId" /> <input type="button" value="查询" onclick="OrderSearch()" /> <span id="orderInfo"></span>
 <div><a href="javascript:Language(''Chinese'')">中文</a> | <a href="javascript:Language(''English'')">English</a></div>
@@ -33,9 +43,43 @@ VALUES (1, 1, 1, 1, N'首页', N'<html>
 function Post(body, done) { var x = new XMLHttpRequest(); x.open("POST", "Default.aspx", true); x.setRequestHeader("Content-Type", "application/x-www-form-urlencoded"); x.onreadystatechange = function () { if (x.readyState == 4) done(x.responseText); }; x.send(body); }
 function OrderSearch() { Post("Option=ConMain&OrderId=" + encodeURIComponent(document.getElementById("OrderId").value), function (t) { document.getElementById("orderInfo").innerHTML = t; }); }
 function Language(ce) { Post("Option=CEswitch&CE=" + ce, function () { location.reload(); }); }
+function openWithIframe(title, url, width, height) { var f = document.createElement("iframe"); f.title = title; f.src = url; f.width = width; f.height = height; document.body.appendChild(f); }
+function showorhidden(id) { var t = document.getElementById(id); t.style.display = t.style.display == "none" ? "block" : "none"; }
+function Checked(name) { var v = [], e = document.getElementsByName(name); for (var i = 0; i < e.length; i++) if (e[i].checked) v.push(e[i].value); return v.join(","); }
+function Voted(res) { alert(res.value == "ok" ? "谢谢参与！" : "请填写内容"); }
+function tptj(id) { var v = Checked("dx" + id); if (v) PelneLor.Web.Default.tpd(id, v, Voted); }
+function tpsf(id) { var v = Checked("sf" + id); if (v) PelneLor.Web.Default.tpsf(id, v, Voted); }
+function tpdx(id) { var v = Checked("dxs" + id); if (v) PelneLor.Web.Default.tpdxs(id, v, Voted); }
+function tphd(id) { PelneLor.Web.Default.tphd(id, document.getElementsByName("hd" + id)[0].value, Voted); }
+function tpck(id) { window.open("diaocha.aspx?ID=" + id); }
 </script>
+{#PelneLor_wzlj#}
 </body>
 </html>')
+GO
+
+/* The survey result page (diaocha.aspx?ID=<question>), opened by the 查看 button of the home page's survey. */
+INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content])
+VALUES (1, 9, 30, 1, N'调查结果', N'<html>
+<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>调查结果 - [$WebName$]</title></head>
+<body>
+<div><a href="Default.aspx">[$WebName$]</a></div>
+<h1>调查结果</h1>
+{#PelneLor_chakan*ID#}
+</table>
+</body>
+</html>')
+GO
+
+/* The survey in use that the home page shows ({#PelneLor_diaocha#} takes the latest ending survey with
+   QA_Appearance 1); its options are "text,votes" joined by "|", as Admin/Questionnaire/Question.aspx stores them. */
+INSERT INTO [PelneLor_Questionnaire] ([QA_ID], [QA_Name], [QA_Describe], [QA_IPHand], [QA_Vote], [QA_Appearance], [QA_Endtime],
+	[QA_Pwd], [QA_Way], [QA_Rowform])
+VALUES ('QU1', N'网站调查', N'', 0, 1, 1, '2099-12-31', '', 0, '')
+GO
+INSERT INTO [PelneLor_QuestionList] ([QuestionID], [QuestionContent], [QuestionType], [QuestionDiscription], [Necessarily],
+	[Result], [InvestigateStateDate], [InvestigateEndDate], [QuestionArea])
+VALUES ('QU1', N'您从哪里知道本站？', 3, N'朋友介绍,0|搜索引擎,0|广告,0', 1, '0', getdate(), getdate(), '')
 GO
 
 INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content])

@@ -5,7 +5,7 @@ using System.Web;
 namespace PelneLor.Web
 {
     /// <summary>
-    /// 站点应用程序：把页面和模板中生成的 .html 链接（以及地区页写的 Admin/Area/default.aspx）重写到对应的页面
+    /// 站点应用程序：把页面和模板中生成的 .html 链接（以及地区页写的 Admin/Area/default.aspx、城市切换 Cookie.aspx 转到的 default.aspx）重写到对应的页面
     /// </summary>
     public class Global : HttpApplication
     {
@@ -21,6 +21,7 @@ namespace PelneLor.Web
             new string[] { @"^~/Reg\.html$", "~/Reg.aspx" },
             new string[] { @"^~/login\.html$", "~/login.aspx" },
             new string[] { @"^~/Login\.aspx$", "~/login.aspx" },
+            new string[] { @"^~/default\.aspx$", "~/Default.aspx" },
             new string[] { @"^~/Admin/Area/default\.aspx$", "~/Admin/Area/Area_List.aspx" },
             new string[] { @"^~/Admin/Product/Brand_List\.aspx$", "~/Admin/Product/Pro_Brand_List.aspx" },
             new string[] { @"^~/Admin/Product/Brand_Add\.aspx$", "~/Admin/Product/Pro_Brand_Add.aspx" }

@@ -90,7 +90,7 @@ namespace PelneLor.DALProfile
 
         #region ExecutePage
         /// <summary>
-        /// 分页查询：返回 select fields from tables orderBy 的第pageIndex页（从1开始）。
+        /// 分页查询：返回 select fields from tables orderBy 的第pageIndex页（从1开始；大于总页数时取最后一页）。
         /// </summary>
         /// <param name="fields">查询字段</param>
         /// <param name="tables">表名（可含join及where条件）</param>
@@ -109,6 +109,7 @@ namespace PelneLor.DALProfile
                 DbCommand cmd = CreateCommand(conn, CommandType.Text, "select count(*) from " + tables, parameters);
                 recordCount = Convert.ToInt32(cmd.ExecuteScalar());
                 pageCount = pageSize > 0 ? (recordCount + pageSize - 1) / pageSize : 0;
+                if (pageCount > 0 && pageIndex > pageCount) pageIndex = pageCount;
 
                 StringBuilder sql = new StringBuilder();
                 sql.AppendFormat("select top {0} {1} from ", pageSize, fields);
