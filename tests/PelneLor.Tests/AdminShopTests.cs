@@ -51,6 +51,26 @@ namespace PelneLor.Tests
         }
 
         [Fact]
+        public void J39_ABankAccountsLogoIsUploadedIntoItsFolder()
+        {
+            string bank = "logo" + DateTime.Now.Ticks;
+            SiteClient admin = SiteClient.Admin();
+            admin.Get("Admin/PayTerrace/BankAccount.aspx");
+            admin.PostBackFiles(new Dictionary<string, string>
+            {
+                { M + "txtzhmc", "李四" }, { M + "txtkhx", bank }, { M + "txtzh", "acc-2" }, { M + "txtkh", "6223" }, { M + "szsz", "0" },
+                { M + "TextBox1", "1" }, { M + "txtjzsm", "" }, { M + "Button1", "保存" }
+            }, new List<KeyValuePair<string, Tuple<string, string, byte[]>>> { new KeyValuePair<string, Tuple<string, string, byte[]>>(M + "FileUpload1",
+                Tuple.Create("bank.png", "image/png", Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAIAAACQd1PeAAAADElEQVR4nGP4z8AAAAMBAQDJ/pLvAAAAAElFTkSuQmCC"))) });
+            Assert.Contains("添加银行帐户信息成功", admin.Html);
+            int total, pages;
+            PelneLor.Model.BankAccount account = Assert.Single(new PelneLor.BLL.BankAccount().GetListByColumn("BC_Bankac", bank, 1, 10, out total, out pages));
+            Assert.StartsWith("YXUploadFile/PayTerrace/", account.BC_Icon);
+            Assert.StartsWith("\uFFFDPNG", admin.Get(account.BC_Icon)); // the stored picture (its first byte read as UTF-8)
+            admin.Post("Admin/PayTerrace/BankAccount_list.aspx", new Dictionary<string, string> { { "Option", "del" }, { "ID", account.BC_Id.ToString() } });
+        }
+
+        [Fact]
         public void J40_AdminCreatesAShopForAMemberAuditsAndDeletesIt()
         {
             SiteClient admin = SiteClient.Admin();

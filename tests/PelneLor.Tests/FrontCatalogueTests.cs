@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Net;
+using System.Text.RegularExpressions;
 using PelneLor.BLL;
 using Xunit;
 
@@ -90,6 +92,7 @@ namespace PelneLor.Tests
 
             // The brand page lists the brand's products in its list and picture views (the page script posts ConMain).
             Assert.Contains("Brand" + data.Tick, site.Get("BrandList_" + data.BrandID + ".html"));
+            Assert.DoesNotContain("警告", site.Get("BrandList.aspx"));
             foreach (string mode in new[] { "Gls", "Pic" })
                 Assert.Contains(Name(2), site.Post("BrandList_" + data.BrandID + ".html", SiteClient.Form("Option", "ConMain", "OF", "Pro_ID", "ID", data.BrandID.ToString(), "ShowMode", mode, "PI", "1")));
             Assert.Contains(Name(0), site.Get("BDetail.aspx?brandID=" + data.BrandID));
@@ -100,6 +103,59 @@ namespace PelneLor.Tests
             string cards = site.Post("PointCard.aspx", SiteClient.Form("Option", "ConMain", "OF", "O.OCW_CreateDate", "CID", data.ClassID.ToString(), "ShowMode", "Gls", "PI", "1"));
             Assert.Contains(Name(2), cards);
             Assert.DoesNotContain(Name(0), cards);
+        }
+
+        [Fact]
+        public void HomePageShowsHotKeywordsApprovedLinksAndTheSurvey()
+        {
+            HailFellowLink links = new HailFellowLink();
+            int approved = links.Create(Link("ok", 2)), waiting = links.Create(Link("wait", 1));
+            try
+            {
+                SiteClient site = new SiteClient();
+                string home = site.Get("Default.aspx");
+                Assert.Contains("search_0_30_11_手机.html'>手机</a>", home);
+                Assert.Contains("http://ok.example/" + data.Tick, home);
+                Assert.DoesNotContain("http://wait.example/" + data.Tick, home);
+
+                // a vote through the survey's page method counts on the result page its 查看 button opens
+                string question = Regex.Match(home, @"tpck\((\d+)\)").Groups[1].Value;
+                int votes = Votes(site.Get("diaocha.aspx?ID=" + question));
+                Assert.Contains("ok", site.Ajax("PelneLor.Web.Default", "tpd", "{\"strid\":" + question + ",\"wz\":\"1\"}"));
+                Assert.Equal(votes + 1, Votes(site.Get("diaocha.aspx?ID=" + question)));
+            }
+            finally
+            {
+                links.Delect(new PelneLor.Model.HailFellowLink { ID = approved });
+                links.Delect(new PelneLor.Model.HailFellowLink { ID = waiting });
+            }
+        }
+
+        [Fact]
+        public void ProductListImagesLoad()
+        {
+            SiteClient site = new SiteClient();
+            MatchCollection images = Regex.Matches(site.Get("thirdClass.aspx?ID=" + data.ClassID), "<img [^>]*src=['\"]([^'\"]+)['\"]");
+            Assert.Contains("/Skins/Skins1/images/compare.gif", site.Html);
+            foreach (Match image in images)
+                using (HttpWebResponse response = (HttpWebResponse)WebRequest.Create(new Uri(site.Url, image.Groups[1].Value)).GetResponse())
+                    Assert.Equal(HttpStatusCode.OK, response.StatusCode);
+        }
+
+        /// <summary>A picture link of the tests, approved (SiteState 2) or waiting (1).</summary>
+        private PelneLor.Model.HailFellowLink Link(string site, int state)
+        {
+            return new PelneLor.Model.HailFellowLink
+            {
+                SiteName = site + data.Tick, SiteUrl = "http://" + site + ".example/" + data.Tick, SiteLogo = "", SiteLevel = 1, SiteContent = "", SiteLinkType = 2,
+                SiteState = state, SiteOnClick = 0, Update = DateTime.Now, PutoutID = 0, PutoutTyID = 0
+            };
+        }
+
+        /// <summary>The votes of the first option on a survey result page.</summary>
+        private static int Votes(string html)
+        {
+            return int.Parse(Regex.Match(html, @"(\d+)票").Groups[1].Value);
         }
 
         [Fact]
