@@ -258,6 +258,10 @@ namespace PelneLor.Tests
             List<int> ids = new List<int>();
             try
             {
+                foreach (PelneLor.Model.GarrenixEstablish recommended in circles.GetListqz(" Recommend = 1"))
+                {
+                    admin.Ajax("PelneLor.Web.Admin.GarreNix.GarrenixMemberqz", "jsh", "{\"IDStr\":" + recommended.ID + "}");
+                }
                 string answer = "";
                 for (int i = 0; i < 4 && answer != "asd"; i++)
                 {

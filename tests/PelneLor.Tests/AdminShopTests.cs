@@ -144,7 +144,9 @@ namespace PelneLor.Tests
             AddShopType(admin, name, "200");
             Assert.Contains("类型名称已经存在", admin.Html);
             PelneLor.Model.PelneLor_ShopType type = Assert.Single(new PelneLor.BLL.PelneLor_ShopType().GetListByColumn("STName", name));
-            Assert.Contains(name, admin.Get("Admin/Shop/ShopTypeManager.aspx"));
+            admin.Get("Admin/Shop/ShopTypeManager.aspx");
+            admin.PostBack(SiteClient.Form(M + "PageNavigator1$tbPage", "999", M + "PageNavigator1$btnGo", "GO"));
+            Assert.Contains(name, admin.Html);
 
             admin.Get("Admin/Shop/ShopType.aspx?ID=" + type.STID);
             Assert.Contains(name, admin.Html);
