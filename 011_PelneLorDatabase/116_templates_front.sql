@@ -2,7 +2,8 @@
  * 116_templates_front.sql: the page templates of the storefront (YX_Templates of the default scheme TP_ID 1):
  * home page, category / tag / brand / promotion / special / point-card lists, search, advanced search, search by
  * properties, product detail, album, reviews, comparison, out-of-stock registration and survey result, and the survey
- * the home page shows. Each page asks for its (Mo_Channel, Mo_Type); the template engine fills the {#...#} tags,
+ * and the health self-test the home page shows and links. Each page asks for its (Mo_Channel, Mo_Type); the template
+ * engine fills the {#...#} tags,
  * <!--$...$--> data labels and [$...$] labels, the page's code the {$...$} placeholders. One {#...#} tag per line:
  * the engine's pattern runs to the line's last "#}".
  */
@@ -80,6 +81,13 @@ GO
 INSERT INTO [PelneLor_QuestionList] ([QuestionID], [QuestionContent], [QuestionType], [QuestionDiscription], [Necessarily],
 	[Result], [InvestigateStateDate], [InvestigateEndDate], [QuestionArea])
 VALUES ('QU1', N'您从哪里知道本站？', 3, N'朋友介绍,0|搜索引擎,0|广告,0', 1, '0', getdate(), getdate(), '')
+GO
+
+/* The health self-test 1 that the home page's 健康自测 link opens (Health/Default.aspx?ID=1); questions and answers
+   joined by "<|>", as Admin/Article/Health/HealthOperation.aspx joins them. */
+INSERT INTO [PelneLor_Health] ([hTitle], [hContent], [hQ], [hA], [hConclusion])
+VALUES (N'睡眠自测', N'回答下面的问题，了解您的睡眠。', N'您经常打鼾吗？<|>您醒来时常感到疲倦吗？',
+	N'打鼾会影响睡眠，建议就医检查。<|>建议早些入睡，作息规律。', N'您的睡眠良好。')
 GO
 
 INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content])
