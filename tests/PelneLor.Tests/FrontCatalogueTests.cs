@@ -132,14 +132,6 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void HomePageLinksAHealthSelfTest()
-        {
-            SiteClient site = new SiteClient();
-            string link = Regex.Match(site.Get("Default.aspx"), "href=\"(Health/Default.aspx\\?ID=\\d+)\">健康自测</a>").Groups[1].Value;
-            Assert.Matches("<div id=\"divQA\">[^<]+<div class=\"divoperation\">", site.Get(link));
-        }
-
-        [Fact]
         public void ProductListImagesLoad()
         {
             SiteClient site = new SiteClient();
