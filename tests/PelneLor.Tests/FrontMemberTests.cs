@@ -82,10 +82,10 @@ namespace PelneLor.Tests
         {
             SiteClient site = new SiteClient();
             site.SignInMember("out" + DateTime.Now.Ticks, "pw1");
-            string exit = Regex.Match(site.Get("Controls/AjaxUserState.ashx"), "href='/(Membercenter/ExitMemberCenter[^']*)'").Groups[1].Value;
+            string exit = Regex.Match(site.Get("Default.aspx"), "href='/(Membercenter/ExitMemberCenter[^']*)'").Groups[1].Value;
             site.Get(exit);
             Assert.EndsWith("/Default.aspx", site.Url.AbsolutePath);
-            Assert.Contains("login.html", site.Get("Controls/AjaxUserState.ashx"));
+            Assert.Contains("login.html", site.Html);
         }
 
         [Fact]
