@@ -16,7 +16,7 @@ namespace PelneLor.Web.Admin.Article
 
         public void ProcessRequest(HttpContext context)
         {
-            context.Response.ContentType = "text/plain";
+            context.Response.ContentType = "text/html";
 
             #region 是否有删除权限
             if (context.Request["ispower"].ToString() == "0")
