@@ -281,9 +281,8 @@ namespace PelneLor.Tests
             string title = "文" + DateTime.Now.Ticks;
             site.Get("Admin/index.aspx");
             site.Get("Admin/" + Find(site.Html, "href='(Article/Add_Article.aspx\\?channelID=1)'"));
-            site.PostBack(SiteClient.Form("channelId_droplist", "1", "classId_droplistVal", "1", "title_text", title,
-                "artDes_text", "简介", "FCKeditor1", "<p>正文" + title + "</p>", "artKeyword_text", "k", "hits_text", "0",
-                "createDate_text", DateTime.Now.ToShortDateString(), "modiDate_text", DateTime.Now.ToShortDateString(), "addArtBtn", "添加文章"));
+            site.Submit(SiteClient.Form("classId_droplistVal", "1", "title_text", title, "artDes_text", "简介",
+                "FCKeditor1", "<p>正文" + title + "</p>", "artKeyword_text", "k", "addArtBtn", "添加文章"));
             Assert.Contains("添加文章成功", site.Html);
 
             // a new article waits for the audit: the manage list shows it, the channel does not

@@ -35,6 +35,8 @@
         function checkVal() {
             if (document.getElementById('classId_droplistVal').value == '') { alert('请选择文章栏目！'); return false; }
             if (document.getElementById('title_text').value == '') { alert('请输入文章标题！'); return false; }
+            if (document.getElementById('artDes_text').value == '') { alert('请输入文章简介！'); return false; }
+            if (document.getElementById('artKeyword_text').value == '') { alert('请输入关键词！'); return false; }
             return true;
         }
         window.onload = function () { load(document.getElementById('channelId_droplist').value); };

@@ -55,7 +55,7 @@ namespace PelneLor.Web.Admin.Article
                 BindDropDownList_Channel(_channelID);
                 hits_text.Text = "0";
                 createDate_text.Text = DateTime.Now.ToShortDateString();
-                modiDate_text.Text = DateTime.Now.ToShortDateString();
+                modiDate_text.Text = DateTime.Now.ToString();   //带时间：列表按更新时间倒序，新文章排在同日文章之前
             }
         }
 
