@@ -270,6 +270,7 @@ namespace PelneLor.Tests
                     "deilver", "1", "invType", "", "InvoiceContent", "");
                 foreach (string name in new[] { "OrderID", "ShopMemberID", "ShopMemberTypeID" })
                     form[name] = Regex.Match(site.Html, "name=\"" + name + "\"[^>]*value=\"([^\"]*)\"").Groups[1].Value;
+                Assert.NotEqual("", form["OrderID"]);
                 site.Post("Membercenter/getOrders.aspx", form);
                 Assert.Contains(form["OrderID"], owner.Get("Membercenter/Dynamic/OrderList.aspx"));
             }
