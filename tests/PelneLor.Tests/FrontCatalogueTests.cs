@@ -109,9 +109,13 @@ namespace PelneLor.Tests
         public void HomePageShowsHotKeywordsApprovedLinksAndTheSurvey()
         {
             HailFellowLink links = new HailFellowLink();
-            int approved = links.Create(Link("ok", 2)), waiting = links.Create(Link("wait", 1));
+            int approved = links.Create(Link("ok")), waiting = links.Create(Link("wait"));
             try
             {
+                // the administrator approves one of the two waiting links on its edit page
+                SiteClient admin = SiteClient.Admin();
+                admin.Get("Admin/Accessories/HailFellowLink.aspx?ID=" + approved);
+                admin.Submit(SiteClient.Form("ctl00$ContentPlaceHolderMain$rbState", "2", "ctl00$ContentPlaceHolderMain$Button1", "保存"));
                 SiteClient site = new SiteClient();
                 string home = site.Get("Default.aspx");
                 Assert.Contains("search_0_30_11_手机.html'>手机</a>", home);
@@ -142,13 +146,13 @@ namespace PelneLor.Tests
                     Assert.Equal(HttpStatusCode.OK, response.StatusCode);
         }
 
-        /// <summary>A picture link of the tests, approved (SiteState 2) or waiting (1).</summary>
-        private PelneLor.Model.HailFellowLink Link(string site, int state)
+        /// <summary>A picture link of the tests, waiting for approval (SiteState 1).</summary>
+        private PelneLor.Model.HailFellowLink Link(string site)
         {
             return new PelneLor.Model.HailFellowLink
             {
                 SiteName = site + data.Tick, SiteUrl = "http://" + site + ".example/" + data.Tick, SiteLogo = "", SiteLevel = 1, SiteContent = "", SiteLinkType = 2,
-                SiteState = state, SiteOnClick = 0, Update = DateTime.Now, PutoutID = 0, PutoutTyID = 0
+                SiteState = 1, SiteOnClick = 0, Update = DateTime.Now, PutoutID = 0, PutoutTyID = 0
             };
         }
 
