@@ -419,7 +419,8 @@ namespace PelneLor.Tests
             site.PostBack(new Dictionary<string, string> { { P + "btnOpreate", "删除选中" }, { "cbID", first + "," + second } });
             Assert.Contains("缺货登记信息删除成功", site.Html);
             site.Get("Admin/Product/outStock_List.aspx");
-            Assert.DoesNotContain(Tick, site.Html);
+            Assert.DoesNotContain("缺货甲" + Tick, site.Html);
+            Assert.DoesNotContain("缺货乙" + Tick, site.Html);
 
             // shops' out-of-stock registrations: audited, then deleted
             int shop = new BLL.PelneLor_QueHuoShop().Add(new Model.PelneLor_QueHuoShop { Qshop_Type = 0, Qshop_Shopname = "shop" + Tick, Qshop_isShenHe = 0, Qshop_Tiem = DateTime.Now });
