@@ -4,7 +4,6 @@
 <head runat="server">
     <title>添加文章</title>
     <script type="text/javascript">
-        var classIdNow = '<%= _classID %>';
         // 频道的栏目取自 Channel_Class_Add.aspx 的所属类别列表
         function load(channelId) {
             var list = document.getElementById('classId_droplist');
@@ -16,7 +15,7 @@
                 var src = doc.querySelector('select[id$="ParentID_List"]');
                 for (var i = 0; src && i < src.options.length; i++) {
                     if (src.options[i].value == '0') continue;
-                    list.options.add(new Option(src.options[i].text, src.options[i].value, false, src.options[i].value == classIdNow));
+                    list.options.add(new Option(src.options[i].text, src.options[i].value));
                 }
                 onChangeVal();
             };

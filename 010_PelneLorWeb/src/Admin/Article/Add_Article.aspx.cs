@@ -17,7 +17,6 @@ namespace PelneLor.Web.Admin.Article
     public partial class Add_Article : System.Web.UI.Page
     {
         public string _channelID = "1";
-        public string _classID = "0";
         BasePage bp = null;
         protected void Page_Load(object sender, EventArgs e)
         {
@@ -29,10 +28,6 @@ namespace PelneLor.Web.Admin.Article
             if (!string.IsNullOrEmpty(Request["channelID"]))
             {
                 _channelID = Request.QueryString["channelID"];
-            }
-            if (!string.IsNullOrEmpty(Request["Class_ID"]))
-            {
-                _classID = Request.QueryString["Class_ID"];
             }
             if (!this.Page.IsPostBack)
             {
