@@ -292,9 +292,11 @@ namespace PelneLor.Tests
             Assert.DoesNotContain(title, site.Get("news/list.aspx"));
 
             site.Get("Admin/Article/" + Find(row, "href=\"(Article_Action.ashx[^\"]*typeId=pass)\""));
-            site.Get("news/list.aspx");
+            site.Get(Find(site.Get("Default.aspx"), "href=\"(news/Index.aspx)\""));
+            site.Get("news/" + Find(site.Html, "href=\"(list.aspx)\""));
             string id = Find(site.Html, "href=\"info.aspx\\?id=(\\d+)\"[^>]*>" + title + "<");
             Assert.NotEqual("", id);
+            Assert.Equal(id, Find(row, "href=\"Article_Modify.aspx\\?articleId=(\\d+)&"));
             Assert.Contains("正文" + title, site.Get("news/info.aspx?id=" + id));
 
             site.Get("Admin/Article/" + Find(row, "href=\"(Article_Action.ashx[^\"]*actionDel=del[^\"]*)\""));
