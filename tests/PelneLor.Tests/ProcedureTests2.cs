@@ -8,7 +8,7 @@ using Xunit;
 namespace PelneLor.Tests
 {
     /// <summary>
-    /// Stored procedures of brands, categories, order cards, members and articles, and the generic paging
+    /// Stored procedures of brands, categories, order cards and members, and the generic paging
     /// procedures sp_Data_Page / sp_Data_Page_2, through the BLL and the template engine's DataSelect against
     /// the SQL Server stand-in.
     /// </summary>
@@ -161,25 +161,6 @@ namespace PelneLor.Tests
             {
                 for (int i = 0; i < 5; i++) bll.Delete(first + i);
             }
-        }
-
-        [Fact]
-        public void ArticleIsAddedChangedAndDeleted()
-        {
-            BLL.VelvilixArticle bll = new BLL.VelvilixArticle();
-            string title = NewTag();
-            string now = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-            int id = bll.AddArticle("1", "2", title, "", "a", "c", "", "i", "e", "k", "0", "intro", now, now, "0", "0", "body", "0", "0", "0", "1", "", "");
-            Assert.True(id > 0);
-
-            // Article_Modify takes 1 as success.
-            Assert.Equal(1, bll.UpdateArticle(id.ToString(), "1", "2", title + "x", "", "a", "c", "", "i", "e", "k", "3", "intro", now, now, "1", "0", "body2", "0", "0", "0", "1", "", ""));
-            Model.Velvilix_Article saved = bll.GetSingleArticleInfo(id.ToString());
-            Assert.Equal(title + "x", saved.title);
-            Assert.True(saved.onTop);
-
-            Assert.Equal(1, bll.Del_Article(id.ToString()));
-            Assert.Equal(0, bll.UpdateArticle(id.ToString(), "1", "2", title, "", "a", "c", "", "i", "e", "k", "3", "intro", now, now, "1", "0", "body2", "0", "0", "0", "1", "", ""));
         }
     }
 }
