@@ -154,7 +154,7 @@ namespace PelneLor.Tests
             // the model stores EnCode of the password it is given, as the back office's card pages use it
             new PelneLor.BLL.OrderCard().Create(new PelneLor.Model.OrderCard
             {
-                OCW_CardNumber = card, OCW_Password = "8H2k", OCW_Price = 50m,
+                OCW_Type = "1", OCW_CardNumber = card, OCW_Password = "8H2k", OCW_Price = 50m,
                 OCW_ExpirationDate = DateTime.Now.AddYears(1), OCW_CreateDate = DateTime.Now, OCW_WhetherRelease = 0
             });
 
