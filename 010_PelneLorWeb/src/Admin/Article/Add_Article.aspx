@@ -53,7 +53,8 @@
         </tr>
         <tr>
             <td>相关地区：</td>
-            <td><asp:TextBox ID="tbArea" runat="server" /><asp:HiddenField ID="ClassID" runat="server" /></td>
+            <td><asp:TextBox ID="tbArea" runat="server" ReadOnly="true" /><asp:HiddenField ID="ClassID" runat="server" />
+                <a href="javascript:void(0)" onclick="window.open('../../configuration/system/iframe.aspx?FileType=batchArea|tbArea|ClassID&amp;heights=260', 'area', 'width=420,height=300')">选择地区</a></td>
         </tr>
         <tr>
             <td>标题：</td>
