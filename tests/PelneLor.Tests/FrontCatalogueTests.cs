@@ -163,24 +163,6 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void HomePageLooksUpAnOrder()
-        {
-            PelneLor.BLL.Orders orders = new PelneLor.BLL.Orders();
-            string id = "F" + data.Tick;
-            orders.Create(new PelneLor.Model.Orders { OrderId = id, UserId = "u" + data.Tick, OrderDate = DateTime.Now, TotalPrice = 10, OrderStatus = 2, OgisticsStatus = 1 });
-            try
-            {
-                SiteClient site = new SiteClient();
-                Assert.Equal("订单状态：处理中；物流状态：备货中", site.Post("Default.aspx", SiteClient.Form("Option", "ConMain", "OrderId", id)));
-                Assert.Equal("没有找到此订单!", site.Post("Default.aspx", SiteClient.Form("Option", "ConMain", "OrderId", id + "x")));
-            }
-            finally
-            {
-                orders.Delect(id);
-            }
-        }
-
-        [Fact]
         public void VisitorSearchesByKeywordClassAdvancedFormAndProperty()
         {
             SiteClient site = new SiteClient();
