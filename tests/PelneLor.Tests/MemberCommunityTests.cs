@@ -214,6 +214,10 @@ namespace PelneLor.Tests
             Assert.Contains("xy(" + bowl + ")", found);
             Assert.DoesNotContain("Plate" + tick, found);
             Assert.Contains("\"" + bowl + "|Bowl" + tick + "|8.00\"", site.Ajax(Pack, "xy", "{\"xzid\":" + bowl + "}"));
+
+            // the bundle page lists the first 16 sub-categories of 74 only, so the test takes its own away
+            foreach (int id in new[] { leaf, kind, group })
+                new PelneLor.BLL.Pro_Categories().Delect(new PelneLor.Model.Pro_Categories { ProC_ID = id });
         }
     }
 }
