@@ -54,6 +54,7 @@ function tpsf(id) { var v = Checked("sf" + id); if (v) PelneLor.Web.Default.tpsf
 function tpdx(id) { var v = Checked("dxs" + id); if (v) PelneLor.Web.Default.tpdxs(id, v, Voted); }
 function tphd(id) { PelneLor.Web.Default.tphd(id, document.getElementsByName("hd" + id)[0].value, Voted); }
 function tpck(id) { window.open("diaocha.aspx?ID=" + id); }
+function DrawImage(img, w, h) { var r = Math.min(1, w / img.naturalWidth, h / img.naturalHeight); img.width = img.naturalWidth * r; img.height = img.naturalHeight * r; }
 </script>
 {#PelneLor_wzlj#}
 </body>
@@ -105,6 +106,7 @@ VALUES (1, 9, 21, 1, N'商品分类页', N'<html>
 {#ProCategoriseOne*0#}
 </ul>
 {#ProductCategoriseList*ClassProductList,Pro_ID,1#}
+<script type="text/javascript">function DrawImage(img, w, h) { var r = Math.min(1, w / img.naturalWidth, h / img.naturalHeight); img.width = img.naturalWidth * r; img.height = img.naturalHeight * r; }</script>
 </body>
 </html>')
 GO
@@ -203,6 +205,7 @@ function Up(p) { Load(p - 1); }
 function Down(p) { Load(p + 1); }
 function Go() { Load(parseInt(document.getElementById("Goto").value)); }
 function Args() { return "Option=ConMain"; }
+function DrawImage(img, w, h) { var r = Math.min(1, w / img.naturalWidth, h / img.naturalHeight); img.width = img.naturalWidth * r; img.height = img.naturalHeight * r; }
 </script>
 </body>
 </html>')
@@ -231,6 +234,7 @@ function Go() { Load(parseInt(document.getElementById("Goto").value)); }
 var cid = "0";
 function Args() { return "Option=ConMain&OF=O.OCW_CreateDate&CID=" + cid + "&ShowMode=Gls"; }
 function ProCategroies(id) { cid = String(id); Post("Option=ProCategories&ID=" + id, function (t) { document.getElementById("classes").innerHTML = t; }); if (id > 0) Load(1); }
+function DrawImage(img, w, h) { var r = Math.min(1, w / img.naturalWidth, h / img.naturalHeight); img.width = img.naturalWidth * r; img.height = img.naturalHeight * r; }
 ProCategroies(0);
 </script>
 </body>
@@ -261,6 +265,7 @@ var mode = "Gls";
 var hot = /search_(\d+)_\d+_\d+_(.*)\.html/.exec(decodeURIComponent(location.pathname));
 function Args() { return "Option=ConMain&OF=Pro_ID&CID=0&ShowMode=" + mode + "&snna=" + encodeURIComponent(hot ? hot[2] : Q("ProKeyword")) + "&sttid=" + (hot ? hot[1] : Q("ID") || "0"); }
 function Mode(m) { mode = m; Load(1); }
+function DrawImage(img, w, h) { var r = Math.min(1, w / img.naturalWidth, h / img.naturalHeight); img.width = img.naturalWidth * r; img.height = img.naturalHeight * r; }
 </script>
 </body>
 </html>')
@@ -308,6 +313,7 @@ function Up(p) { Load(p - 1); }
 function Down(p) { Load(p + 1); }
 function Go() { Load(parseInt(document.getElementById("Goto").value)); }
 function Args() { return "Option=PropertyConMain&OF=Pro_ID&CID=" + (Q("ID") || "0") + "&ShowMode=Gls&Condition=" + encodeURIComponent(Q("Cond")); }
+function DrawImage(img, w, h) { var r = Math.min(1, w / img.naturalWidth, h / img.naturalHeight); img.width = img.naturalWidth * r; img.height = img.naturalHeight * r; }
 </script>
 </body>
 </html>')

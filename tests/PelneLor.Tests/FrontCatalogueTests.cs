@@ -141,6 +141,7 @@ namespace PelneLor.Tests
             SiteClient site = new SiteClient();
             MatchCollection images = Regex.Matches(site.Get("thirdClass.aspx?ID=" + data.ClassID), "<img [^>]*src=['\"]([^'\"]+)['\"]");
             Assert.Contains("/Skins/Skins1/images/compare.gif", site.Html);
+            Assert.Contains("function DrawImage(", site.Html); // the pictures' onload fits them to the list's size with it
             foreach (Match image in images)
                 using (HttpWebResponse response = (HttpWebResponse)WebRequest.Create(new Uri(site.Url, image.Groups[1].Value)).GetResponse())
                     Assert.Equal(HttpStatusCode.OK, response.StatusCode);
