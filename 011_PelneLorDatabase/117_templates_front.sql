@@ -290,12 +290,7 @@ function AbuthDle() {
     };
     next(null);
 }
-/* the pictures of the mall products call it when loaded: fits the picture into w x h */
-function DrawImage(img, w, h) {
-    if (!img.naturalWidth || !img.naturalHeight) return;
-    var r = Math.min(w / img.naturalWidth, h / img.naturalHeight, 1);
-    img.width = img.naturalWidth * r; img.height = img.naturalHeight * r;
-}
+function DrawImage(img, w, h) { var r = Math.min(1, w / img.naturalWidth, h / img.naturalHeight); img.width = img.naturalWidth * r; img.height = img.naturalHeight * r; }
 </script>
 </head>
 <body>
