@@ -249,6 +249,10 @@ namespace PelneLor.Tests
             Assert.Equal(0, templates.GetListByColumn("STName", name + "a")[0].STState);
             Assert.Equal(1, templates.GetListByColumn("STName", name + "b")[0].STState);
             Assert.Equal(1, templates.GetListByColumn("STName", name + "c")[0].STState);
+
+            // the storefront renders the last template in use of each page, whatever its theme, so the test takes its own away
+            foreach (PelneLor.Model.PelneLor_ShopTemplates t in templates.GetListByColumn("TID", tid))
+                templates.Delect(t);
         }
 
         /// <summary>Ids of the rows' select boxes on a list page.</summary>

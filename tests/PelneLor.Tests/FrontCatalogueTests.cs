@@ -47,7 +47,7 @@ namespace PelneLor.Tests
                     Pro_Name = names[i] + Tick, Pro_NO = "T" + i + Tick, Pro_CID = (i < 3 ? ClassID : OtherClassID).ToString(), Brand_ID = BrandID, ProU_ID = 1,
                     Pro_ShopPrice = 10m + i, Pro_MarketPrice = 20m + i, Pro_Stock = 5 - i * 2, Pro_Description = "About " + names[i], Pro_Content = "Content of " + names[i],
                     Pro_KeyWord = "kw" + Tick, Pro_SmallImages = "", Pro_MarkPic = "", Pro_Audit = 1, Pro_State = "1|1|1|1|1|1|", Pro_Designation = "1|1|1|1|",
-                    Pro_RatingDiscount = "1,2,3|-1,-1,-1", Pro_PValues = PropertyID + "," + colours[i] + "|", ProP_ID = PropertyID + "," + colours[i] + "|", Pro_onClicks = 0, Pro_RelatingProID = "0", Pro_RelatingArtID = "0", Pro_IsAllowComment = 1,
+                    Pro_RatingDiscount = "1,2,3|-1,-1,-1", Pro_Integral = 0, Pro_IntegralPrice = 0, Pro_VirtualCurrencies = 0, Pro_PValues = PropertyID + "," + colours[i] + "|", ProP_ID = PropertyID + "," + colours[i] + "|", Pro_onClicks = 0, Pro_RelatingProID = "0", Pro_RelatingArtID = "0", Pro_IsAllowComment = 1,
                     Pro_CreateTime = DateTime.Now, Pro_UpdateTime = DateTime.Now, Pro_AutoUp = DateTime.Now.AddDays(-1), Pro_AutoDown = DateTime.Now.AddYears(1),
                     Pro_MetaKeywords = "", Pro_MetaDescription = "", Pro_MetaTitle = names[i], Pro_Area = "", Pro_IsAuto = 0, Pro_PutoutID = 1, Pro_PutoutTypeId = 0
                 });
