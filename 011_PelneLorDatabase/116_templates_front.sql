@@ -10,7 +10,7 @@
 
 INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content])
 VALUES (1, 1, 1, 1, N'首页', N'<html>
-<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>首页 - [$WebName$]</title></head>
+<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>首页 - [$WebName$]</title><script type="text/javascript" src="JS/DrawImage.js"></script></head>
 <body>
 <div><a href="Default.aspx"><img src="{#GetLogo#}" alt="[$WebName$]" border="0" /></a></div>
 <div>
@@ -54,7 +54,6 @@ function tpsf(id) { var v = Checked("sf" + id); if (v) PelneLor.Web.Default.tpsf
 function tpdx(id) { var v = Checked("dxs" + id); if (v) PelneLor.Web.Default.tpdxs(id, v, Voted); }
 function tphd(id) { PelneLor.Web.Default.tphd(id, document.getElementsByName("hd" + id)[0].value, Voted); }
 function tpck(id) { window.open("diaocha.aspx?ID=" + id); }
-function DrawImage(img, w, h) { var r = Math.min(1, w / img.naturalWidth, h / img.naturalHeight); img.width = img.naturalWidth * r; img.height = img.naturalHeight * r; }
 </script>
 {#PelneLor_wzlj#}
 </body>
@@ -94,7 +93,7 @@ GO
 
 INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content])
 VALUES (1, 9, 21, 1, N'商品分类页', N'<html>
-<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>商品分类 - [$WebName$]</title></head>
+<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>商品分类 - [$WebName$]</title><script type="text/javascript" src="JS/DrawImage.js"></script></head>
 <body>
 <div><a href="Default.aspx">[$WebName$]</a> | <a href="BrandList.aspx">品牌</a> | <a href="ChuXiao.aspx">促销</a> | <a href="special.aspx">专题</a> | <a href="PointCard.aspx">点卡</a> | <a href="searchPro.aspx">高级搜索</a> | <a href="compare.aspx">商品对比</a></div>
 <form action="search.aspx" method="get">关键字 <input type="text" name="ProKeyword" />
@@ -106,7 +105,6 @@ VALUES (1, 9, 21, 1, N'商品分类页', N'<html>
 {#ProCategoriseOne*0#}
 </ul>
 {#ProductCategoriseList*ClassProductList,Pro_ID,1#}
-<script type="text/javascript">function DrawImage(img, w, h) { var r = Math.min(1, w / img.naturalWidth, h / img.naturalHeight); img.width = img.naturalWidth * r; img.height = img.naturalHeight * r; }</script>
 </body>
 </html>')
 GO
@@ -187,7 +185,7 @@ GO
 
 INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content])
 VALUES (1, 9, 2, 1, N'专题活动', N'<html>
-<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>专题活动 - [$WebName$]</title></head>
+<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>专题活动 - [$WebName$]</title><script type="text/javascript" src="JS/DrawImage.js"></script></head>
 <body>
 <div><a href="Default.aspx">[$WebName$]</a> | <a href="BrandList.aspx">品牌</a> | <a href="ChuXiao.aspx">促销</a> | <a href="special.aspx">专题</a> | <a href="PointCard.aspx">点卡</a> | <a href="searchPro.aspx">高级搜索</a> | <a href="compare.aspx">商品对比</a></div>
 <form action="search.aspx" method="get">关键字 <input type="text" name="ProKeyword" />
@@ -205,7 +203,6 @@ function Up(p) { Load(p - 1); }
 function Down(p) { Load(p + 1); }
 function Go() { Load(parseInt(document.getElementById("Goto").value)); }
 function Args() { return "Option=ConMain"; }
-function DrawImage(img, w, h) { var r = Math.min(1, w / img.naturalWidth, h / img.naturalHeight); img.width = img.naturalWidth * r; img.height = img.naturalHeight * r; }
 </script>
 </body>
 </html>')
@@ -213,7 +210,7 @@ GO
 
 INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content])
 VALUES (1, 3, 9, 1, N'点卡', N'<html>
-<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>点卡 - [$WebName$]</title></head>
+<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>点卡 - [$WebName$]</title><script type="text/javascript" src="JS/DrawImage.js"></script></head>
 <body>
 <div><a href="Default.aspx">[$WebName$]</a> | <a href="BrandList.aspx">品牌</a> | <a href="ChuXiao.aspx">促销</a> | <a href="special.aspx">专题</a> | <a href="PointCard.aspx">点卡</a> | <a href="searchPro.aspx">高级搜索</a> | <a href="compare.aspx">商品对比</a></div>
 <form action="search.aspx" method="get">关键字 <input type="text" name="ProKeyword" />
@@ -234,7 +231,6 @@ function Go() { Load(parseInt(document.getElementById("Goto").value)); }
 var cid = "0";
 function Args() { return "Option=ConMain&OF=O.OCW_CreateDate&CID=" + cid + "&ShowMode=Gls"; }
 function ProCategroies(id) { cid = String(id); Post("Option=ProCategories&ID=" + id, function (t) { document.getElementById("classes").innerHTML = t; }); if (id > 0) Load(1); }
-function DrawImage(img, w, h) { var r = Math.min(1, w / img.naturalWidth, h / img.naturalHeight); img.width = img.naturalWidth * r; img.height = img.naturalHeight * r; }
 ProCategroies(0);
 </script>
 </body>
@@ -243,7 +239,7 @@ GO
 
 INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content])
 VALUES (1, 9, 15, 1, N'商品搜索', N'<html>
-<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>商品搜索 - [$WebName$]</title></head>
+<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>商品搜索 - [$WebName$]</title><script type="text/javascript" src="JS/DrawImage.js"></script></head>
 <body>
 <div><a href="Default.aspx">[$WebName$]</a> | <a href="BrandList.aspx">品牌</a> | <a href="ChuXiao.aspx">促销</a> | <a href="special.aspx">专题</a> | <a href="PointCard.aspx">点卡</a> | <a href="searchPro.aspx">高级搜索</a> | <a href="compare.aspx">商品对比</a></div>
 <form action="search.aspx" method="get">关键字 <input type="text" name="ProKeyword" />
@@ -265,7 +261,6 @@ var mode = "Gls";
 var hot = /search_(\d+)_\d+_\d+_(.*)\.html/.exec(decodeURIComponent(location.pathname));
 function Args() { return "Option=ConMain&OF=Pro_ID&CID=0&ShowMode=" + mode + "&snna=" + encodeURIComponent(hot ? hot[2] : Q("ProKeyword")) + "&sttid=" + (hot ? hot[1] : Q("ID") || "0"); }
 function Mode(m) { mode = m; Load(1); }
-function DrawImage(img, w, h) { var r = Math.min(1, w / img.naturalWidth, h / img.naturalHeight); img.width = img.naturalWidth * r; img.height = img.naturalHeight * r; }
 </script>
 </body>
 </html>')
@@ -294,7 +289,7 @@ GO
 
 INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content])
 VALUES (1, 9, 17, 1, N'按属性搜索', N'<html>
-<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>按属性搜索 - [$WebName$]</title></head>
+<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>按属性搜索 - [$WebName$]</title><script type="text/javascript" src="JS/DrawImage.js"></script></head>
 <body>
 <div><a href="Default.aspx">[$WebName$]</a> | <a href="BrandList.aspx">品牌</a> | <a href="ChuXiao.aspx">促销</a> | <a href="special.aspx">专题</a> | <a href="PointCard.aspx">点卡</a> | <a href="searchPro.aspx">高级搜索</a> | <a href="compare.aspx">商品对比</a></div>
 <form action="search.aspx" method="get">关键字 <input type="text" name="ProKeyword" />
@@ -313,7 +308,6 @@ function Up(p) { Load(p - 1); }
 function Down(p) { Load(p + 1); }
 function Go() { Load(parseInt(document.getElementById("Goto").value)); }
 function Args() { return "Option=PropertyConMain&OF=Pro_ID&CID=" + (Q("ID") || "0") + "&ShowMode=Gls&Condition=" + encodeURIComponent(Q("Cond")); }
-function DrawImage(img, w, h) { var r = Math.min(1, w / img.naturalWidth, h / img.naturalHeight); img.width = img.naturalWidth * r; img.height = img.naturalHeight * r; }
 </script>
 </body>
 </html>')

@@ -290,9 +290,8 @@ function AbuthDle() {
     };
     next(null);
 }
-function DrawImage(img, w, h) { var r = Math.min(1, w / img.naturalWidth, h / img.naturalHeight); img.width = img.naturalWidth * r; img.height = img.naturalHeight * r; }
 </script>
-</head>
+<script type="text/javascript" src="JS/DrawImage.js"></script></head>
 <body>
 <h2>我的购物车</h2>
 <ul class="shop3"><li>选择</li><li>图片</li><li>商品名称</li><li>市场价</li><li>赠送积分</li><li>商城价</li><li>所需积分</li><li>数量</li><li>小计</li></ul>

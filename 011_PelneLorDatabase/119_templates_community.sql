@@ -264,8 +264,7 @@ GO
 INSERT INTO [PelneLor_ShopTemplates] ([TID], [STName], [STContent], [STState], [stPageID])
 VALUES (1, N'店铺首页', N'<html>
 <head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>店铺首页</title>
-<script type="text/javascript">function myxx() { alert("请按 Ctrl+D 收藏本店铺"); }
-function DrawImage(img, w, h) { var r = Math.min(1, w / img.naturalWidth, h / img.naturalHeight); img.width = img.naturalWidth * r; img.height = img.naturalHeight * r; }</script></head>
+<script type="text/javascript">function myxx() { alert("请按 Ctrl+D 收藏本店铺"); }</script><script type="text/javascript" src="../JS/DrawImage.js"></script></head>
 <body>
 <div><a href="shopindex.aspx">店铺首页</a> | <a href="shoplist.aspx">全部商品</a> | <a href="shoptj.aspx">店铺推荐</a> | <a href="shoppm.aspx">销售排行</a> | <a href="shoptg.aspx">团购</a> | <a href="shopjs.aspx">店铺介绍</a> | <a href="shoply.aspx">留言</a> | <a href="../shopall.aspx">商铺大全</a></div>
 <form action="shopss.aspx" method="get">店内搜索 <input type="text" name="tj" /> <input type="submit" value="搜索" /></form>
@@ -294,9 +293,8 @@ function Load(p) {
 function Up(p) { Load(p - 1); }
 function Down(p) { Load(p + 1); }
 function Go() { Load(parseInt(document.getElementById("Goto").value, 10) || 1); }
-function DrawImage(img, w, h) { var r = Math.min(1, w / img.naturalWidth, h / img.naturalHeight); img.width = img.naturalWidth * r; img.height = img.naturalHeight * r; }
 window.onload = function () { Load(1); };
-</script></head>
+</script><script type="text/javascript" src="../JS/DrawImage.js"></script></head>
 <body>
 <div><a href="shopindex.aspx">店铺首页</a> | <a href="shoplist.aspx">全部商品</a> | <a href="shoptj.aspx">店铺推荐</a> | <a href="shoppm.aspx">销售排行</a> | <a href="shoptg.aspx">团购</a> | <a href="shopjs.aspx">店铺介绍</a> | <a href="shoply.aspx">留言</a></div>
 <h2>全部商品</h2>
@@ -318,9 +316,8 @@ function Load(p) {
 function Up(p) { Load(p - 1); }
 function Down(p) { Load(p + 1); }
 function Go() { Load(parseInt(document.getElementById("Goto").value, 10) || 1); }
-function DrawImage(img, w, h) { var r = Math.min(1, w / img.naturalWidth, h / img.naturalHeight); img.width = img.naturalWidth * r; img.height = img.naturalHeight * r; }
 window.onload = function () { Load(1); };
-</script></head>
+</script><script type="text/javascript" src="../JS/DrawImage.js"></script></head>
 <body>
 <div><a href="shopindex.aspx">店铺首页</a> | <a href="shoplist.aspx">全部商品</a> | <a href="shoptj.aspx">店铺推荐</a> | <a href="shoppm.aspx">销售排行</a> | <a href="shoptg.aspx">团购</a> | <a href="shopjs.aspx">店铺介绍</a> | <a href="shoply.aspx">留言</a></div>
 <h2>店铺推荐</h2>
@@ -331,8 +328,7 @@ GO
 
 INSERT INTO [PelneLor_ShopTemplates] ([TID], [STName], [STContent], [STState], [stPageID])
 VALUES (1, N'销售排行', N'<html>
-<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>销售排行</title>
-<script type="text/javascript">function DrawImage(img, w, h) { var r = Math.min(1, w / img.naturalWidth, h / img.naturalHeight); img.width = img.naturalWidth * r; img.height = img.naturalHeight * r; }</script></head>
+<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>销售排行</title><script type="text/javascript" src="../JS/DrawImage.js"></script></head>
 <body>
 <div><a href="shopindex.aspx">店铺首页</a> | <a href="shoplist.aspx">全部商品</a> | <a href="shoptj.aspx">店铺推荐</a> | <a href="shoppm.aspx">销售排行</a> | <a href="shoptg.aspx">团购</a> | <a href="shopjs.aspx">店铺介绍</a> | <a href="shoply.aspx">留言</a></div>
 <h2>销售排行</h2>

@@ -141,7 +141,10 @@ namespace PelneLor.Tests
             SiteClient site = new SiteClient();
             MatchCollection images = Regex.Matches(site.Get("thirdClass.aspx?ID=" + data.ClassID), "<img [^>]*src=['\"]([^'\"]+)['\"]");
             Assert.Contains("/Skins/Skins1/images/compare.gif", site.Html);
-            Assert.Contains("function DrawImage(", site.Html); // the pictures' onload fits them to the list's size with it
+            // the pictures' onload fits them to the list's size with DrawImage, from the script the page links
+            string script = Regex.Match(site.Html, "<script [^>]*src=\"([^\"]*DrawImage\\.js)\"").Groups[1].Value;
+            using (WebClient web = new WebClient())
+                Assert.Contains("function DrawImage(", web.DownloadString(new Uri(site.Url, script)));
             foreach (Match image in images)
                 using (HttpWebResponse response = (HttpWebResponse)WebRequest.Create(new Uri(site.Url, image.Groups[1].Value)).GetResponse())
                     Assert.Equal(HttpStatusCode.OK, response.StatusCode);
