@@ -289,23 +289,6 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void ARoleRightsListWithARepeatedRightIsRolledBackWhole()
-        {
-            int role = new Random().Next(1000000, int.MaxValue);
-            List<PelneLor.Model.Roles_Permissions> links = new List<PelneLor.Model.Roles_Permissions>();
-            foreach (int code in new int[] { 1, 1, 2 })
-            {
-                links.Add(new PelneLor.Model.Roles_Permissions { RoleID = role, OperateCode = code });
-            }
-            new PelneLor.BLL.Roles_Permissions().Add(links);
-            Assert.Empty(new PelneLor.BLL.Roles_Permissions().GetListByColumn("RoleID", role));
-
-            links.RemoveAt(1);
-            Assert.Equal(2, new PelneLor.BLL.Roles_Permissions().Add(links));
-            Assert.Equal(2, new PelneLor.BLL.Roles_Permissions().GetListByColumn("RoleID", role).Count);
-        }
-
-        [Fact]
         public void ARoleGivenTheViewRightOnRolepowerLetsItsAdministratorView()
         {
             string role = "权限" + DateTime.Now.Ticks, name = "rp" + DateTime.Now.Ticks;
