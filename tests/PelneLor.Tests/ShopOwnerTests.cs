@@ -357,7 +357,7 @@ namespace PelneLor.Tests
             SiteClient site = Member("lp" + DateTime.Now.Ticks, out id);
             Assert.Contains("<span id=\"Label3\">" + id + "</span>", site.Get("Membercenter/Default.aspx"));
             Assert.Contains("Region.html", site.Get("TestTag.aspx"));
-            Assert.Contains("<html", site.Get("Region.html"));
+            Assert.Contains("name=\"regusername\"", site.Get("Region.html"));
             site.Get("ZKTest.aspx");
             Assert.Contains("<div>店铺", site.Submit(SiteClient.Form("txtCode", "店铺[$WebSkins$]", "btnSubmit", "解析")));
             Assert.Contains("Skins/Skins9", site.Html);
