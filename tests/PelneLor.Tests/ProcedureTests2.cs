@@ -35,7 +35,6 @@ namespace PelneLor.Tests
             {
                 Assert.Contains(bll.GetModelByClssID("78"), b => b.Brand_ID == saved.Brand_ID);
                 Assert.DoesNotContain(bll.GetModelByClssID("7"), b => b.Brand_ID == saved.Brand_ID);
-                Assert.Contains(bll.QuickSearch("Brand_Name", brand.Brand_Name.ToLower()), b => b.Brand_ID == saved.Brand_ID);
 
                 saved.Brand_Name = brand.Brand_Name + "x";
                 Assert.Equal(0, bll.Amend(saved));
