@@ -124,6 +124,7 @@ namespace PelneLor.Tests
             Assert.Contains("onclick='Mdelete(\"Mates" + tick + "\")'", alice.Html);
             alice.Get("Membercenter/" + Regex.Match(alice.Html, "href= \"(friendlist.aspx\\?Pro_ID=Mates" + tick + ")\"").Groups[1].Value);
             Assert.Contains("<td>bob" + tick + "</td>", alice.Html);
+            Assert.DoesNotContain("bob" + tick, alice.Get("Membercenter/friendlist.aspx?Pro_ID=Team" + tick));
             alice.Ajax("PelneLor.Web.Membercenter.friendManage", "GiftDel", "{\"sid\":\"Mates" + tick + "\"}");
             alice.Get("Membercenter/friendManage.aspx");
             Assert.DoesNotContain("Mates" + tick, alice.Html);
