@@ -59,6 +59,11 @@ namespace PelneLor.Tests
 
             site.Get("Membercenter/Error.aspx?Key=" + Uri.EscapeDataString("资料不存在"));
             Assert.Contains("资料不存在", site.Html);
+
+            // the home's 退出管理 signs the member out
+            Assert.Contains("<a href='ExitMemberCenter.aspx'>", site.Get("Membercenter/index.aspx"));
+            site.Get("Membercenter/ExitMemberCenter.aspx");
+            Assert.EndsWith("/Default.aspx", site.Url.AbsolutePath);
         }
 
         [Fact]
