@@ -109,7 +109,7 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void OfflinePaymentNamesTheBankAccountOfTheOrdersShop()
+        public void OfflinePaymentNamesTheBankAccountOfTheOrdersSeller()
         {
             string name; int id;
             SiteClient site = SignedIn(out name, out id);
@@ -119,6 +119,9 @@ namespace PelneLor.Tests
                 BC_Name = "店主" + id, BC_Bankac = "店铺开户行", BC_Account = "", BC_Number = number, BC_Diagram = "", BC_Icon = "",
                 BC_Putout = 1, BC_PutoutID = id, BC_PutoutTypeID = 1, BC_OrderNum = 1
             });
+            // a mall order names the platform's account (the one the order form names), a shop's order the shop's
+            site.Get("Membercenter/Dynamic/myOrderInfo.aspx?OrderID=" + order);
+            Assert.Contains("<td>6222000000000000000</td>", site.PostBack(SiteClient.Form("Button2", "线下付款")));
             new PelneLor.BLL.Orders().UpdateOrders("SaleUserID", id, order);
             new PelneLor.BLL.Orders().UpdateOrders("SaleUserType", 1, order);
             site.Get("Membercenter/Dynamic/myOrderInfo.aspx?OrderID=" + order);
