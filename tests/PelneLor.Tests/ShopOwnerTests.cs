@@ -262,8 +262,9 @@ namespace PelneLor.Tests
             PaymentsTakenBy("0");
             try
             {
-                // the cart writes a checkout link per seller; the shop's carries the owner
+                // the cart writes a checkout link per seller, the template none of its own (of seller 0); the shop's carries the owner
                 site.Get("ShoppingCart.aspx?addItem=" + product);
+                Assert.DoesNotContain("去结算</a>", site.Html);
                 site.Get(Regex.Match(site.Html, "href=\"/(Membercenter/submitOrder.aspx\\?MeId=" + id + "&MeTyId=1)\"").Groups[1].Value);
                 Dictionary<string, string> form = SiteClient.Form("userName", "Wang Wu", "Provinces", "1", "City", "4", "borough", "", "userAddr", "No. 8 Street",
                     "userZip", "100000", "userPhone", "010-1", "userMobile", "", "userFax", "", "userEmail", "ww@example.com", "Payment", "1", "paymentMethod", "1",
