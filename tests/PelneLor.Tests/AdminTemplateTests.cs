@@ -164,7 +164,7 @@ namespace PelneLor.Tests
             site.Get("Admin/Article/InforChannel/ChannelManage.aspx");
             string id = Find(site.Html, @"<td>(\d+)</td>\s*<td><a href=""/" + folder + "/");
             site.Get("Admin/Article/InforChannel/CTAdd.aspx");
-            site.PostBack(SiteClient.Form(Admin + "ddlChannelName", id, Admin + "ddlType", "1", Admin + "txtContent", "<h1>" + folder + " [$WebName$]</h1>", Admin + "submit", "提交"));
+            site.PostBack(SiteClient.Form(Admin + "ddlChannelName", id, Admin + "ddlType", "1", Admin + "txtContent", "<h1>" + folder + " [$WebName$]</h1>\n{#NewsList*news,1,#}", Admin + "submit", "提交"));
             site.Get("Admin/Article/InforChannel/ChannelTemplates.aspx?id=" + id);
             site.PostBack(SiteClient.Form("__EVENTTARGET", Find(site.Html, "__doPostBack\\(&#39;([^&]*\\$Operate)&#39;"), "__EVENTARGUMENT", ""));
             Assert.Contains("设置成功", site.Html);
@@ -172,6 +172,7 @@ namespace PelneLor.Tests
             site.Get(folder + "/Index.aspx");
             Assert.StartsWith("<h1>" + folder + " ", site.Html);
             Assert.DoesNotContain("[$WebName$]", site.Html);
+            Assert.DoesNotContain("{#NewsList", site.Html);
 
             site.Get("Admin/Article/InforChannel/ChannelManage.aspx");
             site.PostBack(SiteClient.Form(Admin + "valuelist", id, Admin + "Button1", "批量删除"));
