@@ -234,7 +234,9 @@ namespace PelneLor.Tests
             Assert.Equal(title + "改", articles.GetSingleArticleInfo(id.ToString()).title);
             Assert.Equal(1, articles.GetSingleArticleInfo(id.ToString()).stateNow);
 
-            site.Get("Admin/Article/Article_Action.ashx?ispower=2&articleId=" + id + "&action=1&typeId=TJ");
+            site.Get("Admin/Article/" + Find(site.Html, "location.href='(Article_Manage.aspx[^']*)'"));
+            string row = Find(site.Html, "(<tr>(?:(?!</tr>)[\\s\\S])*>" + title + "改<(?:(?!</tr>)[\\s\\S])*</tr>)");
+            site.Get("Admin/Article/" + Find(row, "href=\"(Article_Action.ashx[^\"]*typeId=TJ)\""));
             Assert.True(articles.GetSingleArticleInfo(id.ToString()).elite);
             site.Get("Admin/Article/Article_Action.ashx?ispower=2&actionDel=del&articleId=" + id);
             Assert.Equal(0, articles.GetSingleArticleInfo(id.ToString()).articleID);
@@ -294,6 +296,7 @@ namespace PelneLor.Tests
 
             site.Get("Admin/Article/" + Find(row, "href=\"(Article_Action.ashx[^\"]*typeId=pass)\""));
             site.Get(Find(site.Get("Default.aspx"), "href=\"(news/Index.aspx)\""));
+            Assert.Contains(">" + title + "<", site.Html);
             site.Get("news/" + Find(site.Html, "href=\"(list.aspx)\""));
             string id = Find(site.Html, "href=\"info.aspx\\?id=(\\d+)\"[^>]*>" + title + "<");
             Assert.NotEqual("", id);
