@@ -308,6 +308,26 @@ namespace PelneLor.Tests
         }
 
         [Fact]
+        public void J52_ArticleManagePagesTheChannelsArticles()
+        {
+            PelneLor.BLL.VelvilixArticle articles = new PelneLor.BLL.VelvilixArticle();
+            string title = "文" + DateTime.Now.Ticks;
+            List<int> ids = new List<int>();
+            for (int i = 0; i < 21; i++)   // more than a page of 20; the first, the oldest, is on the last page only
+                ids.Add(articles.AddArticle("1", "1", title + i, "", "", "", "", "admin", "admin", "k", "0", "简介",
+                    "2000-01-02", i == 0 ? "2000-01-01" : "2000-01-02", "0", "0", "<p>正文</p>", "0", "0", "0", "0", "", ""));
+
+            SiteClient site = SiteClient.Admin();
+            site.Get("Admin/index.aspx");
+            site.Get("Admin/" + Find(site.Html, "href='(Article/Article_Manage.aspx\\?channelID=1)'"));
+            Assert.DoesNotContain(">" + title + "0<", site.Html);
+            site.PostBack(SiteClient.Form(Main + "PageNavigator1$tbPage", "999", Main + "PageNavigator1$btnGo", "GO"));
+            Assert.Contains(">" + title + "0<", site.Html);
+            foreach (int id in ids)
+                articles.Del_Article(id.ToString());
+        }
+
+        [Fact]
         public void J53_AdminAddsAndEditsAHealthSelfTest()
         {
             SiteClient site = SiteClient.Admin();
