@@ -164,7 +164,7 @@ namespace PelneLor.Tests
             site.Get("Admin/Article/InforChannel/ChannelManage.aspx");
             string id = Find(site.Html, @"<td>(\d+)</td>\s*<td><a href=""/" + folder + "/");
             site.Get("Admin/Article/InforChannel/CTAdd.aspx");
-            site.PostBack(SiteClient.Form(Admin + "ddlChannelName", id, Admin + "ddlType", "1", Admin + "txtContent", "<h1>" + folder + " [$WebName$]</h1>", Admin + "submit", "提交"));
+            site.PostBack(SiteClient.Form(Admin + "ddlChannelName", id, Admin + "ddlType", "1", Admin + "txtContent", "<h1>" + folder + " [$WebName$]</h1>\n{#NewsList*news,1,#}", Admin + "submit", "提交"));
             site.Get("Admin/Article/InforChannel/ChannelTemplates.aspx?id=" + id);
             site.PostBack(SiteClient.Form("__EVENTTARGET", Find(site.Html, "__doPostBack\\(&#39;([^&]*\\$Operate)&#39;"), "__EVENTARGUMENT", ""));
             Assert.Contains("设置成功", site.Html);
@@ -172,6 +172,7 @@ namespace PelneLor.Tests
             site.Get(folder + "/Index.aspx");
             Assert.StartsWith("<h1>" + folder + " ", site.Html);
             Assert.DoesNotContain("[$WebName$]", site.Html);
+            Assert.DoesNotContain("{#NewsList", site.Html);
 
             site.Get("Admin/Article/InforChannel/ChannelManage.aspx");
             site.PostBack(SiteClient.Form(Admin + "valuelist", id, Admin + "Button1", "批量删除"));
@@ -233,7 +234,9 @@ namespace PelneLor.Tests
             Assert.Equal(title + "改", articles.GetSingleArticleInfo(id.ToString()).title);
             Assert.Equal(1, articles.GetSingleArticleInfo(id.ToString()).stateNow);
 
-            site.Get("Admin/Article/Article_Action.ashx?ispower=2&articleId=" + id + "&action=1&typeId=TJ");
+            site.Get("Admin/Article/" + Find(site.Html, "location.href='(Article_Manage.aspx[^']*)'"));
+            string row = Find(site.Html, "(<tr>(?:(?!</tr>)[\\s\\S])*>" + title + "改<(?:(?!</tr>)[\\s\\S])*</tr>)");
+            site.Get("Admin/Article/" + Find(row, "href=\"(Article_Action.ashx[^\"]*typeId=TJ)\""));
             Assert.True(articles.GetSingleArticleInfo(id.ToString()).elite);
             site.Get("Admin/Article/Article_Action.ashx?ispower=2&actionDel=del&articleId=" + id);
             Assert.Equal(0, articles.GetSingleArticleInfo(id.ToString()).articleID);
@@ -293,6 +296,7 @@ namespace PelneLor.Tests
 
             site.Get("Admin/Article/" + Find(row, "href=\"(Article_Action.ashx[^\"]*typeId=pass)\""));
             site.Get(Find(site.Get("Default.aspx"), "href=\"(news/Index.aspx)\""));
+            Assert.Contains(">" + title + "<", site.Html);
             site.Get("news/" + Find(site.Html, "href=\"(list.aspx)\""));
             string id = Find(site.Html, "href=\"info.aspx\\?id=(\\d+)\"[^>]*>" + title + "<");
             Assert.NotEqual("", id);
@@ -301,6 +305,26 @@ namespace PelneLor.Tests
 
             site.Get("Admin/Article/" + Find(row, "href=\"(Article_Action.ashx[^\"]*actionDel=del[^\"]*)\""));
             Assert.DoesNotContain(title, site.Get("news/list.aspx"));
+        }
+
+        [Fact]
+        public void J52_ArticleManagePagesTheChannelsArticles()
+        {
+            PelneLor.BLL.VelvilixArticle articles = new PelneLor.BLL.VelvilixArticle();
+            string title = "文" + DateTime.Now.Ticks;
+            List<int> ids = new List<int>();
+            for (int i = 0; i < 21; i++)   // more than a page of 20; the first, the oldest, is on the last page only
+                ids.Add(articles.AddArticle("1", "1", title + i, "", "", "", "", "admin", "admin", "k", "0", "简介",
+                    "2000-01-02", i == 0 ? "2000-01-01" : "2000-01-02", "0", "0", "<p>正文</p>", "0", "0", "0", "0", "", ""));
+
+            SiteClient site = SiteClient.Admin();
+            site.Get("Admin/index.aspx");
+            site.Get("Admin/" + Find(site.Html, "href='(Article/Article_Manage.aspx\\?channelID=1)'"));
+            Assert.DoesNotContain(">" + title + "0<", site.Html);
+            site.PostBack(SiteClient.Form(Main + "PageNavigator1$tbPage", "999", Main + "PageNavigator1$btnGo", "GO"));
+            Assert.Contains(">" + title + "0<", site.Html);
+            foreach (int id in ids)
+                articles.Del_Article(id.ToString());
         }
 
         [Fact]
