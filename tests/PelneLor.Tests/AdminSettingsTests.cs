@@ -328,8 +328,8 @@ namespace PelneLor.Tests
             member.SignInAdmin(name, "a");
             Assert.Contains(role, member.Get("Admin/Consumer/RoleManage.aspx"));
 
-            // a box left unchecked takes the right away
-            site.Get("Admin/Consumer/Rolepower.aspx?Pro_ID=" + roleId);
+            // the page shows the role's right checked; a box left unchecked takes the right away
+            Assert.Contains("TreeView1_cs_1\" type=\"checkbox\" checked=\"checked\"", site.Get("Admin/Consumer/Rolepower.aspx?Pro_ID=" + roleId));
             site.PostBack(SiteClient.Form("ctl00_ContentPlaceHolderMain_TreeView1_cs_0", "on", P + "Button2", "保存"));
             Assert.Equal(new[] { 1 }, new PelneLor.BLL.Roles_Permissions().GetListByColumn("RoleID", roleId).ConvertAll(r => r.OperateCode).ToArray());
         }
