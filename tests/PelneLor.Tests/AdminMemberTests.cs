@@ -313,11 +313,13 @@ namespace PelneLor.Tests
             member.SignInMember(alice, "secret1");
             new SiteClient().SignInMember(bob, "secret1");
             member.Get("Membercenter/Shortnews.aspx");
-            member.Ajax("PelneLor.Web.Membercenter.Shortnews", "fs", "{\"strsjrh\":\"" + bob + "\",\"strxxzth\":\"" + subject + "\",\"strxxrlh\":\"text\"}");
+            member.Ajax("PelneLor.Web.Membercenter.Shortnews", "fs", "{\"strsjrh\":\"" + bob + "\",\"strxxzth\":\"" + subject + "\",\"strxxrlh\":\"body of " + alice + "\"}");
 
             SiteClient site = Admin();
             Assert.Contains(subject, site.Get("Admin/Accessories/NewsManage.aspx"));
             site.PostBack(Fields("ctl00$ContentPlaceHolderSearch$", "DropDownList2", "0", "txttj", subject, "Button3", "查询"));
+            Assert.Contains(">" + bob + "<", site.Html);
+            site.PostBack(Fields("ctl00$ContentPlaceHolderSearch$", "DropDownList2", "1", "txttj", "body of " + alice, "Button3", "查询"));
             Assert.Contains(">" + bob + "<", site.Html);
 
             // the bulk clean-up deletes the sender's messages to any member
