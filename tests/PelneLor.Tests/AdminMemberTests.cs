@@ -206,6 +206,22 @@ namespace PelneLor.Tests
         }
 
         [Fact]
+        public void J10_BulkMoveTakesTheChosenMembersToAnotherGrade()
+        {
+            SiteClient site = Admin();
+            string a = "mv" + DateTime.Now.Ticks, b = a + "b";
+            int ua = NewMember(a), ub = NewMember(b);
+            int vip = new PelneLor.BLL.MemberRand().GetAll().Find(r => r.Rank_name == "VIP会员").Rank_ID;
+
+            // the member list hands the chosen members to the page as strId
+            site.Get("Admin/Consumer/MoveMember.aspx?strId=" + ua);
+            Assert.Contains("value=\"" + a + "\"", site.Html);
+            site.Submit(Fields(M, "DropDownList1", vip.ToString(), "Button1", "移动"));
+            Assert.Equal(vip, Member(ua).uGroupId);
+            Assert.NotEqual(vip, Member(ub).uGroupId);
+        }
+
+        [Fact]
         public void J11_AdminAddsEditsAndDeletesRechargeCards()
         {
             SiteClient site = Admin();
