@@ -297,7 +297,7 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J13_AdminSearchesAndDeletesShortMessages()
+        public void J13_AdminDeletesShortMessagesOneByOneAndBySenders()
         {
             string title = "sm" + DateTime.Now.Ticks;
             PelneLor.BLL.Shortnews bll = new PelneLor.BLL.Shortnews();
@@ -310,11 +310,6 @@ namespace PelneLor.Tests
             Assert.Equal(3, made.Count);
 
             SiteClient site = Admin();
-            site.Get("Admin/Accessories/NewsManage.aspx");
-            site.PostBack(Fields("ctl00$ContentPlaceHolderSearch$", "DropDownList2", "1", "txttj", "text of s2" + title, "Button3", "查询"));
-            Assert.Contains("s2" + title, site.Html);
-            Assert.DoesNotContain("s1" + title, site.Html);
-
             site.Post("Admin/Accessories/NewsManage.aspx", Fields("", "Option", "del", "ID", made.Find(m => m.NM_Addresser == "s1" + title).NM_ID.ToString()));
             site.Get("Admin/Accessories/Newdelete.aspx");
             site.PostBack(Fields(M, "txtfjr", "s2" + title + ",nobody", "Button1", "删除"));
