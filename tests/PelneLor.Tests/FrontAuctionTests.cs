@@ -80,6 +80,8 @@ namespace PelneLor.Tests
         public void MemberBidsOnAnAuctionAndManagesBids()
         {
             SiteClient visitor = new SiteClient();
+            // the home page lists the running auction (the latest ending first) and links its page
+            Assert.Contains("<a href=\"/AuctionContent.aspx?ID=" + data.AuctionProID + "\">Vase" + data.Tick + "</a>", visitor.Get("Default.aspx"));
             visitor.Get("AuctionContent.aspx?ID=" + data.AuctionProID);
             Assert.Contains("<h1>Auction" + data.Tick + "</h1>", visitor.Html);
             Assert.Contains("起拍价：￥100.00", visitor.Html);
