@@ -122,7 +122,9 @@ namespace PelneLor.Tests
                 Assert.Contains("http://ok.example/" + data.Tick, home);
                 Assert.DoesNotContain("http://wait.example/" + data.Tick, home);
 
-                // a vote through the survey's page method counts on the result page its 查看 button opens
+                // a vote through the survey's page method, which its 投票 button's script (tptj) calls, counts on the
+                // result page its 查看 button opens
+                Assert.Contains("PelneLor.Web.Default.tpd(id, v, Voted)", home);
                 string question = Regex.Match(home, @"tpck\((\d+)\)").Groups[1].Value;
                 int votes = Votes(site.Get("diaocha.aspx?ID=" + question));
                 Assert.Contains("ok", site.Ajax("PelneLor.Web.Default", "tpd", "{\"strid\":" + question + ",\"wz\":\"1\"}"));
