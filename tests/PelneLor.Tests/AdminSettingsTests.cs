@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Net;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -144,7 +145,11 @@ namespace PelneLor.Tests
         public void DatabaseBackupIsWrittenAndDownloaded()
         {
             SiteClient site = SiteClient.Admin();
-            site.Get("Admin/WebsiteInstall/BackDatabase.aspx");
+            // its two image buttons show pictures the site has (WebClient throws on a 404)
+            MatchCollection buttons = Regex.Matches(site.Get("Admin/WebsiteInstall/BackDatabase.aspx"), "<input type=\"image\"[^>]* src=\"([^\"]+)\"");
+            Assert.Equal(2, buttons.Count);
+            foreach (Match button in buttons)
+                new WebClient().DownloadData(new Uri(site.Url, button.Groups[1].Value));
             site.PostBack(SiteClient.Form(P + "ImageButton1.x", "1", P + "ImageButton1.y", "1"));
             Assert.DoesNotContain("备份数据库时出错", site.Html);
             Assert.DoesNotContain("没有找到备份数据库文件", site.Html);
