@@ -268,13 +268,33 @@ namespace PelneLor.Tests
             site.Get("Admin/Article/Channel_Class_Add.aspx?channelID=1");
             site.PostBack(SiteClient.Form(Main + "ParentID_List", "0", Main + "ClassName_Text", name, Main + "ClassDes_Text", "", Main + "ClassAddBtn", "添加"));
             site.Get("Admin/Article/" + Find(site.Html, "href='(Channel_Class_Manage.aspx\\?channelID=1)'"));
-            string id = Find(site.Html, "classid=\"(\\d+)\"[^>]*>┝" + name + "<");
+            string id = Find(site.Html, "draggable=\"true\" classid=\"(\\d+)\"[^>]*>┝" + name + "<");
             Assert.Contains("Channel_Class_Modify.aspx?Class_ID=" + id + "\"", site.Html);
             Assert.Contains("Channel_Class_Change.aspx?Class_ID=" + id + "&channelID=1\"", site.Html);
 
             site.Get("Admin/Article/" + Find(site.Html, "href=\"(Channel_Class_Del.ashx[^\"]*Class_ID=" + id + ")\""));
             site.Get("Admin/Article/Channel_Class_Manage.aspx?channelID=1");
             Assert.DoesNotContain(name, site.Html);
+        }
+
+        [Fact]
+        public void J51_AnAdministratorWhoMayOnlyViewCannotDragCategories()
+        {
+            // moving a category needs the right that Channel_Class_Change.aspx checks; the viewing role lacks it
+            string name = "cv" + DateTime.Now.Ticks;
+            new PelneLor.BLL.Administrators().Create(new PelneLor.Model.Administrators
+            {
+                Admin_Name = name, Admin_PassWord = "0CC175B9C0F1B6A831C399E269772661", Admin_Popedom = "", // MD5 of "a"
+                Admin_LastLoginTime = DateTime.Now, Admin_LastLoginIP = "127.0.0.1", Admin_ManageStartTime = DateTime.Now.AddDays(-1),
+                Admin_ManageEndTime = DateTime.Now.AddDays(1), Admin_Power = 1,
+                Admin_Role = "," + new PelneLor.BLL.Role().GetListByColumn("RoleName", "查看员")[0].RoleID
+            });
+            SiteClient site = new SiteClient();
+            site.SignInAdmin(name, "a");
+            site.Get("Admin/Article/Channel_Class_Manage.aspx?channelID=1");
+            Assert.Contains("┝新闻动态<", site.Html);
+            Assert.DoesNotContain("draggable=\"true\"", site.Html);
+            Assert.Contains("没有移动频道分类的权限", site.Get("Admin/Article/" + Find(site.Html, "href=\"(Channel_Class_Change.aspx[^\"]*)\"")));
         }
 
         [Fact]

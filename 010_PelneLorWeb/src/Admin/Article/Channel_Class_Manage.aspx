@@ -20,7 +20,7 @@
         <ItemTemplate>
         <tr>
             <td><%# Eval("Class_ID") %></td>
-            <td draggable="true" classid="<%# Eval("Class_ID") %>" ondragstart="dragClass(event)" ondragover="event.preventDefault()" ondrop="dropClass(event, <%# Eval("Class_ID") %>)"><%# ClassShow(Eval("Class_Depth"), Eval("Class_Name")) %></td>
+            <td draggable="<%# GetDraggable() %>" classid="<%# Eval("Class_ID") %>" ondragstart="dragClass(event)" ondragover="event.preventDefault()" ondrop="dropClass(event, <%# Eval("Class_ID") %>)"><%# ClassShow(Eval("Class_Depth"), Eval("Class_Name")) %></td>
             <td><%# Eval("Class_Des") %></td>
             <td><a href="Channel_Class_Modify.aspx?Class_ID=<%# Eval("Class_ID") %>">修改</a>
                 <a href="Channel_Class_Change.aspx?Class_ID=<%# Eval("Class_ID") %>&channelID=<%# channelID %>">移动</a>

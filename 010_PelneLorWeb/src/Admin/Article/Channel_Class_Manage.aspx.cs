@@ -79,5 +79,13 @@ namespace PelneLor.Web.Admin.Article
         {
             return PowerPass.isPass("012002003", PowerTree.PowerPanel.PowerType.Delete) ? "1" : "0";
         }
+
+        /// <summary>
+        /// 拖动即移动类别，同 Channel_Class_Change.aspx 要移动权限：没有时类别不可拖动
+        /// </summary>
+        public string GetDraggable()
+        {
+            return PowerPass.isPass("012002007", PowerTree.PowerPanel.PowerType.Update) ? "true" : "false";
+        }
     }
 }
