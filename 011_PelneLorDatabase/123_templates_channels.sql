@@ -3,10 +3,10 @@
  * one top article category each (PelneLor_Class, so that Admin/Article/Add_Article.aspx has a category to file an
  * article under) and their channel templates in use (YX_ChannelTemplates, IsUse 1; type 1 index, 2 list, 3 detail),
  * which the channel folders' pages news/ and help/ (copies of ChanneModel: Index.aspx, list.aspx, info.aspx?id=)
- * show through PelneLor_TemplateReplace.getCT. The article tags show audited articles only:
+ * show through PelneLor_TemplateReplace.getCT. The two list tags show audited articles only:
  *   {#ClassNewsList*rows,channel,page#}  the channel's top categories, each with its newest articles (info.aspx?id=);
  *   {#NewsList*node,page,class#}         the articles of XML/News.xml's node (its Condition names the channel);
- *   {#NewsMatter*0#}                     the article of info.aspx?id= (title, author, date, hits, body).
+ *   {#NewsMatter*0#}                     the article of info.aspx?id=, audited or not (title, author, date, hits, body).
  * One {#...#} tag per line: the engine's pattern runs to the line's last "#}".
  */
 
