@@ -65,6 +65,8 @@ namespace PelneLor.Tests
 
             Assert.Contains("operList.aspx?OrderID=" + orderId, admin.Get("Admin/Orders/orderList.aspx"));
             Assert.Contains("<td>r" + name + "</td>", admin.Get("Admin/Orders/operList.aspx?OrderID=" + orderId));
+            // an order that is not there shows empty lists, as the other order pages do
+            Assert.Contains("<h4>资金记录</h4>", admin.Get("Admin/Orders/operList.aspx?OrderID=x" + name));
         }
 
         [Fact]

@@ -49,7 +49,8 @@ namespace PelneLor.Web.Admin.Orders
                 if (!string.IsNullOrEmpty(Request.QueryString["OrderID"]))
                 {
                     orderId = WebUtility.replaceStr(Request.QueryString["OrderID"]);
-                        BindMoneyInfo(Convert.ToInt32(bll.GetId(orderId).UserId));
+                    orderModel = bll.GetId(orderId) ?? new PelneLor.Model.Orders();
+                        BindMoneyInfo(Convert.ToInt32(orderModel.UserId));
                         BindInvoInfo(orderId);
                         BindGoodsInfo(orderId);
                         BindTransferInfo(orderId);
