@@ -99,8 +99,8 @@ VALUES (1, 9, 21, 1, N'商品分类页', N'<html>
 <form action="search.aspx" method="get">关键字 <input type="text" name="ProKeyword" />
 {#PelneLor_ClassForSearch*1#}
 <input type="submit" value="搜索" /></form>
-<h1><!--$[*PelneLor_ProCategories*]{1 where(ProC_ID=@ID@)}[ProC_Name]$--></h1>
-<div><!--$[*PelneLor_ProCategories*]{1 where(ProC_ID=@ID@)}[ProC_Description]$--></div>
+<h1><!--$[*PelneLor_ProCategories*]{1 where(convert(varchar(20),ProC_ID)=''@ID@'')}[ProC_Name]$--></h1>
+<div><!--$[*PelneLor_ProCategories*]{1 where(convert(varchar(20),ProC_ID)=''@ID@'')}[ProC_Description]$--></div>
 <ul>
 {#ProCategoriseOne*0#}
 </ul>
@@ -131,8 +131,8 @@ VALUES (1, 9, 16, 1, N'品牌详细', N'<html>
 <form action="search.aspx" method="get">关键字 <input type="text" name="ProKeyword" />
 {#PelneLor_ClassForSearch*1#}
 <input type="submit" value="搜索" /></form>
-<h1><!--$[*PelneLor_ProBrand*]{1 where(Brand_ID=@brandID@)}[Brand_Name]$--></h1>
-<div><!--$[*PelneLor_ProBrand*]{1 where(Brand_ID=@brandID@)}[Brand_Description]$--></div>
+<h1><!--$[*PelneLor_ProBrand*]{1 where(convert(varchar(20),Brand_ID)=''@brandID@'')}[Brand_Name]$--></h1>
+<div><!--$[*PelneLor_ProBrand*]{1 where(convert(varchar(20),Brand_ID)=''@brandID@'')}[Brand_Description]$--></div>
 {#PelneLor_searchProResult*10,10,20,0,0,10,30,1,1,1#}
 </body>
 </html>')

@@ -94,6 +94,8 @@ namespace PelneLor.Tests
             Assert.Contains("Brand" + data.Tick, site.Get("BrandList_" + data.BrandID + ".html"));
             Assert.DoesNotContain("警告", site.Get("BrandList.aspx"));
             Assert.Contains("<h1>品牌 </h1>", site.Html);
+            Assert.Contains("<h1></h1>", site.Get("thirdClass.aspx"));
+            Assert.Contains("<h1></h1>", site.Get("BDetail.aspx"));
             foreach (string mode in new[] { "Gls", "Pic" })
                 Assert.Contains(Name(2), site.Post("BrandList_" + data.BrandID + ".html", SiteClient.Form("Option", "ConMain", "OF", "Pro_ID", "ID", data.BrandID.ToString(), "ShowMode", mode, "PI", "1")));
             Assert.Contains(Name(0), site.Get("BDetail.aspx?brandID=" + data.BrandID));
