@@ -195,21 +195,24 @@ namespace PelneLor.Tests
             site.Get("Admin/Article/Channel_Class_Add.aspx?channelID=1");
             string child = Find(site.Html, "value=\"(\\d+)\">&amp;nbsp;┝" + name + "子<");
             Assert.NotEqual("", child);
+            site.PostBack(SiteClient.Form(Main + "ParentID_List", child, Main + "ClassName_Text", name + "孙", Main + "ClassDes_Text", "", Main + "ClassAddBtn", "添加"));
 
             site.Get("Admin/Article/Channel_Class_Modify.aspx?Class_ID=" + child);
             site.PostBack(SiteClient.Form("Class_Name", name + "乙", "Class_Des", "说明", "modiBtn", "修改"));
             Assert.Contains("修改成功", site.Html);
 
-            // a class cannot go into its own subtree; it can become a top class
+            // a class cannot go into its own subtree; it can become a top class, its subtree following it
             Assert.Contains("2", site.Get("Admin/Article/dragClassUpdate.ashx?Class_ID=" + parent + "&Parent_ID=" + child + "&Channel_ID=1"));
             site.Get("Admin/Article/Channel_Class_Change.aspx?Class_ID=" + child + "&channelID=1");
             site.PostBack(SiteClient.Form(Main + "ClassList", "0", Main + "changeBtn.x", "1", Main + "changeBtn.y", "1"));
             Assert.Contains("转换成功", site.Html);
             site.Get("Admin/Article/Channel_Class_Add.aspx?channelID=1");
-            Assert.Contains("value=\"" + child + "\">┝" + name + "乙<", site.Html);
+            string grandchild = Find(site.Html, "value=\"" + child + "\">┝" + name + "乙</option>\\s*<option value=\"(\\d+)\">&amp;nbsp;┝" + name + "孙<");
+            Assert.NotEqual("", grandchild);
 
             site.Get("Admin/Article/dragClassUpdate.ashx?Class_ID=" + child + "&Parent_ID=" + parent + "&Channel_ID=1");
             Assert.Contains("有子分类", site.Get("Admin/Article/Channel_Class_Del.ashx?ispower=1&action=del&Class_ID=" + parent));
+            site.Get("Admin/Article/Channel_Class_Del.ashx?ispower=1&action=del&Class_ID=" + grandchild);
             site.Get("Admin/Article/Channel_Class_Del.ashx?ispower=1&action=del&Class_ID=" + child);
             site.Get("Admin/Article/Channel_Class_Del.ashx?ispower=1&action=del&Class_ID=" + parent);
             site.Get("Admin/Article/Channel_Class_Add.aspx?channelID=1");
