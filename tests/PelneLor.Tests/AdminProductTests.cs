@@ -126,9 +126,12 @@ namespace PelneLor.Tests
                 new KeyValuePair<string, Tuple<string, string, byte[]>>(P + "FileUpload", Tuple.Create("logo.png", "image/png", Png))
             };
             site.Get("Admin/Product/Brand_Add.aspx");
-            site.PostBackFiles(new Dictionary<string, string> { { "StairCategories", top }, { "rpitchon", "on" }, { "cbType", "on" }, { P + "tbDescription", "" }, { P + "Button1", "添加" } }, logo);
+            site.PostBackFiles(new Dictionary<string, string> { { "StairCategories", top }, { "rpitchon", "on" }, { "cbType", "on" }, { P + "ClassID", "77,78" }, { P + "tbDescription", "" }, { P + "Button1", "添加" } }, logo);
             Assert.Contains("商品品牌添加成功", site.Html);
             int topId = new BLL.Pro_Brand().GetListByColumn("Brand_Name", top)[0].Brand_ID;
+            // the product form's category picker offers the brands of the chosen category (78), not of another (7)
+            Assert.Contains(">" + top + "<", site.Post("Admin/Product/CheckProperty.aspx", new Dictionary<string, string> { { "brandID", "78" } }));
+            Assert.DoesNotContain(">" + top + "<", site.Post("Admin/Product/CheckProperty.aspx", new Dictionary<string, string> { { "brandID", "7" } }));
 
             // a brand needs its logo
             site.Get("Admin/Product/Brand_Add.aspx");

@@ -8,7 +8,7 @@ using Xunit;
 namespace PelneLor.Tests
 {
     /// <summary>
-    /// Stored procedures of brands, categories, order cards and members, and the generic paging
+    /// Stored procedures of categories, order cards and members, and the generic paging
     /// procedures sp_Data_Page / sp_Data_Page_2, through the BLL and the template engine's DataSelect against
     /// the SQL Server stand-in.
     /// </summary>
@@ -17,34 +17,6 @@ namespace PelneLor.Tests
         private static string NewTag()
         {
             return "T" + Guid.NewGuid().ToString("N").Substring(0, 10);
-        }
-
-        [Fact]
-        public void BrandIsAddedListedFoundByCategoryAndEdited()
-        {
-            BLL.Pro_Brand bll = new BLL.Pro_Brand();
-            Model.Pro_Brand brand = new Model.Pro_Brand();
-            brand.Brand_Name = NewTag();
-            brand.Brand_ProCategoriesID = "77,78";
-            brand.Brand_Attirbute = "0";
-            brand.Brand_Description = "d";
-            // Pro_Brand_Add and Brand_Edit take 0 as success.
-            Assert.Equal(0, bll.Create(brand));
-            Model.Pro_Brand saved = bll.GetAll().Single(b => b.Brand_Name == brand.Brand_Name);
-            try
-            {
-                Assert.Contains(bll.GetModelByClssID("78"), b => b.Brand_ID == saved.Brand_ID);
-                Assert.DoesNotContain(bll.GetModelByClssID("7"), b => b.Brand_ID == saved.Brand_ID);
-
-                saved.Brand_Name = brand.Brand_Name + "x";
-                Assert.Equal(0, bll.Amend(saved));
-                Assert.Equal(saved.Brand_Name, Assert.Single(bll.GetId(saved.Brand_ID)).Brand_Name);
-            }
-            finally
-            {
-                bll.Delect(saved);
-            }
-            Assert.Empty(bll.GetId(saved.Brand_ID));
         }
 
         private static int NewCategory(BLL.Pro_Categories bll, string name, int father)
