@@ -251,15 +251,18 @@ namespace PelneLor.Tests
                     "SELECT OCW_Password FROM PelneLor_OrderCard WHERE OCW_ID=@ID", new SqlParameter("@ID", stored.OCW_ID)));
             site.Get("Admin/OrderCard/CardList.aspx?OCType=2&State=0");
             Assert.Contains(number, site.Html);
+            Assert.DoesNotContain(number, site.Get("Admin/OrderCard/CardList.aspx?OCType=Abate&State=0"));
 
             site.Get("Admin/OrderCard/CardModify.aspx?id=" + stored.OCW_ID);
             Assert.Contains("value=\"pw-" + number + "\"", site.Html);
             site.PostBack(Fields("", "rbCardType", "2", "rgPro", "RadioButton2", "tbCardNumber", number, "tbPassword", "pw-" + number,
-                "tbFaceValue", "50", "tbPoint", "30", "ddty", "点", "tbprice", "45", "tbExpirationDate", "2030-01-01", "Button1", "修改"));
+                "tbFaceValue", "50", "tbPoint", "30", "ddty", "点", "tbprice", "45", "tbExpirationDate", "2020-01-01", "Button1", "修改"));
             PelneLor.Model.OrderCard edited = bll.GetId(stored.OCW_ID)[0];
             Assert.Equal(45m, edited.OCW_Price);
             Assert.Equal(2, edited.OCW_OCOrPro);
             Assert.Equal("pw-" + number, edited.JOCW_Password);
+            // the list's 已失效 shows the cards past their expiration date
+            Assert.Contains(number, site.Get("Admin/OrderCard/CardList.aspx?OCType=Abate&State=0"));
 
             site.Post("Admin/OrderCard/CardList.aspx", Fields("", "Option", "del", "ID", stored.OCW_ID + ","));
             Assert.Empty(bll.GetId(stored.OCW_ID));

@@ -8,9 +8,8 @@ using Xunit;
 namespace PelneLor.Tests
 {
     /// <summary>
-    /// Stored procedures of categories, order cards and members, and the generic paging
-    /// procedures sp_Data_Page / sp_Data_Page_2, through the BLL and the template engine's DataSelect against
-    /// the SQL Server stand-in.
+    /// Stored procedures of categories, and the generic paging procedures sp_Data_Page / sp_Data_Page_2 (on
+    /// members), through the BLL and the template engine's DataSelect against the SQL Server stand-in.
     /// </summary>
     public class ProcedureTests2
     {
@@ -58,49 +57,6 @@ namespace PelneLor.Tests
                 {
                     Model.Pro_Categories gone = new Model.Pro_Categories();
                     gone.ProC_ID = id;
-                    bll.Delect(gone);
-                }
-            }
-        }
-
-        private static int NewCard(BLL.OrderCard bll, string number, DateTime expires)
-        {
-            Model.OrderCard card = new Model.OrderCard();
-            card.OCW_CardNumber = number;
-            card.OCW_Password = "pw1";
-            card.OCW_Type = "1";
-            card.OCW_FaceValue = 50;
-            card.OCW_Price = 50;
-            card.OCW_ExpirationDate = expires;
-            card.OCW_CreateDate = DateTime.Now;
-            card.OCW_WhetherRelease = 0;
-            return bll.Create(card);
-        }
-
-        [Fact]
-        public void RechargeFindsTheCardByQuotedValuesAndExpiredCardsAreListedApart()
-        {
-            BLL.OrderCard bll = new BLL.OrderCard();
-            string number = NewTag();
-            int live = NewCard(bll, number, DateTime.Now.AddDays(30));
-            int expired = NewCard(bll, number + "x", DateTime.Now.AddDays(-1));
-            try
-            {
-                // Add-on-chongzhiChengGong passes both values as quoted SQL literals, the password encoded.
-                string stored = new TryCode.SymmetricMethod().EnCode("pw1");
-                List<Model.OrderCard> found = bll.GetListByColumn("OCW_CardNumber", "'" + number + "'", "OCW_Password", "'" + stored + "'");
-                Assert.Equal(live, Assert.Single(found).OCW_ID);
-
-                List<int> abate = bll.GetListAbuth().ConvertAll(c => c.OCW_ID);
-                Assert.Contains(expired, abate);
-                Assert.DoesNotContain(live, abate);
-            }
-            finally
-            {
-                foreach (int id in new[] { live, expired })
-                {
-                    Model.OrderCard gone = new Model.OrderCard();
-                    gone.OCW_ID = id;
                     bll.Delect(gone);
                 }
             }
