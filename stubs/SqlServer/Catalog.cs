@@ -210,7 +210,6 @@ sealed class Catalog
     public readonly ConcurrentDictionary<string, int> Ids = new(StringComparer.OrdinalIgnoreCase);
 
     public int ObjectId(string name) => Ids.GetOrAdd(name, _ => 1000 + Ids.Count);
-    public bool Exists(string name) => Tables.ContainsKey(name) || Procs.ContainsKey(name) || Funcs.ContainsKey(name);
 
     public static void EnsureStore(SqliteConnection c) =>
         Exec(c, "CREATE TABLE IF NOT EXISTS __objects(seq INTEGER PRIMARY KEY AUTOINCREMENT, kind TEXT, name TEXT COLLATE NOCASE, sql TEXT)");

@@ -23,13 +23,10 @@ static class Functions
     {
         F(c, "t_todate", a => SqlType.FormatDate(D(a[0]).Value));
         F(c, "t_datepart", a => (long)DatePart(S(a[0]), D(a[1]).Value));
-        F(c, "t_datename", a => S(a[0]).ToLowerInvariant() is "month" or "mm" or "m" ? D(a[1]).Value.ToString("MMMM", Inv)
-            : S(a[0]).ToLowerInvariant() is "weekday" or "dw" ? D(a[1]).Value.DayOfWeek.ToString() : DatePart(S(a[0]), D(a[1]).Value).ToString(Inv));
         F(c, "t_datediff", a => DateDiff(S(a[0]), D(a[1]).Value, D(a[2]).Value));
         F(c, "t_dateadd", a => SqlType.FormatDate(DateAdd(S(a[0]), L(a[1]), D(a[2]).Value)));
         F(c, "t_convert", a => ConvertDate(D(a[0]).Value, (int)L(a[1])));
         F(c, "t_len", a => (long)S(a[0]).TrimEnd(' ').Length);
-        F(c, "t_datalength", a => (long)(a[0] is byte[] b ? b.Length : Encoding.Unicode.GetByteCount(S(a[0]))));
         F(c, "t_right", a => { var t = S(a[0]); var n = (int)Math.Max(0, L(a[1])); return n >= t.Length ? t : t[^n..]; });
         F(c, "t_replace", a => S(a[1]).Length == 0 ? S(a[0]) : S(a[0]).Replace(S(a[1]), S(a[2]), StringComparison.OrdinalIgnoreCase));
         F(c, "t_charindex", a =>
@@ -37,49 +34,8 @@ static class Functions
             var sub = S(a[0]); var t = S(a[1]); int start = a.Length > 2 ? (int)Math.Max(1, L(a[2])) : 1;
             return start > t.Length + 1 ? 0L : (long)(t.IndexOf(sub, start - 1, StringComparison.OrdinalIgnoreCase) + 1);
         });
-        F(c, "t_patindex", a =>
-        {
-            var p = S(a[0]);
-            var rx = Regex.Escape(p.Trim('%')).Replace("%", ".*").Replace("_", ".").Replace(@"\[", "[");
-            rx = (p.StartsWith('%') ? "" : "^") + "(" + rx + ")" + (p.EndsWith('%') ? "" : "$");
-            var m = Regex.Match(S(a[1]), rx, RegexOptions.IgnoreCase | RegexOptions.Singleline);
-            return m.Success ? (long)(m.Groups[1].Index + 1) : 0L;
-        });
-        F(c, "t_replicate", a => string.Concat(Enumerable.Repeat(S(a[0]), (int)Math.Max(0, L(a[1])))));
-        F(c, "t_reverse", a => new string(S(a[0]).Reverse().ToArray()));
-        F(c, "t_stuff", a =>
-        {
-            var t = S(a[0]); int st = (int)L(a[1]) - 1, len = (int)L(a[2]);
-            if (st < 0 || st > t.Length) return null;
-            return t[..st] + S(a[3]) + t[Math.Min(t.Length, st + len)..];
-        });
-        F(c, "t_str", a => Convert.ToDouble(a[0], Inv).ToString("F" + (a.Length > 2 ? L(a[2]) : 0), Inv).PadLeft(a.Length > 1 ? (int)L(a[1]) : 10));
-        F(c, "t_floor", a => a[0] is long ? a[0] : Math.Floor(Convert.ToDouble(a[0], Inv)));
-        F(c, "t_ceiling", a => a[0] is long ? a[0] : Math.Ceiling(Convert.ToDouble(a[0], Inv)));
-        F(c, "t_power", a => a[0] is long && a[1] is long ? (long)Math.Pow(L(a[0]), L(a[1])) : Math.Pow(Convert.ToDouble(a[0], Inv), Convert.ToDouble(a[1], Inv)));
-        F(c, "t_math", a => S(a[0]) switch
-        {
-            "rand" => Random.Shared.NextDouble(), "sqrt" => Math.Sqrt(Convert.ToDouble(a[1], Inv)), "exp" => Math.Exp(Convert.ToDouble(a[1], Inv)),
-            "log" => Math.Log(Convert.ToDouble(a[1], Inv)), _ => Math.Log10(Convert.ToDouble(a[1], Inv))
-        });
         F(c, "t_tobit", a => SqlType.Bit.ToStored(a[0]));
         F(c, "t_tostr", a => a[0] is double d && L(a[1]) >= 0 ? ((decimal)d).ToString("F" + L(a[1]), Inv) : SqlType.Text(a[0]), false);
-        F(c, "t_newid", a => Guid.NewGuid().ToString().ToUpperInvariant(), false);
-        F(c, "t_isnumeric", a => a[0] is long or double || double.TryParse(S(a[0]), NumberStyles.Float, Inv, out _) ? 1L : 0L, false);
-        F(c, "t_isdate", a => { try { return D(a[0]) != null ? 1L : 0L; } catch (SqlError) { return 0L; } }, false);
-        F(c, "t_object_id", a =>
-        {
-            var n = S(a[0]).Split('.').Last().Trim('[', ']');
-            return s.FindTable(n) != null || s.Cat.Exists(n) ? (long)s.Cat.ObjectId(n) : null;
-        });
-        F(c, "t_ident_current", a =>
-        {
-            var t = s.FindTable(S(a[0]).Split('.').Last().Trim('[', ']'));
-            if (t?.Identity == null) return null;
-            using var cmd = c.CreateCommand();
-            cmd.CommandText = $"SELECT max({Translator.Q(t.Identity)}) FROM {t.SqliteName}";
-            return cmd.ExecuteScalar();
-        });
         F(c, "t_udf", a => s.CallFunction(S(a[0]), a[1..]), false);
         // X LIKE Y calls like(Y, X): matched as SQL Server does, case-insensitive and with [abc] / [^a-z] classes
         c.CreateFunction<object, object, object>("like", (p, v) => p is null or DBNull || v is null or DBNull ? DBNull.Value

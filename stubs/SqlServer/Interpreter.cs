@@ -25,7 +25,6 @@ sealed class Session : IDisposable
 {
     public readonly Catalog Cat;
     public readonly SqliteConnection Db;
-    public string Database = "PelneLor";
     public Func<bool> Cancelled = () => false;
     readonly ISink Out;
     readonly Dictionary<string, TableInfo> temps = new(StringComparer.OrdinalIgnoreCase);
@@ -579,7 +578,7 @@ sealed class Session : IDisposable
         {
             object v = p switch
             {
-                "@__identity" => identity, "@__scopeid" => f.ScopeIdentity, "@__rowcount" => rowCount, "@__trancount" => (long)tranCount,
+                "@__identity" => identity, "@__scopeid" => f.ScopeIdentity, "@__rowcount" => rowCount,
                 _ => f.Vars[p].Value
             };
             cmd.Parameters.AddWithValue(p, v ?? DBNull.Value);

@@ -163,7 +163,6 @@ sealed class TdsConnection : ISink
         if (requested >= 512 && requested <= 32767) packetSize = requested;
         session = server.OpenSession(this);
         session.Cancelled = () => Attention;
-        session.Database = db;
         EnvChange(1, Encoding.Unicode.GetBytes(db), Encoding.Unicode.GetBytes("master"), false);
         EnvChange(7, Collation, Array.Empty<byte>(), true);
         EnvChange(2, Encoding.Unicode.GetBytes("us_english"), Array.Empty<byte>(), false);

@@ -265,12 +265,6 @@ sealed class Translator
                 {
                     "@@IDENTITY" => Special("@__identity", SqlType.Identity),
                     "@@ROWCOUNT" => Special("@__rowcount", SqlType.Int),
-                    "@@TRANCOUNT" => Special("@__trancount", SqlType.Int),
-                    "@@ERROR" => new X("0", SqlType.Int),
-                    "@@FETCH_STATUS" => new X("-1", SqlType.Int),
-                    "@@SPID" => new X("55", SqlType.Int),
-                    "@@SERVERNAME" or "@@SERVICENAME" => new X("'PELNELOR'", new SqlType(TK.NVarChar, 128)),
-                    "@@VERSION" => new X("'Microsoft SQL Server (stand-in over SQLite)'", new SqlType(TK.NVarChar, 300)),
                     _ => throw Unsupported(g)
                 };
             case ParenthesisExpression p: { var x = Expr(p.Expression, sc); return new X("(" + x.Sql + ")", x.Type); }
@@ -290,8 +284,6 @@ sealed class Translator
             case RightFunctionCall rf: { var a = Args(rf.Parameters, sc); return new X($"t_right({a[0].Sql},{a[1].Sql})", StrOf(a[0].Type)); }
             case CastCall c: return Cast(Expr(c.Parameter, sc), c.DataType, null, c.Parameter);
             case ConvertCall c: return Cast(Expr(c.Parameter, sc), c.DataType, c.Style == null ? null : Expr(c.Style, sc), c.Parameter);
-            case TryCastCall c: return Cast(Expr(c.Parameter, sc), c.DataType, null, c.Parameter);
-            case TryConvertCall c: return Cast(Expr(c.Parameter, sc), c.DataType, c.Style == null ? null : Expr(c.Style, sc), c.Parameter);
             case SearchedCaseExpression c:
             {
                 var sb = new StringBuilder("CASE"); var types = new List<SqlType>();
@@ -316,24 +308,11 @@ sealed class Translator
                 if (c.ElseExpression != null) { var el = Expr(c.ElseExpression, sc); types.Add(el.Type); sb.Append(" ELSE ").Append(el.Sql); }
                 return new X(sb.Append(" END").ToString(), Highest(types));
             }
-            case CoalesceExpression c:
-            {
-                var a = Args(c.Expressions, sc);
-                return new X("coalesce(" + string.Join(",", a.Select(x => x.Sql)) + ")", Highest(a.Select(x => x.Type)));
-            }
-            case NullIfExpression n: { var a = Expr(n.FirstExpression, sc); var b = Expr(n.SecondExpression, sc); return new X($"nullif({a.Sql},{b.Sql})", a.Type); }
-            case IIfCall i:
-            {
-                var t = Expr(i.ThenExpression, sc); var el = Expr(i.ElseExpression, sc);
-                return new X($"CASE WHEN {Bool(i.Predicate, sc)} THEN {t.Sql} ELSE {el.Sql} END", Highest(new[] { t.Type, el.Type }));
-            }
             case ScalarSubquery s:
             {
                 var t = Select(s.QueryExpression, sc);
                 return new X("(" + t.Sql + ")", t.Columns.Count > 0 ? t.Columns[0].Type : SqlType.Null);
             }
-            case ParameterlessCall p:
-                return p.ParameterlessCallType == ParameterlessCallType.CurrentTimestamp ? new X(Now, SqlType.DateTime) : new X("'dbo'", new SqlType(TK.NVarChar, 128));
             case DefaultLiteral: return new X("NULL", SqlType.Null);
             default: throw Unsupported(e);
         }
@@ -428,81 +407,36 @@ sealed class Translator
             var a = Args(ps, sc);
             return new X($"t_udf({Lit(def.Name)}{string.Concat(a.Select(x => "," + x.Sql))})", def.Returns);
         }
-        if (f.OverClause != null)
-        {
-            var over = new StringBuilder(" OVER (");
-            if (f.OverClause.Partitions.Count > 0) over.Append("PARTITION BY ").Append(string.Join(", ", f.OverClause.Partitions.Select(p => Expr(p, sc).Sql))).Append(' ');
-            if (f.OverClause.OrderByClause != null) over.Append(OrderLimit(f.OverClause.OrderByClause, null, null, sc).Trim());
-            over.Append(')');
-            if (name is "row_number" or "rank" or "dense_rank") return new X(name + "()" + over, SqlType.BigInt);
-            var inner = Function(new FunctionCall { FunctionName = f.FunctionName, UniqueRowFilter = f.UniqueRowFilter, Parameters = { }, }.With(ps), sc);
-            return new X(inner.Sql + over, inner.Type);
-        }
         string distinct = f.UniqueRowFilter == UniqueRowFilter.Distinct ? "DISTINCT " : "";
         X A(int i) => Expr(ps[i], sc);
         string J(int from = 0) => string.Join(",", ps.Skip(from).Select(p => Expr(p, sc).Sql));
         switch (name)
         {
             case "count": return new X($"count({distinct}{(ps.Count == 0 ? "*" : A(0).Sql)})", SqlType.Int);
-            case "count_big": return new X($"count({distinct}{A(0).Sql})", SqlType.BigInt);
             case "sum":
             {
                 var a = A(0); var t = a.Type;
                 var rt = t.Kind switch { TK.Bit or TK.TinyInt or TK.SmallInt or TK.Int => SqlType.Int, TK.Decimal => new SqlType(TK.Decimal, 0, 38, t.Scale), TK.BigInt or TK.Money or TK.Float => t, TK.SmallMoney => SqlType.Money, _ => SqlType.Float };
                 return new X($"sum({distinct}{a.Sql})", rt);
             }
-            case "avg":
-            {
-                var a = A(0); var t = a.Type;
-                if (t.IsInteger) return new X($"CAST(avg({distinct}{a.Sql}) AS INTEGER)", t.Kind == TK.BigInt ? t : SqlType.Int);
-                var rt = t.Kind switch { TK.Decimal => new SqlType(TK.Decimal, 0, 38, Math.Max(t.Scale, (byte)6)), TK.Money or TK.SmallMoney => SqlType.Money, _ => SqlType.Float };
-                return new X($"avg({distinct}{a.Sql})", rt);
-            }
             case "max": case "min": { var a = A(0); return new X($"{name}({distinct}{a.Sql})", a.Type); }
-            case "getdate": case "sysdatetime": case "getutcdate": case "current_timestamp":
-                return new X(name == "getutcdate" ? "strftime('%Y-%m-%d %H:%M:%f','now')" : Now, SqlType.DateTime);
+            case "getdate": return new X(Now, SqlType.DateTime);
             case "isnull": { var a = A(0); var b = A(1); return new X($"ifnull({a.Sql},{b.Sql})", a.Type.Kind == TK.Null ? b.Type : a.Type); }
             case "len": return new X($"t_len({A(0).Sql})", SqlType.Int);
-            case "datalength": return new X($"t_datalength({A(0).Sql})", SqlType.Int);
             case "substring": { var a = A(0); return new X($"substr({a.Sql},{A(1).Sql},{A(2).Sql})", StrOf(a.Type)); }
             case "left": { var a = A(0); return new X($"substr({a.Sql},1,{A(1).Sql})", StrOf(a.Type)); }
             case "right": { var a = A(0); return new X($"t_right({a.Sql},{A(1).Sql})", StrOf(a.Type)); }
-            case "upper": case "lower": case "ltrim": case "rtrim": case "trim": { var a = A(0); return new X($"{name}({a.Sql})", StrOf(a.Type)); }
+            case "upper": case "ltrim": case "rtrim": { var a = A(0); return new X($"{name}({a.Sql})", StrOf(a.Type)); }
             case "replace": { var a = A(0); return new X($"t_replace({a.Sql},{J(1)})", StrOf(a.Type)); }
             case "charindex": return new X($"t_charindex({J()})", SqlType.Int);
-            case "patindex": return new X($"t_patindex({J()})", SqlType.Int);
-            case "replicate": { var a = A(0); return new X($"t_replicate({a.Sql},{A(1).Sql})", StrOf(a.Type)); }
-            case "space": return new X($"t_replicate(' ',{A(0).Sql})", new SqlType(TK.VarChar, -1));
-            case "reverse": { var a = A(0); return new X($"t_reverse({a.Sql})", StrOf(a.Type)); }
-            case "stuff": { var a = A(0); return new X($"t_stuff({J()})", StrOf(a.Type)); }
-            case "str": return new X($"t_str({J()})", new SqlType(TK.VarChar, 10));
-            case "concat": return new X("(" + string.Join(" || ", ps.Select(p => $"ifnull({Expr(p, sc).Sql},'')")) + ")", SqlType.NVarMax);
-            case "abs": case "sign": { var a = A(0); return new X($"{name}({a.Sql})", a.Type); }
-            case "round": { var a = A(0); return new X($"round({a.Sql},{A(1).Sql})", a.Type.IsInteger ? a.Type : a.Type); }
-            case "floor": case "ceiling": { var a = A(0); return new X($"t_{name}({a.Sql})", a.Type.Kind == TK.Decimal ? new SqlType(TK.Decimal, 0, a.Type.Precision, 0) : a.Type); }
-            case "power": { var a = A(0); return new X($"t_power({a.Sql},{A(1).Sql})", a.Type.IsInteger ? SqlType.Int : SqlType.Float); }
-            case "sqrt": case "rand": case "exp": case "log": case "log10": return new X($"t_math({Lit(name)}{string.Concat(ps.Select(p => "," + Expr(p, sc).Sql))})", SqlType.Float);
-            case "year": case "month": case "day": return new X($"t_datepart({Lit(name)},{A(0).Sql})", SqlType.Int);
-            case "datepart": return new X($"t_datepart({Lit(DatePart(ps[0]))},{A(1).Sql})", SqlType.Int);
-            case "datename": return new X($"t_datename({Lit(DatePart(ps[0]))},{A(1).Sql})", new SqlType(TK.NVarChar, 30));
+            case "month": case "day": return new X($"t_datepart({Lit(name)},{A(0).Sql})", SqlType.Int);
             case "datediff": return new X($"t_datediff({Lit(DatePart(ps[0]))},{A(1).Sql},{A(2).Sql})", SqlType.Int);
-            case "dateadd": return new X($"t_dateadd({Lit(DatePart(ps[0]))},{A(1).Sql},{A(2).Sql})", SqlType.DateTime);
-            case "newid": return new X("t_newid()", SqlType.Guid);
-            case "isnumeric": return new X($"t_isnumeric({A(0).Sql})", SqlType.Int);
-            case "isdate": return new X($"t_isdate({A(0).Sql})", SqlType.Int);
-            case "object_id": return new X($"t_object_id({A(0).Sql})", SqlType.Int);
-            case "db_name": return new X(Lit(S.Database ?? "PelneLor"), new SqlType(TK.NVarChar, 128));
-            case "user_name": case "suser_sname": case "suser_name": case "system_user": return new X("'dbo'", new SqlType(TK.NVarChar, 128));
             case "scope_identity": return Special("@__scopeid", SqlType.Identity);
-            case "ident_current": return new X($"t_ident_current({A(0).Sql})", SqlType.Identity);
-            case "ascii": case "unicode": return new X($"unicode({A(0).Sql})", SqlType.Int);
-            case "char": case "nchar": return new X($"char({A(0).Sql})", new SqlType(name == "char" ? TK.VarChar : TK.NVarChar, 1));
-            case "coalesce": { var a = Args(ps, sc); return new X("coalesce(" + string.Join(",", a.Select(x => x.Sql)) + ")", Highest(a.Select(x => x.Type))); }
             default: throw new SqlError(195, $"'{f.FunctionName.Value}' is not a recognized built-in function name.");
         }
     }
 
-    static readonly HashSet<string> Builtin = new() { "count", "sum", "avg", "max", "min", "len", "left", "right", "isnull", "getdate", "substring", "replace", "upper", "lower" };
+    static readonly HashSet<string> Builtin = new() { "count", "sum", "max", "min", "len", "left", "right", "isnull", "getdate", "substring", "replace", "upper" };
 
     X Cast(X x, DataTypeReference dt, X? style, ScalarExpression src)
     {
@@ -772,9 +706,4 @@ sealed class Translator
         return (sql, info);
     }
     #endregion
-}
-
-static class FunctionCallExt
-{
-    public static FunctionCall With(this FunctionCall f, IList<ScalarExpression> ps) { foreach (var p in ps) f.Parameters.Add(p); return f; }
 }
