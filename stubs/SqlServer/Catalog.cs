@@ -222,14 +222,6 @@ sealed class Catalog
         cmd.ExecuteNonQuery();
     }
 
-    public static void Forget(SqliteConnection c, string name)
-    {
-        using var cmd = c.CreateCommand();
-        cmd.CommandText = "DELETE FROM __objects WHERE name=$n";
-        cmd.Parameters.AddWithValue("$n", name);
-        cmd.ExecuteNonQuery();
-    }
-
     public static List<(string kind, string name, string sql)> Load(SqliteConnection c)
     {
         var r = new List<(string, string, string)>();

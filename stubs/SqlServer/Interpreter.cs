@@ -19,7 +19,7 @@ sealed class Frame
     public bool InProc => Proc != null;
 }
 
-enum Flow { Next, Break, Continue, Return }
+enum Flow { Next, Return }
 
 sealed class Session : IDisposable
 {
@@ -31,7 +31,6 @@ sealed class Session : IDisposable
     int tranCount, dones;
     object identity;
     long rowCount;
-    bool noCount;
     static readonly ConcurrentDictionary<string, IList<TSqlStatement>> ParseCache = new();
 
     public Session(Catalog cat, SqliteConnection db, ISink sink)
@@ -121,7 +120,6 @@ sealed class Session : IDisposable
     {
         if (rollback && tranCount > 0) { tranCount = 0; Exec("ROLLBACK"); }
         foreach (var t in temps.Keys.ToList()) DropTemp(t);
-        noCount = false;
     }
     #endregion
 
@@ -197,48 +195,19 @@ sealed class Session : IDisposable
                 while (Cond(w.Predicate, f))
                 {
                     if (Cancelled()) throw new CancelledException();
-                    var r = Exec(w.Statement, f);
-                    if (r == Flow.Break) break;
-                    if (r == Flow.Return) return r;
+                    if (Exec(w.Statement, f) == Flow.Return) return Flow.Return;
                 }
                 break;
             case BeginEndBlockStatement b: return Run(b.StatementList.Statements, f);
             case ReturnStatement r:
                 f.Returned = r.Expression == null ? null : Eval(r.Expression, f).Value;
                 return Flow.Return;
-            case BreakStatement: return Flow.Break;
-            case ContinueStatement: return Flow.Continue;
             case ExecuteStatement e: Execute(e.ExecuteSpecification, f); break;
-            case BeginTransactionStatement: Begin(); break;
-            case CommitTransactionStatement: Commit(); break;
-            case RollbackTransactionStatement: Rollback(); break;
-            case SaveTransactionStatement: break;
-            case PredicateSetStatement p: if (p.Options.HasFlag(SetOptions.NoCount)) noCount = p.IsOn; break;
-            case SetIdentityInsertStatement or SetRowCountStatement or SetTransactionIsolationLevelStatement
-                or SetCommandStatement or UseStatement or PrintStatement or SetStatisticsStatement or SetOnOffStatement: break;
-            case RaiseErrorStatement re:
-            {
-                var sev = Convert.ToInt32(Eval(re.SecondParameter, f).Value);
-                if (sev >= 11) throw new SqlError(50000, SqlType.Text(Eval(re.FirstParameter, f).Value), (byte)Math.Min(sev, 16));
-                break;
-            }
-            case ThrowStatement th:
-                throw th.ErrorNumber == null ? new SqlError(50000, "THROW") : new SqlError(Convert.ToInt32(Eval(th.ErrorNumber, f).Value), SqlType.Text(Eval(th.Message, f).Value));
-            case TryCatchStatement tc:
-                try { return Run(tc.TryStatements.Statements, f); }
-                catch (Exception e) when (e is SqlError or SqliteException) { return Run(tc.CatchStatements.Statements, f); }
+            case SetIdentityInsertStatement: break;
             case CreateTableStatement c:
             {
                 var name = c.SchemaObjectName.BaseIdentifier.Value;
                 CreateTable(name, c.Definition, name.StartsWith('#'), f, Translator.Text(c));
-                break;
-            }
-            case CreateIndexStatement ci:
-            {
-                var t = new Translator(this, f).Table(ci.OnName);
-                var cols = string.Join(",", ci.Columns.Select(c => Translator.Q(c.Column.MultiPartIdentifier.Identifiers[^1].Value) + (c.SortOrder == SortOrder.Descending ? " DESC" : "")));
-                var schema = t.SqliteName.StartsWith("temp.") ? "temp." : "";
-                Exec($"CREATE {(ci.Unique ? "UNIQUE " : "")}INDEX IF NOT EXISTS {schema}{Translator.Q(t.Name + "__" + ci.Name.Value)} ON {Translator.Q(t.Name)} ({cols})");
                 break;
             }
             case ViewStatementBody v: DefineView(v, f, true); break;
@@ -249,10 +218,6 @@ sealed class Session : IDisposable
                 DefineRoutine(fn.Name.BaseIdentifier.Value, fn.Parameters, fn.StatementList, SqlType.From(rt.DataType), Translator.Text(fn), "func");
                 break;
             }
-            case DropObjectsStatement d:
-                foreach (var o in d.Objects) Drop(o.BaseIdentifier.Value, d, f);
-                break;
-            case TruncateTableStatement tt: Exec("DELETE FROM " + new Translator(this, f).Table(tt.TableName).SqliteName); break;
             case BackupDatabaseStatement b: Backup(b, f); break;
             case AlterTableAddTableElementStatement a: AlterAdd(a, f, true); break;
             default: throw Unsupported(st);
@@ -266,7 +231,7 @@ sealed class Session : IDisposable
     void Done(Frame f, ushort cmd, long count)
     {
         dones++;
-        Out.Done(f.InProc ? Tok.DoneInProc : Tok.Done, noCount ? (ushort)0 : Tok.Count, cmd, count);
+        Out.Done(f.InProc ? Tok.DoneInProc : Tok.Done, Tok.Count, cmd, count);
     }
 
     void Select(SelectStatement s, Frame f)
@@ -411,9 +376,8 @@ sealed class Session : IDisposable
                 throw new SqlError(201, $"Procedure or function '{def.Name}' expects parameter '{pd.Name}', which was not supplied.");
             pf.Vars[pd.Name] = new Var { Type = pd.Type, Value = pd.Type.ToStored(Eval(pd.Default, pf).Value) };
         }
-        bool savedNoCount = noCount;
         try { Run(def.Body.Statements, pf); }
-        finally { noCount = savedNoCount; DropTemps(pf); }
+        finally { DropTemps(pf); }
         int ret = pf.Returned == null ? 0 : Convert.ToInt32(pf.Returned);
         return (ret, bound.Where(b => args[b.Key].Output).ToDictionary(b => b.Key, b => pf.Vars[b.Value.Name]));
     }
@@ -485,29 +449,6 @@ sealed class Session : IDisposable
             t.Columns.Add(new ColumnInfo(cd.ColumnIdentifier.Value, type));
         }
         if (execute && a.Definition.ColumnDefinitions.Count > 0) Catalog.Save(Db, "alter", t.Name + "#" + Guid.NewGuid(), Translator.Text(a));
-    }
-
-    void Drop(string name, DropObjectsStatement d, Frame f)
-    {
-        var t = FindTable(name);
-        bool exists = d is DropProcedureStatement ? Cat.Procs.ContainsKey(name) : d is DropFunctionStatement ? Cat.Funcs.ContainsKey(name) : t != null;
-        if (!exists)
-        {
-            if (d.IsIfExists) return;
-            throw new SqlError(3701, $"Cannot drop the object '{name}', because it does not exist or you do not have permission.");
-        }
-        switch (d)
-        {
-            case DropProcedureStatement: Cat.Procs.TryRemove(name, out _); break;
-            case DropFunctionStatement: Cat.Funcs.TryRemove(name, out _); break;
-            case DropViewStatement: Exec($"DROP VIEW {Translator.Q(name)}"); Cat.Tables.TryRemove(name, out _); break;
-            default:
-                if (name.StartsWith('#')) { DropTemp(name); return; }
-                Exec($"DROP TABLE {Translator.Q(name)}"); Cat.Tables.TryRemove(name, out _);
-                break;
-        }
-        Catalog.Forget(Db, name);
-        Exec($"DELETE FROM __objects WHERE kind='alter' AND name LIKE {Translator.Lit(name + "#%")}");
     }
 
     void DropTemp(string name)
