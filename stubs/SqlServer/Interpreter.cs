@@ -169,8 +169,6 @@ sealed class Session : IDisposable
                     if (v.Value != null) Assign(f, n, Eval(v.Value, f));
                 }
                 break;
-            case DeclareTableVariableStatement tv:
-                CreateTable(tv.Body.VariableName.Value, tv.Body.Definition, true, f, null); break;
             case SetVariableStatement sv:
             {
                 var n = sv.Variable.Name.ToLowerInvariant();
@@ -240,18 +238,6 @@ sealed class Session : IDisposable
         var with = tr.With(s.WithCtesAndXmlNamespaces);
         var q = tr.Select(s.QueryExpression, null);
         q.Sql = with + q.Sql;
-        if (s.Into != null)
-        {
-            var name = s.Into.BaseIdentifier.Value;
-            bool temp = name.StartsWith('#');
-            var info = new TableInfo { Name = name, SqliteName = (temp ? "temp." : "") + Translator.Q(name), Columns = q.Columns };
-            Exec($"CREATE {(temp ? "TEMP " : "")}TABLE {Translator.Q(name)} ({string.Join(", ", q.Columns.Select(c => Translator.Q(c.Name) + " " + c.Type.SqliteDecl))})");
-            if (temp) { temps[name] = info; f.Temps.Add(name); } else Cat.Tables[name] = info;
-            using var ins = Command($"INSERT INTO {info.SqliteName} {q.Sql}", tr.Params, f);
-            rowCount = ins.ExecuteNonQuery();
-            Done(f, Tok.CmdSelect, rowCount);
-            return;
-        }
         foreach (var c in q.Columns) if (c.Type.Kind == TK.Null) c.Type = SqlType.Int;
         using var cmd = Command(q.Sql, tr.Params, f);
         using var rd = cmd.ExecuteReader();

@@ -72,40 +72,8 @@ sealed class Translator
         switch (q)
         {
             case QuerySpecification qs: return Spec(qs, outer);
-            case QueryParenthesisExpression p:
-            {
-                var inner = Select(p.QueryExpression, outer);
-                var sc = ColumnsScope(inner.Columns, outer);
-                return new Translated { Sql = "SELECT * FROM (" + inner.Sql + ")" + OrderLimit(p.OrderByClause, p.OffsetClause, null, sc), Columns = inner.Columns };
-            }
-            case BinaryQueryExpression b:
-            {
-                var l = Part(b.FirstQueryExpression, outer); var r = Part(b.SecondQueryExpression, outer);
-                var op = b.BinaryQueryExpressionType switch
-                {
-                    BinaryQueryExpressionType.Union => b.All ? "UNION ALL" : "UNION",
-                    BinaryQueryExpressionType.Except => "EXCEPT", _ => "INTERSECT"
-                };
-                for (int i = 0; i < l.Columns.Count && i < r.Columns.Count; i++)
-                    if (l.Columns[i].Type.Kind == TK.Null) l.Columns[i].Type = r.Columns[i].Type;
-                return new Translated { Sql = l.Sql + " " + op + " " + r.Sql + OrderLimit(b.OrderByClause, b.OffsetClause, null, ColumnsScope(l.Columns, outer)), Columns = l.Columns };
-            }
             default: throw Unsupported(q);
         }
-    }
-
-    Translated Part(QueryExpression q, Scope outer)
-    {
-        var t = Select(q, outer);
-        if (q is QuerySpecification s && (s.TopRowFilter != null || s.OrderByClause != null)) t.Sql = "SELECT * FROM (" + t.Sql + ")";
-        return t;
-    }
-
-    static Scope ColumnsScope(List<ColumnInfo> cols, Scope outer)
-    {
-        var sc = new Scope(outer);
-        sc.Sources.Add(new Source { Alias = "", Columns = cols });
-        return sc;
     }
 
     Translated Spec(QuerySpecification q, Scope outer)
@@ -155,7 +123,6 @@ sealed class Translator
         if (q.GroupByClause != null)
             sb.Append(" GROUP BY ").Append(string.Join(", ", q.GroupByClause.GroupingSpecifications.Select(g =>
                 g is ExpressionGroupingSpecification e ? Expr(e.Expression, sc).Sql : throw Unsupported(g))));
-        if (q.HavingClause != null) sb.Append(" HAVING ").Append(Bool(q.HavingClause.SearchCondition, sc));
         sb.Append(OrderLimit(q.OrderByClause, q.OffsetClause, q.TopRowFilter, sc));
         res.Sql = sb.ToString();
         return res;
@@ -185,13 +152,6 @@ sealed class Translator
                 sc.Sources.Add(new Source { Alias = alias, Table = ti, Columns = ti.Columns });
                 return ti.SqliteName + " AS " + Q(alias);
             }
-            case VariableTableReference v:
-            {
-                var ti = S.FindTable(v.Variable.Name) ?? throw new SqlError(1087, $"Must declare the table variable \"{v.Variable.Name}\".");
-                var alias = v.Alias?.Value ?? v.Variable.Name;
-                sc.Sources.Add(new Source { Alias = alias, Table = ti, Columns = ti.Columns });
-                return ti.SqliteName + " AS " + Q(alias);
-            }
             case QueryDerivedTable d:
             {
                 var inner = Select(d.QueryExpression, sc.Parent);
@@ -212,8 +172,6 @@ sealed class Translator
                 };
                 return l + " " + kind + " " + r + " ON " + Bool(j.SearchCondition, sc);
             }
-            case UnqualifiedJoin u when u.UnqualifiedJoinType == UnqualifiedJoinType.CrossJoin:
-                return TableRef(u.FirstTableReference, sc) + " CROSS JOIN " + TableRef(u.SecondTableReference, sc);
             case JoinParenthesisTableReference p: return "(" + TableRef(p.Join, sc) + ")";
             default: throw Unsupported(t);
         }
@@ -254,11 +212,8 @@ sealed class Translator
                 byte scale = (byte)(dot < 0 ? 0 : v.Length - dot - 1);
                 return new X(v.StartsWith('.') ? "0" + v : v, new SqlType(TK.Decimal, 0, (byte)Math.Max(scale + 1, Math.Min(38, v.Replace(".", "").Length)), scale));
             }
-            case RealLiteral r: return new X(r.Value, SqlType.Float);
-            case MoneyLiteral m: return new X(m.Value.TrimStart('$', '¥', '£'), SqlType.Money);
             case StringLiteral s: return new X(Lit(s.Value), new SqlType(s.IsNational ? TK.NVarChar : TK.VarChar, Math.Max(1, s.Value.Length)));
             case NullLiteral: return new X("NULL", SqlType.Null);
-            case BinaryLiteral b: return new X("X'" + (b.Value.Length > 2 ? b.Value[2..] : "") + "'", SqlType.VarBinMax);
             case VariableReference v: { var n = Var(v.Name); return new X(n, F.Vars[n].Type); }
             case GlobalVariableExpression g:
                 return g.Name.ToUpperInvariant() switch
@@ -295,25 +250,11 @@ sealed class Translator
                 if (c.ElseExpression != null) { var el = Expr(c.ElseExpression, sc); types.Add(el.Type); sb.Append(" ELSE ").Append(el.Sql); }
                 return new X(sb.Append(" END").ToString(), Highest(types));
             }
-            case SimpleCaseExpression c:
-            {
-                var input = Expr(c.InputExpression, sc);
-                var sb = new StringBuilder("CASE ").Append(input.Sql); var types = new List<SqlType>();
-                foreach (var w in c.WhenClauses)
-                {
-                    var t = Expr(w.ThenExpression, sc); types.Add(t.Type);
-                    var (_, wv) = Harmonize(c.InputExpression, input, w.WhenExpression, Expr(w.WhenExpression, sc));
-                    sb.Append(" WHEN ").Append(wv.Sql).Append(" THEN ").Append(t.Sql);
-                }
-                if (c.ElseExpression != null) { var el = Expr(c.ElseExpression, sc); types.Add(el.Type); sb.Append(" ELSE ").Append(el.Sql); }
-                return new X(sb.Append(" END").ToString(), Highest(types));
-            }
             case ScalarSubquery s:
             {
                 var t = Select(s.QueryExpression, sc);
                 return new X("(" + t.Sql + ")", t.Columns.Count > 0 ? t.Columns[0].Type : SqlType.Null);
             }
-            case DefaultLiteral: return new X("NULL", SqlType.Null);
             default: throw Unsupported(e);
         }
     }
@@ -550,7 +491,6 @@ sealed class Translator
     public TableInfo Target(TableReference t) => t switch
     {
         NamedTableReference n => Table(n.SchemaObject),
-        VariableTableReference v => S.FindTable(v.Variable.Name) ?? throw new SqlError(1087, $"Must declare the table variable \"{v.Variable.Name}\"."),
         _ => throw Unsupported(t)
     };
 
@@ -563,7 +503,6 @@ sealed class Translator
         var head = "INSERT INTO " + target.SqliteName + " (" + string.Join(",", cols.Select(c => Q(c.Name))) + ") ";
         switch (ins.InsertSource)
         {
-            case ValuesInsertSource v when v.IsDefaultValues: return ("INSERT INTO " + target.SqliteName + " DEFAULT VALUES", target);
             case ValuesInsertSource v:
             {
                 var rows = v.RowValues.Select(rv =>
