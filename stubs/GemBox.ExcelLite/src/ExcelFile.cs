@@ -158,12 +158,7 @@ namespace GemBox.ExcelLite
                 if (name != null) font.FontName = name;
                 style.SetFont(font);
             }
-            switch (align)
-            {
-                case HorizontalAlignmentStyle.Left: style.Alignment = HorizontalAlignment.Left; break;
-                case HorizontalAlignmentStyle.Center: style.Alignment = HorizontalAlignment.Center; break;
-                case HorizontalAlignmentStyle.Right: style.Alignment = HorizontalAlignment.Right; break;
-            }
+            if (align == HorizontalAlignmentStyle.Center) style.Alignment = HorizontalAlignment.Center;
             styles.Add(key, style);
             return style;
         }
@@ -291,5 +286,5 @@ namespace GemBox.ExcelLite
         }
     }
 
-    public enum HorizontalAlignmentStyle { General, Left, Center, Right }
+    public enum HorizontalAlignmentStyle { General, Center }
 }
