@@ -1,12 +1,10 @@
 // Client core of the AjaxPro stand-in. AjaxPro.register makes the object Namespace.Class whose functions call the
-// page's [AjaxMethod] methods: Class.Method(arg1, ..., callback[, context]) calls back with res (res.value,
-// res.error, res.context); without a callback the call waits and returns res.
+// page's [AjaxMethod] methods: Class.Method(arg1, ..., callback) calls back with res (res.value, res.error).
 var AjaxPro = {
-    invoke: function (url, method, args, callback, context) {
+    invoke: function (url, method, args, callback) {
         var xhr = window.XMLHttpRequest ? new XMLHttpRequest() : new ActiveXObject("Microsoft.XMLHTTP");
-        var async = typeof callback == "function";
         var result = function () {
-            var res = { value: null, error: null, request: xhr, context: context };
+            var res = { value: null, error: null };
             try {
                 var answer = JSON.parse(xhr.responseText);
                 res.value = answer.value;
@@ -16,16 +14,13 @@ var AjaxPro = {
             }
             return res;
         };
-        xhr.open("POST", url, async);
+        xhr.open("POST", url, true);
         xhr.setRequestHeader("Content-Type", "application/json; charset=utf-8");
         xhr.setRequestHeader("X-AjaxPro-Method", method);
-        if (async) {
-            xhr.onreadystatechange = function () {
-                if (xhr.readyState == 4) callback(result());
-            };
-        }
+        xhr.onreadystatechange = function () {
+            if (xhr.readyState == 4) callback(result());
+        };
         xhr.send(JSON.stringify(args));
-        return async ? null : result();
     },
     register: function (typeName, url, methods) {
         var obj = window, parts = typeName.split(".");
@@ -37,7 +32,7 @@ var AjaxPro = {
                 return function () {
                     var args = {};
                     for (var j = 0; j < params.length; j++) args[params[j]] = arguments[j];
-                    return AjaxPro.invoke(url, method, args, arguments[params.length], arguments[params.length + 1]);
+                    AjaxPro.invoke(url, method, args, arguments[params.length]);
                 };
             })(name, methods[name]);
         }
