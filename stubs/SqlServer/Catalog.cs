@@ -210,7 +210,6 @@ sealed class Catalog
     public readonly ConcurrentDictionary<string, int> Ids = new(StringComparer.OrdinalIgnoreCase);
 
     public int ObjectId(string name) => Ids.GetOrAdd(name, _ => 1000 + Ids.Count);
-    public bool Exists(string name) => Tables.ContainsKey(name) || Procs.ContainsKey(name) || Funcs.ContainsKey(name);
 
     public static void EnsureStore(SqliteConnection c) =>
         Exec(c, "CREATE TABLE IF NOT EXISTS __objects(seq INTEGER PRIMARY KEY AUTOINCREMENT, kind TEXT, name TEXT COLLATE NOCASE, sql TEXT)");
@@ -220,14 +219,6 @@ sealed class Catalog
         using var cmd = c.CreateCommand();
         cmd.CommandText = "DELETE FROM __objects WHERE name=$n; INSERT INTO __objects(kind,name,sql) VALUES($k,$n,$s)";
         cmd.Parameters.AddWithValue("$k", kind); cmd.Parameters.AddWithValue("$n", name); cmd.Parameters.AddWithValue("$s", sql);
-        cmd.ExecuteNonQuery();
-    }
-
-    public static void Forget(SqliteConnection c, string name)
-    {
-        using var cmd = c.CreateCommand();
-        cmd.CommandText = "DELETE FROM __objects WHERE name=$n";
-        cmd.Parameters.AddWithValue("$n", name);
         cmd.ExecuteNonQuery();
     }
 
