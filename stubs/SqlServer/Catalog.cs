@@ -207,9 +207,6 @@ sealed class Catalog
     public readonly ConcurrentDictionary<string, TableInfo> Tables = new(StringComparer.OrdinalIgnoreCase);
     public readonly ConcurrentDictionary<string, RoutineDef> Procs = new(StringComparer.OrdinalIgnoreCase);
     public readonly ConcurrentDictionary<string, RoutineDef> Funcs = new(StringComparer.OrdinalIgnoreCase);
-    public readonly ConcurrentDictionary<string, int> Ids = new(StringComparer.OrdinalIgnoreCase);
-
-    public int ObjectId(string name) => Ids.GetOrAdd(name, _ => 1000 + Ids.Count);
 
     public static void EnsureStore(SqliteConnection c) =>
         Exec(c, "CREATE TABLE IF NOT EXISTS __objects(seq INTEGER PRIMARY KEY AUTOINCREMENT, kind TEXT, name TEXT COLLATE NOCASE, sql TEXT)");

@@ -42,7 +42,7 @@ sealed class Session : IDisposable
     public void Dispose() { try { if (tranCount > 0) Exec("ROLLBACK"); } catch { } Db.Dispose(); }
 
     public TableInfo FindTable(string name) =>
-        name.StartsWith('#') || name.StartsWith('@') ? temps.GetValueOrDefault(name) : Cat.Tables.GetValueOrDefault(name);
+        name.StartsWith('#') ? temps.GetValueOrDefault(name) : Cat.Tables.GetValueOrDefault(name);
 
     #region Entry points
     public static IList<TSqlStatement> Parse(string sql)
@@ -416,7 +416,6 @@ sealed class Session : IDisposable
     {
         var def = new RoutineDef { Name = name, Params = RoutineDef.ParamsOf(ps), Body = body ?? new StatementList(), Returns = returns };
         if (kind == "func") Cat.Funcs[name] = def; else Cat.Procs[name] = def;
-        Cat.ObjectId(name);
         if (text != null) Catalog.Save(Db, kind, name, text);
     }
 
