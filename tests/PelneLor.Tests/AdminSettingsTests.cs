@@ -322,7 +322,7 @@ namespace PelneLor.Tests
             Assert.Equal(new[] { 1 }, new PelneLor.BLL.Roles_Permissions().GetListByColumn("RoleID", roleId).ConvertAll(r => r.OperateCode).ToArray());
         }
 
-        private static int CreateAdministrator(string name, string roles)
+        internal static int CreateAdministrator(string name, string roles)
         {
             new PelneLor.BLL.Administrators().Create(new PelneLor.Model.Administrators
             {

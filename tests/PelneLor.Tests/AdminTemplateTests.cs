@@ -285,13 +285,7 @@ namespace PelneLor.Tests
         {
             // moving a category needs the right that Channel_Class_Change.aspx checks; the viewing role lacks it
             string name = "cv" + DateTime.Now.Ticks;
-            new PelneLor.BLL.Administrators().Create(new PelneLor.Model.Administrators
-            {
-                Admin_Name = name, Admin_PassWord = "0CC175B9C0F1B6A831C399E269772661", Admin_Popedom = "", // MD5 of "a"
-                Admin_LastLoginTime = DateTime.Now, Admin_LastLoginIP = "127.0.0.1", Admin_ManageStartTime = DateTime.Now.AddDays(-1),
-                Admin_ManageEndTime = DateTime.Now.AddDays(1), Admin_Power = 1,
-                Admin_Role = "," + new PelneLor.BLL.Role().GetListByColumn("RoleName", "查看员")[0].RoleID
-            });
+            AdminSettingsTests.CreateAdministrator(name, "," + new PelneLor.BLL.Role().GetListByColumn("RoleName", "查看员")[0].RoleID);
             SiteClient site = new SiteClient();
             site.SignInAdmin(name, "a");
             site.Get("Admin/Article/Channel_Class_Manage.aspx?channelID=1");
