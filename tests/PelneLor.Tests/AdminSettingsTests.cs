@@ -297,7 +297,8 @@ namespace PelneLor.Tests
         public void ARoleGivenTheViewRightOnRolepowerLetsItsAdministratorView()
         {
             string role = "权限" + DateTime.Now.Ticks, name = "rp" + DateTime.Now.Ticks;
-            new PelneLor.BLL.Role().Create(new PelneLor.Model.Role { RoleName = role, Description = "测试" });
+            // no description, as 添加角色 stores an empty one (NULL)
+            new PelneLor.BLL.Role().Create(new PelneLor.Model.Role { RoleName = role, Description = "" });
             int roleId = new PelneLor.BLL.Role().GetListByColumn("RoleName", role)[0].RoleID;
             CreateAdministrator(name, "," + roleId);
             SiteClient member = new SiteClient();
