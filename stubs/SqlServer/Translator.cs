@@ -250,6 +250,19 @@ sealed class Translator
                 if (c.ElseExpression != null) { var el = Expr(c.ElseExpression, sc); types.Add(el.Type); sb.Append(" ELSE ").Append(el.Sql); }
                 return new X(sb.Append(" END").ToString(), Highest(types));
             }
+            case SimpleCaseExpression c:
+            {
+                var input = Expr(c.InputExpression, sc);
+                var sb = new StringBuilder("CASE ").Append(input.Sql); var types = new List<SqlType>();
+                foreach (var w in c.WhenClauses)
+                {
+                    var t = Expr(w.ThenExpression, sc); types.Add(t.Type);
+                    var (_, wv) = Harmonize(c.InputExpression, input, w.WhenExpression, Expr(w.WhenExpression, sc));
+                    sb.Append(" WHEN ").Append(wv.Sql).Append(" THEN ").Append(t.Sql);
+                }
+                if (c.ElseExpression != null) { var el = Expr(c.ElseExpression, sc); types.Add(el.Type); sb.Append(" ELSE ").Append(el.Sql); }
+                return new X(sb.Append(" END").ToString(), Highest(types));
+            }
             case ScalarSubquery s:
             {
                 var t = Select(s.QueryExpression, sc);
