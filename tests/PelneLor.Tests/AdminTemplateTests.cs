@@ -174,6 +174,10 @@ namespace PelneLor.Tests
             Assert.DoesNotContain("[$WebName$]", site.Html);
             Assert.DoesNotContain("{#NewsList", site.Html);
 
+            // its 启用 link turns it off (ChannelManage's Use sends a simple CASE)
+            site.Get("Admin/Article/InforChannel/ChannelManage.aspx");
+            site.PostBack(SiteClient.Form("__EVENTTARGET", Find(site.Html, "/" + folder + "/Index.aspx[\\s\\S]*?__doPostBack\\(&#39;([^&]*\\$Operate)&#39;"), "__EVENTARGUMENT", ""));
+            Assert.Contains("设置成功", site.Html);
             site.Get("Admin/Article/InforChannel/ChannelManage.aspx");
             site.PostBack(SiteClient.Form(Admin + "valuelist", id, Admin + "Button1", "批量删除"));
             Assert.DoesNotContain(folder, site.Html);
