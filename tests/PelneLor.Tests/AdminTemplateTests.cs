@@ -52,7 +52,11 @@ namespace PelneLor.Tests
             site.Post("Admin/Templates/Mo_ViewTemplateContent.aspx", SiteClient.Form("ProgrammeContent", "<b>[$WebName$]</b>"));
             Assert.DoesNotContain("[$WebName$]", site.Html);
 
+            // 复制 adds the copy (not default) beside it; both are deleted
             site.Get("Admin/Templates/Mo_TemplateContent_Manage.aspx?TP_ID=1&Channel_ID=" + channel);
+            site.PostBack(SiteClient.Form("__EVENTTARGET", Find(site.Html, "__doPostBack\\(&#39;([^&]*\\$copyBTN)&#39;"), "__EVENTARGUMENT", ""));
+            Assert.Contains(name + "副本", site.Html);
+            site.PostBack(SiteClient.Form("__EVENTTARGET", Find(site.Html, "__doPostBack\\(&#39;([^&]*\\$delBtn)&#39;"), "__EVENTARGUMENT", ""));
             site.PostBack(SiteClient.Form("__EVENTTARGET", Find(site.Html, "__doPostBack\\(&#39;([^&]*\\$delBtn)&#39;"), "__EVENTARGUMENT", ""));
             Assert.DoesNotContain(name, site.Html);
             site.Get("Admin/Templates/Mo_Manage.aspx?TPID=" + tp + "&delaction=del");
