@@ -54,7 +54,8 @@ namespace PelneLor.Tests
 
             admin.Post("Admin/Questionnaire/Questionnairelist.aspx", SiteClient.Form("Option", "del", "ID", survey.QA_ID));
             Assert.DoesNotContain(name, admin.Get("Admin/Questionnaire/Questionnairelist.aspx"));
-            // the survey's id (QU, the date and the second) repeats in another run of the same day: its IP range goes too
+            // the survey's id (QU, the date and the second) repeats in another run of the same day: its question and IP range go too
+            admin.Post("Admin/Questionnaire/QuestionList.aspx?SurveyID=" + survey.QA_ID, SiteClient.Form("Option", "del", "ID", choice.ToString()));
             new PelneLor.BLL.QuestionnaireIp().GetIdg(survey.QA_ID, "0").ForEach(ip => new PelneLor.BLL.QuestionnaireIp().Delect(ip));
         }
 
