@@ -106,13 +106,13 @@ namespace PelneLor.Tests
             int byMember = links.Create(Link(member + "会员站", uid, 1, 0));
 
             SiteClient admin = SiteClient.Admin();
-            string list = admin.Get("Admin/Accessories/HailFellowLinkList.aspx");
-            Assert.Matches(member + "管理员站.*待审核.*管理员", list);
-            Assert.Matches(member + "会员站.*终审通过.*" + member + ".*会员", list);
+            admin.Get("Admin/Accessories/HailFellowLinkList.aspx");
+            admin.PostBack(SiteClient.Form(S + "TextBox3", "", S + "TextBox4", member + "管理员站", S + "DropDownList1", "-1", S + "Button2", "查询"));
+            Assert.Matches(member + "管理员站.*待审核.*管理员", admin.Html);
 
             admin.PostBack(SiteClient.Form(S + "TextBox3", "", S + "TextBox4", member + "会员站", S + "DropDownList1", "-1", S + "Button2", "查询"));
             Assert.DoesNotContain(member + "管理员站", admin.Html);
-            Assert.Contains(member + "会员站", admin.Html);
+            Assert.Matches(member + "会员站.*终审通过.*" + member + ".*会员", admin.Html);
             admin.PostBack(SiteClient.Form(S + "TextBox3", member, S + "TextBox4", "", S + "DropDownList1", "-1", S + "Button2", "查询"));
             Assert.DoesNotContain(member + "管理员站", admin.Html);
             Assert.Contains(member + "会员站", admin.Html);

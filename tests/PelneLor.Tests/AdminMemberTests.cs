@@ -412,12 +412,13 @@ namespace PelneLor.Tests
                 new SqlParameter("@ID", Convert.ToInt32(cart)));
 
             SiteClient site = Admin();
-            site.Get("Admin/Accessories/Collection.aspx");
+            // the newest records are on the lists' last pages (the pager's Event/pageIndex; a higher index shows the last page)
+            site.Get("Admin/Accessories/Collection.aspx?Event=page&pageIndex=9999");
             Assert.Contains("MemberInfo.aspx?Pro_ID=" + uid + "'>" + name + "</a>", site.Html);
             site.Post("Admin/Accessories/Collection.aspx", Fields("", "Option", "del", "ID", favorite + ","));
             Assert.Empty(favorites.GetListByColumn("CollectionName", name));
 
-            site.Get("Admin/Product/ShoppingCartList.aspx?Ty=4");
+            site.Get("Admin/Product/ShoppingCartList.aspx?Ty=4&Event=page&pageIndex=9999");
             Assert.Contains("ShoppingCartContent.aspx?id=" + cart + "'>" + name + "</a></td><td>", site.Html);
             Assert.Contains("<td>2</td><td>29.50</td>", site.Html);
             site.Get("Admin/Product/ShoppingCartContent.aspx?id=" + cart);

@@ -135,7 +135,8 @@ namespace PelneLor.Tests
             Assert.EndsWith("/Admin/Succeed/SueeccdOrder.aspx", admin.Url.AbsolutePath);
             Assert.Equal(6, new PelneLor.BLL.Orders().GetId(orderId).OgisticsStatus);
             admin.Get("Admin/Shop/BankGoodsManage.aspx");
-            Assert.Contains(orderId, admin.PostBack(new Dictionary<string, string> { { "Button2", "退货单" } }));
+            // the newest record is on the last page (the pager's Event/pageIndex; a higher index shows the last page)
+            Assert.Contains(orderId, admin.PostBack(new Dictionary<string, string> { { "Button2", "退货单" }, { "Event", "page" }, { "pageIndex", "9999" } }));
         }
 
         [Fact]
@@ -157,12 +158,14 @@ namespace PelneLor.Tests
             }
             Assert.Contains("B" + orderId, admin.Get("Admin/Shop/invoInfo.aspx?OrderID=" + orderId));
 
-            string list = admin.Get("Admin/Shop/InvoiManage.aspx");
-            string row = Array.Find(list.Split(new[] { "<tr" }, StringSplitOptions.None), r => r.Contains(">A" + orderId + "<"));
+            // B, the newer invoice, is on the last page
+            admin.Get("Admin/Shop/InvoiManage.aspx");
+            string list = admin.PostBack(new Dictionary<string, string> { { "Event", "page" }, { "pageIndex", "9999" } });
+            string row = Array.Find(list.Split(new[] { "<tr" }, StringSplitOptions.None), r => r.Contains(">B" + orderId + "<"));
             string box = Regex.Match(row, "name=\"(GridView1\\$ctl\\d+\\$chkItem)\"").Groups[1].Value;
             admin.PostBack(new Dictionary<string, string> { { box, "on" }, { "Button1", "删除选中" } });
-            Assert.DoesNotContain(">A" + orderId + "<", admin.Html);
-            Assert.Equal("B" + orderId, Assert.Single(new PelneLor.BLL.InvoiceItem().GetListByColumn("OrderID", orderId)).InvoiceNumber);
+            Assert.DoesNotContain(">B" + orderId + "<", admin.Html);
+            Assert.Equal("A" + orderId, Assert.Single(new PelneLor.BLL.InvoiceItem().GetListByColumn("OrderID", orderId)).InvoiceNumber);
         }
 
         [Fact]
@@ -181,7 +184,8 @@ namespace PelneLor.Tests
 
             Assert.Equal(receiverId.ToString(), new PelneLor.BLL.Orders().GetId(orderId).UserId);
             Assert.Equal(30m, new PelneLor.BLL.MemberInfo().GetListByColumn("UID", receiverId)[0].fSurplusCapital.Value);
-            Assert.Contains(orderId, admin.Get("Admin/Shop/OrderTranManage.aspx"));
+            admin.Get("Admin/Shop/OrderTranManage.aspx");
+            Assert.Contains(orderId, admin.PostBack(new Dictionary<string, string> { { "Event", "page" }, { "pageIndex", "9999" } }));
             Assert.Contains(receiver, admin.Get("Admin/Orders/tranInfo.aspx?OrderID=" + orderId));
         }
 

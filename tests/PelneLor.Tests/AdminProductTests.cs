@@ -327,7 +327,9 @@ namespace PelneLor.Tests
             site.Get("Admin/Product/ProProperty.aspx?ProP_ID=" + property.ProP_ID);
             Assert.Contains("属性类" + Tick, site.Html);
             site.PostBack(new Dictionary<string, string> { { "txtProP_Filed", "尺码" + Tick }, { "ClassID", cid.ToString() }, { "ddlProType", "4" }, { "txtProP_Value", "" }, { "rblProP_Term", "0" }, { "txtProP_Order", "2" }, { "btnAdd", "修 改" } });
+            // the edited property, the newest of the highest order, is on the list's last page (a higher index shows the last page)
             site.Get("Admin/Product/ProProperty_list.aspx");
+            site.PostBack(new Dictionary<string, string> { { "Event", "page" }, { "pageIndex", "9999" } });
             Assert.Contains("尺码" + Tick, site.Html);
 
             site.Post("Admin/Product/ProProperty_list.aspx", new Dictionary<string, string> { { "Option", "Singdel" }, { "ID", property.ProP_ID.ToString() } });

@@ -305,7 +305,8 @@ namespace PelneLor.Tests
             Assert.Contains("没有查看此页面的权限", member.Get("Admin/Consumer/RoleManage.aspx"));
 
             SiteClient site = SiteClient.Admin();
-            Assert.Contains("Rolepower.aspx?Pro_ID=" + roleId, site.Get("Admin/Consumer/RoleManage.aspx"));
+            // the newest role is on the list's last page (the pager's Event/pageIndex; a higher index shows the last page)
+            Assert.Contains("Rolepower.aspx?Pro_ID=" + roleId, site.Get("Admin/Consumer/RoleManage.aspx?Event=page&pageIndex=9999"));
             site.Get("Admin/Consumer/Rolepower.aspx?Pro_ID=" + roleId);
             Assert.Contains(role, site.Html);
             site.Submit(SiteClient.Form("ctl00_ContentPlaceHolderMain_TreeView1_cs_1", "on", P + "Button2", "保存"));
@@ -314,7 +315,7 @@ namespace PelneLor.Tests
 
             member = new SiteClient();
             member.SignInAdmin(name, "a");
-            Assert.Contains(role, member.Get("Admin/Consumer/RoleManage.aspx"));
+            Assert.Contains(role, member.Get("Admin/Consumer/RoleManage.aspx?Event=page&pageIndex=9999"));
 
             // the page shows the role's right checked; a box left unchecked takes the right away
             Assert.Contains("TreeView1_cs_1\" type=\"checkbox\" checked=\"checked\"", site.Get("Admin/Consumer/Rolepower.aspx?Pro_ID=" + roleId));
