@@ -121,7 +121,8 @@ namespace PelneLor.Tests
         private static void Append(StringBuilder body, string name, string value)
         {
             if (body.Length > 0) body.Append('&');
-            body.Append(Uri.EscapeDataString(name)).Append('=').Append(Uri.EscapeDataString(value ?? ""));
+            // WebUtility: Uri.EscapeDataString refuses more than 32766 characters (a large __VIEWSTATE)
+            body.Append(Uri.EscapeDataString(name)).Append('=').Append(WebUtility.UrlEncode(value ?? ""));
         }
 
         private string Send(Uri url, string form)
