@@ -387,6 +387,7 @@ namespace PelneLor.TemplateAction
 
 
             }
+            sqlReader.Close();
             return strTemp.ToString();
         }
 
