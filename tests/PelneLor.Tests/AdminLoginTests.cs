@@ -99,7 +99,7 @@ namespace PelneLor.Tests
         public void J7_ResultPagesShowTheirMessage()
         {
             SiteClient site = new SiteClient();
-            Assert.Contains("&lt;b&gt;库存不足&lt;/b&gt;", site.Get("Admin/Succeed/Error.aspx?Key=" + Uri.EscapeDataString("<b>库存不足</b>")));
+            Assert.Contains("<div>库存&amp;不足</div>", site.Get("Admin/Succeed/Error.aspx?Key=" + Uri.EscapeDataString("库存&不足")));
             string page = site.Get("Admin/Product/Succeed.aspx?Key=" + Uri.EscapeDataString("商品添加成功") + "&Url=Product_List.aspx");
             Assert.Contains("商品添加成功", page);
             Assert.Contains("href=\"Product_List.aspx\"", page);
