@@ -348,6 +348,14 @@ namespace PelneLor.Tests
             Assert.DoesNotContain(">" + title + "0<", site.Html);
             site.PostBack(SiteClient.Form(Main + "PageNavigator1$tbPage", "999", Main + "PageNavigator1$btnGo", "GO"));
             Assert.Contains(">" + title + "0<", site.Html);
+
+            // another administrator deletes the articles of that last page: the page's GO now shows the new last page as such
+            SiteClient other = SiteClient.Admin();
+            foreach (Match del in Regex.Matches(site.Html, "href=\"(Article_Action.ashx[^\"]*actionDel=del[^\"]*)\""))
+                other.Get("Admin/Article/" + del.Groups[1].Value);
+            site.PostBack(SiteClient.Form(Main + "PageNavigator1$tbPage", "999", Main + "PageNavigator1$btnGo", "GO"));
+            Match page = Regex.Match(site.Html, "第 (\\d+)/(\\d+) 页");
+            Assert.Equal(page.Groups[2].Value, page.Groups[1].Value);
             foreach (int id in ids)
                 articles.Del_Article(id.ToString());
         }

@@ -101,6 +101,11 @@ namespace PelneLor.Web.Admin.Control
         protected override void OnPreRender(EventArgs e)
         {
             base.OnPreRender(e);
+            // 记录减少后（如别处删除），请求的页码可能超过总页数，此时显示的是最后一页
+            if (PageCount > 0 && PageIndex > PageCount)
+            {
+                PageIndex = PageCount;
+            }
             lblInfo.Text = string.Format("共 {0} 条记录，第 {1}/{2} 页", RecordCount, PageIndex, PageCount);
             lbFirst.Enabled = lbPrev.Enabled = PageIndex > 1;
             lbNext.Enabled = lbLast.Enabled = PageIndex < PageCount;
