@@ -33,7 +33,9 @@ echo $! > .data/sqlserver.pid
 wait_port 1433 120 sqlserver
 
 echo "Starting fastcgi-mono-server4 on 127.0.0.1:9000 ..."
-MONO_IOMAP=all nohup fastcgi-mono-server4 "/applications=/:$root/010_PelneLorWeb/src/" /socket=tcp:127.0.0.1:9000 > .data/fastcgi.log 2>&1 &
+# no file watching (MONO_MANAGED_WATCHER=disabled): Mono's System.Web deadlocks when a change to a compiled page's file
+# (a channel folder deleted on ChannelManage) arrives while another page compiles, and then answers no request
+MONO_IOMAP=all MONO_MANAGED_WATCHER=disabled nohup fastcgi-mono-server4 "/applications=/:$root/010_PelneLorWeb/src/" /socket=tcp:127.0.0.1:9000 > .data/fastcgi.log 2>&1 &
 echo $! > .data/fastcgi.pid
 wait_port 9000 60 fastcgi
 
