@@ -240,7 +240,7 @@ namespace PelneLor.Tests
             Assert.Equal(title, Value(site.Html, "title_text"));
             site.PostBack(SiteClient.Form("channelId_droplist", "1", "classId_droplistVal", "1", "title_text", title + "改",
                 "artDes_text", "新简介", "FCKeditor1", "<p>新正文</p>", "artKeyword_text", "k", "hits_text", "3",
-                "createDate_text", "2026-01-02", "modiDate_text", "2026-01-03", "stateNow_lable", "on", "modiArtBtn", "修改文章"));
+                "createDate_text", "2026-01-02", "modiDate_text", "2099-01-03", "stateNow_lable", "on", "modiArtBtn", "修改文章"));
             Assert.Contains("修改文章成功", site.Html);
             Assert.Equal(title + "改", articles.GetSingleArticleInfo(id.ToString()).title);
             Assert.Equal(1, articles.GetSingleArticleInfo(id.ToString()).stateNow);
