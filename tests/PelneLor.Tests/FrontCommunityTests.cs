@@ -251,6 +251,9 @@ namespace PelneLor.Tests
             int category = classes.GetListByColumn("ProC_Name", "Goods" + Tick)[0].ProC_ID;
             PelneLor.BLL.PelneLor_ShopType types = new PelneLor.BLL.PelneLor_ShopType();
             PelneLor.BLL.PelneLor_Shop shops = new PelneLor.BLL.PelneLor_Shop();
+            // the types of earlier runs make way: Shop/ShopTypeList.aspx shows the first 50 by Taxis
+            foreach (PelneLor.Model.PelneLor_ShopType old in types.GetListByColumn())
+                if (old.Taxis < 0) types.Amend(old.STID.Value, "Taxis", 0);
             for (int i = 0; i < 2; i++)
             {
                 string owner = "keeper" + i + Tick;
