@@ -272,6 +272,26 @@ namespace PelneLor.Tests
         }
 
         [Fact]
+        public void J52_APictureOverTheSizeLimitIsRefusedByThePage()
+        {
+            // 5 MB: past the site's default request limit (4 MB) the page answered 500 instead of its 2048 KB message
+            PelneLor.BLL.VelvilixArticle articles = new PelneLor.BLL.VelvilixArticle();
+            string title = "文" + DateTime.Now.Ticks;
+            int id = articles.AddArticle("1", "1", title, "", "", "", "", "admin", "admin", "k", "0", "简介",
+                "2026-01-02", "2026-01-02", "0", "0", "<p>正文</p>", "0", "0", "0", "0", "", "");
+
+            SiteClient site = SiteClient.Admin();
+            site.Get("Admin/Article/Article_Modify.aspx?articleId=" + id);
+            site.PostBackFiles(SiteClient.Form("channelId_droplist", "1", "classId_droplistVal", "1", "title_text", title,
+                "artDes_text", "简介", "FCKeditor1", "<p>正文</p>", "artKeyword_text", "k", "hits_text", "0",
+                "createDate_text", "2026-01-02", "modiDate_text", "2026-01-02", "isPic_text", "on", "modiArtBtn", "修改文章"),
+                new List<KeyValuePair<string, Tuple<string, string, byte[]>>> { new KeyValuePair<string, Tuple<string, string, byte[]>>(
+                    "FileUpload1", Tuple.Create("大 图片.jpg", "image/jpeg", new byte[5 << 20])) });
+            Assert.Contains("大于了2048KB", site.Html);
+            articles.Del_Article(id.ToString());
+        }
+
+        [Fact]
         public void J51_CategoryListShowsTheChannelsCategoriesWithTheirLinks()
         {
             SiteClient site = SiteClient.Admin();
