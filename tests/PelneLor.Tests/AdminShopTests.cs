@@ -68,6 +68,13 @@ namespace PelneLor.Tests
             Assert.StartsWith("YXUploadFile/PayTerrace/", account.BC_Icon);
             Assert.StartsWith("\uFFFDPNG", admin.Get(account.BC_Icon)); // the stored picture (its first byte read as UTF-8)
             admin.Post("Admin/PayTerrace/BankAccount_list.aspx", new Dictionary<string, string> { { "Option", "del" }, { "ID", account.BC_Id.ToString() } });
+
+            // a picture of 5 MB reaches the page, which refuses it (ImagesMaxSize, 2048 KB) with its message
+            admin.Get("Admin/PayTerrace/BankAccount.aspx");
+            admin.PostBackFiles(new Dictionary<string, string> { { M + "txtzhmc", "李四" }, { M + "txtkhx", bank }, { M + "szsz", "0" }, { M + "Button1", "保存" } },
+                new List<KeyValuePair<string, Tuple<string, string, byte[]>>> { new KeyValuePair<string, Tuple<string, string, byte[]>>(M + "FileUpload1",
+                Tuple.Create("big.png", "image/png", new byte[5 << 20])) });
+            Assert.Contains("大于了2048KB", admin.Html);
         }
 
         [Fact]
