@@ -35,7 +35,9 @@ namespace PelneLor.Web
             {
                 if (Regex.IsMatch(path, rule[0], RegexOptions.IgnoreCase))
                 {
-                    string url = Regex.Replace(path, rule[0], rule[1], RegexOptions.IgnoreCase);
+                    // the captured parts go into the query encoded: a search keyword may hold & + % #
+                    string url = Regex.Replace(path, rule[0], m => Regex.Replace(rule[1], @"\$(\d)",
+                        g => HttpUtility.UrlEncode(m.Groups[int.Parse(g.Groups[1].Value)].Value)), RegexOptions.IgnoreCase);
                     string query = Request.Url.Query.TrimStart('?');
                     if (query.Length > 0)
                     {

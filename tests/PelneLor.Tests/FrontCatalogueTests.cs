@@ -182,6 +182,7 @@ namespace PelneLor.Tests
             // The page script's paging in the picture view, and a hot-search link.
             Assert.Contains(Name(2), site.Post("search.aspx", SiteClient.Form("Option", "ConMain", "OF", "Pro_ID", "CID", "0", "ShowMode", "Pic", "snna", Name(2), "sttid", "0", "PI", "1")));
             Assert.Contains(Name(2), site.Get("search_" + data.ParentClassID + "_30_11_" + Name(2) + ".html"));
+            Assert.Contains("您没有找到信息", site.Get("search_0_30_11_" + Name(2) + "&none.html")); // the whole keyword, & too
 
             // The advanced form sends its fields to the search results: a category with its sub-categories, a brand
             // and a price (the bounds are exclusive).
