@@ -445,12 +445,15 @@ sealed class Translator
         return new X($"CAST({x.Sql} AS NUMERIC)", other);
     }
 
-    /// <summary>Translates a value to be stored in a column of type t (dates become canonical text).</summary>
+    /// <summary>Translates a value to be stored in a column of type t (dates become canonical text, numbers are rounded
+    /// to a decimal or money column's scale).</summary>
     public X Assign(SqlType t, ScalarExpression e, Scope sc)
     {
         var x = Expr(e, sc);
         if (t.IsDate && !x.Type.IsDate && x.Type.Kind != TK.Null) return AsDate(e, x);
         if (t.Kind == TK.Bit && x.Type.IsString) return new X($"t_tobit({x.Sql})", SqlType.Bit);
+        if (t.Kind is TK.Decimal or TK.Money or TK.SmallMoney && x.Type.IsNumeric && !x.Type.IsInteger && x.Type != t)
+            return new X($"t_todec({x.Sql},{(t.Kind == TK.Decimal ? t.Scale : 4)})", t);
         return x;
     }
 
