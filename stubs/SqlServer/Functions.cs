@@ -36,7 +36,7 @@ static class Functions
             return start > t.Length + 1 ? 0L : (long)(t.IndexOf(sub, start - 1, StringComparison.OrdinalIgnoreCase) + 1);
         });
         F(c, "t_tobit", a => SqlType.Bit.ToStored(a[0]));
-        F(c, "t_todec", a => new SqlType(TK.Decimal, 0, 38, (byte)L(a[1])).ToStored(a[0]));
+        F(c, "t_todec", a => new SqlType((TK)L(a[1]), 0, 0, (byte)L(a[2])).ToStored(a[0]));
         F(c, "t_tostr", a => a[0] is double d && L(a[1]) >= 0 ? ((decimal)d).ToString("F" + L(a[1]), Inv) : SqlType.Text(a[0]), false);
         F(c, "t_udf", a => s.CallFunction(S(a[0]), a[1..]), false);
         // X LIKE Y calls like(Y, X): matched as SQL Server does, case-insensitive and with [abc] / [^a-z] classes

@@ -453,7 +453,7 @@ sealed class Translator
         if (t.IsDate && !x.Type.IsDate && x.Type.Kind != TK.Null) return AsDate(e, x);
         if (t.Kind == TK.Bit && x.Type.IsString) return new X($"t_tobit({x.Sql})", SqlType.Bit);
         if (t.Kind is TK.Decimal or TK.Money or TK.SmallMoney && x.Type.IsNumeric && !x.Type.IsInteger && x.Type != t)
-            return new X($"t_todec({x.Sql},{(t.Kind == TK.Decimal ? t.Scale : 4)})", t);
+            return new X($"t_todec({x.Sql},{(int)t.Kind},{t.Scale})", t);
         return x;
     }
 
