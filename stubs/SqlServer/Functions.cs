@@ -1,6 +1,6 @@
 // Stands in for Microsoft SQL Server: its built-in functions that SQLite lacks or does differently (dates kept as
 // 'yyyy-MM-dd HH:mm:ss.fff' text, decimals rounded half away from zero, case-insensitive CHARINDEX/REPLACE, LEN, CONVERT
-// styles), registered on each connection.
+// styles) and the text columns' collation, registered on each connection.
 using System.Globalization;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -42,6 +42,16 @@ static class Functions
         // X LIKE Y calls like(Y, X): matched as SQL Server does, case-insensitive and with [abc] / [^a-z] classes
         c.CreateFunction<object, object, object>("like", (p, v) => p is null or DBNull || v is null or DBNull ? DBNull.Value
             : Regex.IsMatch(S(v), LikeRegex(S(p)), RegexOptions.IgnoreCase | RegexOptions.Singleline) ? 1L : 0L, true);
+        // the text columns' collation: ASCII case-insensitive as SQLite's NOCASE, and trailing spaces ignored, as SQL
+        // Server compares strings ('a' = 'a ')
+        c.CreateCollation("NOCASE", (x, y) => string.CompareOrdinal(NoCase(x), NoCase(y)));
+    }
+
+    static string NoCase(string t)
+    {
+        var a = t.TrimEnd(' ').ToCharArray();
+        for (int i = 0; i < a.Length; i++) if (a[i] >= 'A' && a[i] <= 'Z') a[i] = (char)(a[i] + 32);
+        return new string(a);
     }
 
     static string LikeRegex(string p)

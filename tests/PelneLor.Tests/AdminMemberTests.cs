@@ -315,7 +315,8 @@ namespace PelneLor.Tests
             SiteClient site = Admin();
             site.Post("Admin/Accessories/NewsManage.aspx", Fields("", "Option", "del", "ID", made.Find(m => m.NM_Addresser == "s1" + title).NM_ID.ToString()));
             site.Get("Admin/Accessories/Newdelete.aspx");
-            site.PostBack(Fields(M, "txtfjr", "s2" + title + ",nobody", "Button1", "删除"));
+            // a name typed with a space before the comma still matches, as SQL Server's = ignores trailing spaces
+            site.PostBack(Fields(M, "txtfjr", "s2" + title + " ,nobody", "Button1", "删除"));
             Assert.Equal(new[] { "s3" + title }, bll.GetAlltjgl(1, title).ConvertAll(m => m.NM_Addresser).ToArray());
         }
 
