@@ -33,11 +33,11 @@ namespace PelneLor.Web
             string path = Request.AppRelativeCurrentExecutionFilePath;
             foreach (string[] rule in RewriteRules)
             {
-                if (Regex.IsMatch(path, rule[0], RegexOptions.IgnoreCase))
+                Match m = Regex.Match(path, rule[0], RegexOptions.IgnoreCase);
+                if (m.Success)
                 {
-                    // the captured parts go into the query encoded: a search keyword may hold & + % #
-                    string url = Regex.Replace(path, rule[0], m => Regex.Replace(rule[1], @"\$(\d)",
-                        g => HttpUtility.UrlEncode(m.Groups[int.Parse(g.Groups[1].Value)].Value)), RegexOptions.IgnoreCase);
+                    // the rule's target with the captured parts put into the query encoded: a search keyword may hold & + % #
+                    string url = Regex.Replace(rule[1], @"\$(\d)", g => HttpUtility.UrlEncode(m.Groups[int.Parse(g.Groups[1].Value)].Value));
                     string query = Request.Url.Query.TrimStart('?');
                     if (query.Length > 0)
                     {
