@@ -1,13 +1,15 @@
 using System;
 using System.Security.Principal;
 using System.Web;
+using System.Web.Profile;
 using PelneLor.BLL;
+using PelneLor.Model;
 
 namespace PelneLor.Web
 {
     /// <summary>
     /// 当前访客的个人配置：购物车和收藏夹保存在 ASP.NET Profile（属性 ShoppingCart、WishList）中；
-    /// 已登录的会员（Session["MemberName"]）用会员自己的 Profile，访客用匿名标识的 Profile
+    /// 已登录的会员（Session["MemberName"]）用会员自己的 Profile（登录前作为访客放入的商品转入其中），访客用匿名标识的 Profile
     /// </summary>
     public class ProfileCommon
     {
@@ -48,6 +50,23 @@ namespace PelneLor.Web
                 // set back: the cart is changed in place, and Profile.Save() writes only what was set
                 context.Profile[name] = cart;
                 context.Items[key] = cart;
+                if (member != null)
+                {
+                    // what the visitor put in before signing in (submitOrder sends a visitor to sign in first when
+                    // 允许购买商品 is 否) goes into the member's own, and leaves the visitor's
+                    ProfileBase visitor = ProfileBase.Create(context.Request.AnonymousID, false);
+                    Cart before = visitor[name] as Cart;
+                    if (before != null && before.Count > 0)
+                    {
+                        foreach (CartItemInfo item in before.CartItems)
+                        {
+                            cart.Add(item);
+                        }
+                        visitor[name] = new Cart();
+                        visitor.Save();
+                        context.Profile.Save();
+                    }
+                }
             }
             return cart;
         }

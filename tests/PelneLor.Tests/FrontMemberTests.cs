@@ -161,6 +161,34 @@ namespace PelneLor.Tests
         }
 
         [Fact]
+        public void WhenOnlyMembersBuyTheVisitorsCartGoesWithTheSignIn()
+        {
+            string cup = "cup" + DateTime.Now.Ticks;
+            int cupId = NewProduct(cup, 10.5m, 500);
+            SiteClient admin = SiteClient.Admin(), site = new SiteClient();
+            admin.Get("Admin/WebsiteInstall/WebsitePro.aspx");
+            admin.Submit(SiteClient.Form("ctl00$ContentPlaceHolderMain$gmsp", "0", "ctl00$ContentPlaceHolderMain$Button1", "保存设置"));
+            try
+            {
+                site.Get("ShoppingCart.aspx?addItem=" + cupId);
+                site.Get("Membercenter/submitOrder.aspx?MeId=0&MeTyId=0");
+                Assert.EndsWith("/login.aspx", site.Url.AbsolutePath);
+                site.Get(QuickRegistration(cup, "pw1", "q", "a"));
+                Assert.Equal("{\"value\":\"\",\"error\":null}", site.Ajax(LoginPage, "Login", Login(cup, "pw1")));
+                Assert.Contains(cup, site.Get("ShoppingCart.aspx"));
+                Assert.Contains("name=\"OrderID\"", site.Get("Membercenter/submitOrder.aspx?MeId=0&MeTyId=0"));
+                Assert.Contains(cup, site.Get("Membercenter/MemberShopCart.aspx"));
+                site.Get("Membercenter/ExitMemberCenter.aspx");
+                Assert.DoesNotContain(cup, site.Get("ShoppingCart.aspx"));
+            }
+            finally
+            {
+                admin.Get("Admin/WebsiteInstall/WebsitePro.aspx");
+                admin.Submit(SiteClient.Form("ctl00$ContentPlaceHolderMain$gmsp", "1", "ctl00$ContentPlaceHolderMain$Button1", "保存设置"));
+            }
+        }
+
+        [Fact]
         public void CartKeepsEachVisitorsProductsAndTakesThemOutAtQuantityZeroOrDelete()
         {
             string cup = "cup" + DateTime.Now.Ticks;
