@@ -31,7 +31,7 @@
         <tr><td>论坛关闭说明：</td><td><asp:TextBox ID="txtglms" runat="server" Width="300" /></td></tr>
         <tr><td>版权信息：</td><td><asp:TextBox ID="txtpqxx" runat="server" Width="300" /></td></tr>
         <tr><td>网站模式：</td><td><asp:RadioButtonList ID="rbSiteModel" runat="server" RepeatDirection="Horizontal">
-            <asp:ListItem Value="0" Selected="True">商城模式</asp:ListItem><asp:ListItem Value="1">单店模式</asp:ListItem></asp:RadioButtonList></td></tr>
+            <asp:ListItem Value="0" Selected="True">静态地址（.html）</asp:ListItem><asp:ListItem Value="1">动态地址（.aspx）</asp:ListItem></asp:RadioButtonList></td></tr>
         <tr><td>开启店铺：</td><td><asp:RadioButtonList ID="rbWhetherShop" runat="server" RepeatDirection="Horizontal">
             <asp:ListItem Value="1" Selected="True">是</asp:ListItem><asp:ListItem Value="0">否</asp:ListItem></asp:RadioButtonList></td></tr>
         <tr><td>开启分站：</td><td><asp:RadioButtonList ID="rbWhetherSites" runat="server" RepeatDirection="Horizontal">
