@@ -7,7 +7,7 @@ namespace PelneLor.Web
 {
     /// <summary>
     /// 站点应用程序：把页面和模板中生成的 .html 链接（以及地区页写的 Admin/Area/default.aspx）重写到对应的页面；
-    /// 代码按 IIS 的方式不分大小写地写文件名（reg.aspx、controls/area.aspx、ProProperty_List.aspx ...），没有该文件时取只差大小写的文件
+    /// 代码按 IIS 的方式不分大小写地写文件名（reg.aspx、shop/addshop.aspx、ProProperty_List.aspx ...），没有该文件时取只差大小写的文件
     /// </summary>
     public class Global : HttpApplication
     {
