@@ -42,17 +42,13 @@ static class Functions
         // X LIKE Y calls like(Y, X): matched as SQL Server does, case-insensitive and with [abc] / [^a-z] classes
         c.CreateFunction<object, object, object>("like", (p, v) => p is null or DBNull || v is null or DBNull ? DBNull.Value
             : Regex.IsMatch(S(v), LikeRegex(S(p)), RegexOptions.IgnoreCase | RegexOptions.Singleline) ? 1L : 0L, true);
-        // the text columns' collation: ASCII case-insensitive as SQLite's NOCASE, and trailing spaces ignored, as SQL
-        // Server compares strings ('a' = 'a ')
+        // the text columns' collation: case-insensitive in every script (é = É), as the Chinese_PRC_CI_AS collation the
+        // stand-in announces and as LIKE, CHARINDEX and REPLACE here, and trailing spaces ignored, as SQL Server compares
+        // strings ('a' = 'a ')
         c.CreateCollation("NOCASE", (x, y) => string.CompareOrdinal(NoCase(x), NoCase(y)));
     }
 
-    static string NoCase(string t)
-    {
-        var a = t.TrimEnd(' ').ToCharArray();
-        for (int i = 0; i < a.Length; i++) if (a[i] >= 'A' && a[i] <= 'Z') a[i] = (char)(a[i] + 32);
-        return new string(a);
-    }
+    static string NoCase(string t) => t.TrimEnd(' ').ToLowerInvariant();
 
     static string LikeRegex(string p)
     {

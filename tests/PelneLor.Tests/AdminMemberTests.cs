@@ -304,7 +304,7 @@ namespace PelneLor.Tests
         {
             string title = "sm" + DateTime.Now.Ticks;
             PelneLor.BLL.Shortnews bll = new PelneLor.BLL.Shortnews();
-            foreach (string sender in new[] { "s1" + title, "s2" + title, "s3" + title })
+            foreach (string sender in new[] { "s1" + title, "É2" + title, "s3" + title })
             {
                 bll.Create(new PelneLor.Model.Shortnews { NM_MemberID = 1, NM_Consignee = "admin", NM_Addresser = sender, NM_Headline = title + sender,
                     NM_Text = "text of " + sender, NM_SendoutTime = DateTime.Now, NM_Appearance = 1, NM_Read = 0 });
@@ -315,8 +315,9 @@ namespace PelneLor.Tests
             SiteClient site = Admin();
             site.Post("Admin/Accessories/NewsManage.aspx", Fields("", "Option", "del", "ID", made.Find(m => m.NM_Addresser == "s1" + title).NM_ID.ToString()));
             site.Get("Admin/Accessories/Newdelete.aspx");
-            // a name typed with a space before the comma still matches, as SQL Server's = ignores trailing spaces
-            site.PostBack(Fields(M, "txtfjr", "s2" + title + " ,nobody", "Button1", "删除"));
+            // a name typed with a space before the comma or in another letter case still matches, as SQL Server's = (a _CI_
+            // collation) ignores trailing spaces and case
+            site.PostBack(Fields(M, "txtfjr", "é2" + title + " ,nobody", "Button1", "删除"));
             Assert.Equal(new[] { "s3" + title }, bll.GetAlltjgl(1, title).ConvertAll(m => m.NM_Addresser).ToArray());
         }
 
