@@ -61,6 +61,14 @@ namespace PelneLor.Common
         #endregion
 
         /// <summary>
+        /// 站点启动后第一次用到时读入：getOrders（GeldMode）和 requestLogo（LoginWhertherValidate）不先调用 SystemicParameters() 就读参数
+        /// </summary>
+        static SystemicParameter()
+        {
+            SystemicParameters();
+        }
+
+        /// <summary>
         /// 从数据库读入系统参数
         /// </summary>
         public static SystemicParameter SystemicParameters()
