@@ -175,6 +175,7 @@ namespace PelneLor.Tests
                 Assert.EndsWith("/login.aspx", site.Url.AbsolutePath);
                 site.Get(QuickRegistration(cup, "pw1", "q", "a"));
                 Assert.Equal("{\"value\":\"\",\"error\":null}", site.Ajax(LoginPage, "Login", Login(cup, "pw1")));
+                Assert.Contains(cup, site.Get("Membercenter/MemberShopCart.aspx"));
                 Assert.Contains(cup, site.Get("ShoppingCart.aspx"));
                 Assert.Contains("name=\"OrderID\"", site.Get("Membercenter/submitOrder.aspx?MeId=0&MeTyId=0"));
                 Assert.Contains(cup, site.Get("Membercenter/MemberShopCart.aspx"));

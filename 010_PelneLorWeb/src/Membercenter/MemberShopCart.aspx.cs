@@ -31,6 +31,8 @@ namespace PelneLor.Web.Membercenter
         {
             StringBuilder stringBuilder = new StringBuilder();
 
+            // 登录前作为访客放入的商品在会员第一次用购物车时转入会员的（ProfileCommon）：列出之前先用一次
+            Cart memberCart = new ProfileCommon().ShoppingCart;
             PelneLor.BLL.ShoppingCart shoppingCart = new PelneLor.BLL.ShoppingCart();
             List<PelneLor.Model.ShoppingCart> myList = shoppingCart.GetListByColumnProfile("Username", Session["MemberName"].ToString());
 
