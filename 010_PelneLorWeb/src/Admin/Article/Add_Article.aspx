@@ -4,9 +4,10 @@
 <head runat="server">
     <title>添加文章</title>
     <script type="text/javascript">
-        // 频道的栏目取自 Channel_Class_Add.aspx 的所属类别列表
+        // 频道的栏目取自 Channel_Class_Add.aspx 的所属类别列表；回发（如缺内容被拒）后仍选中提交的栏目
         function load(channelId) {
             var list = document.getElementById('classId_droplist');
+            var sel = document.getElementById('classId_droplistVal').value;
             list.options.length = 0;
             var xhr = new XMLHttpRequest();
             xhr.open('GET', 'Channel_Class_Add.aspx?channelID=' + channelId, true);
@@ -15,7 +16,7 @@
                 var src = doc.querySelector('select[id$="ParentID_List"]');
                 for (var i = 0; src && i < src.options.length; i++) {
                     if (src.options[i].value == '0') continue;
-                    list.options.add(new Option(src.options[i].text, src.options[i].value));
+                    list.options.add(new Option(src.options[i].text, src.options[i].value, false, src.options[i].value == sel));
                 }
                 onChangeVal();
             };
