@@ -44,7 +44,7 @@ GO
 
 INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content])
 VALUES (1, 7, 34, 1, N'活跃圈子', N'<html>
-<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>活跃圈子</title><base target="_top" />
+<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>活跃圈子</title>
 <script type="text/javascript">function list(id) { top.location.href = "Garrenixxx.aspx?qz_ID=" + id; }</script></head>
 <body>
 {$ExInfo1$}

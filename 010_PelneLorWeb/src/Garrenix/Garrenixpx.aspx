@@ -1,7 +1,7 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="PelneLor.Web.Garrenix.Garrenixpx" %>
 <html>
 <head>
-<meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>圈子排行</title><base target="_top" />
+<meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>圈子排行</title>
 <script type="text/javascript">function list(id) { top.location.href = 'Garrenixxx.aspx?qz_ID=' + id; }</script>
 </head>
 <body>
