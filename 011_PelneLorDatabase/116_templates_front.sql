@@ -45,7 +45,7 @@ VALUES (1, 1, 1, 1, N'首页', N'<html>
 function Post(body, done) { var x = new XMLHttpRequest(); x.open("POST", "Default.aspx", true); x.setRequestHeader("Content-Type", "application/x-www-form-urlencoded"); x.onreadystatechange = function () { if (x.readyState == 4) done(x.responseText); }; x.send(body); }
 function OrderSearch() { Post("Option=ConMain&OrderId=" + encodeURIComponent(document.getElementById("OrderId").value), function (t) { document.getElementById("orderInfo").innerHTML = t; }); }
 function Language(ce) { Post("Option=CEswitch&CE=" + ce, function () { location.reload(); }); }
-function openWithIframe(title, url, width, height) { var f = document.createElement("iframe"); f.title = title; f.src = url; f.width = width; f.height = height; document.body.appendChild(f); }
+function openWithIframe(title, url, width, height) { var f = document.createElement("iframe"); f.title = title; f.src = url; f.width = width; f.height = height; document.body.insertBefore(f, document.body.firstChild); }
 function showorhidden(id) { var t = document.getElementById(id); t.style.display = t.style.display == "none" ? "block" : "none"; }
 function Checked(name) { var v = [], e = document.getElementsByName(name); for (var i = 0; i < e.length; i++) if (e[i].checked) v.push(e[i].value); return v.join(","); }
 function Voted(res) { alert(res.value == "ok" ? "谢谢参与！" : "请填写内容"); }
