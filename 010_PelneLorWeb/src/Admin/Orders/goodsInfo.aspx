@@ -10,7 +10,7 @@
     <asp:Repeater ID="Repeater3" runat="server">
         <HeaderTemplate>
             <table border="1" cellspacing="0" cellpadding="3">
-                <tr><th>类型</th><th>日期</th><th>快递公司</th><th>快递单号</th><th>经手人</th><th>备注</th><th>录入人</th><th>录入时间</th></tr>
+                <tr><th>类型</th><th>日期</th><th>快递公司</th><th>快递单号</th><th>收货人</th><th>备注</th><th>录入人</th><th>录入时间</th></tr>
         </HeaderTemplate>
         <ItemTemplate>
                 <tr>
