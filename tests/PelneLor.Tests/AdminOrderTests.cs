@@ -62,9 +62,14 @@ namespace PelneLor.Tests
             SiteClient admin = SiteClient.Admin();
             admin.Get("Admin/Consumer/Cashaward.aspx");
             admin.PostBack(new Dictionary<string, string> { { M + "rbRange", "RadioButton3" }, { M + "TextBox1", name }, { M + "txtdj", "5" }, { M + "TextBox3", "r" + name }, { M + "Button1", "奖励" } });
+            admin.Get("Admin/Consumer/CashawardReduce.aspx");
+            admin.PostBack(new Dictionary<string, string> { { M + "rbRange", "RadioButton3" }, { M + "TextBox1", name }, { M + "txtdj", "2" }, { M + "TextBox3", "d" + name }, { M + "Button1", "扣除" } });
 
             Assert.Contains("operList.aspx?OrderID=" + orderId, admin.Get("Admin/Orders/orderList.aspx"));
-            Assert.Contains("<td>r" + name + "</td>", admin.Get("Admin/Orders/operList.aspx?OrderID=" + orderId));
+            // each record says whether it took money in or out
+            string records = admin.Get("Admin/Orders/operList.aspx?OrderID=" + orderId);
+            Assert.Matches("<td>收入</td>(\\s*<td>[^<]*</td>){2}\\s*<td>r" + name + "</td>", records);
+            Assert.Matches("<td>支出</td>(\\s*<td>[^<]*</td>){2}\\s*<td>d" + name + "</td>", records);
             // an order that is not there shows empty lists, as the other order pages do
             Assert.Contains("<h4>资金记录</h4>", admin.Get("Admin/Orders/operList.aspx?OrderID=x" + name));
         }

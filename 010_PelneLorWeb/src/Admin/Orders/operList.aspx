@@ -11,12 +11,13 @@
     <asp:Repeater ID="Repeater1" runat="server">
         <HeaderTemplate>
             <table border="1" cellspacing="0" cellpadding="3">
-                <tr><th>日期</th><th>金额</th><th>点券</th><th>银行</th><th>备注</th><th>通知方式</th><th>录入人</th><th>录入时间</th></tr>
+                <tr><th>日期</th><th>金额</th><th>收支</th><th>点券</th><th>银行</th><th>备注</th><th>通知方式</th><th>录入人</th><th>录入时间</th></tr>
         </HeaderTemplate>
         <ItemTemplate>
                 <tr>
                     <td><%# Eval("AdsumMoneyDate") %></td>
                     <td><%# Eval("AdsumMoney") %></td>
+                    <td><%# Convert.ToString(Eval("incomeAndExpStatus")) == "1" ? "支出" : "收入" %></td>
                     <td><%# Eval("PresentTicket") %></td>
                     <td><%# Eval("RemitJoinBank") %></td>
                     <td><%# Eval("Remark") %></td>
