@@ -472,7 +472,8 @@ SELECT *, 1 AS PersistStatus FROM PelneLor_ProGift ORDER BY ProG_ID DESC
 GO
 
 -- ============================================================
--- PelneLor_ProProperty (extended properties of a product category; Pro_ID holds the category id)
+-- PelneLor_ProProperty (extended properties of product categories; Pro_ID holds the category ids, comma separated, as
+-- ProProperty.aspx's category list posts them)
 -- ============================================================
 
 /* 增加一条数据: the scalar is the new ProP_ID (ProProperty.aspx takes 0 as a failure) */
@@ -525,11 +526,11 @@ AS
 SELECT *, 1 AS PersistStatus FROM PelneLor_ProProperty ORDER BY ProP_Order, ProP_ID
 GO
 
-/* 按类型查询: the properties of product category @classID */
+/* 按类型查询: the properties of product category @classID: Pro_ID (one id or a comma list of ids) holds @classID */
 CREATE PROCEDURE PelneLor_getPropertyByClassID
     @classID nvarchar(100)
 AS
-SELECT *, 1 AS PersistStatus FROM PelneLor_ProProperty WHERE Pro_ID = @classID ORDER BY ProP_Order, ProP_ID
+SELECT *, 1 AS PersistStatus FROM PelneLor_ProProperty WHERE ',' + Pro_ID + ',' LIKE '%,' + @classID + ',%' ORDER BY ProP_Order, ProP_ID
 GO
 
 -- ============================================================

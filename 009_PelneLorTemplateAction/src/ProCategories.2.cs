@@ -106,7 +106,7 @@ namespace PelneLor.TemplateAction
             StringBuilder sb = new StringBuilder();
             foreach (PelneLor.Model.PelneLor_ProProperty p in new PelneLor.BLL.PelneLor_ProProperty().GetAllList())
             {
-                if (p.Pro_ID != id.ToString() || string.IsNullOrEmpty(p.ProP_Value))
+                if (("," + p.Pro_ID + ",").IndexOf("," + id + ",") < 0 || string.IsNullOrEmpty(p.ProP_Value))
                     continue;
                 sb.Append("<ul><li>" + HttpUtility.HtmlEncode(p.ProP_Filed) + "：</li>");
                 foreach (string value in p.ProP_Value.Split('\n'))

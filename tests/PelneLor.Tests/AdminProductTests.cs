@@ -314,9 +314,10 @@ namespace PelneLor.Tests
         public void ExtendedPropertiesAreAddedEditedServedForTheirCategoryAndDeleted()
         {
             SiteClient site = SiteClient.Admin();
-            int cid = AddCategory(site, "属性类" + Tick, 0);
+            int cid = AddCategory(site, "属性类" + Tick, 0), other = AddCategory(site, "属性类二" + Tick, 0);
             site.Get("Admin/Product/ProProperty.aspx");
-            site.PostBack(new Dictionary<string, string> { { "txtProP_Filed", "颜色" + Tick }, { "ClassID", cid.ToString() }, { "ddlProType", "1" }, { "txtProP_Value", "红\n蓝" }, { "rblProP_Term", "1" }, { "txtProP_Order", "1" }, { "btnAdd", "添 加" } });
+            // the category list posts the chosen categories comma separated
+            site.PostBack(new Dictionary<string, string> { { "txtProP_Filed", "颜色" + Tick }, { "ClassID", other + "," + cid }, { "ddlProType", "1" }, { "txtProP_Value", "红\n蓝" }, { "rblProP_Term", "1" }, { "txtProP_Order", "1" }, { "btnAdd", "添 加" } });
             Assert.Contains("商品扩展属性添加成功", site.Html);
             Model.PelneLor_ProProperty property = new BLL.PelneLor_ProProperty().GetModelByClssID(cid.ToString())[0];
 
