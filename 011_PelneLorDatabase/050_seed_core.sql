@@ -91,12 +91,12 @@ GO
 INSERT INTO [YX_Skin] ([YX_Template_SelectedFlag], [YX_Template_Dir]) VALUES (1, 'Skins1')
 GO
 
-/* Default store theme TID 1 with its style SCID 1 (Skins/ShopThemes/<TDec>/<SCPath>/style.css);
-   the store page templates (PelneLor_ShopTemplates, TID 1) come with the 07x files. */
+/* Default store theme TID 1 with its style SCID 1 (Skins/ShopThemes/<TDec>/<SCPath>/style.css and the picture of the
+   shop owner's style picker); the store page templates (PelneLor_ShopTemplates, TID 1) come with 119_templates_community.sql. */
 INSERT INTO [PelneLor_ShopThemes] ([TName], [TInfo], [TDec], [TState]) VALUES (N'默认主题', N'默认店铺主题', 'default', 1)
 GO
 INSERT INTO [PelneLor_ShopCss] ([SCState], [TID], [SCName], [SCPath], [SCContent], [SCPic])
-VALUES (1, 1, N'默认风格', 'default', '', '')
+VALUES (1, 1, N'默认风格', 'default', '', 'Skins/ShopThemes/default/default/preview.gif')
 GO
 
 /* Regions: provinces (Fid 0, ParentPath "0", Depth 1) and their cities (ParentPath "0,<Fid>",
