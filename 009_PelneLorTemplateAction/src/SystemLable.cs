@@ -7,7 +7,7 @@ namespace PelneLor.TemplateAction
 {
     /// <summary>
     /// 系统标签 [$名称$]：[$WebUrl$]、[$DummyList$]、[$WebSkins$]、[$WebName$]、[$MyCity$]、[$MyCityPath$] 换成系统参数，
-    /// 其它标签（页面文字，如 [$购买$]）换成标签中的文字
+    /// 其它标签（页面文字，如 [$购买$]）按访客选择的中文/英文（PelneLor_Common.AngloChinese）换成文字，表中没有的换成标签中的文字
     /// </summary>
     public class SystemLable
     {
@@ -20,6 +20,7 @@ namespace PelneLor.TemplateAction
         {
             if (string.IsNullOrEmpty(content) || content.IndexOf("[$") < 0)
                 return content;
+            content = PelneLor_Common.AngloChinese(content);
             SystemicParameter.SystemicParameters();
             Substation city = new Substation();
             Dictionary<string, string> values = new Dictionary<string, string>();

@@ -141,6 +141,17 @@ namespace PelneLor.Tests
         }
 
         [Fact]
+        public void HomePageLabelsFollowTheLanguageSwitch()
+        {
+            SiteClient site = new SiteClient();
+            Assert.Contains(">免费注册</a>", site.Get("Default.aspx"));
+            // the home page's English link posts CEswitch to the page, as its Language() script does
+            Assert.Contains("javascript:Language('English')", site.Html);
+            site.Post("Default.aspx", SiteClient.Form("Option", "CEswitch", "CE", "English"));
+            Assert.Contains(">Register</a>", site.Get("Default.aspx"));
+        }
+
+        [Fact]
         public void ProductListImagesLoad()
         {
             SiteClient site = new SiteClient();
