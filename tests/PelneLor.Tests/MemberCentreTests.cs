@@ -109,6 +109,17 @@ namespace PelneLor.Tests
         }
 
         [Fact]
+        public void OrderRecordPagesReturnToThePageThatOpenedThem()
+        {
+            // the seller opens them from his OrdersInfo.aspx too: the buyer's myOrderInfo.aspx would let him pay from the buyer's balance
+            string name; int id;
+            SiteClient site = SignedIn(out name, out id);
+            string order = NewOrder(id, name, 10m);
+            foreach (string page in new[] { "MoneyInfo", "showInvoInfo", "TranInfo" })
+                Assert.DoesNotContain("myOrderInfo.aspx", site.Get("Membercenter/Dynamic/" + page + ".aspx?OrderID=" + order));
+        }
+
+        [Fact]
         public void OfflinePaymentNamesTheBankAccountOfTheOrdersSeller()
         {
             string name; int id;

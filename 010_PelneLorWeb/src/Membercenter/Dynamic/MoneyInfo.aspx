@@ -22,7 +22,7 @@
                 </ItemTemplate>
             </asp:Repeater>
         </table>
-        <p><a href="myOrderInfo.aspx?OrderID=<%: orderID %>">返回订单</a></p>
+        <p><a href="javascript:history.go(-1)">返回订单</a></p>
     </form>
 </body>
 </html>
