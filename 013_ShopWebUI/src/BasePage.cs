@@ -43,7 +43,8 @@ namespace Shop.Web.UI
         }
 
         /// <summary>
-        /// 输出提示页并结束请求，调用之后的代码不再执行
+        /// 输出提示页并结束请求，调用之后的代码不再执行。提示页先送出，其后写出的内容不再输出：
+        /// Mono 有时让调用处的 catch 吞掉 Response.End 的中止，页面便接着执行，会把自己的表单接在提示之后
         /// </summary>
         private static void ShowMessage(string message, string url)
         {
@@ -53,6 +54,8 @@ namespace Shop.Web.UI
             response.Write("<html><head><meta http-equiv=\"Content-Type\" content=\"text/html; charset=utf-8\" /><title>提示信息</title></head><body>");
             response.Write("<div class=\"message\">" + message + "</div><a href=\"" + HttpUtility.HtmlAttributeEncode(url) + "\">返回</a>");
             response.Write("</body></html>");
+            response.Flush();
+            response.SuppressContent = true;
             response.End();
         }
         #endregion
