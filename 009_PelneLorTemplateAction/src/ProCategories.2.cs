@@ -104,9 +104,9 @@ namespace PelneLor.TemplateAction
             if (!int.TryParse(ID, out id))
                 return string.Empty;
             StringBuilder sb = new StringBuilder();
-            foreach (PelneLor.Model.PelneLor_ProProperty p in new PelneLor.BLL.PelneLor_ProProperty().GetAllList())
+            foreach (PelneLor.Model.PelneLor_ProProperty p in new PelneLor.BLL.PelneLor_ProProperty().GetModelByClssID(id.ToString()))
             {
-                if (("," + p.Pro_ID + ",").IndexOf("," + id + ",") < 0 || string.IsNullOrEmpty(p.ProP_Value))
+                if (string.IsNullOrEmpty(p.ProP_Value))
                     continue;
                 sb.Append("<ul><li>" + HttpUtility.HtmlEncode(p.ProP_Filed) + "：</li>");
                 foreach (string value in p.ProP_Value.Split('\n'))
