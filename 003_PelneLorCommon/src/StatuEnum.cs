@@ -51,9 +51,9 @@ namespace PelneLor.Common
         /// </summary>
         public enum RemitJoinMode
         {
-            现金 = 0,
             Bank = 1,
             退款 = 2,
+            现金 = 3,
             bankRemit = Bank
         }
     }

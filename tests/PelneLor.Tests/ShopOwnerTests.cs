@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -184,7 +185,7 @@ namespace PelneLor.Tests
             PelneLor.Model.PelneLor_Shop shop;
             SiteClient site = Owner(out id, out shop);
             string buyerName = "sb" + DateTime.Now.Ticks, receiverName = "sr" + DateTime.Now.Ticks;
-            Member(buyerName, out buyer);
+            SiteClient buyerSite = Member(buyerName, out buyer);
             Member(receiverName, out receiver);
             new PelneLor.BLL.MemberInfo().addUserMoney(receiver, 10m);
             new PelneLor.BLL.BankAccount().Create(new PelneLor.Model.BankAccount
@@ -218,6 +219,9 @@ namespace PelneLor.Tests
             PelneLor.Model.Orders refunded = orders.GetId(orderId);
             Assert.Equal(0, refunded.PaymentStatus);
             Assert.Equal(6, refunded.OrderStatus);
+            // the buyer's money record of the refund reads as cash, as CashPay's does
+            int refundRecord = new PelneLor.BLL.UserInAndExp().GetList("UserID=" + buyer).Max(r => r.ID.Value);
+            Assert.Contains("交易方式： 现金支付", buyerSite.Get("Membercenter/Dynamic/fundlook.aspx?Pro_ID=" + buyer + "&Pro_IDi=" + refundRecord));
 
             // goods taken back, an invoice issued
             Assert.Contains("退货成功", Record(site, "BackConsignment", orderId, "TextBox8", "尺码不合"));
