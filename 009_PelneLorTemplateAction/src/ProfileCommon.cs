@@ -53,14 +53,21 @@ namespace PelneLor.Web
                 if (member != null)
                 {
                     // what the visitor put in before signing in (submitOrder sends a visitor to sign in first when
-                    // 允许购买商品 is 否) goes into the member's own, and leaves the visitor's
+                    // 允许购买商品 is 否) goes into the member's own, and leaves the visitor's; at the member's price
+                    // (Cart.Add(id) prices a product for the signed-in member), not at the visitor's
                     ProfileBase visitor = ProfileBase.Create(context.Request.AnonymousID, false);
                     Cart before = visitor[name] as Cart;
                     if (before != null && before.Count > 0)
                     {
                         foreach (CartItemInfo item in before.CartItems)
                         {
-                            cart.Add(item);
+                            Cart priced = new Cart();
+                            priced.Add(item.ProductId.ToString());
+                            foreach (CartItemInfo memberItem in priced.CartItems)
+                            {
+                                memberItem.Quantity = item.Quantity;
+                                cart.Add(memberItem);
+                            }
                         }
                         visitor[name] = new Cart();
                         visitor.Save();

@@ -190,6 +190,22 @@ namespace PelneLor.Tests
         }
 
         [Fact]
+        public void TheVisitorsCartTakesTheMembersGradePriceAtSignIn()
+        {
+            string cup = "cup" + DateTime.Now.Ticks;
+            int cupId = NewProduct(cup, 10.5m, 500);
+            SiteClient site = new SiteClient();
+            site.Get("ShoppingCart.aspx?addItem=" + cupId);
+            Assert.Contains("21.00", site.Get("ShoppingCart.aspx?addItem=" + cupId));
+            site.Get(QuickRegistration(cup, "pw1", "q", "a"));
+            // moved to VIP会员 (90%) as MoveMember moves a member
+            int uid = new PelneLor.BLL.UserCommon().GetListByColumn("UserName", cup)[0].UID;
+            new PelneLor.BLL.MemberInfo().Amendhyz(new PelneLor.Model.MemberInfo { Uid = uid, uGroupId = 3 });
+            site.Ajax(LoginPage, "Login", Login(cup, "pw1"));
+            Assert.Contains("18.90", site.Get("ShoppingCart.aspx"));
+        }
+
+        [Fact]
         public void CartKeepsEachVisitorsProductsAndTakesThemOutAtQuantityZeroOrDelete()
         {
             string cup = "cup" + DateTime.Now.Ticks;
