@@ -48,6 +48,10 @@ namespace PelneLor.Tests
             Assert.Equal(name, Value(site.Html, "MO_Name"));
             Assert.Equal(channel, Value(site.Html, "channelBak"));
             Assert.Contains("&lt;p&gt;[$WebName$]&lt;/p&gt;</textarea>", site.Html);
+            // saved with another page type, the form shows that type, so that saving again keeps it
+            site.PostBack(SiteClient.Form("MO_Name", name, "TP_List", "1", "channel", channel, "type", "2",
+                "templateContent", "<p>[$WebName$]</p>", "ModiBtn", "修改"));
+            Assert.Contains("id=\"type\" value=\"2\"", site.Html);
 
             site.Post("Admin/Templates/Mo_ViewTemplateContent.aspx", SiteClient.Form("ProgrammeContent", "<b>[$WebName$]</b>"));
             Assert.DoesNotContain("[$WebName$]", site.Html);

@@ -13,7 +13,7 @@
             f.appendChild(t); document.body.appendChild(f); f.submit(); document.body.removeChild(f);
             return false;
         }
-        // 频道号与页面类型取自模板原来的值
+        // 频道号与页面类型：打开时取自模板原来的值，保存后为提交的值
         window.onload = function () {
             if (document.getElementById('channel').value == '') document.getElementById('channel').value = document.getElementById('channelBak').value;
             if (document.getElementById('type').value == '') document.getElementById('type').value = document.getElementById('typeBak').value;
@@ -37,7 +37,7 @@
         </tr>
         <tr>
             <td>频道号：</td>
-            <td><input type="text" name="channel" id="channel" /> 页面类型：<input type="text" name="type" id="type" /></td>
+            <td><input type="text" name="channel" id="channel" value="<%= Server.HtmlEncode(Request.Form["channel"]) %>" /> 页面类型：<input type="text" name="type" id="type" value="<%= Server.HtmlEncode(Request.Form["type"]) %>" /></td>
         </tr>
         <tr>
             <td>模板内容：</td>
