@@ -7,12 +7,12 @@
         <tr><td>首重费用：</td><td><asp:TextBox ID="PromName0" runat="server" /> 元
             <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="PromName0" ErrorMessage="请输入首重费用" Display="Dynamic" />
             <asp:RegularExpressionValidator ID="RegularExpressionValidator2" runat="server" ControlToValidate="PromName0" ValidationExpression="^\d+(\.\d+)?$" ErrorMessage="请输入数字" Display="Dynamic" /></td></tr>
-        <tr><td>首重：</td><td><asp:TextBox ID="PromName1" runat="server" /> 克
+        <tr><td>首重：</td><td><asp:TextBox ID="PromName1" runat="server" /> 千克
             <asp:RequiredFieldValidator ID="RequiredFieldValidator2" runat="server" ControlToValidate="PromName1" ErrorMessage="请输入首重" Display="Dynamic" />
             <asp:RegularExpressionValidator ID="RegularExpressionValidator3" runat="server" ControlToValidate="PromName1" ValidationExpression="^\d+(\.\d+)?$" ErrorMessage="请输入数字" Display="Dynamic" /></td></tr>
         <tr><td>续重费用：</td><td><asp:TextBox ID="PromName2" runat="server" /> 元
             <asp:RegularExpressionValidator ID="RegularExpressionValidator1" runat="server" ControlToValidate="PromName2" ValidationExpression="^\d+(\.\d+)?$" ErrorMessage="请输入数字" /></td></tr>
-        <tr><td>续重：</td><td><asp:TextBox ID="PromName3" runat="server" /> 克
+        <tr><td>续重：</td><td><asp:TextBox ID="PromName3" runat="server" /> 千克
             <asp:RegularExpressionValidator ID="RegularExpressionValidator4" runat="server" ControlToValidate="PromName3" ValidationExpression="^\d+(\.\d+)?$" ErrorMessage="请输入数字" /></td></tr>
         <tr><td>重量区间价格：</td><td>
             <asp:TextBox ID="weight1" runat="server" Width="60" /> 至 <asp:TextBox ID="weight2" runat="server" Width="60" /> 克：<asp:TextBox ID="price1" runat="server" Width="60" /> 元<br />
