@@ -13,7 +13,7 @@
             <Columns>
                 <asp:TemplateField HeaderText="订单号"><ItemTemplate><a href="myOrderInfo.aspx?OrderID=<%# Eval("OrderId") %>"><%# Eval("OrderId") %></a></ItemTemplate></asp:TemplateField>
                 <asp:BoundField HeaderText="下单时间" DataField="OrderDate" />
-                <asp:TemplateField HeaderText="收货人"><ItemTemplate><%# Eval("ConsigneeRealName") %> <%# UserReal(Eval("UserId")) %></ItemTemplate></asp:TemplateField>
+                <asp:TemplateField HeaderText="会员"><ItemTemplate><%# UserName(Eval("UserId")) %> <%# UserReal(Eval("UserId")) %></ItemTemplate></asp:TemplateField>
                 <asp:BoundField HeaderText="订单金额" DataField="TotalPrice" />
                 <asp:TemplateField HeaderText="订单状态"><ItemTemplate><%# checkOrderStatu(Eval("OrderStatus")) %></ItemTemplate></asp:TemplateField>
                 <asp:TemplateField HeaderText="付款状态"><ItemTemplate><%# checkPaymentStatu(Eval("PaymentStatus")) %></ItemTemplate></asp:TemplateField>
