@@ -212,6 +212,7 @@ function postForm(data, callback) {
 }
 function userName() { return encodeURIComponent(document.getElementById("pwdUser").value); }
 function findQuestion() {
+    if (document.getElementById("pwdUser").value.trim() == "") { document.getElementById("pwdMsg").innerHTML = "请输入用户名"; return false; }
     postForm("Option=UserName&parameter1=" + userName(), function (text) {
         if (text == "") { document.getElementById("pwdMsg").innerHTML = "没有这个用户，或该用户没有设置提示问题"; return; }
         document.getElementById("pwdMsg").innerHTML = "";
