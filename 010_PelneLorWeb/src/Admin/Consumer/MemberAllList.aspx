@@ -19,7 +19,7 @@
             xhr.send('Option=' + option + '&ID=' + encodeURIComponent(ids));
             var text = xhr.responseText;
             alert(text.substring(text.indexOf('%') + 1));
-            location.reload();
+            location.href = 'MemberAllList.aspx?UserType=0';
         }
         // 批量操作：选中会员时带上 strId 转到操作页，否则由按钮回发
         function go(url) {
