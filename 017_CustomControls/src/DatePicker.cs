@@ -6,7 +6,8 @@ using System.Web.UI.WebControls;
 namespace CustomControls
 {
     /// <summary>
-    /// 日期选择控件：文本框输入日期（yyyy-MM-dd，可带时间），回发后由 Date 取得
+    /// 日期选择控件：文本框输入日期（yyyy-MM-dd，可带时间），回发后由 Date 取得；未设置日期时文本框为空，
+    /// 留空提交则 isEmpty 为真
     /// </summary>
     [ToolboxData("<{0}:DatePicker runat=\"server\"></{0}:DatePicker>")]
     public class DatePicker : WebControl, IPostBackDataHandler
@@ -56,7 +57,7 @@ namespace CustomControls
         {
             writer.AddAttribute(HtmlTextWriterAttribute.Type, "text");
             writer.AddAttribute(HtmlTextWriterAttribute.Name, UniqueID);
-            writer.AddAttribute(HtmlTextWriterAttribute.Value, isEmpty ? "" : ChsDate);
+            writer.AddAttribute(HtmlTextWriterAttribute.Value, isEmpty || ViewState["Date"] == null ? "" : ChsDate);
             base.AddAttributesToRender(writer);
         }
 

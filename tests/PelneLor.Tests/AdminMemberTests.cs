@@ -269,6 +269,19 @@ namespace PelneLor.Tests
         }
 
         [Fact]
+        public void J11_ACardAddedWithoutExpirationDateDoesNotExpire()
+        {
+            // Card.aspx stores no expiration date when 到期时间 is left empty (tbExpirationDate.isEmpty)
+            SiteClient site = Admin();
+            string number = "N" + DateTime.Now.Ticks;
+            site.Get("Admin/OrderCard/Card.aspx");
+            site.Submit(Fields(M, "tbCardNumber", number, "tbPassword", "pw-" + number, "tbFaceValue", "5", "tbPoint", "5",
+                "tbprice", "5", "Button1", "添加"));
+            Assert.StartsWith("充值卡添加成功!", Alert(site.Html));
+            Assert.DoesNotContain(number, site.Get("Admin/OrderCard/CardList.aspx?OCType=Abate&State=0"));
+        }
+
+        [Fact]
         public void J12_AdminMailsAnAddressAndTheChosenMembers()
         {
             string a = "me" + DateTime.Now.Ticks, b = a + "b";
