@@ -7,11 +7,11 @@
             <asp:RadioButtonList ID="rbCardType" runat="server" RepeatDirection="Horizontal">
                 <asp:ListItem Value="1" Selected="True">本商城充值卡</asp:ListItem><asp:ListItem Value="2">其它公司充值卡</asp:ListItem></asp:RadioButtonList></td></tr>
         <tr><td>销售方式：</td><td>
-            <input type="radio" name="rgPro" value="1" />通过商城商品出售 <uc1:SelectProduct ID="SelectProduct1" runat="server" /> <asp:Label ID="Label2" runat="server" ForeColor="Red" /><br />
-            <input type="radio" name="rgPro" value="2" checked="checked" />不通过商城出售</td></tr>
+            <input type="radio" name="rgPro" value="1" <%= Request.Params["rgPro"] == "1" ? "checked=\"checked\"" : "" %> />通过商城商品出售 <uc1:SelectProduct ID="SelectProduct1" runat="server" /> <asp:Label ID="Label2" runat="server" ForeColor="Red" /><br />
+            <input type="radio" name="rgPro" value="2" <%= Request.Params["rgPro"] == "1" ? "" : "checked=\"checked\"" %> />不通过商城出售</td></tr>
         <tr><td>添加方式：</td><td>
-            <input type="radio" name="rgFS" value="1" checked="checked" />单张添加
-            <input type="radio" name="rgFS" value="2" />批量添加</td></tr>
+            <input type="radio" name="rgFS" value="1" <%= Request.Params["rgFS"] == "2" ? "" : "checked=\"checked\"" %> />单张添加
+            <input type="radio" name="rgFS" value="2" <%= Request.Params["rgFS"] == "2" ? "checked=\"checked\"" : "" %> />批量添加</td></tr>
         <tr><td><asp:Label ID="Label3" runat="server" Text="卡号：" /></td><td><asp:TextBox ID="tbCardNumber" runat="server" /> <asp:Label ID="Label6" runat="server" ForeColor="Red" /></td></tr>
         <tr><td>密码：</td><td><asp:TextBox ID="tbPassword" runat="server" /> <asp:Label ID="Label7" runat="server" ForeColor="Red" /></td></tr>
         <tr><td><asp:Label ID="Label4" runat="server" Text="批量卡号和密码：" /></td><td>
