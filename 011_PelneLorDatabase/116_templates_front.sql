@@ -43,7 +43,7 @@ VALUES (1, 1, 1, 1, N'首页', N'<html>
 <div><a href="javascript:Language(''Chinese'')">中文</a> | <a href="javascript:Language(''English'')">English</a></div>
 <script type="text/javascript">
 function Post(body, done) { var x = new XMLHttpRequest(); x.open("POST", "Default.aspx", true); x.setRequestHeader("Content-Type", "application/x-www-form-urlencoded"); x.onreadystatechange = function () { if (x.readyState == 4) done(x.responseText); }; x.send(body); }
-function OrderSearch() { Post("Option=ConMain&OrderId=" + encodeURIComponent(document.getElementById("OrderId").value), function (t) { document.getElementById("orderInfo").innerHTML = t; }); }
+function OrderSearch() { var id = document.getElementById("OrderId").value; if (/^\s*$/.test(id)) { document.getElementById("orderInfo").innerHTML = "请输入订单号"; return; } Post("Option=ConMain&OrderId=" + encodeURIComponent(id), function (t) { document.getElementById("orderInfo").innerHTML = t; }); }
 function Language(ce) { Post("Option=CEswitch&CE=" + ce, function () { location.reload(); }); }
 function openWithIframe(title, url, width, height) { var f = document.createElement("iframe"); f.title = title; f.src = url; f.width = width; f.height = height; document.body.insertBefore(f, document.body.firstChild); }
 function showorhidden(id) { var t = document.getElementById(id); t.style.display = t.style.display == "none" ? "block" : "none"; }

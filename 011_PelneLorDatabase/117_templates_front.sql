@@ -449,7 +449,7 @@ VALUES (1, 9, 23, 1, N'订单查询', N'<html>
 function searchOrder() {
     var id = document.getElementById("OrderId").value;
     var result = document.getElementById("orderResult");
-    if (id == "") { result.innerHTML = "请输入订单号"; return false; }
+    if (/^\s*$/.test(id)) { result.innerHTML = "请输入订单号"; return false; }
     var xhr = new XMLHttpRequest();
     xhr.open("POST", "[$DummyList$]Default.aspx", true);
     xhr.setRequestHeader("Content-Type", "application/x-www-form-urlencoded");
