@@ -150,7 +150,7 @@ namespace PelneLor.Tests
         {
             string name = "guest" + Tick();
             PelneLor.BLL.PelneLor_LeaveWord words = new PelneLor.BLL.PelneLor_LeaveWord();
-            words.Add(new PelneLor.Model.PelneLor_LeaveWord { LW_Type = 2, LW_UserName = name, LW_Title = name + "投诉", LW_Content = "发货太慢", LW_IsRegUser = 0, LW_StoreID = 0 });
+            words.Add(new PelneLor.Model.PelneLor_LeaveWord { LW_Type = 2, LW_UserName = name, LW_Title = name + "投诉", LW_Content = "<i>发货太慢</i>", LW_IsRegUser = 0, LW_StoreID = 0 });
             words.Add(new PelneLor.Model.PelneLor_LeaveWord { LW_Type = 1, LW_UserName = name, LW_Title = name + "建议", LW_Content = "多上新品", LW_IsRegUser = 0, LW_StoreID = 0 });
             System.Data.DataRowCollection rows = words.GetList("LW_UserName='" + name + "' order by LW_ID").Tables[0].Rows;
             string complaint = rows[0]["LW_ID"].ToString(), advice = rows[1]["LW_ID"].ToString();
@@ -160,6 +160,7 @@ namespace PelneLor.Tests
             Assert.Contains(name + "投诉", admin.Html);
             Assert.Contains(name + "建议", admin.Html);
             Assert.Matches("购物投诉</td>\\s*<td>" + name + "投诉", admin.Get("Admin/Accessories/LeaveManann.aspx"));
+            Assert.Contains("&lt;i&gt;发货太慢", admin.Html);
 
             Assert.Equal("1%审核成功，将会在前台显示。", admin.Post("Admin/Accessories/LeaveManann.aspx", SiteClient.Form("Option", "Auditing", "ID", complaint)));
             admin.Get("Admin/LeaveWord/leaveList.aspx");

@@ -39,9 +39,9 @@
                 <tr>
                     <td><input type="checkbox" name="selectbox" value="<%# Eval("LW_ID") %>" /></td>
                     <td><%# LeaveType(Convert.ToString(Eval("LW_Type"))) %></td>
-                    <td><%# Eval("LW_Title") %></td>
-                    <td><%# Eval("LW_Content") %></td>
-                    <td><%# Eval("LW_UserName") %></td>
+                    <td><%# HttpUtility.HtmlEncode(Eval("LW_Title")) %></td>
+                    <td><%# HttpUtility.HtmlEncode(Eval("LW_Content")) %></td>
+                    <td><%# HttpUtility.HtmlEncode(Eval("LW_UserName")) %></td>
                     <td><%# Eval("LW_Time") %></td>
                     <td><%# Auditings(Convert.ToString(Eval("LW_IsAuditing")), Convert.ToString(Eval("LW_ID"))) %></td>
                 </tr>
