@@ -7,7 +7,7 @@
         // 删除一条留言（AjaxPro）
         function DeliverDel(id) {
             if (!confirm('确定要删除此项记录吗?')) return;
-            PelneLor.Web.Admin.Orders.leaveInfo.ItemDel(id, function (res) { location.href = location.href; });
+            PelneLor.Web.Admin.Orders.leaveInfo.ItemDel(id, function (res) { location.reload(); });
         }
     </script>
 </head>
