@@ -330,6 +330,10 @@ function Province(id) {
 function Citys(id) {
     orderPost("Option=Citys&PrID=" + encodeURIComponent(id), function (html) { document.getElementById("City2").innerHTML = html; });
 }
+/* an address of the address book fills the consignee fields (Option=Consignee) */
+function chooseLinkman(id) {
+    orderPost("Option=Consignee&PrID=" + encodeURIComponent(id), function (html) { document.getElementById("consignee").innerHTML = html; });
+}
 function checkInputIsNull(id, message, tipId) {
     var empty = document.getElementById(id).value == "";
     document.getElementById(tipId).innerHTML = empty ? message : "";
@@ -378,7 +382,11 @@ function checkOrder() {
 <input type="hidden" name="ShopMemberID" value="{#ProPutoutID#}" />
 <input type="hidden" name="ShopMemberTypeID" value="{#ProPutoutTyID#}" />
 <h3>收货人信息</h3>
-{#ConsigneeInfo*0#}
+<!--$[*PelneLor_Linkman*]
+{100 where(uUserID={#SessionID#}) order<cConnectId asc>}
+<label><input type="radio" name="ch" value="[cConnectId]" onclick="chooseLinkman(this.value)" />[cConnectName] [addr]</label><br />
+$-->
+<div id="consignee">{#ConsigneeInfo*0#}</div>
 <h3>支付方式</h3>
 <input type="hidden" name="Payment" id="Payment" value="1" />
 <p>银行汇款：</p>

@@ -257,6 +257,12 @@ namespace PelneLor.Tests
             Assert.Contains("<td>解放路3号</td>", site.Html);
             Assert.DoesNotContain("赵六", site.Html);
             Assert.Equal("5", new PelneLor.BLL.PelneLor_Linkman().GetModel(wang).city);
+
+            // the order form offers the address book, and a chosen address fills the consignee fields
+            site.Get("Membercenter/submitOrder.aspx?MeId=0&MeTyId=0");
+            Assert.Contains("value=\"" + wang + "\" onclick=\"chooseLinkman(this.value)\" />王五 解放路3号", site.Html);
+            site.Post("Membercenter/submitOrder.aspx", SiteClient.Form("Option", "Consignee", "PrID", wang.ToString()));
+            Assert.Contains("value='解放路3号'", site.Html);
         }
     }
 }
