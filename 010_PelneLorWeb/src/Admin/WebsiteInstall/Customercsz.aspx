@@ -14,13 +14,15 @@
                 }
             }
         }
-        // 提交前选中必填项和选填项的全部项，使它们随表单提交
+        // 提交前把必填项和选填项的全部项放进表单地址（Request["lbbx"] 也读地址）：Mono 的 ListBox 收到服务器端为空的列表的选中项时出错（暂停注册后两个列表都为空）
         function SelectAll() {
-            var ids = ['lbbx', 'lbxt'];
+            var ids = ['lbbx', 'lbxt'], q = [];
             for (var k = 0; k < ids.length; k++) {
-                var l = document.getElementById(ids[k]);
-                for (var i = 0; i < l.options.length; i++) l.options[i].selected = true;
+                var l = document.getElementById(ids[k]), v = [];
+                for (var i = 0; i < l.options.length; i++) { v.push(l.options[i].value); l.options[i].selected = false; }
+                q.push(ids[k] + '=' + encodeURIComponent(v.join(',')));
             }
+            document.forms[0].action = location.pathname + '?' + q.join('&');
             return true;
         }
     </script>
