@@ -36,7 +36,7 @@
                     <td><%# Eval("Pro_ShopPrice") %></td>
                     <td><%# Eval("Pro_Stock") %></td>
                     <td><asp:ImageButton ID="ImageButton1" runat="server" AlternateText="复制" CommandArgument='<%# Eval("Pro_ID") %>' OnClick="ImageButton1_Click" />
-                        <asp:ImageButton ID="ImageButton2" runat="server" AlternateText="审核" CommandArgument='<%# Eval("Pro_ID") %>' OnClick="ImageButton2_Click" />
+                        <asp:ImageButton ID="ImageButton2" runat="server" AlternateText="放入回收站" CommandArgument='<%# Eval("Pro_ID") %>' OnClick="ImageButton2_Click" />
                         <asp:ImageButton ID="ImageButton3" runat="server" AlternateText="删除" CommandArgument='<%# Eval("Pro_ID") %>' OnClick="ImageButton3_Click" OnClientClick="return confirm('确定删除这个商品吗？');" /></td>
                 </tr>
         </ItemTemplate>
