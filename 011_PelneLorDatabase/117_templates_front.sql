@@ -383,7 +383,7 @@ function checkOrder() {
 <input type="hidden" name="ShopMemberTypeID" value="{#ProPutoutTyID#}" />
 <h3>收货人信息</h3>
 <!--$[*PelneLor_Linkman*]
-{100 where(uUserID={#SessionID#}) order<cConnectId asc>}
+{100 where(uUserID=''{#SessionID#}'') order<cConnectId asc>}
 <label><input type="radio" name="ch" value="[cConnectId]" onclick="chooseLinkman(this.value)" />[cConnectName] [addr]</label><br />
 $-->
 <div id="consignee">{#ConsigneeInfo*0#}</div>
