@@ -328,7 +328,7 @@ VALUES (1, 3, 4, 1, N'商品详细', N'<html>
 <li>品牌：{$brand$}</li>
 <li>市场价：￥{$marketPrice$}</li>
 <li>商城价：￥{$shopPrice$}</li>
-<li>库存：{$store$}</li>
+<li>库存：{$store$} {#PelneLor_proRelationInfo*14#}</li>
 <li>人气：{$hit$}</li>
 </ul>
 <div>{$ip$}</div>
