@@ -160,7 +160,7 @@ VALUES (1, 2, 4, 1, N'品牌', N'<html>
 <form action="search.aspx" method="get">关键字 <input type="text" name="ProKeyword" />
 {#PelneLor_ClassForSearch*1#}
 <input type="submit" value="搜索" /></form>
-<h1>品牌 <!--$[*PelneLor_ProBrand*]{1 where(convert(varchar(20),Brand_ID)=''@ID@'')}[Brand_Name]$--></h1>
+<h1>品牌 <!--$[*PelneLor_ProBrand*]{1 where(convert(varchar(20),Brand_ID)=''@ID@'')}<a href="BDetail.aspx?brandID=[Brand_ID]">[Brand_Name]</a>$--></h1>
 <ul>
 {#ProBrandList*BrandList,1,0,#}
 </ul>

@@ -90,8 +90,9 @@ namespace PelneLor.Tests
             Assert.Contains("thirdClass.aspx?ID=" + data.ClassID + "\">Sub" + data.Tick, cls);
             Assert.Contains(Name(1), cls);
 
-            // The brand page lists the brand's products in its list and picture views (the page script posts ConMain).
-            Assert.Contains("Brand" + data.Tick, site.Get("BrandList_" + data.BrandID + ".html"));
+            // The brand page links the brand's detail page and lists its products in its list and picture views (the
+            // page script posts ConMain).
+            Assert.Contains("<a href=\"BDetail.aspx?brandID=" + data.BrandID + "\">Brand" + data.Tick, site.Get("BrandList_" + data.BrandID + ".html"));
             Assert.DoesNotContain("警告", site.Get("BrandList.aspx"));
             Assert.Contains("<h1>品牌 </h1>", site.Html);
             Assert.Contains("<h1></h1>", site.Get("thirdClass.aspx"));
