@@ -1,3 +1,4 @@
+using System;
 using System.Web;
 
 namespace Shop.Web.UI
@@ -52,7 +53,11 @@ namespace Shop.Web.UI
             response.Clear();
             response.ContentType = "text/html";
             response.Write("<html><head><meta http-equiv=\"Content-Type\" content=\"text/html; charset=utf-8\" /><title>提示信息</title></head><body>");
-            response.Write("<div class=\"message\">" + message + "</div><a href=\"" + HttpUtility.HtmlAttributeEncode(url) + "\">返回</a>");
+            // 转到后台或会员中心首页 index.aspx（框架页）的链接在整个窗口打开，不在右框架里再套一层
+            string target = ("/" + url.Trim()).EndsWith("/index.aspx", StringComparison.OrdinalIgnoreCase) ? " target=\"_top\"" : "";
+            response.Write("<div class=\"message\">" + message + "</div><a href=\"" + HttpUtility.HtmlAttributeEncode(url) + "\"" + target + ">返回</a>");
+            // 提示页是表单提交的回应：把这一历史记录换成本页地址，刷新时不再重新提交表单
+            response.Write("<script type=\"text/javascript\">if (history.replaceState) history.replaceState(null, '', location.href);</script>");
             response.Write("</body></html>");
             response.Flush();
             response.SuppressContent = true;
