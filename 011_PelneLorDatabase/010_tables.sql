@@ -3,7 +3,8 @@
  *
  * Every table the code names in its SQL text, its stored-procedure callers and its model classes
  * (007_PelneLorModel), with the columns those use. Types come from the SqlDbType/size of the
- * parameters where one is given, else from the model property. Keys are IDENTITY where the code
+ * parameters where one is given, else from the model property; text that a multi-line form field or
+ * a procedure's nvarchar(max) parameter takes is nvarchar(max). Keys are IDENTITY where the code
  * reads back scope_identity()/@@identity or an output id; numeric columns default to 0 and
  * creation times to getdate() where an insert leaves them out. PelneLor_Unit is a view over
  * PelneLor_ProUnit (020_views_functions.sql).
@@ -182,7 +183,7 @@ CREATE TABLE [PelneLor_CommentBook] (
 	[CF_Type] int NULL DEFAULT 0,
 	[CF_Name] nvarchar(100) NULL,
 	[CF_Text] nvarchar(max) NULL,
-	[CF_Value] nvarchar(100) NULL,
+	[CF_Value] nvarchar(max) NULL,
 	[CF_Required] int NULL DEFAULT 0,
 	[CF_Order] int NULL DEFAULT 0
 )
@@ -604,7 +605,7 @@ CREATE TABLE [PelneLor_MemberInfo] (
 	[uPhotoAddr] nvarchar(255) NULL,
 	[uPhotoH] int NULL DEFAULT 0,
 	[uPhotoW] int NULL DEFAULT 0,
-	[uIdiograph] nvarchar(100) NULL,
+	[uIdiograph] nvarchar(max) NULL,
 	[cTrueName] nvarchar(100) NULL,
 	[cPrefixal] nvarchar(100) NULL,
 	[cAddrInfo] nvarchar(max) NULL,
@@ -970,7 +971,7 @@ CREATE TABLE [PelneLor_ProProperty] (
 	[ProP_ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
 	[Pro_ID] nvarchar(100) NULL,
 	[ProP_Filed] nvarchar(255) NULL,
-	[ProP_Value] nvarchar(100) NULL,
+	[ProP_Value] nvarchar(max) NULL,
 	[ProP_Type] int NULL DEFAULT 0,
 	[ProP_Term] int NULL DEFAULT 0,
 	[ProP_Order] int NULL DEFAULT 0
@@ -1353,14 +1354,14 @@ CREATE TABLE [PelneLor_WebsitePz] (
 	[WP_Wzdz] nvarchar(100) NULL,
 	[WP_Logdz] nvarchar(100) NULL,
 	[WP_WbanDZ] nvarchar(100) NULL,
-	[WP_Bqxx] nvarchar(100) NULL,
-	[WP_Mgjc] nvarchar(100) NULL,
-	[WP_Nms] nvarchar(100) NULL,
+	[WP_Bqxx] nvarchar(max) NULL,
+	[WP_Mgjc] nvarchar(max) NULL,
+	[WP_Nms] nvarchar(max) NULL,
 	[WP_Ms] int NULL DEFAULT 0,
 	[WP_Gb] int NULL DEFAULT 0,
-	[WP_Gbms] nvarchar(100) NULL,
+	[WP_Gbms] nvarchar(max) NULL,
 	[WP_Gblt] int NULL DEFAULT 0,
-	[WP_Gbltms] nvarchar(100) NULL,
+	[WP_Gbltms] nvarchar(max) NULL,
 	[WP_GeneralID] int NULL DEFAULT 0,
 	[WP_Mc] nvarchar(100) NULL,
 	[WP_yongfuxieyi] nvarchar(max) NULL,
