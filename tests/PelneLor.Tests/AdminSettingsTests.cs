@@ -324,6 +324,24 @@ namespace PelneLor.Tests
             Assert.Equal(new[] { 1 }, new PelneLor.BLL.Roles_Permissions().GetListByColumn("RoleID", roleId).ConvertAll(r => r.OperateCode).ToArray());
         }
 
+        [Fact]
+        public void ARoleGivenTheAuditRightOnRolepowerLetsItsAdministratorOpenAPageThatChecksIt()
+        {
+            string role = "审核" + DateTime.Now.Ticks, name = "rq" + DateTime.Now.Ticks;
+            new PelneLor.BLL.Role().Create(new PelneLor.Model.Role { RoleName = role, Description = "" });
+            int roleId = new PelneLor.BLL.Role().GetListByColumn("RoleName", role)[0].RoleID;
+            CreateAdministrator(name, "," + roleId);
+            SiteClient site = SiteClient.Admin();
+            site.Get("Admin/Consumer/Rolepower.aspx?Pro_ID=" + roleId);
+            site.Submit(SiteClient.Form("ctl00_ContentPlaceHolderMain_TreeView1_cs_4", "on", P + "Button2", "保存"));
+            Assert.Equal(new[] { 5 }, new PelneLor.BLL.Roles_Permissions().GetListByColumn("RoleID", roleId).ConvertAll(r => r.OperateCode).ToArray());
+
+            // 动态页面 checks PowerType.check (审核)
+            SiteClient member = new SiteClient();
+            member.SignInAdmin(name, "a");
+            Assert.DoesNotContain("没有查看该页面的权限", member.Get("Admin/Templates/Mo_Dynamic_Manage.aspx"));
+        }
+
         internal static int CreateAdministrator(string name, string roles)
         {
             new PelneLor.BLL.Administrators().Create(new PelneLor.Model.Administrators

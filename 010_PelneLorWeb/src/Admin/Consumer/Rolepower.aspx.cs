@@ -47,14 +47,14 @@ namespace PelneLor.Web.Admin.Consumer
 
         #region 权限树
         /// <summary>
-        /// 角色的权限类型（登录时 Admin/Default.aspx 按一位数的 OperateCode 授予）：添加、查看、删除、修改，
-        /// 角色已有的打勾
+        /// 角色的权限类型（登录时 Admin/Default.aspx 按一位数的 OperateCode 授予）：添加、查看、删除、修改、
+        /// 审核、其他操作、退货、自定义（PowerType 的八类，管理页面都有检查），角色已有的打勾
         /// </summary>
         private void grid()
         {
             List<PelneLor.Model.Roles_Permissions> rpl = rpBll.GetListByColumn("RoleID", ViewState["str"].ToString());
-            string[] names = { "添加", "查看", "删除", "修改" };
-            PowerType[] types = { PowerType.Create, PowerType.View, PowerType.Delete, PowerType.Modify };
+            string[] names = { "添加", "查看", "删除", "修改", "审核", "其他操作", "退货", "自定义" };
+            PowerType[] types = { PowerType.Create, PowerType.View, PowerType.Delete, PowerType.Modify, PowerType.Audit, PowerType.其他, PowerType.退货, PowerType.CustomPower8 };
             for (int i = 0; i < types.Length; i++)
             {
                 TreeNode node = new TreeNode(names[i], ((int)types[i]).ToString());
