@@ -318,27 +318,13 @@ namespace PelneLor.Tests
             member.SignInAdmin(name, "a");
             Assert.Contains(role, member.Get("Admin/Consumer/RoleManage.aspx?Event=page&pageIndex=9999"));
 
-            // the page shows the role's right checked; a box left unchecked takes the right away
+            // the page shows the role's right checked; a box left unchecked takes the right away; 审核 is offered too
             Assert.Contains("TreeView1_cs_1\" type=\"checkbox\" checked=\"checked\"", site.Get("Admin/Consumer/Rolepower.aspx?Pro_ID=" + roleId));
-            site.PostBack(SiteClient.Form("ctl00_ContentPlaceHolderMain_TreeView1_cs_0", "on", P + "Button2", "保存"));
-            Assert.Equal(new[] { 1 }, new PelneLor.BLL.Roles_Permissions().GetListByColumn("RoleID", roleId).ConvertAll(r => r.OperateCode).ToArray());
-        }
-
-        [Fact]
-        public void ARoleGivenTheAuditRightOnRolepowerLetsItsAdministratorOpenAPageThatChecksIt()
-        {
-            string role = "审核" + DateTime.Now.Ticks, name = "rq" + DateTime.Now.Ticks;
-            new PelneLor.BLL.Role().Create(new PelneLor.Model.Role { RoleName = role, Description = "" });
-            int roleId = new PelneLor.BLL.Role().GetListByColumn("RoleName", role)[0].RoleID;
-            CreateAdministrator(name, "," + roleId);
-            SiteClient site = SiteClient.Admin();
-            site.Get("Admin/Consumer/Rolepower.aspx?Pro_ID=" + roleId);
-            site.Submit(SiteClient.Form("ctl00_ContentPlaceHolderMain_TreeView1_cs_4", "on", P + "Button2", "保存"));
-            Assert.Equal(new[] { 5 }, new PelneLor.BLL.Roles_Permissions().GetListByColumn("RoleID", roleId).ConvertAll(r => r.OperateCode).ToArray());
-
-            // 动态页面 checks PowerType.check (审核)
-            SiteClient member = new SiteClient();
+            site.PostBack(SiteClient.Form("ctl00_ContentPlaceHolderMain_TreeView1_cs_0", "on", "ctl00_ContentPlaceHolderMain_TreeView1_cs_4", "on", P + "Button2", "保存"));
+            Assert.Equal(new[] { 1, 5 }, new PelneLor.BLL.Roles_Permissions().GetListByColumn("RoleID", roleId).ConvertAll(r => r.OperateCode).ToArray());
+            member = new SiteClient();
             member.SignInAdmin(name, "a");
+            // 动态页面 checks PowerType.check (审核)
             Assert.DoesNotContain("没有查看该页面的权限", member.Get("Admin/Templates/Mo_Dynamic_Manage.aspx"));
         }
 
