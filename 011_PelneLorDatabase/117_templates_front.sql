@@ -45,6 +45,12 @@ function checkReg(form) {
         var field = document.getElementById(regFields[i]);
         if (field && field.getAttribute("onblur") && field.value == "") { alert("请填写必填项"); field.focus(); return false; }
     }
+    /* 邮件认证 of Customercsz, kept as the hidden yjrz of Admin/XML/Region.xml: userReg.aspx sends the mail when regyjrz is 1 */
+    var xhr = new XMLHttpRequest();
+    xhr.open("GET", "[$DummyList$]Admin/XML/Region.xml", false);
+    xhr.send(null);
+    var yjrz = xhr.responseXML ? xhr.responseXML.querySelector("Param[name=yjrz]") : null;
+    form.regyjrz.value = yjrz ? yjrz.getAttribute("value") : "0";
     return true;
 }
 window.onload = function () {
@@ -65,6 +71,7 @@ window.onload = function () {
 {$RegOption$}
 </table>
 <input type="hidden" name="regmemgroup" value="1" />
+<input type="hidden" name="regyjrz" value="0" />
 <input type="submit" value="注册" />
 </form>
 
