@@ -45,17 +45,19 @@ function checkReg(form) {
         var field = document.getElementById(regFields[i]);
         if (field && field.getAttribute("onblur") && field.value == "") { alert("请填写必填项"); field.focus(); return false; }
     }
-    /* 邮件认证 of Customercsz, kept as the hidden yjrz of Admin/XML/Region.xml: userReg.aspx sends the mail when regyjrz is 1 */
-    var xhr = new XMLHttpRequest();
-    xhr.open("GET", "[$DummyList$]Admin/XML/Region.xml", false);
-    xhr.send(null);
-    var yjrz = xhr.responseXML ? xhr.responseXML.querySelector("Param[name=yjrz]") : null;
-    form.regyjrz.value = yjrz ? yjrz.getAttribute("value") : "0";
     return true;
 }
 window.onload = function () {
     var email = document.getElementById("Email");
     if (email) email.onblur = checkEmail;
+    /* 邮件认证 of Customercsz, kept as the hidden yjrz of Admin/XML/Region.xml: userReg.aspx sends the mail when regyjrz is 1 */
+    var xhr = new XMLHttpRequest();
+    xhr.open("GET", "[$DummyList$]Admin/XML/Region.xml");
+    xhr.onload = function () {
+        var yjrz = xhr.responseXML ? xhr.responseXML.querySelector("Param[name=yjrz]") : null;
+        if (yjrz) document.getElementsByName("regyjrz")[0].value = yjrz.getAttribute("value");
+    };
+    xhr.send(null);
 };
 </script>
 </head>
