@@ -183,6 +183,8 @@ namespace PelneLor.Tests
             site.Get("Admin/Product/Product.aspx?ID=" + id);
             Assert.Contains("value=\"" + name + "\"", site.Html);
             Assert.Contains("家电" + Tick + "__冰箱" + Tick, site.Html);
+            // 克 is unit 0, as the order's postage (getOrders wieht) and the product page ([#Product_Units]) read it
+            Assert.Contains("<option value=\"0\">克</option>", site.Html);
         }
 
         [Fact]

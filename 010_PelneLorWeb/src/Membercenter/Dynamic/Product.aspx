@@ -98,7 +98,7 @@
         <tr><td>指定：</td><td><asp:CheckBoxList ID="cblPro_Designation" runat="server" RepeatDirection="Horizontal">
             <asp:ListItem Selected="True">商城</asp:ListItem><asp:ListItem>店铺</asp:ListItem></asp:CheckBoxList></td></tr>
         <tr><td>重量：</td><td><asp:TextBox ID="txtPro_Weight" runat="server" Text="0" /><asp:DropDownList ID="ddlPro_WeightUnit" runat="server">
-            <asp:ListItem Value="1">千克</asp:ListItem><asp:ListItem Value="2">克</asp:ListItem></asp:DropDownList></td></tr>
+            <asp:ListItem Value="1">千克</asp:ListItem><asp:ListItem Value="0">克</asp:ListItem></asp:DropDownList></td></tr>
         <tr><td>库存：</td><td><asp:TextBox ID="txtPro_Stock" runat="server" Text="0" /> 报警数：<asp:TextBox ID="txtPro_Alarm" runat="server" Text="0" /></td></tr>
         <tr><td>最低购买数量：</td><td><asp:TextBox ID="txtPro_AuditCount" runat="server" Text="1" /></td></tr>
         <tr><td>审核：</td><td><asp:DropDownList ID="ddlPro_Audit" runat="server">
