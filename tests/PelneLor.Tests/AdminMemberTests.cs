@@ -67,8 +67,10 @@ namespace PelneLor.Tests
             string name = "ma" + DateTime.Now.Ticks;
             Dictionary<string, string> add = Fields("", "DropDownList1", "2", "uUserName", name, "uUserPwd", "secret1",
                 "uUserEmail", name + "@example.com", "cTrueName", "Zhang", "DropDownList2", "1", "DropDownList3", "4",
-                "pPapersType", "身份证", "pSex", "0", "pEB", "本科", "pMarriage", "0", "gongzi", "1000元以下", "okBtn", "添加");
+                "pPapersType", "身份证", "pSex", "1", "pEB", "本科", "pMarriage", "0", "gongzi", "1000元以下", "okBtn", "添加");
             site.Get("Admin/Member/MemberAdd2.aspx");
+            // pSex as the member centre reads it (Membercenter/MemberInfoModfy.aspx: 0 女, 1 男, 2 保密)
+            Assert.Contains("value=\"1\" checked=\"checked\" /><label for=\"pSex_0\">男</label>", site.Html);
             site.PostBack(add);
             Assert.StartsWith("会员添加成功", Alert(site.Html));
             Assert.Contains("<a href=\"MemberAdd2.aspx?UserType=0\" class=\"list_link\">", Alert(site.Html)); // 继续添加, as a link
@@ -78,6 +80,7 @@ namespace PelneLor.Tests
 
             int uid = new PelneLor.BLL.UserCommon().GetListByColumn("UserName", name)[0].UID;
             Assert.Equal(2, Member(uid).uGroupId);
+            Assert.Equal(1, Member(uid).pSex);
             site.Get("Admin/Consumer/MemberAllList.aspx?UserType=0");
             Assert.Contains(">" + name + "</a>", site.Html);
 

@@ -34,11 +34,14 @@ namespace PelneLor.Tests
             PelneLor.Model.Orders order = Assert.Single(new PelneLor.BLL.Orders().GetListByColumn("UserId", uid.ToString()));
             Assert.Contains(order.OrderId, admin.Get("Admin/Orders/orderList.aspx"));
 
+            // an online payment, as Membercenter/getOrders.aspx stores it (0 prepayment, 1 bank transfer, 2 online), stays one
+            new PelneLor.BLL.Orders().UpdateOrders("PaymentType", 2, order.OrderId);
             admin.Get("Admin/Orders/orderModfy.aspx?OrderID=" + order.OrderId);
+            Assert.Contains("<option selected=\"selected\" value=\"2\">在线支付</option>", admin.Html);
             admin.PostBack(new Dictionary<string, string>
             {
                 { M + "TextBox1", "王五" }, { M + "TextBox2", "010-1234" }, { M + "TextBox3", "长安街2号" }, { M + "TextBox4", "100000" },
-                { M + "TextBox5", "w@example.com" }, { M + "TextBox6", "" }, { M + "shopDate", "2024-06-01" }, { M + "DropDownList1", "0" },
+                { M + "TextBox5", "w@example.com" }, { M + "TextBox6", "" }, { M + "shopDate", "2024-06-01" }, { M + "DropDownList1", "2" },
                 { M + "DropDownList2", "1" }, { M + "TextBox12", "" }, { "ctl00_ContentPlaceHolderMain_SelectProduct1Code", productId.ToString() },
                 { M + "add", "x" }
             });
@@ -50,6 +53,7 @@ namespace PelneLor.Tests
             Assert.Equal(order.OrderDate, edited.OrderDate);
             Assert.Equal("电话下单", edited.Remark);
             Assert.Equal(40m + 10m, edited.FactPrice);
+            Assert.Equal(2, edited.PaymentType);
 
             Assert.Contains("TestGoods", admin.Get("Admin/Orders/orderInfo.aspx?OrderID=" + order.OrderId));
         }

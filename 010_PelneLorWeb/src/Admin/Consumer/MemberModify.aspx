@@ -54,7 +54,7 @@
         <tr><td>生日：</td><td><cc1:DatePicker ID="pBirthday" runat="server" /></td></tr>
         <tr><td>民族：</td><td><asp:TextBox ID="pNation" runat="server" /></td></tr>
         <tr><td>性别：</td><td><asp:RadioButtonList ID="pSex" runat="server" RepeatDirection="Horizontal">
-                <asp:ListItem Value="0" Selected="True">男</asp:ListItem><asp:ListItem Value="1">女</asp:ListItem></asp:RadioButtonList></td></tr>
+                <asp:ListItem Value="1" Selected="True">男</asp:ListItem><asp:ListItem Value="0">女</asp:ListItem></asp:RadioButtonList></td></tr>
         <tr><td>籍贯：</td><td><asp:TextBox ID="pAH" runat="server" /></td></tr>
         <tr><td>学历：</td><td><asp:DropDownList ID="pEB" runat="server">
                 <asp:ListItem>高中</asp:ListItem><asp:ListItem>大专</asp:ListItem><asp:ListItem>本科</asp:ListItem><asp:ListItem>硕士</asp:ListItem><asp:ListItem>博士</asp:ListItem></asp:DropDownList></td></tr>

@@ -34,8 +34,9 @@
         <tr><td>手机：</td><td colspan="3"><asp:TextBox ID="TextBox6" runat="server" /></td></tr>
         <tr><td>送货时间：</td><td colspan="3"><cc1:DatePicker ID="shopDate" runat="server" /></td></tr>
         <tr><td>付款方式：</td><td><asp:DropDownList ID="DropDownList1" runat="server">
-                <asp:ListItem Value="0">银行汇款</asp:ListItem>
-                <asp:ListItem Value="1">在线支付</asp:ListItem>
+                <asp:ListItem Value="0">预付款支付</asp:ListItem>
+                <asp:ListItem Value="1">银行汇款</asp:ListItem>
+                <asp:ListItem Value="2">在线支付</asp:ListItem>
             </asp:DropDownList></td>
             <td>送货方式：</td><td><asp:DropDownList ID="DropDownList2" runat="server" /></td></tr>
         <tr><td>备注：</td><td colspan="3"><asp:TextBox ID="TextBox12" runat="server" TextMode="MultiLine" Rows="3" Columns="50" /></td></tr>
