@@ -373,6 +373,25 @@ function isChosen(name) {
     for (var i = 0; i < items.length; i++) if (items[i].checked) return true;
     return false;
 }
+/* 结算: products priced in points (Integral) or coupons (DummyMoney) are listed, re-counted and paid through the page */
+function checkedIds(name) {
+    var items = document.getElementsByName(name), ids = [];
+    for (var i = 0; i < items.length; i++) if (items[i].checked) ids.push(items[i].value);
+    return ids.join(",");
+}
+function balanceList(option) {
+    orderPost("Option=" + option + "&ProPutoutTyID=" + encodeURIComponent(document.getElementsByName("ShopMemberTypeID")[0].value) + "&ProPutoutID=" + encodeURIComponent(document.getElementsByName("ShopMemberID")[0].value) + "&OrderID=" + encodeURIComponent(document.getElementById("OrderID").value), function (html) { document.getElementById(option).innerHTML = html; });
+}
+function disIntegarlPro() { balanceList("Integral"); }
+function disDummyMoneyPro() { balanceList("DummyMoney"); }
+function cbPayment(name, divId) {
+    orderPost("Option=" + name + "&strID=" + encodeURIComponent(checkedIds(name)), function (html) { document.getElementById(divId).innerHTML = html; });
+}
+function payBalance(option, name) {
+    orderPost("Option=" + option + "&OrderID=" + encodeURIComponent(document.getElementById("OrderID").value) + "&PaymentID=" + encodeURIComponent(checkedIds(name)), function (text) { alert(text); });
+}
+function PaymentIntegral() { payBalance("PaymentIntegral", "IntegralPro"); }
+function PaymentDummyMoney() { payBalance("PaymentDummyMoneys", "DummyMoneyPro"); }
 function checkOrder() {
     var ok = checkInputIsNull("userName", "* 收货人姓名不能为空!", "ConsigneeName");
     ok = checkInputIsNull("userAddr", "* 收货地址不能为空!", "ConsigneeAddress") && ok;

@@ -95,6 +95,8 @@ VALUES (1, 7, 31, 1, N'修改圈子', N'<html>
 <head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>修改圈子</title>
 <script type="text/javascript">
 function Province(sel) { PelneLor.Web.Circle.Circleupdate.Provinces_City(sel.value, function (res) { document.getElementById("city").innerHTML = res.value; }); }
+/* the city list of the saved circle calls it; a circle has no district, and tj reads the list itself */
+function Citys(sel) { }
 function val(id) { var e = document.getElementById(id); return e ? e.value : ""; }
 function radio(name) { var r = document.getElementsByName(name); for (var i = 0; i < r.length; i++) if (r[i].checked) return r[i].value; return ""; }
 function tj() {

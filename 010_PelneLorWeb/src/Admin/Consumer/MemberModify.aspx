@@ -1,6 +1,10 @@
 <%@ Page Language="C#" MasterPageFile="~/Admin/Masterpage/PagesMian.Master" AutoEventWireup="true" Inherits="PelneLor.Web.Admin.Consumer.MemberModify" Title="修改会员" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceTitle" runat="server">当前位置：会员管理 》 修改会员</asp:Content>
 <asp:Content ID="Content2" ContentPlaceHolderID="ContentPlaceHolderMain" runat="server">
+    <script type="text/javascript">
+        // called after a region list posts back (Pa(3)): the form is one page, so it shows the region lists again
+        function Pa(n) { document.getElementById('<%= DropDownList2.ClientID %>').scrollIntoView(); }
+    </script>
     <asp:ValidationSummary ID="ValidationSummary2" runat="server" ShowMessageBox="true" ShowSummary="false" />
     <table class="tableframe">
         <tr><td colspan="2"><b>基本信息</b></td></tr>

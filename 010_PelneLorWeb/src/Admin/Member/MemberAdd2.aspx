@@ -3,6 +3,10 @@
 <html xmlns="http://www.w3.org/1999/xhtml">
 <head id="Head1" runat="server">
     <title>添加会员</title>
+    <script type="text/javascript">
+        // called after a region list posts back (Pa(3)): the form is one page, so it shows the region lists again
+        function Pa(n) { document.getElementById('DropDownList2').scrollIntoView(); }
+    </script>
 </head>
 <body>
     <form id="form1" runat="server" enctype="multipart/form-data">
