@@ -308,6 +308,9 @@ namespace PelneLor.Tests
             SiteClient site = SiteClient.Admin();
             // the newest role is on the list's last page (the pager's Event/pageIndex; a higher index shows the last page)
             Assert.Contains("Rolepower.aspx?Pro_ID=" + roleId, site.Get("Admin/Consumer/RoleManage.aspx?Event=page&pageIndex=9999"));
+            // its 修改 and 成员 pages open too
+            Assert.Contains(role, site.Get("Admin/Consumer/RoleManageadd.aspx?Pro_ID=" + roleId));
+            Assert.Contains(role, site.Get("Admin/Consumer/RoleMember.aspx?Pro_ID=" + roleId));
             site.Get("Admin/Consumer/Rolepower.aspx?Pro_ID=" + roleId);
             Assert.Contains(role, site.Html);
             site.Submit(SiteClient.Form("ctl00_ContentPlaceHolderMain_TreeView1_cs_1", "on", P + "Button2", "保存"));

@@ -47,7 +47,7 @@ namespace PelneLor.Web.Admin.Consumer
                     PelneLor.BLL.Role bll = new PelneLor.BLL.Role();
                     List<PelneLor.Model.Role> list = bll.GetListByColumn("RoleID",Request["Pro_ID"].ToString());
                     tbCategriesName.Text = list[0].RoleName.ToString();
-                    tbDescription.Text = list[0].Description.ToString();
+                    tbDescription.Text = list[0].Description;
                 }
             }
         }

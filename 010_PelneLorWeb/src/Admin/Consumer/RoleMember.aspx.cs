@@ -29,7 +29,7 @@ namespace PelneLor.Web.Admin.Consumer
                     PelneLor.BLL.Role roleb = new PelneLor.BLL.Role();
                     List<PelneLor.Model.Role> bb = roleb.GetListByColumn("RoleID", Request["Pro_ID"].ToString());
                     Label3.Text = bb[0].RoleName.ToString();
-                    Label4.Text = bb[0].Description.ToString();
+                    Label4.Text = bb[0].Description;
 
                     ViewState["str"] = Request["Pro_ID"].ToString();
                     grid();
