@@ -50,12 +50,14 @@ function checkReg(form) {
 window.onload = function () {
     var email = document.getElementById("Email");
     if (email) email.onblur = checkEmail;
-    /* 邮件认证 of Customercsz, kept as the hidden yjrz of Admin/XML/Region.xml: userReg.aspx sends the mail when regyjrz is 1 */
+    /* 邮件认证 and 注册后所属会员组 of Customercsz, kept as the hidden yjrz and memgroup of Admin/XML/Region.xml: userReg.aspx sends the mail when regyjrz is 1 and files the member under regmemgroup */
     var xhr = new XMLHttpRequest();
     xhr.open("GET", "[$DummyList$]Admin/XML/Region.xml");
     xhr.onload = function () {
         var yjrz = xhr.responseXML ? xhr.responseXML.querySelector("Param[name=yjrz]") : null;
         if (yjrz) document.getElementsByName("regyjrz")[0].value = yjrz.getAttribute("value");
+        var memgroup = xhr.responseXML ? xhr.responseXML.querySelector("Param[name=memgroup]") : null;
+        if (memgroup) document.getElementsByName("regmemgroup")[0].value = memgroup.getAttribute("value");
     };
     xhr.send(null);
 };

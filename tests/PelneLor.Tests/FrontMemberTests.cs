@@ -24,6 +24,7 @@ namespace PelneLor.Tests
             site.Get("Reg.aspx");
             Assert.Contains("action=\"/userReg.aspx\"", site.Html);
             Assert.Contains("name=\"RegName\"", site.Html); // a field of Admin/XML/Region.xml
+            Assert.Contains("Param[name=memgroup]", site.Html); // 注册后所属会员组 of Customercsz is read into regmemgroup
             Assert.Equal("", site.Post("Reg.aspx", SiteClient.Form("Option", "Main", "UserName", name)));
 
             site.Get("Admin/tools/checkcode.aspx");
