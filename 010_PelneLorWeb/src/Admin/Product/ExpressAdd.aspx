@@ -16,7 +16,7 @@
             <asp:RequiredFieldValidator ID="RequiredFieldValidator2" runat="server" ControlToValidate="exAddr" ErrorMessage="请输入地址" /></td></tr>
         <tr><td>电话：</td><td><asp:TextBox ID="exPhon" runat="server" />
             <asp:RequiredFieldValidator ID="RequiredFieldValidator3" runat="server" ControlToValidate="exPhon" ErrorMessage="请输入电话" Display="Dynamic" />
-            <asp:RegularExpressionValidator ID="RegularExpressionValidator1" runat="server" ControlToValidate="exPhon" ValidationExpression="^[0-9\-]{7,15}$" ErrorMessage="请输入正确的电话" Display="Dynamic" /></td></tr>
+            <asp:RegularExpressionValidator ID="RegularExpressionValidator1" runat="server" ControlToValidate="exPhon" ValidationExpression="^[0-9\-]{5,15}$" ErrorMessage="请输入正确的电话" Display="Dynamic" /></td></tr>
         <tr><td>联系人：</td><td><asp:TextBox ID="exPers" runat="server" />
             <asp:RequiredFieldValidator ID="RequiredFieldValidator4" runat="server" ControlToValidate="exPers" ErrorMessage="请输入联系人" /></td></tr>
         <tr><td></td><td><asp:Button ID="Button1" runat="server" Text="保存" OnClick="Button1_Click" /></td></tr>

@@ -93,7 +93,7 @@
                 <asp:ListItem>商城</asp:ListItem><asp:ListItem>店铺</asp:ListItem></asp:CheckBoxList></td></tr>
             <tr id="attr16" runat="server"><td>允许评论：</td><td><asp:CheckBox ID="CheckBox1" runat="server" Text="允许" /></td></tr>
         </table>
-        <asp:Button ID="Button6" runat="server" Text="上一步" OnClick="Button6_Click" />
+        <asp:Button ID="Button6" runat="server" Text="上一步" OnClick="Button6_Click" CausesValidation="false" />
         <asp:Button ID="Button4" runat="server" Text="提交修改" OnClick="Button4_Click" />
     </asp:Panel>
     </form>
