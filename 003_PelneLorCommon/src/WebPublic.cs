@@ -117,7 +117,7 @@ namespace PelneLor.Common
         #region 验证码图片
 
         /// <summary>
-        /// 验证码图片（configuration/system/Image.aspx）：生成随机验证码存入 Session["CheckCode"]（登录时
+        /// 验证码图片（configuration/system/Image.aspx）：生成随机验证码存入 Session["Cookies"]（登录时
         /// Membercenter/requestLogo.aspx 用它核对 Valitar），把验证码画成 GIF 图片输出
         /// </summary>
         public class CreateImage
@@ -134,7 +134,7 @@ namespace PelneLor.Common
                 {
                     code += "23456789ABCDEFGHJKLMNPQRSTUVWXYZ"[random.Next(32)];
                 }
-                context.Session["CheckCode"] = code;
+                context.Session["Cookies"] = code;
 
                 using (System.Drawing.Bitmap image = new System.Drawing.Bitmap(60, 22))
                 using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(image))
