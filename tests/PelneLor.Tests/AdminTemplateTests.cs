@@ -240,7 +240,8 @@ namespace PelneLor.Tests
                 "2026-01-02", "2026-01-02", "0", "0", "<p>正文</p>", "0", "0", "0", "0", "", "");
 
             SiteClient site = SiteClient.Admin();
-            site.Get("Admin/Article/Article_Modify.aspx?articleId=" + id + "&channelID=1&Class_ID=1");
+            site.Get("Admin/Article/Article_Manage.aspx?channelID=1");
+            site.Get("Admin/Article/" + Find(site.Html, "href=\"(Article_Modify.aspx\\?articleId=" + id + "&[^\"]*)\""));
             Assert.Equal(title, Value(site.Html, "title_text"));
             site.PostBack(SiteClient.Form("channelId_droplist", "1", "classId_droplistVal", "1", "title_text", title + "改",
                 "artDes_text", "新简介", "FCKeditor1", "<p>新正文</p>", "artKeyword_text", "k", "hits_text", "3",
@@ -249,6 +250,7 @@ namespace PelneLor.Tests
             Assert.Equal(title + "改", articles.GetSingleArticleInfo(id.ToString()).title);
             Assert.Equal(1, articles.GetSingleArticleInfo(id.ToString()).stateNow);
 
+            Assert.Equal("Article_Manage.aspx?Class_ID=0&channelID=1", Find(site.Html, "location.href='(Article_Manage.aspx[^']*)'"));
             site.Get("Admin/Article/" + Find(site.Html, "location.href='(Article_Manage.aspx[^']*)'"));
             string row = Find(site.Html, "(<tr>(?:(?!</tr>)[\\s\\S])*>" + title + "改<(?:(?!</tr>)[\\s\\S])*</tr>)");
             site.Get("Admin/Article/" + Find(row, "href=\"(Article_Action.ashx[^\"]*typeId=TJ)\""));
