@@ -54,9 +54,11 @@ window.onload = function () {
     var xhr = new XMLHttpRequest();
     xhr.open("GET", "[$DummyList$]Admin/XML/Region.xml");
     xhr.onload = function () {
-        var yjrz = xhr.responseXML ? xhr.responseXML.querySelector("Param[name=yjrz]") : null;
+        var xml = xhr.responseXML;
+        if (!xml) return;
+        var yjrz = xml.querySelector("Param[name=yjrz]");
         if (yjrz) document.getElementsByName("regyjrz")[0].value = yjrz.getAttribute("value");
-        var memgroup = xhr.responseXML ? xhr.responseXML.querySelector("Param[name=memgroup]") : null;
+        var memgroup = xml.querySelector("Param[name=memgroup]");
         if (memgroup) document.getElementsByName("regmemgroup")[0].value = memgroup.getAttribute("value");
     };
     xhr.send(null);

@@ -250,8 +250,9 @@ namespace PelneLor.Tests
             Assert.Equal(title + "改", articles.GetSingleArticleInfo(id.ToString()).title);
             Assert.Equal(1, articles.GetSingleArticleInfo(id.ToString()).stateNow);
 
-            Assert.Equal("Article_Manage.aspx?Class_ID=0&channelID=1", Find(site.Html, "location.href='(Article_Manage.aspx[^']*)'"));
-            site.Get("Admin/Article/" + Find(site.Html, "location.href='(Article_Manage.aspx[^']*)'"));
+            string back = Find(site.Html, "location.href='(Article_Manage.aspx[^']*)'");
+            Assert.Equal("Article_Manage.aspx?Class_ID=0&channelID=1", back);
+            site.Get("Admin/Article/" + back);
             string row = Find(site.Html, "(<tr>(?:(?!</tr>)[\\s\\S])*>" + title + "改<(?:(?!</tr>)[\\s\\S])*</tr>)");
             site.Get("Admin/Article/" + Find(row, "href=\"(Article_Action.ashx[^\"]*typeId=TJ)\""));
             Assert.True(articles.GetSingleArticleInfo(id.ToString()).elite);
