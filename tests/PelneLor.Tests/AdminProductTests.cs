@@ -95,6 +95,13 @@ namespace PelneLor.Tests
             site.PostBack(new Dictionary<string, string> { { "px", string.Join(",", px) }, { P + "Button1", "保存推荐分类" } });
             Assert.Equal(1, bll.GetId(a)[0].ProC_tuijian);
 
+            // A moves under C, and the path and root of its branch (B) follow it
+            site.Get("Admin/Product/Pro_Categories_Add.aspx?id=0_" + a);
+            site.PostBack(new Dictionary<string, string> { { "tbCategriesName", "分类A" + Tick }, { "ClassID", c.ToString() }, { "tbDescription", "" }, { "Button1", "保存" } });
+            Assert.Contains("商品分类修改成功", site.Html);
+            Assert.Equal("0," + c + "," + a, bll.GetId(b)[0].ProC_ParentPath);
+            Assert.Equal(c, bll.GetId(b)[0].ProC_RootID);
+
             site.Post("Admin/Product/Pro_Categories_List.aspx", new Dictionary<string, string> { { "Option", "Del" }, { "ID", "0_" + a } });
             Assert.Equal(0, CategoryId("分类A" + Tick));
             Assert.Equal(0, CategoryId("分类B" + Tick));

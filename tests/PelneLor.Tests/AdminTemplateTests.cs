@@ -63,6 +63,18 @@ namespace PelneLor.Tests
             site.PostBack(SiteClient.Form("__EVENTTARGET", Find(site.Html, "__doPostBack\\(&#39;([^&]*\\$delBtn)&#39;"), "__EVENTARGUMENT", ""));
             site.PostBack(SiteClient.Form("__EVENTTARGET", Find(site.Html, "__doPostBack\\(&#39;([^&]*\\$delBtn)&#39;"), "__EVENTARGUMENT", ""));
             Assert.DoesNotContain(name, site.Html);
+
+            // a channel's templates show 20 a page by page type: of 21, the last type is alone on page 2
+            for (int i = 1; i <= 21; i++)
+                PelneLor.TemplateAction.TemplateDo.AddTemplate(name + "_" + i, "1", channel, i.ToString(), "x", "0");
+            MatchCollection first = Regex.Matches(site.Get("Admin/Templates/Mo_TemplateContent_Manage.aspx?TP_ID=1&Channel_ID=" + channel), @"Mo_TemplateContent_Modi.aspx\?Mo_ID=(\d+)");
+            Assert.Contains("共<font color='red'>21</font>条", site.Html);
+            site.Get("Admin/Templates/Mo_TemplateContent_Manage.aspx" + Find(site.Html, "href='(\\?[^']*page=2)'"));
+            Match last = (Match)Assert.Single(Regex.Matches(site.Html, @"Mo_TemplateContent_Modi.aspx\?Mo_ID=(\d+)"));
+            Assert.Contains("<td>" + name + "_21</td>", site.Html);
+            foreach (Match m in first)
+                PelneLor.TemplateAction.TemplateDo.DelTemplateContent(int.Parse(m.Groups[1].Value));
+            PelneLor.TemplateAction.TemplateDo.DelTemplateContent(int.Parse(last.Groups[1].Value));
             site.Get("Admin/Templates/Mo_Manage.aspx?TPID=" + tp + "&delaction=del");
             Assert.DoesNotContain(name, site.Html);
         }
@@ -143,6 +155,18 @@ namespace PelneLor.Tests
 
             site.Get("Admin/Templates/Mo_CusLabelManage.aspx?LabelKindID=" + kindId);
             string id = Find(site.Html, @"Mo_ModiCusLabel.aspx\?LabelID=(\d+)");
+
+            // the list shows 20 a page, the newest first: with 20 more labels of the kind the first is alone on page 2
+            for (int i = 0; i < 20; i++)
+                PelneLor.TemplateAction.CusLabelDo.AddCusLabel(label + "_" + i, kindId, "d", "x", 1);
+            MatchCollection more = Regex.Matches(site.Get("Admin/Templates/Mo_CusLabelManage.aspx?LabelKindID=" + kindId), @"Mo_ModiCusLabel.aspx\?LabelID=(\d+)");
+            Assert.Contains("共<font color='red'>21</font>条", site.Html);
+            Assert.DoesNotContain("LabelID=" + id + "\"", site.Html);
+            site.Get("Admin/Templates/" + Find(site.Html, "href='(Mo_CusLabelManage.aspx[^']*page=2)'"));
+            Assert.Equal(id, ((Match)Assert.Single(Regex.Matches(site.Html, @"Mo_ModiCusLabel.aspx\?LabelID=(\d+)"))).Groups[1].Value);
+            foreach (Match m in more)
+                PelneLor.TemplateAction.CusLabelDo.DelCusLabel(m.Groups[1].Value);
+
             site.Get("Admin/Templates/Mo_ViewCusLabel.aspx?LabelID=" + id + "&LabelName=x");
             Assert.Contains("<i>", site.Html);
             Assert.DoesNotContain("[$WebName$]", site.Html);
