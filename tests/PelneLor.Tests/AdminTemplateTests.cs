@@ -275,7 +275,7 @@ namespace PelneLor.Tests
             Assert.Equal(1, articles.GetSingleArticleInfo(id.ToString()).stateNow);
 
             string back = Find(site.Html, "location.href='(Article_Manage.aspx[^']*)'");
-            Assert.Equal("Article_Manage.aspx?Class_ID=0&channelID=1", back);
+            Assert.Equal("Article_Manage.aspx?Class_ID=1&channelID=1", back);   // the edit link carries the article's class, which the form preselects
             site.Get("Admin/Article/" + back);
             string row = Find(site.Html, "(<tr>(?:(?!</tr>)[\\s\\S])*>" + title + "改<(?:(?!</tr>)[\\s\\S])*</tr>)");
             site.Get("Admin/Article/" + Find(row, "href=\"(Article_Action.ashx[^\"]*typeId=TJ)\""));

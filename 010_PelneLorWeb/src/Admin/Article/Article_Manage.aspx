@@ -10,14 +10,14 @@
         <ItemTemplate>
                 <tr>
                     <td><%# Eval("articleID") %></td>
-                    <td><a href="Article_Modify.aspx?articleId=<%# Eval("articleID") %>&channelID=<%# Eval("channelID") %>&Class_ID=<%# _classID %>"><%# Eval("title") %></a></td>
+                    <td><a href="Article_Modify.aspx?articleId=<%# Eval("articleID") %>&channelID=<%# Eval("channelID") %>&Class_ID=<%# Eval("classID") %>"><%# Eval("title") %></a></td>
                     <td><%# Eval("author") %></td>
                     <td><%# Eval("hits") %></td>
                     <td><%# Eval("updateTime", "{0:yyyy-MM-dd}") %></td>
                     <td><%# ActionLink(Eval("articleID"), Eval("stateNow"), "pass", "取消审核", "审核") %></td>
                     <td><%# ActionLink(Eval("articleID"), Eval("onTop"), "onTop", "取消固顶", "固顶") %></td>
                     <td><%# ActionLink(Eval("articleID"), Eval("elite"), "TJ", "取消推荐", "推荐") %></td>
-                    <td><a href="Article_Modify.aspx?articleId=<%# Eval("articleID") %>&channelID=<%# Eval("channelID") %>&Class_ID=<%# _classID %>">修改</a>
+                    <td><a href="Article_Modify.aspx?articleId=<%# Eval("articleID") %>&channelID=<%# Eval("channelID") %>&Class_ID=<%# Eval("classID") %>">修改</a>
                         <a href="Article_Action.ashx?ispower=<%# GetPowerStr("del") %>&actionDel=del&articleId=<%# Eval("articleID") %>" onclick="return confirm('确定要删除该文章吗?');">删除</a></td>
                 </tr>
         </ItemTemplate>
