@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Net;
 using System.Text.RegularExpressions;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
@@ -146,6 +147,10 @@ namespace PelneLor.Tests
             Assert.True(File.Exists(Path.Combine(SiteRoot(), child.Brand_Images)));
 
             site.Get("Admin/Product/Brand_Edit.aspx?id=" + topId + "_" + child.Brand_ID);
+            // the scripts and style sheets that the edit page links load
+            foreach (Match link in Regex.Matches(site.Html, "(?:src|href)=\"([^\"]+\\.(?:js|css))\""))
+                using (HttpWebResponse response = (HttpWebResponse)WebRequest.Create(new Uri(site.Url, link.Groups[1].Value)).GetResponse())
+                    Assert.Equal(HttpStatusCode.OK, response.StatusCode);
             site.PostBackFiles(new Dictionary<string, string> { { "StairCategories", leaf }, { "StairCategoriesSel", topId.ToString() }, { "tbDescription", "改过" + Tick }, { "Button1", "修改" } }, Files("FileUpload"));
             Assert.Contains("品牌修改成功", site.Html);
             Assert.Equal("改过" + Tick, new BLL.Pro_Brand().GetListByColumn("Brand_Name", leaf)[0].Brand_Description);
