@@ -96,7 +96,7 @@ GO
 INSERT INTO [PelneLor_ShopThemes] ([TName], [TInfo], [TDec], [TState]) VALUES (N'默认主题', N'默认店铺主题', 'default', 1)
 GO
 INSERT INTO [PelneLor_ShopCss] ([SCState], [TID], [SCName], [SCPath], [SCContent], [SCPic])
-VALUES (1, 1, N'默认风格', 'default', '', 'Skins/ShopThemes/default/default/preview.gif')
+VALUES (1, 1, N'默认风格', 'default', N'body { margin: 0; font-size: 12px; }', 'Skins/ShopThemes/default/default/preview.gif')
 GO
 
 /* Regions: provinces (Fid 0, ParentPath "0", Depth 1) and their cities (ParentPath "0,<Fid>",

@@ -237,6 +237,9 @@ namespace PelneLor.Tests
             Assert.Contains("添加成功", admin.Html);
             Assert.Contains("蓝色", admin.Get("Admin/ShopThemes/Css.aspx?TID=" + tid));
             Assert.Equal("body { color: blue; }", admin.Get("Skins/ShopThemes/" + dec + "/blue/style.css"));
+
+            // the seeded style's edit form shows the content of the file it writes
+            Assert.Contains("body { margin: 0; font-size: 12px; }</textarea>", admin.Get("Admin/ShopThemes/CssOperation.aspx?operationType=Edit&TID=1&SCID=1"));
         }
 
         [Fact]
