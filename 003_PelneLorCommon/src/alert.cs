@@ -73,11 +73,12 @@ namespace PelneLor.Common
         }
 
         /// <summary>
-        /// 弹出提示框后转到指定地址
+        /// 弹出提示框后立即转到指定地址，页面其余代码不再执行
         /// </summary>
         public static void ShowAndRedirectgo(Page page, string message, string url)
         {
-            ShowAndRedirect(page, message, url);
+            Write("alert('" + Js(message) + "');location.href='" + Js(url) + "';");
+            page.Response.End();
         }
 
         /// <summary>

@@ -205,6 +205,9 @@ namespace PelneLor.Tests
             Assert.Contains("店铺开户行", site.Get("Membercenter/Dynamic/BankPay.aspx?OrderID=" + orderId));
             Assert.Contains("银行支付成功", Record(site, "BankPay", orderId, "TextBox4", "60"));
             Assert.Equal(1, orders.GetId(orderId).PaymentStatus);
+            Assert.Contains("用户余额不足", Record(site, "PrepPay", orderId, "TextBox4", "20"));
+            Assert.Equal(0, orders.GetId(orderId).OrderStatus);
+            new PelneLor.BLL.MemberInfo().addUserMoney(buyer, 20m);
             Assert.Contains("预付款支付成功", Record(site, "PrepPay", orderId, "TextBox4", "20"));
             Assert.Equal(1, orders.GetId(orderId).OrderStatus);
             Assert.Contains("現金支付成功", Record(site, "CashPay", orderId, "TextBox4", "20"));
