@@ -67,7 +67,7 @@ namespace PelneLor.Tests
             string name = "ma" + DateTime.Now.Ticks;
             Dictionary<string, string> add = Fields("", "DropDownList1", "2", "uUserName", name, "uUserPwd", "secret1",
                 "uUserEmail", name + "@example.com", "cTrueName", "Zhang", "DropDownList2", "1", "DropDownList3", "4",
-                "pPapersType", "身份证", "pSex", "1", "pEB", "本科", "pMarriage", "0", "gongzi", "1000元以下", "okBtn", "添加");
+                "pPapersType", "身份证", "pSex", "1", "pEB", "本科", "pMarriage", "0", "gongzi", "3000-5000", "okBtn", "添加");
             site.Get("Admin/Member/MemberAdd2.aspx");
             // pSex as the member centre reads it (Membercenter/MemberInfoModfy.aspx: 0 女, 1 男, 2 保密)
             Assert.Contains("value=\"1\" checked=\"checked\" /><label for=\"pSex_0\">男</label>", site.Html);
@@ -88,9 +88,13 @@ namespace PelneLor.Tests
             Assert.Equal("1%成功锁定1条信息！", site.Html);
             Assert.Equal(2, new PelneLor.BLL.UserCommon().GetListByColumn("UID", uid)[0].UState);
 
+            // 月收入 as the member centre stores it (Membercenter/MemberInfoModfy.aspx) is the one the edit form offers
+            Assert.Equal("3000-5000", Member(uid).pMonthlyIncome);
+            new PelneLor.BLL.MemberInfo().Amend(uid, "pMonthlyIncome", "5000-7000");
             site.Get("Admin/Consumer/MemberModify.aspx?ID=" + uid);
+            Assert.Contains("<option selected=\"selected\" value=\"5000-7000\">", site.Html);
             site.PostBack(Fields(M, "uUserEmail", "new" + name + "@example.com", "cTrueName", "Li", "DropDownList1", "3",
-                "DropDownList2", "1", "DropDownList3", "5", "pPapersType", "身份证", "pEB", "本科", "gongzi", "1000元以下",
+                "DropDownList2", "1", "DropDownList3", "5", "pPapersType", "身份证", "pEB", "本科", "gongzi", "5000-7000",
                 "uUserState", "on", "okBtn", "修改"));
             Assert.Equal("会员信息修改成功.", Alert(site.Html));
             site.Get("Admin/Consumer/MemberInfo.aspx?Pro_ID=" + uid);

@@ -74,7 +74,7 @@
         <tr><td colspan="2"><b>单位信息</b></td></tr>
         <tr><td>单位名称：</td><td><asp:TextBox ID="dIncName" runat="server" /></td></tr>
         <tr><td>月收入：</td><td><asp:DropDownList ID="gongzi" runat="server">
-                <asp:ListItem>1000元以下</asp:ListItem><asp:ListItem>1000-3000元</asp:ListItem><asp:ListItem>3000-5000元</asp:ListItem><asp:ListItem>5000元以上</asp:ListItem></asp:DropDownList></td></tr>
+                <asp:ListItem>小于1000</asp:ListItem><asp:ListItem>1000-3000</asp:ListItem><asp:ListItem>3000-5000</asp:ListItem><asp:ListItem>5000-7000</asp:ListItem><asp:ListItem>7000-9000</asp:ListItem><asp:ListItem>9000-10000</asp:ListItem><asp:ListItem>大于10000</asp:ListItem></asp:DropDownList></td></tr>
         <tr><td>单位地址：</td><td><asp:TextBox ID="dIncAddr" runat="server" /></td></tr>
         <tr><td>经营范围：</td><td><asp:TextBox ID="TextBox9" runat="server" /></td></tr>
         <tr><td>部门：</td><td><asp:TextBox ID="dDepartment" runat="server" /></td></tr>
