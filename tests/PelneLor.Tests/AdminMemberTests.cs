@@ -67,7 +67,7 @@ namespace PelneLor.Tests
             string name = "ma" + DateTime.Now.Ticks;
             Dictionary<string, string> add = Fields("", "DropDownList1", "2", "uUserName", name, "uUserPwd", "secret1",
                 "uUserEmail", name + "@example.com", "cTrueName", "Zhang", "DropDownList2", "1", "DropDownList3", "4",
-                "pPapersType", "身份证", "pSex", "1", "pEB", "本科", "pMarriage", "0", "gongzi", "3000-5000", "okBtn", "添加");
+                "pPapersType", "身份证", "pSex", "1", "pEB", "研究生", "pMarriage", "0", "gongzi", "3000-5000", "okBtn", "添加");
             site.Get("Admin/Member/MemberAdd2.aspx");
             // pSex as the member centre reads it (Membercenter/MemberInfoModfy.aspx: 0 女, 1 男, 2 保密)
             Assert.Contains("value=\"1\" checked=\"checked\" /><label for=\"pSex_0\">男</label>", site.Html);
@@ -88,7 +88,8 @@ namespace PelneLor.Tests
             Assert.Equal("1%成功锁定1条信息！", site.Html);
             Assert.Equal(2, new PelneLor.BLL.UserCommon().GetListByColumn("UID", uid)[0].UState);
 
-            // 月收入 as the member centre stores it (Membercenter/MemberInfoModfy.aspx) is the one the edit form offers
+            // 学历 and 月收入 as the member centre stores them (Membercenter/MemberInfoModfy.aspx) are the ones the forms offer
+            Assert.Equal("研究生", Member(uid).pEB);
             Assert.Equal("3000-5000", Member(uid).pMonthlyIncome);
             new PelneLor.BLL.MemberInfo().Amend(uid, "pMonthlyIncome", "5000-7000");
             site.Get("Admin/Consumer/MemberModify.aspx?ID=" + uid);
