@@ -88,12 +88,17 @@ namespace PelneLor.Tests
             Assert.Equal("1%成功锁定1条信息！", site.Html);
             Assert.Equal(2, new PelneLor.BLL.UserCommon().GetListByColumn("UID", uid)[0].UState);
 
-            // 学历 and 月收入 as the member centre stores them (Membercenter/MemberInfoModfy.aspx) are the ones the forms offer
+            // 学历, 月收入, 性别 and 婚姻状况 as the member centre stores them (Membercenter/MemberInfoModfy.aspx: 2 保密, 2 离异)
+            // are the ones the forms offer
             Assert.Equal("研究生", Member(uid).pEB);
             Assert.Equal("3000-5000", Member(uid).pMonthlyIncome);
             new PelneLor.BLL.MemberInfo().Amend(uid, "pMonthlyIncome", "5000-7000");
+            new PelneLor.BLL.MemberInfo().Amend(uid, "pSex", 2);
+            new PelneLor.BLL.MemberInfo().Amend(uid, "pMarriage", 2);
             site.Get("Admin/Consumer/MemberModify.aspx?ID=" + uid);
             Assert.Contains("<option selected=\"selected\" value=\"5000-7000\">", site.Html);
+            Assert.Contains("value=\"2\" checked=\"checked\" /><label for=\"ctl00_ContentPlaceHolderMain_pSex_2\">保密</label>", site.Html);
+            Assert.Contains("value=\"2\" checked=\"checked\" /><label for=\"ctl00_ContentPlaceHolderMain_pMarriage_2\">离异</label>", site.Html);
             site.PostBack(Fields(M, "uUserEmail", "new" + name + "@example.com", "cTrueName", "Li", "DropDownList1", "3",
                 "DropDownList2", "1", "DropDownList3", "5", "pPapersType", "身份证", "pEB", "本科", "gongzi", "5000-7000",
                 "uUserState", "on", "okBtn", "修改"));

@@ -58,12 +58,12 @@
         <tr><td>生日：</td><td><cc1:DatePicker ID="pBirthday" runat="server" /></td></tr>
         <tr><td>民族：</td><td><asp:TextBox ID="pNation" runat="server" /></td></tr>
         <tr><td>性别：</td><td><asp:RadioButtonList ID="pSex" runat="server" RepeatDirection="Horizontal">
-                <asp:ListItem Value="1" Selected="True">男</asp:ListItem><asp:ListItem Value="0">女</asp:ListItem></asp:RadioButtonList></td></tr>
+                <asp:ListItem Value="1" Selected="True">男</asp:ListItem><asp:ListItem Value="0">女</asp:ListItem><asp:ListItem Value="2">保密</asp:ListItem></asp:RadioButtonList></td></tr>
         <tr><td>籍贯：</td><td><asp:TextBox ID="pAH" runat="server" /></td></tr>
         <tr><td>学历：</td><td><asp:DropDownList ID="pEB" runat="server">
                 <asp:ListItem>小学</asp:ListItem><asp:ListItem>中学</asp:ListItem><asp:ListItem>职中</asp:ListItem><asp:ListItem>高中</asp:ListItem><asp:ListItem>专科</asp:ListItem><asp:ListItem>高职</asp:ListItem><asp:ListItem>本科</asp:ListItem><asp:ListItem>研究生</asp:ListItem><asp:ListItem>博士生</asp:ListItem><asp:ListItem>其它</asp:ListItem></asp:DropDownList></td></tr>
         <tr><td>婚姻状况：</td><td><asp:RadioButtonList ID="pMarriage" runat="server" RepeatDirection="Horizontal">
-                <asp:ListItem Value="0" Selected="True">未婚</asp:ListItem><asp:ListItem Value="1">已婚</asp:ListItem></asp:RadioButtonList></td></tr>
+                <asp:ListItem Value="0" Selected="True">未婚</asp:ListItem><asp:ListItem Value="1">已婚</asp:ListItem><asp:ListItem Value="2">离异</asp:ListItem></asp:RadioButtonList></td></tr>
         <tr><td>毕业学校：</td><td><asp:TextBox ID="pNos" runat="server" /></td></tr>
         <tr><td>语言：</td><td><asp:TextBox ID="pLaH" runat="server" /></td></tr>
         <tr><td>喜欢的文化：</td><td><asp:TextBox ID="pCaH" runat="server" /></td></tr>
