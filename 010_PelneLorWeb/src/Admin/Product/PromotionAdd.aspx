@@ -12,6 +12,7 @@
         function addGift() {
             var from = document.getElementById("<%= gift_list.ClientID %>"), to = document.getElementById("<%= gift_lb.ClientID %>");
             var hid = document.getElementById("<%= hidGiftInfo.ClientID %>");
+            if (hid.value == ",") hid.value = ""; // a promotion saved without gifts opens with ","
             for (var i = 0; i < from.options.length; i++) {
                 var o = from.options[i];
                 if (o.selected && ("," + hid.value).indexOf("," + o.value + ",") < 0) {
