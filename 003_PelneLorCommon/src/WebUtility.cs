@@ -88,6 +88,14 @@ namespace PelneLor.Common
         }
 
         /// <summary>
+        /// 是否为非负数（金额、数量等数值）
+        /// </summary>
+        public static bool isNumeric(decimal value)
+        {
+            return value >= 0;
+        }
+
+        /// <summary>
         /// 是否为数字（可带符号和小数）
         /// </summary>
         public static bool isDecimal(object obj)

@@ -56,6 +56,8 @@ namespace PelneLor.Tests
             Assert.Equal(2, edited.PaymentType);
 
             Assert.Contains("TestGoods", admin.Get("Admin/Orders/orderInfo.aspx?OrderID=" + order.OrderId));
+            // the line's market price counts in the market total
+            Assert.Contains("（市场价 40", admin.Html);
         }
 
         [Fact]
