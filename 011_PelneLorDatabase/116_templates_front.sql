@@ -345,8 +345,8 @@ VALUES (1, 3, 4, 1, N'商品详细', N'<html>
 <div><a href="javascript:Up(page)">上一页</a> <a href="javascript:Down(page)">下一页</a></div>
 {$PelneLor_newComment$}
 <script type="text/javascript">
-var page = 1;
-function Load(p) { if (p < 1) p = 1; var x = new XMLHttpRequest(); x.open("POST", location.pathname + location.search, true); x.setRequestHeader("Content-Type", "application/x-www-form-urlencoded"); x.onreadystatechange = function () { if (x.readyState == 4 && (x.responseText != "" || p == 1)) { page = p; document.getElementById("list").innerHTML = x.responseText; } }; x.send("Option=Commen&PI=" + p + "&ProID={$ID$}"); }
+var page = 1, shown = "";
+function Load(p) { if (p < 1) p = 1; var x = new XMLHttpRequest(); x.open("POST", location.pathname + location.search, true); x.setRequestHeader("Content-Type", "application/x-www-form-urlencoded"); x.onreadystatechange = function () { if (x.readyState == 4 && (x.responseText != "" && x.responseText != shown || p == 1)) { page = p; shown = x.responseText; document.getElementById("list").innerHTML = x.responseText; } }; x.send("Option=Commen&PI=" + p + "&ProID={$ID$}"); }
 function Up(p) { Load(p - 1); }
 function Down(p) { Load(p + 1); }
 function Collect() { PelneLor.Web.ProductContent.Collection("{$ID$}", function (res) { document.getElementById("message").innerHTML = res.value; }); }
