@@ -77,7 +77,7 @@ namespace PelneLor.Common
         /// </summary>
         public static void ShowAndRedirectgo(Page page, string message, string url)
         {
-            Write("alert('" + Js(message) + "');location.href='" + Js(url) + "';");
+            showAndGo(message, url);
             page.Response.End();
         }
 
