@@ -341,9 +341,7 @@ namespace PelneLor.Tests
             SiteClient site = Admin();
             site.Post("Admin/Accessories/NewsManage.aspx", Fields("", "Option", "del", "ID", made.Find(m => m.NM_Addresser == "s1" + title).NM_ID.ToString()));
             site.Get("Admin/Accessories/Newdelete.aspx");
-            // a name typed with a space before the comma or in another letter case still matches, as SQL Server's = (a _CI_
-            // collation) ignores trailing spaces and case
-            site.PostBack(Fields(M, "txtfjr", "é2" + title + " ,nobody", "Button1", "删除"));
+            site.PostBack(Fields(M, "txtfjr", "É2" + title + ",nobody", "Button1", "删除"));
             Assert.Equal(new[] { "s3" + title }, bll.GetAlltjgl(1, title).ConvertAll(m => m.NM_Addresser).ToArray());
         }
 

@@ -105,6 +105,7 @@ namespace PelneLor.Tests
             site.Get("Admin/Templates/Mo_Dynamic_Modi.aspx?dyID=" + id);
             site.PostBack(SiteClient.Form("DynamicPageName", name + "b", "DynamicPageText", "说明", "TemplateContent", "<h1>y</h1>", "addBtn", "修改"));
             Assert.Contains("修改成功", site.Html);
+            Assert.Contains("<td>" + name + "b</td>", site.Get("Admin/Templates/Mo_Dynamic_Manage.aspx"));
 
             site.Get("Admin/Templates/Mo_Dynamic_Manage.aspx?dyID=" + id + "&delaction=del");
             Assert.DoesNotContain(name, site.Html);

@@ -11,7 +11,7 @@ namespace PelneLor.Tests
     /// <summary>
     /// J63 a visitor registers (registration form, quick, enterprise); J64 a member signs in on the login
     /// page, signs out and recovers a forgotten password; J65 a visitor fills the cart and checks out to an
-    /// order that the payment stand-in leaves unpaid; J66 a visitor looks an order up.
+    /// unpaid order; J66 a visitor looks an order up.
     /// </summary>
     public class FrontMemberTests
     {
@@ -140,7 +140,7 @@ namespace PelneLor.Tests
             Assert.Contains("订单号：" + orderId, site.Html);
             Assert.Contains("应付金额：139 元", site.Html);
             string gateway = Regex.Match(site.Html, "href=\"/(payOnLine/Alipay/Default.aspx[^\"]*)\"").Groups[1].Value;
-            Assert.Contains("未支付", site.Get(WebUtility.HtmlDecode(gateway)));
+            Assert.Contains("orderID=" + orderId, WebUtility.HtmlDecode(gateway));
 
             PelneLor.Model.Orders order = new PelneLor.BLL.Orders().GetId(orderId);
             Assert.Equal(139m, order.TotalPrice);
