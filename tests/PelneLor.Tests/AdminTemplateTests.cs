@@ -335,6 +335,21 @@ namespace PelneLor.Tests
         }
 
         [Fact]
+        public void J52_AnAdministratorWhoMayOnlyAddGetsTheCategoriesOfAddArticle()
+        {
+            // the form's script fills the category list from a page that the add right of Add_Article must open
+            string role = "加" + DateTime.Now.Ticks, name = "ca" + DateTime.Now.Ticks;
+            new PelneLor.BLL.Role().Create(new PelneLor.Model.Role { RoleName = role, Description = "" });
+            int roleId = new PelneLor.BLL.Role().GetListByColumn("RoleName", role)[0].RoleID;
+            new PelneLor.BLL.Roles_Permissions().Add(new List<PelneLor.Model.Roles_Permissions> { new PelneLor.Model.Roles_Permissions { RoleID = roleId, OperateCode = 1 } });
+            AdminSettingsTests.CreateAdministrator(name, "," + roleId);
+            SiteClient site = new SiteClient();
+            site.SignInAdmin(name, "a");
+            site.Get("Admin/Article/Add_Article.aspx?channelID=1");
+            Assert.Contains(">┝新闻动态<", site.Get("Admin/Article/" + Find(site.Html, "xhr.open\\('GET', '([^']*)' \\+ channelId") + "1"));
+        }
+
+        [Fact]
         public void J52_AdminAddsAnArticleAuditsItAndTheNewsChannelListsIt()
         {
             SiteClient site = SiteClient.Admin();

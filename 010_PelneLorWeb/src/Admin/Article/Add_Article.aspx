@@ -4,16 +4,16 @@
 <head runat="server">
     <title>添加文章</title>
     <script type="text/javascript">
-        // 频道的栏目取自 Channel_Class_Add.aspx 的所属类别列表；回发（如缺内容被拒）后仍选中提交的栏目
+        // 频道的栏目取自本页按频道绑定的栏目列表；回发（如缺内容被拒）后仍选中提交的栏目
         function load(channelId) {
             var list = document.getElementById('classId_droplist');
             var sel = document.getElementById('classId_droplistVal').value;
             list.options.length = 0;
             var xhr = new XMLHttpRequest();
-            xhr.open('GET', 'Channel_Class_Add.aspx?channelID=' + channelId, true);
+            xhr.open('GET', 'Add_Article.aspx?channelID=' + channelId, true);
             xhr.onload = function () {
                 var doc = new DOMParser().parseFromString(xhr.responseText, 'text/html');
-                var src = doc.querySelector('select[id$="ParentID_List"]');
+                var src = doc.getElementById('classId_droplist');
                 for (var i = 0; src && i < src.options.length; i++) {
                     if (src.options[i].value == '0') continue;
                     list.options.add(new Option(src.options[i].text, src.options[i].value, false, src.options[i].value == sel));

@@ -48,6 +48,8 @@ namespace PelneLor.Web.Admin.Article
                 createDate_text.Attributes.Add("onblur", "checkDateTime(this)");
                 modiDate_text.Attributes.Add("onblur", "checkDateTime(this)");
                 BindDropDownList_Channel(_channelID);
+                VelvilixChannelClass classBll = new VelvilixChannelClass();
+                classBll.BindDropDownList_Class(_channelID, classId_droplist, classBll.SelectChannelClass_Reader(_channelID));   //栏目列表：页面脚本按频道取自本页（添加权限即可），不取自要查看权限的 Channel_Class_Add.aspx
                 hits_text.Text = "0";
                 createDate_text.Text = DateTime.Now.ToShortDateString();
                 modiDate_text.Text = DateTime.Now.ToString();   //带时间：列表按更新时间倒序，新文章排在同日文章之前
