@@ -287,6 +287,8 @@ namespace PelneLor.Tests
             Assert.DoesNotContain("javascript:DelRole(", site.Html);
             site.Post("Admin/Consumer/RoleManage.aspx", SiteClient.Form("Option", "del", "ID", viewRole.ToString()));
             Assert.NotEmpty(new PelneLor.BLL.Role().GetListByColumn("RoleID", viewRole));
+            // the friendship links' 删除选中链接 carries the delete right as each row's 删除 does (the page deletes unchecked)
+            Assert.Contains("delSelected('f')", site.Get("Admin/Accessories/HailFellowLinkList.aspx"));
 
             site.Get("Admin/WebsiteInstall/Website.aspx");
             site.Submit(SiteClient.Form(P + "Button1", "保存设置"));

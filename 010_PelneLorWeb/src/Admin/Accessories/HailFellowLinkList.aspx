@@ -18,7 +18,8 @@
             if (power != 't') { alert('对不起，你没有删除友情链接的权限！'); return; }
             if (confirm('确定要删除此友情链接吗?')) delLinks(id);
         }
-        function delSelected() {
+        function delSelected(power) {
+            if (power != 't') { alert('对不起，你没有删除友情链接的权限！'); return; }
             var ids = '';
             var boxes = document.getElementsByName('selectbox');
             for (var i = 0; i < boxes.length; i++) if (boxes[i].checked) ids += boxes[i].value + ',';
@@ -34,7 +35,7 @@
     发表人类型：<asp:DropDownList ID="DropDownList1" runat="server">
         <asp:ListItem Value="-1">全部</asp:ListItem><asp:ListItem Value="0">管理员</asp:ListItem><asp:ListItem Value="1">会员</asp:ListItem></asp:DropDownList>
     <asp:Button ID="Button2" runat="server" Text="查询" OnClick="Button2_Click" />
-    <input type="button" value="删除选中链接" onclick="delSelected()" />
+    <input type="button" value="删除选中链接" onclick="delSelected('<%= GetPowerStr("del") %>')" />
 </asp:Content>
 <asp:Content ID="Content2" ContentPlaceHolderID="ContentPlaceHolderMain" runat="server">
     <asp:GridView ID="dgTBHailFellowLink" runat="server" AutoGenerateColumns="false" AllowPaging="true" PagerSettings-Visible="false" EmptyDataText="没有友情链接" OnRowDataBound="dgTBHailFellowLink_RowDataBound">
