@@ -251,7 +251,11 @@ namespace PelneLor.Tests
             Assert.Contains("有子分类", site.Get("Admin/Article/Channel_Class_Del.ashx?ispower=1&action=del&Class_ID=" + parent));
             site.Get("Admin/Article/Channel_Class_Del.ashx?ispower=1&action=del&Class_ID=" + grandchild);
             site.Get("Admin/Article/Channel_Class_Del.ashx?ispower=1&action=del&Class_ID=" + child);
-            site.Get("Admin/Article/Channel_Class_Del.ashx?ispower=1&action=del&Class_ID=" + parent);
+            // a class under a category that another administrator deleted meanwhile is not added (sp_Class_Insert returns 0)
+            site.Get("Admin/Article/Channel_Class_Add.aspx?channelID=1");
+            SiteClient.Admin().Get("Admin/Article/Channel_Class_Del.ashx?ispower=1&action=del&Class_ID=" + parent);
+            site.PostBack(SiteClient.Form(Main + "ParentID_List", parent, Main + "ClassName_Text", name + "丙", Main + "ClassDes_Text", "", Main + "ClassAddBtn", "添加"));
+            Assert.Contains("添加类别失败", site.Html);
             site.Get("Admin/Article/Channel_Class_Add.aspx?channelID=1");
             Assert.DoesNotContain(name, site.Html);
         }
