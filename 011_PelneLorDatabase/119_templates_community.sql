@@ -278,6 +278,8 @@ VALUES (1, N'店铺首页', N'<html>
 <ul>
 {#shoplylist*20,5#}
 </ul>
+<h2>友情链接</h2>
+{#PelneLor_yqlj#}
 </body>
 </html>', 1, 1)
 GO

@@ -331,9 +331,13 @@ namespace PelneLor.Tests
         [Fact]
         public void VisitorBrowsesAShopsStorefront()
         {
+            // the owner's friendship link, as the member centre's HailFellowLink.aspx stores it
+            new HailFellowLink().Create(new PelneLor.Model.HailFellowLink { SiteName = "F" + Tick, SiteUrl = "http://friend.example/" + Tick, SiteLogo = "",
+                SiteContent = "", SiteLinkType = 1, SiteState = 1, Update = DateTime.Now, PutoutID = shops.UID[0], PutoutTyID = 1 });
             SiteClient site = new SiteClient();
             site.Get("Storeshop/shopindex.aspx?ID=" + shops.SID[0] + "&ShopID=" + shops.UID[0]);
             Assert.Contains("掌柜: keeper0" + Tick, site.Html);
+            Assert.Contains("<a href='http://friend.example/" + Tick + "'target=\"_blank\">F" + Tick + "</a>", site.Html);
             Assert.Contains("We sell 0" + Tick, site.Html);
             Assert.Contains("Kettle0" + Tick, site.Html);
             Assert.DoesNotContain("Kettle1" + Tick, site.Html);
@@ -365,6 +369,7 @@ namespace PelneLor.Tests
             site.Get("Storeshop/shopindex.aspx?ID=" + shops.SID[1] + "&ShopID=" + shops.UID[1]);
             Assert.Contains("Kettle1" + Tick, site.Html);
             Assert.DoesNotContain("Hi" + Tick, site.Html);
+            Assert.DoesNotContain("http://friend.example/" + Tick, site.Html);
         }
     }
 }
