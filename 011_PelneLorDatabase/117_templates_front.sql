@@ -273,6 +273,7 @@ VALUES (1, 4, 1, 1, N'购物车', N'<html>
 <style type="text/css">
 ul.shop3, ul.shop4, ul.shop5 { list-style: none; margin: 0; padding: 0; clear: both; }
 ul.shop3 li, ul.shop4 li { float: left; width: 10%; }
+ul.shop5 a[href*="submitOrder.aspx"]:after { content: "去结算"; }
 </style>
 <script type="text/javascript">
 function cartPost(data, callback) {
