@@ -87,6 +87,8 @@ namespace PelneLor.Tests
             site.Get(exit);
             Assert.EndsWith("/Default.aspx", site.Url.AbsolutePath);
             Assert.Contains("login.html", site.Html);
+            site.Get("Membercenter/index.aspx"); // the member centre (Session["MemberID"]) asks for a sign-in again
+            Assert.EndsWith("/login.aspx", site.Url.AbsolutePath);
         }
 
         [Fact]
