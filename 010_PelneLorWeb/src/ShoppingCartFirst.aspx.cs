@@ -75,7 +75,7 @@ namespace PelneLor.Web
 
         protected string ShoppCart()
         {
-           return PelneLor_Product.ShoppingCartControl();
+           return SystemLable.GetSysInfoStr(PelneLor_Product.ShoppingCartControl());
         }
 
         private void PrintTotal()

@@ -219,7 +219,9 @@ namespace PelneLor.Tests
             Assert.DoesNotContain(cup, other.Get("ShoppingCart.aspx"));
 
             Assert.Contains("value=\"2\"", visitor.Post("ShoppingCartFirst.aspx", SiteClient.Form("Option", "updates", "proID", cupId, "count", "x")));
-            Assert.DoesNotContain(cup, visitor.Post("ShoppingCartFirst.aspx", SiteClient.Form("Option", "updates", "proID", cupId, "count", "0")));
+            string emptied = visitor.Post("ShoppingCartFirst.aspx", SiteClient.Form("Option", "updates", "proID", cupId, "count", "0"));
+            Assert.DoesNotContain(cup, emptied);
+            Assert.DoesNotContain("[$", emptied); // the answer replaces the cart on the page: its labels ([$购买$]) are filled as the page's are
             Assert.DoesNotContain(cup, visitor.Get("ShoppingCart.aspx"));
             visitor.Get("ShoppingCartFirst.aspx?addItem=" + cupId);
             Assert.DoesNotContain(cup, visitor.Post("ShoppingCartFirst.aspx", SiteClient.Form("Option", "del", "PI", cupId)));
