@@ -63,7 +63,7 @@ namespace PelneLor.Web
                         sb.Append("<tr>");
                         sb.Append("<td height=\"34\" align=\"right\" bgcolor=\"#F7F7F7\">" + items.InnerText + "：</td>");
                         sb.Append("<td align=\"left\" bgcolor=\"#FFFFFF\"><span style=\"margin-left:20px\">");
-                        sb.Append("<input name=\"" + items.GetAttribute("name").ToString() + "\" id=\"" + items.GetAttribute("name").ToString() + "\" type=\"text\" style=\"height: 20px;width: 50px;border: 1px solid #80B62E;\" onBlur=\"on" + items.GetAttribute("name").ToString() + "()\" >&nbsp;&nbsp;<img src=\"Admin/tools/checkcode.aspx\" onclick=\"this.src='Admin/tools/checkcode.aspx?id=XX'\" alt=\"点击刷新验证码\" id=\"vcodeimg\" style=\"cursor:pointer;\" />");
+                        sb.Append("<input name=\"" + items.GetAttribute("name").ToString() + "\" id=\"" + items.GetAttribute("name").ToString() + "\" type=\"text\" style=\"height: 20px;width: 50px;border: 1px solid #80B62E;\" onBlur=\"on" + items.GetAttribute("name").ToString() + "()\" >&nbsp;&nbsp;<img src=\"admin/tools/checkcode.aspx\" onclick=\"this.src='admin/tools/checkcode.aspx?id=XX'\" alt=\"点击刷新验证码\" id=\"vcodeimg\" style=\"cursor:pointer;\" />");
                         sb.Append("</span><span id=\"sp" + items.GetAttribute("name").ToString() + "\" style=\"margin-left:20px;color:#666666\"></span></td>");
                         sb.Append("</tr>");
                     }

@@ -95,7 +95,7 @@ namespace PelneLor.Web
                         sbhtml.Append("</tr>");
                     }
                     sbhtml.Append(" <tr>");
-                    sbhtml.Append(" <td height=\"22\" align=\"left\"><span class=\"index_cgnav2\"><a href=\"Reg.aspx\" target=\"_top\">点击这里返回注册页面</a>&nbsp;&nbsp;&nbsp;&nbsp;<a href=\"Default.aspx\" target=\"_top\">点击这里返回首页</a>&nbsp;&nbsp;&nbsp;&nbsp;<a href=\"login.aspx\" target=\"_top\">现在进入我的帐户</a></span></td>");
+                    sbhtml.Append(" <td height=\"22\" align=\"left\"><span class=\"index_cgnav2\"><a href=\"reg.aspx\" target=\"_top\">点击这里返回注册页面</a>&nbsp;&nbsp;&nbsp;&nbsp;<a href=\"Default.aspx\" target=\"_top\">点击这里返回首页</a>&nbsp;&nbsp;&nbsp;&nbsp;<a href=\"login.aspx\" target=\"_top\">现在进入我的帐户</a></span></td>");
                     sbhtml.Append("</tr>");
 
                     sbhtml.Append(" </table></td>");
@@ -117,7 +117,7 @@ namespace PelneLor.Web
                     sb.Append("</tr>");
 
                     sb.Append(" <tr>");
-                    sb.Append(" <td height=\"22\" align=\"left\"><span class=\"index_cgnav2\"><a href=\"Reg.aspx\" target=\"_top\">点击这里返回注册页面</a>&nbsp;&nbsp;&nbsp;&nbsp;<a href=\"Default.aspx\" target=\"_top\">点击这里返回首页</a></span></td>");
+                    sb.Append(" <td height=\"22\" align=\"left\"><span class=\"index_cgnav2\"><a href=\"reg.aspx\" target=\"_top\">点击这里返回注册页面</a>&nbsp;&nbsp;&nbsp;&nbsp;<a href=\"Default.aspx\" target=\"_top\">点击这里返回首页</a></span></td>");
                     sb.Append("</tr>");
 
                     sb.Append(" </table></td>");
