@@ -39,7 +39,6 @@ namespace PelneLor.Web.Admin.Consumer
                         }
                     }
                     TextBox1.Text = name.TrimEnd(',');
-                    RadioButton1.Checked = false;
                     RadioButton3.Checked = true;
                     ViewState["M"] = "3";
                 }
