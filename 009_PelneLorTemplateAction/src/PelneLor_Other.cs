@@ -179,7 +179,7 @@ namespace PelneLor.TemplateAction
                 }
                 sfh = sfh + "<tr><td width=100 style=font-size:9pt;text-align:center>"
                     + name + "</td><td width=50 style= font-size: 9pt; color=red;text-align:center>"
-                    + num.ToString() + "票</td><td style=font-size:9pt><img src=Admin/images/1_11.jpg height=10 width=" + vs + "%>" + vs + "%</td></tr>\n";
+                    + num.ToString() + "票</td><td style=font-size:9pt><img src=admin/images/1_11.jpg height=10 width=" + vs + "%>" + vs + "%</td></tr>\n";
             }
             sfh = sfh + "";
             return sfh;
