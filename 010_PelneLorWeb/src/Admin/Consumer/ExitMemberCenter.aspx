@@ -6,7 +6,6 @@
 </head>
 <body>
     <form id="form1" runat="server">
-    <p>您已退出会员中心。 <a href="../../Default.aspx">返回首页</a></p>
     </form>
 </body>
 </html>
