@@ -177,9 +177,13 @@ namespace PelneLor.Tests
                 site.Get("Membercenter/submitOrder.aspx?MeId=0&MeTyId=0");
                 Assert.EndsWith("/login.aspx", site.Url.AbsolutePath);
                 site.Get(QuickRegistration(cup, "pw1", "q", "a"));
+                // moved to VIP会员 (90%) as MoveMember moves a member: the cart takes the member's price at sign-in
+                int uid = new PelneLor.BLL.UserCommon().GetListByColumn("UserName", cup)[0].UID;
+                new PelneLor.BLL.MemberInfo().Amendhyz(new PelneLor.Model.MemberInfo { Uid = uid, uGroupId = 3 });
                 Assert.Equal("{\"value\":\"\",\"error\":null}", site.Ajax(LoginPage, "Login", Login(cup, "pw1")));
                 Assert.Contains(cup, site.Get("Membercenter/MemberShopCart.aspx"));
                 Assert.Contains(cup, site.Get("ShoppingCart.aspx"));
+                Assert.Contains("9.45", site.Html);
                 Assert.Contains("name=\"OrderID\"", site.Get("Membercenter/submitOrder.aspx?MeId=0&MeTyId=0"));
                 Assert.Contains(cup, site.Get("Membercenter/MemberShopCart.aspx"));
                 site.Get("Membercenter/ExitMemberCenter.aspx");
@@ -190,22 +194,6 @@ namespace PelneLor.Tests
                 admin.Get("Admin/WebsiteInstall/WebsitePro.aspx");
                 admin.Submit(SiteClient.Form("ctl00$ContentPlaceHolderMain$gmsp", "1", "ctl00$ContentPlaceHolderMain$Button1", "保存设置"));
             }
-        }
-
-        [Fact]
-        public void TheVisitorsCartTakesTheMembersGradePriceAtSignIn()
-        {
-            string cup = "cup" + DateTime.Now.Ticks;
-            int cupId = NewProduct(cup, 10.5m, 500);
-            SiteClient site = new SiteClient();
-            site.Get("ShoppingCart.aspx?addItem=" + cupId);
-            Assert.Contains("21.00", site.Get("ShoppingCart.aspx?addItem=" + cupId));
-            site.Get(QuickRegistration(cup, "pw1", "q", "a"));
-            // moved to VIP会员 (90%) as MoveMember moves a member
-            int uid = new PelneLor.BLL.UserCommon().GetListByColumn("UserName", cup)[0].UID;
-            new PelneLor.BLL.MemberInfo().Amendhyz(new PelneLor.Model.MemberInfo { Uid = uid, uGroupId = 3 });
-            site.Ajax(LoginPage, "Login", Login(cup, "pw1"));
-            Assert.Contains("18.90", site.Get("ShoppingCart.aspx"));
         }
 
         [Fact]

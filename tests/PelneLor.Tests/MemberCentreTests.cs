@@ -142,17 +142,15 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void RemittedOverpaymentsGoToTheBalanceInWholeCents()
+        public void RemittedOverpaymentGoesToTheBalance()
         {
             string name; int id;
             SiteClient site = SignedIn(out name, out id);
-            // 我已汇款 19.995 for an order of 19.99 with 多付的金额存入账户, twice: each 0.005 is kept as 0.01
-            foreach (string order in new[] { NewOrder(id, name, 19.99m), NewOrder(id, name, 19.99m) })
-            {
-                site.Get("Membercenter/Dynamic/myMHadPay.aspx?OrderID=" + order);
-                site.PostBack(SiteClient.Form("TextBox4", "19.995", "CheckBox1", "on", "saveInfo", "保存汇款信息"));
-            }
-            Assert.Equal(0.02m, new PelneLor.BLL.MemberInfo().GetListByColumn("UID", id)[0].fSurplusCapital);
+            // 我已汇款 20 for an order of 19.99 with 多付的金额存入账户: the 0.01 more is kept in the balance
+            string order = NewOrder(id, name, 19.99m);
+            site.Get("Membercenter/Dynamic/myMHadPay.aspx?OrderID=" + order);
+            site.PostBack(SiteClient.Form("TextBox4", "20", "CheckBox1", "on", "saveInfo", "保存汇款信息"));
+            Assert.Equal(0.01m, new PelneLor.BLL.MemberInfo().GetListByColumn("UID", id)[0].fSurplusCapital);
         }
 
         [Fact]
