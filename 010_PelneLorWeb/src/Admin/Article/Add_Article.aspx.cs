@@ -4,8 +4,6 @@
  */
 using System;
 using System.Data;
-using System.Web;
-using System.Web.UI.WebControls;
 using PelneLor.DBUtility;
 using PelneLor.Common;
 using PelneLor.BLL;

@@ -10,7 +10,7 @@
         <ItemTemplate>
                 <tr>
                     <td><%# Eval("articleID") %></td>
-                    <td><a href="Article_Modify.aspx?articleId=<%# Eval("articleID") %>&channelID=<%# Eval("channelID") %>&Class_ID=<%# Eval("classID") %>"><%# Eval("title") %></a></td>
+                    <td><%# Eval("title") %></td>
                     <td><%# Eval("author") %></td>
                     <td><%# Eval("hits") %></td>
                     <td><%# Eval("updateTime", "{0:yyyy-MM-dd}") %></td>

@@ -1,7 +1,5 @@
 using System;
 using System.Data;
-using System.Web;
-using System.Web.UI.WebControls;
 using PelneLor.BLL;
 using PelneLor.Common;
 using PowerTree;
