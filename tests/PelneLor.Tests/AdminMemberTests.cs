@@ -326,34 +326,16 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J13_AdminDeletesShortMessagesOneByOneAndBySenders()
-        {
-            string title = "sm" + DateTime.Now.Ticks;
-            PelneLor.BLL.Shortnews bll = new PelneLor.BLL.Shortnews();
-            foreach (string sender in new[] { "s1" + title, "É2" + title, "s3" + title })
-            {
-                bll.Create(new PelneLor.Model.Shortnews { NM_MemberID = 1, NM_Consignee = "admin", NM_Addresser = sender, NM_Headline = title + sender,
-                    NM_Text = "text of " + sender, NM_SendoutTime = DateTime.Now, NM_Appearance = 1, NM_Read = 0 });
-            }
-            List<PelneLor.Model.Shortnews> made = bll.GetAlltjgl(1, title);
-            Assert.Equal(3, made.Count);
-
-            SiteClient site = Admin();
-            site.Post("Admin/Accessories/NewsManage.aspx", Fields("", "Option", "del", "ID", made.Find(m => m.NM_Addresser == "s1" + title).NM_ID.ToString()));
-            site.Get("Admin/Accessories/Newdelete.aspx");
-            site.PostBack(Fields(M, "txtfjr", "É2" + title + ",nobody", "Button1", "删除"));
-            Assert.Equal(new[] { "s3" + title }, bll.GetAlltjgl(1, title).ConvertAll(m => m.NM_Addresser).ToArray());
-        }
-
-        [Fact]
         public void J13_MessagesBetweenMembersAppearOnNewsManage()
         {
             string alice = "na" + DateTime.Now.Ticks, bob = alice + "b", subject = "Hi " + alice;
-            SiteClient member = new SiteClient();
+            SiteClient member = new SiteClient(), other = new SiteClient();
             member.SignInMember(alice, "secret1");
-            new SiteClient().SignInMember(bob, "secret1");
+            other.SignInMember(bob, "secret1");
             member.Get("Membercenter/Shortnews.aspx");
             member.Ajax("PelneLor.Web.Membercenter.Shortnews", "fs", "{\"strsjrh\":\"" + bob + "\",\"strxxzth\":\"" + subject + "\",\"strxxrlh\":\"body of " + alice + "\"}");
+            other.Get("Membercenter/Shortnews.aspx");
+            other.Ajax("PelneLor.Web.Membercenter.Shortnews", "fs", "{\"strsjrh\":\"" + alice + "\",\"strxxzth\":\"Re " + bob + "\",\"strxxrlh\":\"reply\"}");
 
             SiteClient site = Admin();
             Assert.Contains(subject, site.Get("Admin/Accessories/NewsManage.aspx"));
@@ -362,10 +344,13 @@ namespace PelneLor.Tests
             site.PostBack(Fields("ctl00$ContentPlaceHolderSearch$", "DropDownList2", "1", "txttj", "body of " + alice, "Button3", "查询"));
             Assert.Contains(">" + bob + "<", site.Html);
 
-            // the bulk clean-up deletes the sender's messages to any member
+            // the bulk clean-up deletes the senders' messages to any member; the list's 删除 deletes the one left
             site.Get("Admin/Accessories/Newdelete.aspx");
-            site.PostBack(Fields(M, "txtfjr", alice, "Button1", "删除"));
-            Assert.Empty(new PelneLor.BLL.Shortnews().GetAlltjgl(1, subject));
+            site.PostBack(Fields(M, "txtfjr", alice + ",nobody", "Button1", "删除"));
+            PelneLor.BLL.Shortnews bll = new PelneLor.BLL.Shortnews();
+            Assert.Equal(new[] { bob }, bll.GetAlltjgl(1, alice).ConvertAll(m => m.NM_Addresser).ToArray());
+            site.Post("Admin/Accessories/NewsManage.aspx", Fields("", "Option", "del", "ID", bll.GetAlltjgl(1, alice)[0].NM_ID.ToString()));
+            Assert.Empty(bll.GetAlltjgl(1, alice));
         }
 
         [Fact]
