@@ -132,6 +132,7 @@ namespace PelneLor.Tests
             site.Submit(SiteClient.Form("tbSiteName", member, "tbSiteUrl", "http://example.com/" + member, "Button1", "提交"));
             PelneLor.BLL.HailFellowLink links = new PelneLor.BLL.HailFellowLink();
             int id = links.GetListByColumn("SiteName", member)[0].ID;
+            Assert.DoesNotContain("http://example.com/" + member, new SiteClient().Get("Default.aspx")); // the home page shows approved links only
 
             SiteClient admin = SiteClient.Admin();
             admin.Get("Admin/Accessories/HailFellowLinkList.aspx");
@@ -143,6 +144,8 @@ namespace PelneLor.Tests
             PelneLor.Model.HailFellowLink link = links.GetListByColumn("ID", id)[0];
             Assert.Equal(2, link.SiteState);
             Assert.Equal(new PelneLor.BLL.UserCommon().GetListByColumn("UserName", member)[0].UID, link.PutoutID);
+            Assert.Contains("http://example.com/" + member, new SiteClient().Get("Default.aspx"));
+            links.Delect(link);
         }
 
         [Fact]

@@ -33,14 +33,20 @@ namespace PelneLor.Tests
             Assert.Equal("1%成功删除1条支付！", admin.Post("Admin/PayTerrace/TerraceManagelist.aspx", new Dictionary<string, string> { { "Option", "del" }, { "ID", id } }));
             Assert.Null(new PelneLor.BLL.TerraceManage().GetId(int.Parse(id)).TM_name);
 
+            // a bank account with its logo, which goes into the upload folder the page names
             string bank = "bank" + DateTime.Now.Ticks;
             admin.Get("Admin/PayTerrace/BankAccount.aspx");
-            admin.PostBack(new Dictionary<string, string>
+            admin.PostBackFiles(new Dictionary<string, string>
             {
                 { M + "txtzhmc", "张三" }, { M + "txtkhx", bank }, { M + "txtzh", "acc-1" }, { M + "txtkh", "6222" }, { M + "szsz", "0" },
                 { M + "TextBox1", "2" }, { M + "txtjzsm", "" }, { M + "Button1", "保存" }
-            });
+            }, new List<KeyValuePair<string, Tuple<string, string, byte[]>>> { new KeyValuePair<string, Tuple<string, string, byte[]>>(M + "FileUpload1",
+                Tuple.Create("bank.png", "image/png", Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAIAAACQd1PeAAAADElEQVR4nGP4z8AAAAMBAQDJ/pLvAAAAAElFTkSuQmCC"))) });
             Assert.Contains("添加银行帐户信息成功", admin.Html);
+            int total, pages;
+            string icon = Assert.Single(new PelneLor.BLL.BankAccount().GetListByColumn("BC_Bankac", bank, 1, 10, out total, out pages)).BC_Icon;
+            Assert.StartsWith("YXUploadFile/PayTerrace/", icon);
+            Assert.StartsWith("\uFFFDPNG", admin.Get(icon)); // the stored picture (its first byte read as UTF-8)
             admin.Get("Admin/PayTerrace/BankAccount_list.aspx");
             admin.PostBack(new Dictionary<string, string> { { "TextBox1", bank }, { "TextBox2", "" }, { "TextBox3", "admin" }, { "Button1", "搜索帐号" } });
             Assert.Contains("张三", admin.Html);
@@ -48,26 +54,6 @@ namespace PelneLor.Tests
             Assert.Equal("1%成功删除1条支付！", admin.Post("Admin/PayTerrace/BankAccount_list.aspx", new Dictionary<string, string> { { "Option", "del" }, { "ID", id } }));
             admin.PostBack(new Dictionary<string, string> { { "TextBox1", bank }, { "TextBox2", "" }, { "TextBox3", "" }, { "Button1", "搜索帐号" } });
             Assert.Empty(Checked(admin.Html));
-        }
-
-        [Fact]
-        public void J39_ABankAccountsLogoIsUploadedIntoItsFolder()
-        {
-            string bank = "logo" + DateTime.Now.Ticks;
-            SiteClient admin = SiteClient.Admin();
-            admin.Get("Admin/PayTerrace/BankAccount.aspx");
-            admin.PostBackFiles(new Dictionary<string, string>
-            {
-                { M + "txtzhmc", "李四" }, { M + "txtkhx", bank }, { M + "txtzh", "acc-2" }, { M + "txtkh", "6223" }, { M + "szsz", "0" },
-                { M + "TextBox1", "1" }, { M + "txtjzsm", "" }, { M + "Button1", "保存" }
-            }, new List<KeyValuePair<string, Tuple<string, string, byte[]>>> { new KeyValuePair<string, Tuple<string, string, byte[]>>(M + "FileUpload1",
-                Tuple.Create("bank.png", "image/png", Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAIAAACQd1PeAAAADElEQVR4nGP4z8AAAAMBAQDJ/pLvAAAAAElFTkSuQmCC"))) });
-            Assert.Contains("添加银行帐户信息成功", admin.Html);
-            int total, pages;
-            PelneLor.Model.BankAccount account = Assert.Single(new PelneLor.BLL.BankAccount().GetListByColumn("BC_Bankac", bank, 1, 10, out total, out pages));
-            Assert.StartsWith("YXUploadFile/PayTerrace/", account.BC_Icon);
-            Assert.StartsWith("\uFFFDPNG", admin.Get(account.BC_Icon)); // the stored picture (its first byte read as UTF-8)
-            admin.Post("Admin/PayTerrace/BankAccount_list.aspx", new Dictionary<string, string> { { "Option", "del" }, { "ID", account.BC_Id.ToString() } });
 
             // a picture of 5 MB reaches the page, which refuses it (ImagesMaxSize, 2048 KB) with its message
             admin.Get("Admin/PayTerrace/BankAccount.aspx");

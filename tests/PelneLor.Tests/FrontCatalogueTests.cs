@@ -110,35 +110,19 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void HomePageShowsHotKeywordsApprovedLinksAndTheSurvey()
+        public void HomePageShowsHotKeywordsAndTheSurvey()
         {
-            HailFellowLink links = new HailFellowLink();
-            int approved = links.Create(Link("ok")), waiting = links.Create(Link("wait"));
-            try
-            {
-                // the administrator approves one of the two waiting links on its edit page
-                SiteClient admin = SiteClient.Admin();
-                admin.Get("Admin/Accessories/HailFellowLink.aspx?ID=" + approved);
-                admin.Submit(SiteClient.Form("ctl00$ContentPlaceHolderMain$rbState", "2", "ctl00$ContentPlaceHolderMain$Button1", "保存"));
-                SiteClient site = new SiteClient();
-                string home = site.Get("Default.aspx");
-                Assert.Contains("search_0_30_11_手机.html'>手机</a>", home);
-                Assert.Contains("http://ok.example/" + data.Tick, home);
-                Assert.DoesNotContain("http://wait.example/" + data.Tick, home);
+            SiteClient site = new SiteClient();
+            string home = site.Get("Default.aspx");
+            Assert.Contains("search_0_30_11_手机.html'>手机</a>", home);
 
-                // a vote through the survey's page method, which its 投票 button's script (tptj) calls, counts on the
-                // result page its 查看 button opens
-                Assert.Contains("PelneLor.Web.Default.tpd(id, v, Voted)", home);
-                string question = Regex.Match(home, @"tpck\((\d+)\)").Groups[1].Value;
-                int votes = Votes(site.Get("diaocha.aspx?ID=" + question));
-                Assert.Contains("ok", site.Ajax("PelneLor.Web.Default", "tpd", "{\"strid\":" + question + ",\"wz\":\"1\"}"));
-                Assert.Equal(votes + 1, Votes(site.Get("diaocha.aspx?ID=" + question)));
-            }
-            finally
-            {
-                links.Delect(new PelneLor.Model.HailFellowLink { ID = approved });
-                links.Delect(new PelneLor.Model.HailFellowLink { ID = waiting });
-            }
+            // a vote through the survey's page method, which its 投票 button's script (tptj) calls, counts on the
+            // result page its 查看 button opens
+            Assert.Contains("PelneLor.Web.Default.tpd(id, v, Voted)", home);
+            string question = Regex.Match(home, @"tpck\((\d+)\)").Groups[1].Value;
+            int votes = Votes(site.Get("diaocha.aspx?ID=" + question));
+            Assert.Contains("ok", site.Ajax("PelneLor.Web.Default", "tpd", "{\"strid\":" + question + ",\"wz\":\"1\"}"));
+            Assert.Equal(votes + 1, Votes(site.Get("diaocha.aspx?ID=" + question)));
         }
 
         [Fact]
@@ -165,16 +149,6 @@ namespace PelneLor.Tests
             foreach (Match image in images)
                 using (HttpWebResponse response = (HttpWebResponse)WebRequest.Create(new Uri(site.Url, image.Groups[1].Value)).GetResponse())
                     Assert.Equal(HttpStatusCode.OK, response.StatusCode);
-        }
-
-        /// <summary>A picture link of the tests, waiting for approval (SiteState 1).</summary>
-        private PelneLor.Model.HailFellowLink Link(string site)
-        {
-            return new PelneLor.Model.HailFellowLink
-            {
-                SiteName = site + data.Tick, SiteUrl = "http://" + site + ".example/" + data.Tick, SiteLogo = "", SiteLevel = 1, SiteContent = "", SiteLinkType = 2,
-                SiteState = 1, SiteOnClick = 0, Update = DateTime.Now, PutoutID = 0, PutoutTyID = 0
-            };
         }
 
         /// <summary>The votes of the first option on a survey result page.</summary>
