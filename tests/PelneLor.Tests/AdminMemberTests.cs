@@ -411,16 +411,23 @@ namespace PelneLor.Tests
         public void J16_AdminViewsAndClearsFavouritesAndCarts()
         {
             string name = "mc" + DateTime.Now.Ticks;
-            int uid = NewMember(name);
+            SiteClient member = new SiteClient();
+            member.SignInMember(name, "secret1");
+            int uid = new PelneLor.BLL.UserCommon().GetListByColumn("UserName", name)[0].UID;
+            PelneLor.BLL.Product products = new PelneLor.BLL.Product();
+            PelneLor.Model.Product product = new PelneLor.Model.Product { Pro_Name = "Widget" + name, Pro_CID = "0", Pro_ShopPrice = 9.5m, Pro_MarketPrice = 10,
+                Pro_Integral = 0, Pro_IntegralPrice = 0, Pro_VirtualCurrencies = 0, Pro_PutoutID = 0, Pro_PutoutTypeId = 0 };
+            int widget = products.Create(product);
+            product.Pro_Name = "Gadget" + name;
+            product.Pro_ShopPrice = 20;
+            int gadget = products.Create(product);
+            member.Ajax("PelneLor.Web.ProductContent", "Collection", "{\"strId\":\"" + widget + "\"}");
             PelneLor.BLL.Favorite favorites = new PelneLor.BLL.Favorite();
-            favorites.Create(new PelneLor.Model.Favorite { CollectionType = 1, CollectionID = 0, CollectionName = name, CollectionUserID = uid, CollectionDate = DateTime.Now });
             int favorite = favorites.GetListByColumn("CollectionName", name)[0].ID;
-            object cart = SqlHelper.ExecuteScalar(SqlHelper.ConnectionStringLocalTransaction, CommandType.Text,
-                "INSERT INTO PelneLor_Profiles (Username,ApplicationName,LastActivityDate,LastUpdatedDate) VALUES (@Name,'PelneLor',@Now,@Now) SELECT SCOPE_IDENTITY()",
-                new SqlParameter("@Name", name), new SqlParameter("@Now", DateTime.Now));
-            SqlHelper.ExecuteNonQuery(SqlHelper.ConnectionStringLocalTransaction, CommandType.Text,
-                "INSERT INTO PelneLor_Cart (UniqueID,ProductId,Price,Quantity,ProductName) VALUES (@ID,'1',9.5,2,'Widget'),(@ID,'2',20,1,'Gadget')",
-                new SqlParameter("@ID", Convert.ToInt32(cart)));
+            // the member's cart, filled as the member fills it, is kept in the member's own profile
+            member.Get("ShoppingCartFirst.aspx?addItem=" + widget);
+            member.Get("ShoppingCartFirst.aspx?addItem=" + widget);
+            member.Get("ShoppingCartFirst.aspx?addItem=" + gadget);
 
             SiteClient site = Admin();
             // the newest records are on the lists' last pages (the pager's Event/pageIndex; a higher index shows the last page)
@@ -429,15 +436,16 @@ namespace PelneLor.Tests
             site.Post("Admin/Accessories/Collection.aspx", Fields("", "Option", "del", "ID", favorite + ","));
             Assert.Empty(favorites.GetListByColumn("CollectionName", name));
 
+            // found by the member's name: 2 products, 总价 adding the unit prices (9.50 + 20); the content page shows 2 x 9.50
             site.Get("Admin/Product/ShoppingCartList.aspx?Ty=4&Event=page&pageIndex=9999");
-            Assert.Contains("ShoppingCartContent.aspx?id=" + cart + "'>" + name + "</a></td><td>", site.Html);
-            Assert.Contains("<td>2</td><td>29.50</td>", site.Html);
+            string cart = Regex.Match(site.Html, "ShoppingCartContent.aspx\\?id=(\\d+)'>" + name + "</a></td><td>[^<]*</td><td>2</td><td>29.50</td>").Groups[1].Value;
+            Assert.NotEqual("", cart);
             site.Get("Admin/Product/ShoppingCartContent.aspx?id=" + cart);
             Assert.Contains(name + "@example.com", site.Html);
             Assert.Contains("<td>19.00</td>", site.Html);
 
             // clearing carts (ShoppingCartList.aspx?Del=) acts on every cart of a period, so the test removes its own
-            new PelneLor.BLL.ShoppingCart().Delete("UniqueID=" + Convert.ToInt32(cart));
+            new PelneLor.BLL.ShoppingCart().Delete("UniqueID=" + cart);
         }
 
         /// <summary>The body of a received message (the site sends it base64-encoded).</summary>
