@@ -196,6 +196,13 @@ namespace PelneLor.Tests
 
             site.Get("Admin/Article/InforChannel/ChannelManage.aspx");
             string id = Find(site.Html, @"<td>(\d+)</td>\s*<td><a href=""/" + folder + "/");
+            // the seeded help channel's link opens its index, and its list page shows the channel's list
+            site.Get(Find(site.Html, "href=\"/(help/Index.aspx)\""));
+            Assert.Contains("<h1>帮助中心</h1>", site.Html);
+            Assert.DoesNotMatch("警告|\\{#|\\[\\$", site.Html);
+            site.Get("help/" + Find(site.Html, "href=\"(list.aspx)\""));
+            Assert.Matches("<h1>全部帮助</h1>\\s*<ul class=\"news\">", site.Html);
+            Assert.DoesNotMatch("警告|\\{#|\\[\\$", site.Html);
             site.Get("Admin/Article/InforChannel/CTAdd.aspx");
             site.PostBack(SiteClient.Form(Admin + "ddlChannelName", id, Admin + "ddlType", "1", Admin + "txtContent", "<h1>" + folder + " [$WebName$]</h1>\n{#NewsList*news,1,#}", Admin + "submit", "提交"));
             site.Get("Admin/Article/InforChannel/ChannelTemplates.aspx?id=" + id);
@@ -285,6 +292,8 @@ namespace PelneLor.Tests
             string row = Find(site.Html, "(<tr>(?:(?!</tr>)[\\s\\S])*>" + title + "改<(?:(?!</tr>)[\\s\\S])*</tr>)");
             site.Get("Admin/Article/" + Find(row, "href=\"(Article_Action.ashx[^\"]*typeId=TJ)\""));
             Assert.True(articles.GetSingleArticleInfo(id.ToString()).elite);
+            site.Get("Admin/Article/" + Find(row, "href=\"(Article_Action.ashx[^\"]*typeId=onTop)\""));
+            Assert.True(articles.GetSingleArticleInfo(id.ToString()).onTop);
             site.Get("Admin/Article/Article_Action.ashx?ispower=2&actionDel=del&articleId=" + id);
             Assert.Equal(0, articles.GetSingleArticleInfo(id.ToString()).articleID);
         }
