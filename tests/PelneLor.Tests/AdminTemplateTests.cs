@@ -272,8 +272,9 @@ namespace PelneLor.Tests
         {
             PelneLor.BLL.VelvilixArticle articles = new PelneLor.BLL.VelvilixArticle();
             string title = "文" + DateTime.Now.Ticks;
+            // a far update date: on Article_Manage's first page however many articles the channel holds
             int id = articles.AddArticle("1", "1", title, "", "", "", "", "admin", "admin", "k", "0", "简介",
-                "2026-01-02", "2026-01-02", "0", "0", "<p>正文</p>", "0", "0", "0", "0", "", "");
+                "2026-01-02", "2099-01-02", "0", "0", "<p>正文</p>", "0", "0", "0", "0", "", "");
 
             SiteClient site = SiteClient.Admin();
             site.Get("Admin/Article/Article_Manage.aspx?channelID=1");
