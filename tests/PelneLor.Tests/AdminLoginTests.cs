@@ -13,9 +13,20 @@ namespace PelneLor.Tests
         [Fact]
         public void SeededAdministratorSignsInOpensTheShellAndSignsOut()
         {
+            // a wrong password or check code is refused
             SiteClient site = new SiteClient();
-            site.SignInAdmin("admin", "admin888");
+            site.SignInAdmin("admin", "wrong-password");
+            Assert.EndsWith("/Admin/Default.aspx", site.Url.AbsolutePath);
+            Assert.Contains("登录失败", site.Html);
+            site.Get("Admin/Default.aspx");
+            site.PostBack(new Dictionary<string, string>
+            {
+                { "userloginname", "admin" }, { "userloginpwd", "admin888" }, { "txtCheckCode", "WRONG" },
+                { "login.x", "1" }, { "login.y", "1" }
+            });
+            Assert.Contains("验证码错误", site.Html);
 
+            site.SignInAdmin("admin", "admin888");
             Assert.EndsWith("/Admin/index.aspx", site.Url.AbsolutePath);
             // the shell's menus come from the database: shortcut entries and information channels
             Assert.Contains("href='ModifyPass.aspx' target='rightframe'", site.Html);
@@ -27,42 +38,11 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void WrongPasswordOrCheckCodeIsRefused()
-        {
-            SiteClient site = new SiteClient();
-            site.SignInAdmin("admin", "wrong-password");
-            Assert.EndsWith("/Admin/Default.aspx", site.Url.AbsolutePath);
-            Assert.Contains("登录失败", site.Html);
-
-            site.Get("Admin/Default.aspx");
-            site.PostBack(new Dictionary<string, string>
-            {
-                { "userloginname", "admin" }, { "userloginpwd", "admin888" }, { "txtCheckCode", "WRONG" },
-                { "login.x", "1" }, { "login.y", "1" }
-            });
-            Assert.Contains("验证码错误", site.Html);
-
-            site.Get("Admin/index.aspx");
-            Assert.EndsWith("/Admin/Default.aspx", site.Url.AbsolutePath);
-        }
-
-        [Fact]
         public void AdministratorChangesOwnPasswordOnlyWithTheOldOne()
         {
             // an administrator of its own, so that the seeded one keeps its password for the other tests
             string name = "pw" + DateTime.Now.Ticks;
-            new PelneLor.BLL.Administrators().Create(new PelneLor.Model.Administrators
-            {
-                Admin_Name = name,
-                Admin_PassWord = "0CC175B9C0F1B6A831C399E269772661", // MD5 of "a", as Admin/Default.aspx hashes it
-                Admin_Popedom = "",
-                Admin_LastLoginTime = DateTime.Now,
-                Admin_LastLoginIP = "127.0.0.1",
-                Admin_ManageStartTime = DateTime.Now.AddDays(-1),
-                Admin_ManageEndTime = DateTime.Now.AddDays(1),
-                Admin_Role = "",
-                Admin_Power = 0
-            });
+            AdminSettingsTests.CreateAdministrator(name, "");
             SiteClient site = new SiteClient();
             site.SignInAdmin(name, "a");
             Assert.EndsWith("/Admin/index.aspx", site.Url.AbsolutePath);

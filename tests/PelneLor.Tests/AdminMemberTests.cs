@@ -23,12 +23,7 @@ namespace PelneLor.Tests
         private const string M = "ctl00$ContentPlaceHolderMain$";
 
         /// <summary>One administrator session for the tests of this class (they run one after another).</summary>
-        private static readonly Lazy<SiteClient> admin = new Lazy<SiteClient>(() =>
-        {
-            SiteClient site = new SiteClient();
-            site.SignInAdmin("admin", "admin888");
-            return site;
-        });
+        private static readonly Lazy<SiteClient> admin = new Lazy<SiteClient>(SiteClient.Admin);
 
         private static SiteClient Admin()
         {
@@ -274,24 +269,15 @@ namespace PelneLor.Tests
             Assert.Equal(45m, edited.OCW_Price);
             Assert.Equal(2, edited.OCW_OCOrPro);
             Assert.Equal("pw-" + number, edited.JOCW_Password);
-            // the list's 已失效 shows the cards past their expiration date
+            // the list's 已失效 shows the cards past their expiration date; a card added without 到期时间 stores none and does not expire
             Assert.Contains(number, site.Get("Admin/OrderCard/CardList.aspx?OCType=Abate&State=0"));
+            site.Get("Admin/OrderCard/Card.aspx");
+            site.Submit(Fields(M, "tbCardNumber", "N" + number, "tbPassword", "pw-N" + number, "tbFaceValue", "5", "tbPoint", "5", "tbprice", "5", "Button1", "添加"));
+            Assert.StartsWith("充值卡添加成功!", Alert(site.Html));
+            Assert.DoesNotContain("N" + number, site.Get("Admin/OrderCard/CardList.aspx?OCType=Abate&State=0"));
 
             site.Post("Admin/OrderCard/CardList.aspx", Fields("", "Option", "del", "ID", stored.OCW_ID + ","));
             Assert.Empty(bll.GetId(stored.OCW_ID));
-        }
-
-        [Fact]
-        public void J11_ACardAddedWithoutExpirationDateDoesNotExpire()
-        {
-            // Card.aspx stores no expiration date when 到期时间 is left empty (tbExpirationDate.isEmpty)
-            SiteClient site = Admin();
-            string number = "N" + DateTime.Now.Ticks;
-            site.Get("Admin/OrderCard/Card.aspx");
-            site.Submit(Fields(M, "tbCardNumber", number, "tbPassword", "pw-" + number, "tbFaceValue", "5", "tbPoint", "5",
-                "tbprice", "5", "Button1", "添加"));
-            Assert.StartsWith("充值卡添加成功!", Alert(site.Html));
-            Assert.DoesNotContain(number, site.Get("Admin/OrderCard/CardList.aspx?OCType=Abate&State=0"));
         }
 
         [Fact]

@@ -88,6 +88,14 @@ namespace PelneLor.Tests
             string orderId = NewOrder(uid, 100m);
             SiteClient admin = SiteClient.Admin();
 
+            // a refund beyond what was paid and a prepayment beyond the balance are refused
+            Pay(admin, "refundment.aspx", orderId, M, "10", new Dictionary<string, string> { { M + "TextBox6", "0" }, { M + "RadioButtonList1", "0" } });
+            Assert.Contains("退订订单金额不能大于已付款金额", admin.Html);
+            Assert.Equal(0, new PelneLor.BLL.Orders().GetId(orderId).OrderStatus);
+            Pay(admin, "prepPay.aspx", orderId, "", "60", null);
+            Assert.Contains("用户余额不足", admin.Html);
+            Assert.Null(new PelneLor.BLL.PrepayMoney().GetModel(orderId));
+
             Pay(admin, "bankPay.aspx", orderId, M, "60", new Dictionary<string, string> { { M + "DropDownList1", "1" }, { M + "TextBox1", "0" } });
             Assert.Contains("银行支付成功", admin.Html);
             Assert.Equal(1, new PelneLor.BLL.Orders().GetId(orderId).PaymentStatus);
@@ -102,22 +110,6 @@ namespace PelneLor.Tests
             Assert.Equal(7, refunded.OrderStatus);
             Assert.Equal(4, refunded.PaymentStatus);
             Assert.Null(new PelneLor.BLL.RemittanceInfo().GetModel(orderId));
-        }
-
-        [Fact]
-        public void PaymentsBeyondTheBalanceOrRefundsBeyondWhatWasPaidAreRefused()
-        {
-            int uid = NewMember();
-            string orderId = NewOrder(uid, 80m);
-            SiteClient admin = SiteClient.Admin();
-
-            Pay(admin, "prepPay.aspx", orderId, "", "30", null);
-            Assert.Contains("用户余额不足", admin.Html);
-            Assert.Null(new PelneLor.BLL.PrepayMoney().GetModel(orderId));
-
-            Pay(admin, "refundment.aspx", orderId, M, "10", new Dictionary<string, string> { { M + "TextBox6", "0" }, { M + "RadioButtonList1", "0" } });
-            Assert.Contains("退订订单金额不能大于已付款金额", admin.Html);
-            Assert.Equal(0, new PelneLor.BLL.Orders().GetId(orderId).OrderStatus);
         }
 
         [Fact]

@@ -177,6 +177,10 @@ namespace PelneLor.Tests
             int parent = AddCategory(site, "家电" + Tick, 0), cid = AddCategory(site, "冰箱" + Tick, parent);
             // the category picker loads the next level from the page itself
             Assert.Contains(">冰箱" + Tick + "<", site.Post("Admin/Product/Product.aspx", new Dictionary<string, string> { { "Option", "first" }, { "ID", parent.ToString() } }));
+            // a product without category is refused
+            AddProduct(site, "无分类" + Tick, 0);
+            Assert.Contains("请选择商品分类", site.Html);
+            Assert.Equal(0, ProductId("无分类" + Tick));
 
             string name = "冰箱甲" + Tick;
             int id = AddProduct(site, name, cid);
@@ -197,15 +201,6 @@ namespace PelneLor.Tests
             Assert.Contains("家电" + Tick + "__冰箱" + Tick, site.Html);
             // 克 is unit 0, as the order's postage (getOrders wieht) and the product page ([#Product_Units]) read it
             Assert.Contains("<option value=\"0\">克</option>", site.Html);
-        }
-
-        [Fact]
-        public void ProductWithoutCategoryIsRefused()
-        {
-            SiteClient site = SiteClient.Admin();
-            AddProduct(site, "无分类" + Tick, 0);
-            Assert.Contains("请选择商品分类", site.Html);
-            Assert.Equal(0, ProductId("无分类" + Tick));
         }
 
         [Fact]

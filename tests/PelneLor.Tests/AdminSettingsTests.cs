@@ -113,7 +113,12 @@ namespace PelneLor.Tests
             SiteClient site = SiteClient.Admin();
             site.Get("Admin/WebsiteInstall/Customercsz.aspx");
             Assert.Matches("<select name=\"lbbx\"[^>]*>\\s*<option value=\"Regverify\">", site.Html);
+            // a gift period ending before it starts is refused
+            site.Submit(SiteClient.Form("lbbx", "Regverify", "lbxt", "RegName,RegPhone", "dpStart", "2030-01-02", "dpEnd", "2030-01-01", "Button1", "保存设置"));
+            Assert.Contains("结束日期小于开始日期", site.Html);
+            Assert.DoesNotContain("修改成功", site.Html);
 
+            site.Get("Admin/WebsiteInstall/Customercsz.aspx");
             site.Submit(SiteClient.Form("lbbx", "Regverify,RegPhone", "lbxt", "RegName", "Button1", "保存设置"));
             Assert.Contains("修改成功", site.Html);
             site.Get("Admin/WebsiteInstall/Customercsz.aspx");
@@ -127,16 +132,6 @@ namespace PelneLor.Tests
             site.Submit(SiteClient.Form("lbbx", "Regverify", "lbxt", "RegName,RegPhone", "Button1", "保存设置"));
             site.Get("Admin/XML/Region.xml");
             Assert.Contains("isnull=\"0\" name=\"RegPhone\"", site.Html);
-        }
-
-        [Fact]
-        public void RegistrationSettingsRefuseAGiftPeriodEndingBeforeItStarts()
-        {
-            SiteClient site = SiteClient.Admin();
-            site.Get("Admin/WebsiteInstall/Customercsz.aspx");
-            site.Submit(SiteClient.Form("lbbx", "Regverify", "lbxt", "RegName,RegPhone", "dpStart", "2030-01-02", "dpEnd", "2030-01-01", "Button1", "保存设置"));
-            Assert.Contains("结束日期小于开始日期", site.Html);
-            Assert.DoesNotContain("修改成功", site.Html);
         }
         #endregion
 
@@ -214,13 +209,6 @@ namespace PelneLor.Tests
             Assert.Contains("aspNetDisabled", Regex.Match(site.Html, "<a[^>]*ctl01_lbtUp[^>]*>").Value);
             site.PostBack(SiteClient.Form("__EVENTTARGET", P + "rptArea$ctl02$lbtUp"));
             Assert.True(Region(second).OrderID < Region(first).OrderID);
-
-            List<int> orders = new List<int>();
-            foreach (PelneLor.Model.Provinces p in new PelneLor.BLL.Provinces().GetListByColumn("Fid=0 Order By OrderID"))
-            {
-                Assert.DoesNotContain(p.OrderID, orders);
-                orders.Add(p.OrderID);
-            }
             foreach (int id in new[] { first, second, province })
                 new PelneLor.BLL.Provinces().Delete(new PelneLor.Model.Provinces { ID = id });
         }

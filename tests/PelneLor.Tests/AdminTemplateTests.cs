@@ -30,6 +30,12 @@ namespace PelneLor.Tests
         {
             SiteClient site = SiteClient.Admin();
             string name = "方案" + DateTime.Now.Ticks;
+            // an empty name adds nothing
+            site.Get("Admin/Templates/Mo_Manage.aspx");
+            int rows = Regex.Matches(site.Html, "Mo_ModiNameDes.aspx").Count;
+            site.Get("Admin/Templates/Mo_Add.aspx");
+            site.PostBack(SiteClient.Form("ProgrammeName", "", "ProgrammeDes", "空名称", "addBtn", "添加"));
+            Assert.Equal(rows, Regex.Matches(site.Get("Admin/Templates/Mo_Manage.aspx"), "Mo_ModiNameDes.aspx").Count);
             site.Get("Admin/Templates/Mo_Add.aspx");
             site.PostBack(SiteClient.Form("ProgrammeName", name, "ProgrammeDes", "测试", "addBtn", "添加"));
             site.Get("Admin/Templates/Mo_Manage.aspx");
@@ -77,18 +83,6 @@ namespace PelneLor.Tests
             PelneLor.TemplateAction.TemplateDo.DelTemplateContent(int.Parse(last.Groups[1].Value));
             site.Get("Admin/Templates/Mo_Manage.aspx?TPID=" + tp + "&delaction=del");
             Assert.DoesNotContain(name, site.Html);
-        }
-
-        [Fact]
-        public void J46_EmptySchemeNameAddsNothing()
-        {
-            SiteClient site = SiteClient.Admin();
-            site.Get("Admin/Templates/Mo_Manage.aspx");
-            int rows = Regex.Matches(site.Html, "Mo_ModiNameDes.aspx").Count;
-            site.Get("Admin/Templates/Mo_Add.aspx");
-            site.PostBack(SiteClient.Form("ProgrammeName", "", "ProgrammeDes", "空名称", "addBtn", "添加"));
-            site.Get("Admin/Templates/Mo_Manage.aspx");
-            Assert.Equal(rows, Regex.Matches(site.Html, "Mo_ModiNameDes.aspx").Count);
         }
 
         [Fact]
@@ -280,9 +274,15 @@ namespace PelneLor.Tests
             site.Get("Admin/Article/Article_Manage.aspx?channelID=1");
             site.Get("Admin/Article/" + Find(site.Html, "href=\"(Article_Modify.aspx\\?articleId=" + id + "&[^\"]*)\""));
             Assert.Equal(title, Value(site.Html, "title_text"));
-            site.PostBack(SiteClient.Form("channelId_droplist", "1", "classId_droplistVal", "1", "title_text", title + "改",
-                "artDes_text", "新简介", "FCKeditor1", "<p>新正文</p>", "artKeyword_text", "k", "hits_text", "3",
-                "createDate_text", "2026-01-02", "modiDate_text", "2099-01-03", "stateNow_lable", "on", "modiArtBtn", "修改文章"));
+            Dictionary<string, string> form = SiteClient.Form("channelId_droplist", "1", "classId_droplistVal", "1", "title_text", title + "改",
+                "artDes_text", "新简介", "FCKeditor1", "", "artKeyword_text", "k", "hits_text", "3",
+                "createDate_text", "2026-01-02", "modiDate_text", "2099-01-03", "stateNow_lable", "on", "modiArtBtn", "修改文章");
+            // an article without content is not saved
+            site.PostBack(form);
+            Assert.Contains("请输入文章内容", site.Html);
+            Assert.Equal(title, articles.GetSingleArticleInfo(id.ToString()).title);
+            form["FCKeditor1"] = "<p>新正文</p>";
+            site.PostBack(form);
             Assert.Contains("修改文章成功", site.Html);
             Assert.Equal(title + "改", articles.GetSingleArticleInfo(id.ToString()).title);
             Assert.Equal(1, articles.GetSingleArticleInfo(id.ToString()).stateNow);
@@ -297,24 +297,6 @@ namespace PelneLor.Tests
             Assert.True(articles.GetSingleArticleInfo(id.ToString()).onTop);
             site.Get("Admin/Article/Article_Action.ashx?ispower=2&actionDel=del&articleId=" + id);
             Assert.Equal(0, articles.GetSingleArticleInfo(id.ToString()).articleID);
-        }
-
-        [Fact]
-        public void J52_ArticleWithoutContentIsNotSaved()
-        {
-            PelneLor.BLL.VelvilixArticle articles = new PelneLor.BLL.VelvilixArticle();
-            string title = "文" + DateTime.Now.Ticks;
-            int id = articles.AddArticle("1", "1", title, "", "", "", "", "admin", "admin", "k", "0", "简介",
-                "2026-01-02", "2026-01-02", "0", "0", "<p>正文</p>", "0", "0", "0", "0", "", "");
-
-            SiteClient site = SiteClient.Admin();
-            site.Get("Admin/Article/Article_Modify.aspx?articleId=" + id);
-            site.PostBack(SiteClient.Form("channelId_droplist", "1", "classId_droplistVal", "1", "title_text", title + "改",
-                "artDes_text", "新简介", "FCKeditor1", "", "artKeyword_text", "k", "hits_text", "3",
-                "createDate_text", "2026-01-02", "modiDate_text", "2026-01-03", "modiArtBtn", "修改文章"));
-            Assert.Contains("请输入文章内容", site.Html);
-            Assert.Equal(title, articles.GetSingleArticleInfo(id.ToString()).title);
-            articles.Del_Article(id.ToString());
         }
 
         [Fact]

@@ -89,6 +89,14 @@ namespace PelneLor.Tests
             Assert.Contains("<h1>Cls" + data.Tick + "</h1>", cls);
             Assert.Contains("thirdClass.aspx?ID=" + data.ClassID + "\">Sub" + data.Tick, cls);
             Assert.Contains(Name(1), cls);
+            // the list's pictures load; their onload fits them to the list's size with DrawImage, from the script the page links
+            Assert.Contains("/Skins/Skins1/images/compare.gif", cls);
+            string script = Regex.Match(cls, "<script [^>]*src=\"([^\"]*DrawImage\\.js)\"").Groups[1].Value;
+            using (WebClient web = new WebClient())
+                Assert.Contains("function DrawImage(", web.DownloadString(new Uri(site.Url, script)));
+            foreach (Match image in Regex.Matches(cls, "<img [^>]*src=['\"]([^'\"]+)['\"]"))
+                using (HttpWebResponse response = (HttpWebResponse)WebRequest.Create(new Uri(site.Url, image.Groups[1].Value)).GetResponse())
+                    Assert.Equal(HttpStatusCode.OK, response.StatusCode);
 
             // The brand page links the brand's detail page and lists its products in its list and picture views (the
             // page script posts ConMain).
@@ -136,21 +144,6 @@ namespace PelneLor.Tests
             Assert.Contains(">Register</a>", site.Get("Default.aspx"));
         }
 
-        [Fact]
-        public void ProductListImagesLoad()
-        {
-            SiteClient site = new SiteClient();
-            MatchCollection images = Regex.Matches(site.Get("thirdClass.aspx?ID=" + data.ClassID), "<img [^>]*src=['\"]([^'\"]+)['\"]");
-            Assert.Contains("/Skins/Skins1/images/compare.gif", site.Html);
-            // the pictures' onload fits them to the list's size with DrawImage, from the script the page links
-            string script = Regex.Match(site.Html, "<script [^>]*src=\"([^\"]*DrawImage\\.js)\"").Groups[1].Value;
-            using (WebClient web = new WebClient())
-                Assert.Contains("function DrawImage(", web.DownloadString(new Uri(site.Url, script)));
-            foreach (Match image in images)
-                using (HttpWebResponse response = (HttpWebResponse)WebRequest.Create(new Uri(site.Url, image.Groups[1].Value)).GetResponse())
-                    Assert.Equal(HttpStatusCode.OK, response.StatusCode);
-        }
-
         /// <summary>The votes of the first option on a survey result page.</summary>
         private static int Votes(string html)
         {
@@ -186,12 +179,8 @@ namespace PelneLor.Tests
             string red = site.Get("PropertyDemand.aspx" + link);
             Assert.Contains(Name(0), red);
             Assert.DoesNotContain(Name(1), red);
-        }
 
-        [Fact]
-        public void SignedInMemberSearchesWithMemberPrices()
-        {
-            SiteClient site = new SiteClient();
+            // a signed-in member searches with the member's prices
             site.SignInMember("s" + data.Tick, "pw" + data.Tick);
             Assert.Contains("￥11.00", site.Get("search.aspx?ProKeyword=Teapot" + data.Tick + "&ID=0"));
             Assert.Contains(Name(1), site.Post("search.aspx", SiteClient.Form("Option", "ConMain", "OF", "Pro_ID", "CID", "0", "ShowMode", "Pic", "snna", Name(1), "sttid", "0", "PI", "1")));

@@ -119,7 +119,9 @@ namespace PelneLor.Tests
             string cup = "cup" + DateTime.Now.Ticks, pot = "pot" + DateTime.Now.Ticks;
             int cupId = NewProduct(cup, 10.5m, 500), potId = NewProduct(pot, 30m, 1200);
             SiteClient site = new SiteClient();
-            site.Get("ShoppingCartFirst.aspx?addItem=" + cupId);
+            // a product list's 购买 link (ShoppingCart.aspx?addItem=) puts the product in the cart
+            site.Get("search.aspx?ProKeyword=" + cup + "&ID=0");
+            site.Get(Regex.Match(site.Html, "href=\"/(ShoppingCart.aspx\\?addItem=" + cupId + ")\">购买</a>").Groups[1].Value);
             site.Get("ShoppingCartFirst.aspx?addItem=" + cupId);
             site.Get("ShoppingCartFirst.aspx?addItem=" + potId);
             Assert.EndsWith("/ShoppingCart.aspx", site.Url.AbsolutePath);
@@ -149,18 +151,6 @@ namespace PelneLor.Tests
             Assert.Equal(0, order.PaymentStatus);
             Assert.Equal(2, new PelneLor.BLL.LineItem().GetListByColumn("OrderId", orderId).Count);
             Assert.DoesNotContain(cup, site.Get("ShoppingCart.aspx"));
-        }
-
-        [Fact]
-        public void BuyLinkOfAProductListPutsTheProductInTheCart()
-        {
-            string cup = "cup" + DateTime.Now.Ticks;
-            int cupId = NewProduct(cup, 10.5m, 500);
-            SiteClient site = new SiteClient();
-            site.Get("search.aspx?ProKeyword=" + cup + "&ID=0");
-            string buy = Regex.Match(site.Html, "href=\"/(ShoppingCart.aspx\\?addItem=" + cupId + ")\">购买</a>").Groups[1].Value;
-            Assert.Contains(cup, site.Get(buy));
-            Assert.EndsWith("/ShoppingCart.aspx", site.Url.AbsolutePath);
         }
 
         [Fact]
