@@ -22,7 +22,7 @@ namespace PelneLor.TemplateAction
             SystemicParameter.SystemicParameters();
             Dictionary<string, string> set = NodeSettings("~/XML/Product.xml", "/Product/Info[@genre='" + Node.Replace("'", "") + "']");
             int rows, pageCount;
-            string where = " P.Pro_ID=A.Pro_ID and P.Pro_Audit=1 and A.Auc_EndTime>='" + DateTime.Now + "'";
+            string where = " P.Pro_ID=A.Pro_ID and P.Pro_Audit=1 and A.Auc_EndTime>=getdate()";
             int cid;
             if (int.TryParse(ClassID, out cid) && cid > 0)
                 where += " and P.Pro_CID=" + cid;
@@ -91,7 +91,7 @@ namespace PelneLor.TemplateAction
             SystemicParameter.SystemicParameters();
             int rows, pageCount;
             DataTable dt = new PelneLor.BLL.Product().SalesPromotion(" P.Pro_ID,P.Pro_Name,P.Pro_SmallImages,O.OCW_Point ",
-                " P.Pro_ID=O.Pro_ID and O.OCW_ExpirationDate>'" + DateTime.Now + "'", " [PelneLor_Product] P,[PelneLor_OrderCard] O ",
+                " P.Pro_ID=O.Pro_ID and O.OCW_ExpirationDate>getdate()", " [PelneLor_Product] P,[PelneLor_OrderCard] O ",
                 "O.OCW_CreateDate", 1, 10, out rows, out pageCount);
             StringBuilder sb = new StringBuilder();
             foreach (DataRow row in dt.Rows)

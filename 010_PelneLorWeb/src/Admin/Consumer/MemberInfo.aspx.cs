@@ -70,7 +70,7 @@ namespace PelneLor.Web.Admin.Consumer
             lbIntegral.Text = Convert.ToString(member[0].fIntegral);
             lbValidity.Text = member[0].PeriodOfValidity == null ? "" : Convert.ToDateTime(member[0].PeriodOfValidity).ToString("yyyy-MM-dd");
 
-            rpFunds.DataSource = new PelneLor.BLL.UserInAndExp().GetList("UserID=" + id);
+            rpFunds.DataSource = new PelneLor.BLL.UserInAndExp().GetLista(id);
             rpFunds.DataBind();
             rpNotes.DataSource = new PelneLor.BLL.UserInfoNote().GetList("UserID=" + id);
             rpNotes.DataBind();
