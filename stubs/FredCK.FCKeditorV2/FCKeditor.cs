@@ -6,7 +6,6 @@ using System.Web.UI.WebControls;
 
 namespace FredCK.FCKeditorV2
 {
-    [ToolboxData("<{0}:FCKeditor runat=\"server\"></{0}:FCKeditor>")]
     public class FCKeditor : WebControl, IPostBackDataHandler
     {
         public FCKeditor() : base(HtmlTextWriterTag.Textarea) { }

@@ -1,6 +1,6 @@
 // Stands in for Microsoft SQL Server: its built-in functions that SQLite lacks or does differently (dates kept as
-// 'yyyy-MM-dd HH:mm:ss.fff' text, decimals rounded half away from zero, case-insensitive CHARINDEX/REPLACE, LEN, CONVERT
-// styles) and the text columns' collation, registered on each connection.
+// 'yyyy-MM-dd HH:mm:ss.fff' text, decimals rounded half away from zero, case-insensitive CHARINDEX/REPLACE, LEN, the
+// date parts and the CONVERT style that the project's SQL uses) and the text columns' collation, registered on each connection.
 using System.Globalization;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -64,53 +64,27 @@ static class Functions
         return rx.Append('$').ToString();
     }
 
-    static string Part(string p) => p.ToLowerInvariant() switch
+    static int DatePart(string part, DateTime d) => part switch
     {
-        "yy" or "yyyy" => "year", "qq" or "q" => "quarter", "mm" or "m" => "month", "dy" or "y" => "dayofyear",
-        "dd" or "d" => "day", "wk" or "ww" => "week", "dw" or "w" => "weekday", "hh" => "hour", "mi" or "n" => "minute",
-        "ss" or "s" => "second", "ms" => "millisecond", var x => x
-    };
-
-    static int DatePart(string part, DateTime d) => Part(part) switch
-    {
-        "year" => d.Year, "quarter" => (d.Month - 1) / 3 + 1, "month" => d.Month, "dayofyear" => d.DayOfYear, "day" => d.Day,
-        "week" => (d.DayOfYear - 1 + (int)new DateTime(d.Year, 1, 1).DayOfWeek) / 7 + 1, "weekday" => (int)d.DayOfWeek + 1,
-        "hour" => d.Hour, "minute" => d.Minute, "second" => d.Second, "millisecond" => d.Millisecond,
+        "month" => d.Month, "day" => d.Day,
         _ => throw new SqlError(155, $"'{part}' is not a recognized datepart option.")
     };
 
-    static long DateDiff(string part, DateTime a, DateTime b) => Part(part) switch
+    static long DateDiff(string part, DateTime a, DateTime b) => part switch
     {
-        "year" => b.Year - a.Year,
-        "quarter" => (b.Year * 4 + (b.Month - 1) / 3) - (a.Year * 4 + (a.Month - 1) / 3),
-        "month" => (b.Year * 12 + b.Month) - (a.Year * 12 + a.Month),
-        "day" or "dayofyear" => (b.Date - a.Date).Days,
         "week" => ((b.Date.AddDays(-(int)b.DayOfWeek)) - (a.Date.AddDays(-(int)a.DayOfWeek))).Days / 7,
-        "hour" => (long)(Trunc(b, TimeSpan.TicksPerHour) - Trunc(a, TimeSpan.TicksPerHour)) / TimeSpan.TicksPerHour,
-        "minute" => (long)(Trunc(b, TimeSpan.TicksPerMinute) - Trunc(a, TimeSpan.TicksPerMinute)) / TimeSpan.TicksPerMinute,
-        "second" => (long)(Trunc(b, TimeSpan.TicksPerSecond) - Trunc(a, TimeSpan.TicksPerSecond)) / TimeSpan.TicksPerSecond,
-        "millisecond" => (long)(b - a).TotalMilliseconds,
         _ => throw new SqlError(155, $"'{part}' is not a recognized datediff option.")
     };
 
-    static long Trunc(DateTime d, long unit) => d.Ticks / unit * unit;
-
-    static DateTime DateAdd(string part, long n, DateTime d) => Part(part) switch
+    static DateTime DateAdd(string part, long n, DateTime d) => part switch
     {
-        "year" => d.AddYears((int)n), "quarter" => d.AddMonths((int)n * 3), "month" => d.AddMonths((int)n),
-        "day" or "dayofyear" or "weekday" => d.AddDays(n), "week" => d.AddDays(7 * n), "hour" => d.AddHours(n),
-        "minute" => d.AddMinutes(n), "second" => d.AddSeconds(n), "millisecond" => d.AddMilliseconds(n),
+        "day" => d.AddDays(n),
         _ => throw new SqlError(155, $"'{part}' is not a recognized dateadd option.")
     };
 
     static string ConvertDate(DateTime d, int style) => style switch
     {
-        1 => d.ToString("MM/dd/yy", Inv), 101 => d.ToString("MM/dd/yyyy", Inv), 2 => d.ToString("yy.MM.dd", Inv),
-        102 => d.ToString("yyyy.MM.dd", Inv), 3 => d.ToString("dd/MM/yy", Inv), 103 => d.ToString("dd/MM/yyyy", Inv),
-        8 or 108 => d.ToString("HH:mm:ss", Inv), 11 => d.ToString("yy/MM/dd", Inv), 111 => d.ToString("yyyy/MM/dd", Inv),
-        12 => d.ToString("yyMMdd", Inv), 112 => d.ToString("yyyyMMdd", Inv), 20 or 120 => d.ToString("yyyy-MM-dd HH:mm:ss", Inv),
-        21 or 121 => d.ToString("yyyy-MM-dd HH:mm:ss.fff", Inv), 23 => d.ToString("yyyy-MM-dd", Inv),
-        126 => d.ToString("yyyy-MM-ddTHH:mm:ss.fff", Inv),
-        _ => d.ToString("MMM ", Inv) + d.Day.ToString(Inv).PadLeft(2) + d.ToString(" yyyy ", Inv) + d.ToString("h:mmtt", Inv).PadLeft(7)
+        0 => d.ToString("MMM ", Inv) + d.Day.ToString(Inv).PadLeft(2) + d.ToString(" yyyy ", Inv) + d.ToString("h:mmtt", Inv).PadLeft(7),
+        _ => throw new SqlError(281, $"{style} is not a valid style number when converting from datetime to a character string.")
     };
 }

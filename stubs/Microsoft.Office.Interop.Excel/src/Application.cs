@@ -1,5 +1,5 @@
 // Stand-in for Microsoft.Office.Interop.Excel. Excel itself is a host program that cannot run here, so this
-// is a plain stand-in that lets PelneLor.Common.ExcelOperator compile and run: only the members it calls,
+// is a plain stand-in that lets PelneLor.Common.ExcelOperator (called by nothing) compile: only the members it calls,
 // with the workbooks held by the NuGet package NPOI (Open reads an .xls/.xlsx file, SaveWorkspace writes
 // the active workbook to the given file). Ranges are addressed "A1" style as in Excel; Value2 gives a
 // double for numbers, a string for text and null for an empty cell.
@@ -13,7 +13,7 @@ using NPOI.SS.Util;
 
 namespace Microsoft.Office.Interop.Excel
 {
-    [ComImport, Guid("000208D5-0000-0000-C000-000000000046"), CoClass(typeof(ApplicationClass))]
+    [ComImport, Guid("CCF44F2E-C9CC-41FC-A556-1CCED12086E1"), CoClass(typeof(ApplicationClass))]
     public interface Application
     {
         Workbooks Workbooks { get; }
