@@ -444,21 +444,9 @@ sealed class TdsConnection : ISink
             switch (t)
             {
                 case 0x26: { int ml = Byte(); var ty = ml switch { 1 => new SqlType(TK.TinyInt), 2 => new SqlType(TK.SmallInt), 8 => SqlType.BigInt, _ => SqlType.Int }; return (ty, Int(Byte())); }
-                case 0x30: return (new SqlType(TK.TinyInt), Int(1));
-                case 0x34: return (new SqlType(TK.SmallInt), Int(2));
-                case 0x38: return (SqlType.Int, Int(4));
-                case 0x7F: return (SqlType.BigInt, Int(8));
                 case 0x68: { Byte(); int l = Byte(); return (SqlType.Bit, l == 0 ? null : Byte() != 0); }
-                case 0x32: return (SqlType.Bit, Byte() != 0);
                 case 0x6D: { int ml = Byte(); return (ml == 4 ? new SqlType(TK.Real) : SqlType.Float, Flt(Byte())); }
-                case 0x3E: return (SqlType.Float, Flt(8));
-                case 0x3B: return (new SqlType(TK.Real), Flt(4));
-                case 0x6E: { int ml = Byte(); return (ml == 4 ? new SqlType(TK.SmallMoney) : SqlType.Money, Money(Byte())); }
-                case 0x3C: return (SqlType.Money, Money(8));
-                case 0x7A: return (new SqlType(TK.SmallMoney), Money(4));
                 case 0x6F: { Byte(); return (SqlType.DateTime, Date(Byte())); }
-                case 0x3D: return (SqlType.DateTime, Date(8));
-                case 0x3A: return (SqlType.DateTime, Date(4));
                 case 0x6A: case 0x6C:
                 {
                     Byte(); byte p = Byte(), s = Byte(); int l = Byte();
@@ -468,7 +456,6 @@ sealed class TdsConnection : ISink
                     var m = (decimal)big; for (int i = 0; i < s; i++) m /= 10;
                     return (new SqlType(TK.Decimal, 0, p, s), pos ? m : -m);
                 }
-                case 0x24: { Byte(); int l = Byte(); return (SqlType.Guid, l == 0 ? null : new Guid(Bytes(16))); }
                 case 0xE7: case 0xEF: case 0xA7: case 0xAF:
                 {
                     int ml = U16(); var coll = Bytes(5);
@@ -487,43 +474,15 @@ sealed class TdsConnection : ISink
                     var b = Bytes(l);
                     return (ty, t == 0x63 ? Encoding.Unicode.GetString(b) : CodePage(coll).GetString(b));
                 }
-                case 0xA5: case 0xAD:
-                {
-                    int ml = U16();
-                    if (ml == 0xFFFF) return (SqlType.VarBinMax, Plp());
-                    int l = U16(); return (new SqlType(TK.VarBinary, ml), l == 0xFFFF ? null : Bytes(l));
-                }
-                case 0x22: { I32(); int l = I32(); return (SqlType.VarBinMax, l == -1 ? null : Bytes(l)); }
-                case 0x28: { int l = Byte(); return (SqlType.DateTime, l == 0 ? null : new DateTime(1, 1, 1).AddDays(Date3())); }
-                case 0x2A: case 0x2B:
-                {
-                    int scale = Byte(); int l = Byte();
-                    if (l == 0) return (SqlType.DateTime, null);
-                    int tl = l - 3 - (t == 0x2B ? 2 : 0);
-                    var tb = new byte[8]; Bytes(tl).CopyTo(tb, 0);
-                    long ticks = BitConverter.ToInt64(tb, 0); for (int i = scale; i < 7; i++) ticks *= 10;
-                    var dt = new DateTime(1, 1, 1).AddDays(Date3()).AddTicks(ticks);
-                    if (t == 0x2B) U16();
-                    return (SqlType.DateTime, dt);
-                }
                 default: throw new SqlError(4002, $"Unsupported parameter type 0x{t:X2}.");
             }
         }
 
-        int Date3() { int v = d[Pos] | d[Pos + 1] << 8 | d[Pos + 2] << 16; Pos += 3; return v; }
         object Int(int l) => l switch { 0 => null, 1 => (long)Byte(), 2 => (long)(short)U16(), 4 => (long)I32(), _ => I64() };
         object Flt(int l) => l switch { 0 => null, 4 => (double)BitConverter.Int32BitsToSingle(I32()), _ => BitConverter.Int64BitsToDouble(I64()) };
-        object Money(int l)
-        {
-            if (l == 0) return null;
-            if (l == 4) return I32() / 10000m;
-            long hi = I32(); long lo = (uint)I32();
-            return ((hi << 32) | lo) / 10000m;
-        }
         object Date(int l)
         {
             if (l == 0) return null;
-            if (l == 4) { int days = U16(), mins = U16(); return new DateTime(1900, 1, 1).AddDays(days).AddMinutes(mins); }
             int dd = I32(); uint ticks = (uint)I32();
             return new DateTime(1900, 1, 1).AddDays(dd).AddMilliseconds(Math.Round(ticks / 0.3));
         }
