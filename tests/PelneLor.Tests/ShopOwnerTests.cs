@@ -104,10 +104,10 @@ namespace PelneLor.Tests
 
             // an expired shop opens again from the chosen date for the rent of its rank
             Assert.Contains("以过期", site.Get("Membercenter/Shop/OpenShop.aspx"));
-            site.Submit(SiteClient.Form("dpStart", "2030-01-01", "rblShopType", "1", "btnSubmit", "开通"));
+            site.Submit(SiteClient.Form("dpStart", "2099-01-01", "rblShopType", "1", "btnSubmit", "开通"));
             Assert.Contains("申请成功", site.Html);
             shop = shops.GetListByColumn("UID", id)[0];
-            Assert.Equal(new DateTime(2031, 1, 1), shop.EndDate);
+            Assert.Equal(new DateTime(2100, 1, 1), shop.EndDate);
             Assert.Equal(50m, new PelneLor.BLL.MemberInfo().GetListByColumn("UID", id)[0].fSurplusCapital);
 
             // renewing the running shop needs another year's rent, which the balance no longer holds
@@ -115,7 +115,7 @@ namespace PelneLor.Tests
             Assert.Contains("未过期", site.Get("Membercenter/Shop/OpenShop.aspx"));
             site.Submit(SiteClient.Form("btnSubmit", "续 费"));
             Assert.Contains("你的帐户余额不足", site.Html);
-            Assert.Equal(new DateTime(2031, 1, 1), shops.GetListByColumn("UID", id)[0].EndDate);
+            Assert.Equal(new DateTime(2100, 1, 1), shops.GetListByColumn("UID", id)[0].EndDate);
 
             // the owner edits the shop: the name stays, the description changes
             Assert.Contains("修改我的店铺", site.Get("Membercenter/Shop/AddShop.aspx?ID=1"));
