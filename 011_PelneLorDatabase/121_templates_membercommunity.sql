@@ -1,11 +1,11 @@
 /*
  * 121_templates_membercommunity.sql: the member-centre templates (YX_Templates, channel 7, scheme TP_ID 1) of
- * messages, friends, favourites, friendship links and bundles, and the category the bundle page starts from.
+ * messages, friends, favourites, comments, tags, carts and bundles, and the category the bundle page starts from.
  *   7,12 MessageList.aspx?TypeId= ({$InfoList$}: a box; AjaxPro GiftDel moves to the deleted box, Del deletes);
  *   7,30 MessageLook.aspx ({$InfoList$}; hf/zf/xx open Shortnews.aspx to reply, forward or write from it);
  *   7,11 Shortnews.aspx (the form sjr/xxzt/xxrl; AjaxPro fs sends, bc saves a draft; the page's StrAdd fills it);
- *   7,25 friendManage.aspx ({$ManagesInfo$}), 7,24 Addfriend.aspx?bid= (AjaxPro ExInfo/ExInfoasd),
- *   7,26 friendfz.aspx ({$ExInfo$}; AjaxPro ExInfoasd);
+ *   7,25 friendManage.aspx and friendlist.aspx?Pro_ID= ({$ManagesInfo$});
+ *   7,24 Addfriend.aspx?bid= (AjaxPro ExInfo/ExInfoasd), 7,26 friendfz.aspx ({$ExInfo$}; AjaxPro ExInfoasd);
  *   7,4  myPack.aspx ({$CollectionList$}; AjaxPro BetchDel), 7,38 myComment.aspx, 7,40 myTag.aspx (the dynamic
  *        tags {#PelneLor_commentList#} and {#PelneLor_tagList#}), 7,28 MemberShopCart.aspx ({$ContentList$}),
  *        7,41 myTS.aspx (the member centre's notice page);
