@@ -211,7 +211,7 @@ function xy(id) {
 </body></html>')
 GO
 
-/* 商品套装: Packmachine.aspx lists the sub-categories of category 74, their sub-categories' products to choose from */
+/* 商品套装: Packmachine.aspx lists the sub-categories of category 74, and offers the products of the categories two levels below each */
 SET IDENTITY_INSERT [PelneLor_ProCategories] ON
 INSERT INTO [PelneLor_ProCategories] ([ProC_ID], [ProC_FatherID], [ProC_Name], [ProC_ParentPath], [ProC_OrderID], [ProC_Description], [ProC_tuijian], [ProC_RootID])
 VALUES (74, 0, N'商品套装', '0', 1, N'套装商品的分类', 0, 74)
