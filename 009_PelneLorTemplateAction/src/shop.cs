@@ -375,7 +375,7 @@ namespace PelneLor.TemplateAction
                     ActEndTime = Count[0];
                }
                sbstr.Append("<ul class=\"brand-rg3\">");
-                   sbstr.Append("<ul class=\"brand-rg3-1\"><img src=\"" + dt.Rows[i]["Pro_SmallImages"] + "\" style=\"width:" + Width + "; height:" + Height + "\"></ul>");
+                   sbstr.Append("<ul class=\"brand-rg3-1\"><img src=\"" + PelneLor.Common.SystemicParameter.DummyList + dt.Rows[i]["Pro_SmallImages"] + "\" style=\"width:" + Width + "; height:" + Height + "\"></ul>");
                sbstr.Append("<ul class=\"brand-rg3-2\">");
                 sbstr.Append("<Li id=\"brand-rg3-2-1\"><a href=../ProductContent.aspx?ID=" + dt.Rows[i]["Pro_ID"] + ">" + PelneLor.Common.WebPublic.SetLen(dt.Rows[i]["Pro_Name"].ToString(), ProNameLen) + "</a> <span style=\"color:#FF6600\">团购价￥" + ActEndTime + "</span></Li>");
                  sbstr.Append("<Li>计量单位: <span style=\"color:#FF6600\">" + dt.Rows[i]["Pro_Stock"] + "</span> " + Unit(Convert.ToInt32(dt.Rows[i]["ProU_ID"])) + "</Li>");
@@ -844,14 +844,14 @@ namespace PelneLor.TemplateAction
                 if (ShowMode == "Rows")
                 {
                     sbstr.Append("<ul class=\"" + StyleNameUL + "\">");
-                    sbstr.Append("<li><a href=\"" + urls + "?ID=" + modellist[i].Pro_ID + "\"><img border='0' src=\"" + modellist[i].Pro_SmallImages + "\" width=\"" + Width + "\" height=\"" + Height + "\" /></a></li>");
+                    sbstr.Append("<li><a href=\"" + urls + "?ID=" + modellist[i].Pro_ID + "\"><img border='0' src=\"" + PelneLor.Common.SystemicParameter.DummyList + modellist[i].Pro_SmallImages + "\" width=\"" + Width + "\" height=\"" + Height + "\" /></a></li>");
                     sbstr.Append("<li class=\"" + StyleNameLi + "\"><a href=\"" + urls + "?ID=" + modellist[i].Pro_ID + "\">" + PelneLor.Common.WebPublic.SetLen(modellist[i].Pro_Name, ProNameLen) + "</a>商城价:<span style=\"color:#FF6600\">" + modellist[i].Pro_ShopPrice + "</span></li>");
                     sbstr.Append("</ul>");
                 }
                 else
                 {
                     sbstr.Append("<ul class=\"" + StyleNameUL + "\">");
-                    sbstr.Append("<li><a href=\"" + urls + "?ID=" + modellist[i].Pro_ID + "\"><img border='0' src=\"" + modellist[i].Pro_SmallImages + "\" width=\"" + Width + "\" height=\"" + Height + "\" /></a></li>");
+                    sbstr.Append("<li><a href=\"" + urls + "?ID=" + modellist[i].Pro_ID + "\"><img border='0' src=\"" + PelneLor.Common.SystemicParameter.DummyList + modellist[i].Pro_SmallImages + "\" width=\"" + Width + "\" height=\"" + Height + "\" /></a></li>");
                     sbstr.Append("<li><a href=\"" + urls + "?ID=" + modellist[i].Pro_ID + "\">" + PelneLor.Common.WebPublic.SetLen(modellist[i].Pro_Name, ProNameLen) + "</a><br> 商城价:<span style=\"color:#FF6600\">" + modellist[i].Pro_ShopPrice + "</span></li>");
                     sbstr.Append("</ul>");
                 }
@@ -1010,14 +1010,14 @@ namespace PelneLor.TemplateAction
                 if (ShowMode == "Rows")
                 {
                     sbstr.Append("<ul class=\"" + StyleNameUL + "\">");
-                    sbstr.Append("<li><a href= ../ProductContent.aspx?ID=" + modellist[i].Pro_ID + "><img border='0' src=\"" + modellist[i].Pro_SmallImages + "\" width=\"" + Width + "\" height=\"" + Height + "\" /></a></li>");
+                    sbstr.Append("<li><a href= ../ProductContent.aspx?ID=" + modellist[i].Pro_ID + "><img border='0' src=\"" + PelneLor.Common.SystemicParameter.DummyList + modellist[i].Pro_SmallImages + "\" width=\"" + Width + "\" height=\"" + Height + "\" /></a></li>");
                     sbstr.Append("<li class=\"" + StyleNameLi + "\"><a href=../ProductContent.aspx?ID=" + modellist[i].Pro_ID + ">" + PelneLor.Common.WebPublic.SetLen(modellist[i].Pro_Name, ProNameLen) + "</a>商城价:<span style=\"color:#FF6600\">" + modellist[i].Pro_ShopPrice + "</span></li>");
                     sbstr.Append("</ul>");
                 }
                 else
                 {
                     sbstr.Append("<ul class=\"" + StyleNameUL + "\">");
-                    sbstr.Append("<li><a href=../ProductContent.aspx?ID=" + modellist[i].Pro_ID + "><img border='0' src=\"" + modellist[i].Pro_SmallImages + "\" width=\"" + Width + "\" height=\"" + Height + "\" /></a></li>");
+                    sbstr.Append("<li><a href=../ProductContent.aspx?ID=" + modellist[i].Pro_ID + "><img border='0' src=\"" + PelneLor.Common.SystemicParameter.DummyList + modellist[i].Pro_SmallImages + "\" width=\"" + Width + "\" height=\"" + Height + "\" /></a></li>");
                     sbstr.Append("<li><a href=../ProductContent.aspx?ID=" + modellist[i].Pro_ID + ">" + PelneLor.Common.WebPublic.SetLen(modellist[i].Pro_Name, ProNameLen) + "</a><br> 商城价:<span style=\"color:#FF6600\">" + modellist[i].Pro_ShopPrice + "</span></li>");
                     sbstr.Append("</ul>");
                 }

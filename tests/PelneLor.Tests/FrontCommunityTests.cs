@@ -273,7 +273,7 @@ namespace PelneLor.Tests
                     new Product().Create(new PelneLor.Model.Product
                     {
                         Pro_Name = names[j] + i + Tick, Pro_NO = "S" + i + j + Tick, Pro_CID = category.ToString(), ProU_ID = 1, Pro_ShopPrice = 10m + j, Pro_MarketPrice = 20m,
-                        Pro_Stock = 5, Pro_Description = "", Pro_Content = "", Pro_KeyWord = "", Pro_SmallImages = "", Pro_MarkPic = "", Pro_Audit = 1, Pro_State = "0|0|0|0|0|0|",
+                        Pro_Stock = 5, Pro_Description = "", Pro_Content = "", Pro_KeyWord = "", Pro_SmallImages = "YXUploadFile/YXProduct/Image/NaughtImages.gif", Pro_MarkPic = "", Pro_Audit = 1, Pro_State = "0|0|0|0|0|0|",
                         Pro_Designation = "0|0|0|0|", Pro_RatingDiscount = "", Pro_Integral = 0, Pro_IntegralPrice = 0, Pro_VirtualCurrencies = 0, Pro_PValues = "", ProP_ID = "", Pro_RelatingProID = "0", Pro_RelatingArtID = "0", Pro_SaleNum = 5 * j,
                         Pro_CreateTime = DateTime.Now, Pro_UpdateTime = DateTime.Now, Pro_AutoUp = DateTime.Now, Pro_AutoDown = DateTime.Now.AddYears(1), Pro_MetaKeywords = "",
                         Pro_MetaDescription = "", Pro_MetaTitle = "", Pro_Area = "", Pro_IsAuto = 0, Pro_PutoutID = UID[i], Pro_PutoutTypeId = 1
@@ -352,6 +352,7 @@ namespace PelneLor.Tests
             site.Get("Storeshop/shopss.aspx?tj=Teapot");
             Assert.Contains("Teapot0" + Tick, site.Html);
             Assert.DoesNotContain("Kettle0" + Tick, site.Html);
+            Assert.Contains("src=\"/YXUploadFile/YXProduct/Image/NaughtImages.gif\"", site.Html);
             site.Get("Storeshop/shopjs.aspx");
             Assert.Contains("We sell 0" + Tick, site.Html);
             site.Get("Storeshop/shoptg.aspx");

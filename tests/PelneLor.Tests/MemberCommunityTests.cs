@@ -34,7 +34,7 @@ namespace PelneLor.Tests
             return new PelneLor.BLL.Product().Create(new PelneLor.Model.Product
             {
                 Pro_Name = name, Pro_NO = name, Pro_CID = classId.ToString(), Brand_ID = 0, ProU_ID = 1, Pro_ShopPrice = price, Pro_MarketPrice = price,
-                Pro_Stock = 5, Pro_Description = "", Pro_Content = "", Pro_KeyWord = "", Pro_SmallImages = "", Pro_MarkPic = "", Pro_Audit = 1,
+                Pro_Stock = 5, Pro_Description = "", Pro_Content = "", Pro_KeyWord = "", Pro_SmallImages = "YXUploadFile/YXProduct/Image/NaughtImages.gif", Pro_MarkPic = "", Pro_Audit = 1,
                 Pro_Integral = 0, Pro_IntegralPrice = 0, Pro_VirtualCurrencies = 0,
                 Pro_State = "1|1|1|1|1|1|", Pro_Designation = "1|1|1|1|", Pro_RatingDiscount = "1,2,3|-1,-1,-1", Pro_PValues = "", ProP_ID = "",
                 Pro_onClicks = 0, Pro_RelatingProID = "0", Pro_RelatingArtID = "0", Pro_IsAllowComment = 1, Pro_CreateTime = DateTime.Now,
@@ -210,6 +210,7 @@ namespace PelneLor.Tests
             string list = site.Ajax(Pack, "xxlist", "{\"czdid\":" + group + "}");
             Assert.Contains("Bowl" + tick, list);
             Assert.Contains("Plate" + tick, list);
+            Assert.Contains("src=\\\"/YXUploadFile/YXProduct/Image/NaughtImages.gif", list);
             Assert.Contains("\\u003coption value=" + kind + "\\u003eKind" + tick, list);
             string found = site.Ajax(Pack, "cxh", "{\"lxh\":" + kind + ",\"gjzh\":\"Bowl\",\"czdid\":" + group + "}");
             Assert.Contains("xy(" + bowl + ")", found);

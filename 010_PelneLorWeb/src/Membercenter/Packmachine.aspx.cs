@@ -209,7 +209,7 @@ namespace PelneLor.Web.Membercenter
             for (int i = minnum - 1; i < maxnum; i++)
             {
                 str.Append("<tr height='22px'>");
-                str.Append("<td><img src=\"" + lstpro[i].Pro_SmallImages + "\"></td>");
+                str.Append("<td><img src=\"" + SystemicParameter.DummyList + lstpro[i].Pro_SmallImages + "\"></td>");
                 str.Append("<td>" + lstpro[i].Pro_Name + "</td>");
                 str.Append("<td>" + lstpro[i].Pro_ShopPrice + "</td>");
                 str.Append("<td> <input id='Button1' style='background:#f6f6f6;border:0;border-bottom:1px solid silver;border-right:1px solid silver;' type='button' value='选用' onclick='xy(" + lstpro[i].Pro_ID + ")' /></td>");
@@ -348,7 +348,7 @@ namespace PelneLor.Web.Membercenter
             for (int i = minnum - 1; i < maxnum; i++)
             {
                 str.Append("<tr height='22px'>");
-                str.Append("<td><img src=\"" + lstpro[i].Pro_SmallImages + "\"></td>");
+                str.Append("<td><img src=\"" + SystemicParameter.DummyList + lstpro[i].Pro_SmallImages + "\"></td>");
                 str.Append("<td>" + lstpro[i].Pro_Name + "</td>");
                 str.Append("<td>" + lstpro[i].Pro_ShopPrice + "</td>");
                 str.Append("<td> <input id='Button1' style='background:#f6f6f6;border:0;border-bottom:1px solid silver;border-right:1px solid silver;' type='button' value='选用' onclick='xy(" + lstpro[i].Pro_ID + ")' /></td>");
