@@ -133,7 +133,7 @@ namespace PelneLor.TemplateAction
                             ladderPrice = "0.00";
                         }
                     }
-                    builder.Append("<tr><td><img src=\"" + dt.Rows[i]["Pro_SmallImages"] + "\" alt=\"" + dt.Rows[i]["Pro_Name"].ToString() + "\" style=\"width:" + ImgWidth + "; height:" + ImgHeight + "\"></td>");
+                    builder.Append("<tr><td><img src=\"" + SystemicParameter.DummyList + dt.Rows[i]["Pro_SmallImages"] + "\" alt=\"" + dt.Rows[i]["Pro_Name"].ToString() + "\" style=\"width:" + ImgWidth + "; height:" + ImgHeight + "\"></td>");
                     builder.Append("<td><a href=\"" + Url + "?ID=" + dt.Rows[i]["Pro_ID"] + "\">" + WebPublic.SetLen(dt.Rows[i]["Pro_Name"].ToString(), ProNameLen) + "</a></td>");
                     builder.Append("<td><a href=\"" + Url + "?ID=" + dt.Rows[i]["Pro_ID"] + "\">" + WebPublic.SetLen(dt.Rows[i]["Pro_Description"].ToString(), ContentLen) + "</a></td>");
                     builder.Append("<td><span>￥" + ladderPrice + "</span></td>");
@@ -169,7 +169,7 @@ namespace PelneLor.TemplateAction
                         }
                     }
                     builder.Append("<table class='tuwenitem'><tbody>");
-                    builder.Append("<tr><td><img src=\"" + dt.Rows[i]["Pro_SmallImages"] + "\" alt=\"" + dt.Rows[i]["Pro_Name"].ToString() + "\" style=\"width:" + ImgWidth + "; height:" + ImgHeight + "\"></td></tr>");
+                    builder.Append("<tr><td><img src=\"" + SystemicParameter.DummyList + dt.Rows[i]["Pro_SmallImages"] + "\" alt=\"" + dt.Rows[i]["Pro_Name"].ToString() + "\" style=\"width:" + ImgWidth + "; height:" + ImgHeight + "\"></td></tr>");
                     builder.Append("<tr><td><a href=\"" + Url + "?ID=" + dt.Rows[i]["Pro_ID"] + "\">" + WebPublic.SetLen(dt.Rows[i]["Pro_Name"].ToString(), ProNameLen) + "</a></td></tr>");
                     builder.Append("<tr><td><a href=\"" + Url + "?ID=" + dt.Rows[i]["Pro_ID"] + "\">" + WebPublic.SetLen(dt.Rows[i]["Pro_Description"].ToString(), ContentLen) + "</a></td></tr>");
                     builder.Append("<tr><td>团购价<span>￥" + ladderPrice + "</span></td></tr>");
@@ -261,7 +261,7 @@ namespace PelneLor.TemplateAction
             {
 
                 builder.Append("<ul class=\"brand-tj2-1\">");
-                builder.Append("<li><img src=\"" + dt.Rows[i]["Pro_SmallImages"] + "\" style=\"border:#F2F2F2 double 1px; width:" + ImgWidth + "; height:" + ImgHeight + "\"></li>");
+                builder.Append("<li><img src=\"" + SystemicParameter.DummyList + dt.Rows[i]["Pro_SmallImages"] + "\" style=\"border:#F2F2F2 double 1px; width:" + ImgWidth + "; height:" + ImgHeight + "\"></li>");
                 builder.Append("<li><a href=\"" + Url + "?ID=" + dt.Rows[i]["Pro_ID"] + "\">" + WebPublic.SetLen(dt.Rows[i]["Pro_Name"].ToString(), ProNameLen) + "</a></li>");
                 builder.Append("</ul>");
                 int j = i + 1;

@@ -39,7 +39,7 @@ namespace PelneLor.Tests
             {
                 Pro_Name = name + Tick, Pro_NO = name[0] + Tick, Pro_CID = "0", Brand_ID = 0, ProU_ID = 1,
                 Pro_ShopPrice = 99m, Pro_MarketPrice = 120m, Pro_Stock = 50, Pro_Description = "About " + name, Pro_Content = "Content of " + name,
-                Pro_KeyWord = "kw" + Tick, Pro_SmallImages = "", Pro_MarkPic = "", Pro_Audit = 1, Pro_State = "1|1|1|1|1|1|", Pro_Designation = "1|1|1|1|",
+                Pro_KeyWord = "kw" + Tick, Pro_SmallImages = "YXUploadFile/YXProduct/Image/NaughtImages.gif", Pro_MarkPic = "", Pro_Audit = 1, Pro_State = "1|1|1|1|1|1|", Pro_Designation = "1|1|1|1|",
                 Pro_RatingDiscount = "1,2,3|-1,-1,-1", Pro_Integral = 0, Pro_IntegralPrice = 0, Pro_VirtualCurrencies = 0, Pro_PValues = "", ProP_ID = "", Pro_onClicks = 0, Pro_RelatingProID = "0", Pro_RelatingArtID = "0", Pro_IsAllowComment = 1,
                 Pro_CreateTime = DateTime.Now, Pro_UpdateTime = DateTime.Now, Pro_AutoUp = DateTime.Now.AddDays(-1), Pro_AutoDown = DateTime.Now.AddYears(1),
                 Pro_MetaKeywords = "", Pro_MetaDescription = "", Pro_MetaTitle = name, Pro_Area = "", Pro_IsAuto = 0, Pro_PutoutID = 1, Pro_PutoutTypeId = 0
@@ -165,6 +165,7 @@ namespace PelneLor.Tests
 
             site.Get("GroupBuy/groupBuylist.aspx?proid=" + data.GroupProID);
             Assert.Contains("活动名称：Group" + data.Tick + "</span><span>活动编号：" + group.Id + "</span>", site.Html);
+            Assert.Contains("<img src=\"/YXUploadFile/YXProduct/Image/NaughtImages.gif\"", site.Post("GroupBuy/groupBuylist.aspx", SiteClient.Form("Option", "ConMain", "OF", "P.Pro_ID", "CID", "0", "PI", "1")));
 
             // two members apply (the application page is not part of the program); the starter reviews one, drops the other
             PelneLor_ProposerList proposers = new PelneLor_ProposerList();
