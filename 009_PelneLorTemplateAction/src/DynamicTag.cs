@@ -1031,7 +1031,7 @@ namespace PelneLor.TemplateAction
             for (int i = b - 1; i < n; i++)
             {
                 sb.Append("<ul class='shop-fr-rg2-1'>");
-                sb.Append("<Li><a href='Garrenixxx.aspx?qz_ID=" + ls[i].ID + "'><img  border='0'  src=\"" + ls[i].Picture + "\"></a></Li>");
+                sb.Append("<Li><a href='Garrenixxx.aspx?qz_ID=" + ls[i].ID + "'><img  border='0'  src=\"" + SystemicParameter.DummyList + ls[i].Picture + "\"></a></Li>");
                 sb.Append("<Li class='shop-fr-rg2-1-1'>" + ls[i].Garrenixname + "</Li>");
                 sb.Append("<Li class='shop-fr-rg2-1-2'>" + WebPublic.SetLen(ls[i].Briefintroduction.ToString(), 15) + "</Li>");
                 sb.Append("</ul>");

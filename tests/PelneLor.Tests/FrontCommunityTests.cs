@@ -153,6 +153,7 @@ namespace PelneLor.Tests
             joiner.Get("Circle/CircleJoin.aspx?gjz=" + Tick);
             Assert.Contains("CircleJoinjr.aspx?qz_ID=" + first.ID, joiner.Html);
             joiner.Get("Circle/CircleJoinjr.aspx?qz_ID=" + first.ID);
+            Assert.Contains("<img src=\"/" + first.Picture + "\">", joiner.Html);
             Assert.Contains("jrqz(" + first.ID + ")", joiner.Html);
             Assert.Contains("PelneLor.Web.Circle.CircleJoinjr.jrpd(", joiner.Html);
             Assert.Contains("\"ok\"", joiner.Ajax("PelneLor.Web.Circle.CircleJoinjr", "jrpd", "{\"BIDh\":\"" + first.ID + "\"}"));

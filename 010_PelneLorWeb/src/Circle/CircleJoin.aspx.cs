@@ -64,7 +64,7 @@ namespace PelneLor.Web.Circle
             for (int i = minRecord - 1; i < maxRecord; i++)
             {
                 sb.Append("<tr class='Tr' align='center' height='25' onmouseover='overColor(this)' onmouseout='outColor(this)'>");
-                sb.Append("<td><img src=\"" + dt[i].Picture + "\"></td>");
+                sb.Append("<td><img src=\"" + PelneLor.Common.SystemicParameter.DummyList + dt[i].Picture + "\"></td>");
                 sb.Append("<td><a href='CircleJoinjr.aspx?qz_ID=" + dt[i].ID + "'> " + dt[i].Garrenixname + "</a></td>");
                 sb.Append("<td>" + dt[i].Member + "</td>");
                 sb.Append("<td>" + dt[i].Datetime + "</td>");

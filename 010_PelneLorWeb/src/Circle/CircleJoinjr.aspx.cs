@@ -35,7 +35,7 @@ namespace PelneLor.Web.Circle
                     System.Text.StringBuilder sb = new System.Text.StringBuilder();
             sb.Append("<table width=\"100%\" border=\"0\" cellspacing=\"1\" cellpadding=\"1\">");
             sb.Append("<tr class='TrTitle' height='25'><td height='26' colspan='9' bgcolor='#EEEEEE' >圈子信息</td></tr>");
-            sb.Append("<tr><td width='30%' rowspan='3'><div align='center'><img src=\"" + g1[0].Picture + "\"></div></td>");
+            sb.Append("<tr><td width='30%' rowspan='3'><div align='center'><img src=\"" + PelneLor.Common.SystemicParameter.DummyList + g1[0].Picture + "\"></div></td>");
             sb.Append("<td>圈主：" + g1[0].Member + "</tr>");
             sb.Append("<tr><td>成员：" + g1[0].Number + "发贴：" + g1[0].sticksnumber + "</td></tr>");
             sb.Append("<tr><td>圈子说明：" + g1[0].Briefintroduction + "</td></tr>");

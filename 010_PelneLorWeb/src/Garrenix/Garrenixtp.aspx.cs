@@ -44,7 +44,7 @@ namespace PelneLor.Web.Garrenix
             {
                 strb.Append("<dl id='item'>");
                 strb.Append("<dt class='item_img'>");
-                strb.Append("<td><img src=\"" + HttpUtility.HtmlAttributeEncode(Convert.ToString(list[i].Picture))+ "\"></td>");
+                strb.Append("<td><img src=\"" + PelneLor.Common.SystemicParameter.DummyList + HttpUtility.HtmlAttributeEncode(Convert.ToString(list[i].Picture))+ "\"></td>");
                 strb.Append("</dt>");
                 strb.Append("<dd class='item_item'>");
                 strb.Append("<dl>");
