@@ -152,6 +152,10 @@ namespace PelneLor.Tests
             SiteClient joiner = Member("join" + Tick);
             joiner.Get("Circle/CircleJoin.aspx?gjz=" + Tick);
             Assert.Contains("CircleJoinjr.aspx?qz_ID=" + first.ID, joiner.Html);
+            joiner.Get("Garrenix/GarrenixSS.aspx?lx=0&gjz=" + open);
+            Assert.Contains("<img src=\"/" + first.Picture + "\">", joiner.Html);
+            joiner.Get("Garrenix/Garrenixxx.aspx?qz_ID=" + first.ID);
+            Assert.Contains("<img src=\"/" + first.Picture + "\">", joiner.Html);
             joiner.Get("Circle/CircleJoinjr.aspx?qz_ID=" + first.ID);
             Assert.Contains("<img src=\"/" + first.Picture + "\">", joiner.Html);
             Assert.Contains("jrqz(" + first.ID + ")", joiner.Html);

@@ -79,7 +79,7 @@ namespace PelneLor.Web.Garrenix
             for (int i = startIndex - 1; i < endIndex; i++)
             {
                 Str.Append("<tr height='22px'>");
-                Str.Append("<td><img src=\"" + GetListall[i].Picture + "\"></td>");
+                Str.Append("<td><img src=\"" + PelneLor.Common.SystemicParameter.DummyList + GetListall[i].Picture + "\"></td>");
                 Str.Append("<td><a href='Garrenixxx.aspx?qz_ID=" + GetListall[i].ID + "'> " + GetListall[i].Garrenixname + "</a></td>");
                 Str.Append("<td>" + GetListall[i].Member + "</td>");
                 Str.Append("<td>" + GetListall[i].Datetime + "</td>");

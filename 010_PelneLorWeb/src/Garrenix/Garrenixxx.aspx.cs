@@ -30,7 +30,7 @@ namespace PelneLor.Web.Garrenix
             List<PelneLor.Model.GarrenixEstablish> turnso = garrenixBLL.GetListByColumn("ID", Request["qz_ID"].ToString());
             sb.Append("<dl id='item'>");
             sb.Append("<dt class='item_img'>");
-            sb.Append("<td><img src=\"[$WebUrl$][$DummyList$]" + turnso[0].Picture + "\"></td>");
+            sb.Append("<td><img src=\"" + PelneLor.Common.SystemicParameter.DummyList + turnso[0].Picture + "\"></td>");
             sb.Append("</dt>");
             sb.Append("<dd class='item_item'>");
             sb.Append("<dl>");
