@@ -313,9 +313,11 @@ namespace PelneLor.Tests
         {
             SiteClient site = SiteClient.Admin();
             string name = "挑选" + Tick;
-            int id = AddProduct(site, name, AddCategory(site, "挑选类" + Tick, 0));
+            int cid = AddCategory(site, "挑选类" + Tick, 0);
+            int id = AddProduct(site, name, cid), other = AddProduct(site, "别品" + Tick, cid);
             site.Get("Admin/Product/SelProduct.aspx?type=1&tchid=pCode&tchname=pName&gjz=" + Uri.EscapeDataString(name));
             Assert.Contains("pick('" + id + "', '" + name + "')", site.Html);
+            Assert.DoesNotContain("pick('" + other + "'", site.Html);
             Assert.Contains("getElementById(\"pCode\")", site.Html);
         }
 
