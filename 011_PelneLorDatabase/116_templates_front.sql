@@ -17,7 +17,7 @@ VALUES (1, 1, 1, 1, N'首页', N'<html>
 {#MemberStateInfo*0#}
 {#SwitchCity#}
 </div>
-<div><a href="Default.aspx">[$WebName$]</a> | <a href="BrandList.aspx">品牌</a> | <a href="ChuXiao.aspx">促销</a> | <a href="special.aspx">专题</a> | <a href="PointCard.aspx">点卡</a> | <a href="searchPro.aspx">高级搜索</a> | <a href="compare.aspx">商品对比</a> | <a href="TeamShopping.aspx">团购</a> | <a href="Garrenix/Garrenix1.aspx">圈子</a> | <a href="Health/Default.aspx?ID=1">健康自测</a> | <a href="news/Index.aspx">新闻资讯</a></div>
+<div><a href="Default.aspx">[$WebName$]</a> | <a href="BrandList.aspx">品牌</a> | <a href="ChuXiao.aspx">促销</a> | <a href="special.aspx">专题</a> | <a href="PointCard.aspx">点卡</a> | <a href="searchPro.aspx">高级搜索</a> | <a href="compare.aspx">商品对比</a> | <a href="TeamShopping.aspx">团购</a> | <a href="Garrenix/Garrenix1.aspx">圈子</a> | <a href="shopall.aspx">商铺</a> | <a href="Health/Default.aspx?ID=1">健康自测</a> | <a href="news/Index.aspx">新闻资讯</a></div>
 <form action="search.aspx" method="get">关键字 <input type="text" name="ProKeyword" />
 {#PelneLor_ClassForSearch*1#}
 <input type="submit" value="搜索" /></form>

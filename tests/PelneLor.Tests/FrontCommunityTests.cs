@@ -309,6 +309,8 @@ namespace PelneLor.Tests
         public void VisitorFindsShops()
         {
             SiteClient site = new SiteClient();
+            // the home page is the visitor's way in
+            Assert.Contains("<a href=\"shopall.aspx\">商铺</a>", site.Get("Default.aspx"));
             site.Get("shopall.aspx");
             Assert.Contains("Storeshop/shopindex.aspx?ID=" + shops.SID[0] + "&ShopID=" + shops.UID[0] + "'>Shop0" + Tick, site.Html);
             Assert.Contains("Shop1" + Tick, site.Html);
