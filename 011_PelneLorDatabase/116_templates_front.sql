@@ -434,7 +434,7 @@ VALUES (1, 9, 7, 1, N'缺货登记', N'<html>
 <input type="submit" value="搜索" /></form>
 <h1>缺货登记</h1>
 <form action="outStock.aspx?act=add" method="post">
-<input type="hidden" name="ID" value="{#CommonID#}" />
+<div>分类 {#PelneLor_ClassForSearch*1#}</div>
 <div>商品 <input type="text" name="proName" /></div>
 <div>姓名 <input type="text" name="usrName" /></div>
 <div>电话 <input type="text" name="telePhone" /></div>

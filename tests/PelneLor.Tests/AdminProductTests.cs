@@ -421,11 +421,14 @@ namespace PelneLor.Tests
         [Fact]
         public void OutOfStockRegistrationsAreListedAndDeleted()
         {
-            BLL.PelneLor_OutOfStock bll = new BLL.PelneLor_OutOfStock();
-            bll.Create(new Model.PelneLor_OutOfStock { OOS_ClassAndName = "0|冰箱", OOS_Name = "缺货甲" + Tick, OOS_IsRegUser = 0, OOS_Telephone = "123", OOS_Content = "请补货" });
-            bll.Create(new Model.PelneLor_OutOfStock { OOS_ClassAndName = "0|冰箱", OOS_Name = "缺货乙" + Tick, OOS_IsRegUser = 0, OOS_Telephone = "456", OOS_Content = "请补货" });
             SiteClient site = SiteClient.Admin();
+            int cid = AddCategory(site, "缺货类" + Tick, 0);
+            // a registration holds category ids | product names (the front's form offers the categories)
+            BLL.PelneLor_OutOfStock bll = new BLL.PelneLor_OutOfStock();
+            bll.Create(new Model.PelneLor_OutOfStock { OOS_ClassAndName = cid + "|冰箱", OOS_Name = "缺货甲" + Tick, OOS_IsRegUser = 0, OOS_Telephone = "123", OOS_Content = "请补货" });
+            bll.Create(new Model.PelneLor_OutOfStock { OOS_ClassAndName = cid + "|冰箱", OOS_Name = "缺货乙" + Tick, OOS_IsRegUser = 0, OOS_Telephone = "456", OOS_Content = "请补货" });
             site.Get("Admin/Product/outStock_List.aspx");
+            Assert.Contains("缺货类" + Tick + "==》冰箱", site.Html);
             string first = Regex.Match(site.Html, "value=\"(\\d+)\" /></td>\\s*<td>缺货甲" + Tick).Groups[1].Value;
             string second = Regex.Match(site.Html, "value=\"(\\d+)\" /></td>\\s*<td>缺货乙" + Tick).Groups[1].Value;
             Assert.NotEqual("", first);

@@ -218,10 +218,12 @@ namespace PelneLor.Tests
             Assert.Contains(Name(0), compared);
             Assert.Contains(Name(1), compared);
 
-            Assert.Contains("提交成功", site.Post("outStock.aspx?act=add", SiteClient.Form("ID", id.ToString(), "proName", Name(1), "usrName", "Ann" + data.Tick, "telePhone", "1", "Mobile", "2", "QQ", "", "Email", "a@b.c", "MSN", "", "Content", "when?")));
+            string stockForm = site.Get("outStock.aspx?ID=" + id);
+            Assert.Contains("<option value=\"" + data.ParentClassID + "\">Cls" + data.Tick + "</option>", stockForm.Substring(stockForm.IndexOf("outStock.aspx?act=add")));
+            Assert.Contains("提交成功", site.Post("outStock.aspx?act=add", SiteClient.Form("ID", data.ParentClassID.ToString(), "proName", Name(1), "usrName", "Ann" + data.Tick, "telePhone", "1", "Mobile", "2", "QQ", "", "Email", "a@b.c", "MSN", "", "Content", "when?")));
             int rows, pages;
             PelneLor.Model.PelneLor_OutOfStock registered = new PelneLor.BLL.PelneLor_OutOfStock().GetList("", 1, 10, out rows, out pages).Find(o => o.OOS_Name == "Ann" + data.Tick);
-            Assert.Equal(id + "|" + Name(1), registered.OOS_ClassAndName);
+            Assert.Equal(data.ParentClassID + "|" + Name(1), registered.OOS_ClassAndName);
         }
 
         [Fact]
