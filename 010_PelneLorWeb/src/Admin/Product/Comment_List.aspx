@@ -25,13 +25,13 @@
                     <td><%# Eval("Cmt_ContentTime") %></td>
                     <td><%# AuditingState(Convert.ToInt32(Eval("Cmt_AuditingState")), Convert.ToInt32(Eval("Cmt_ID"))) %></td>
                     <td><%# updateStr(Convert.ToString(Eval("Cmt_Title")), Convert.ToInt32(Eval("Cmt_ID"))) %>
-                        <a href="?act=del&ID=<%# Eval("Cmt_ID") %>" power="<%# GetPowerStr("del") %>" onclick="return confirm('确定删除吗？')">删除</a></td>
+                        <%# GetPowerStr("del") == "t" ? "<a href=\"?act=del&ID=" + Eval("Cmt_ID") + "\" onclick=\"return confirm('确定删除吗？')\">删除</a>" : "" %></td>
                 </tr>
         </ItemTemplate>
         <FooterTemplate></table></FooterTemplate>
     </asp:Repeater>
     <asp:GridView ID="GridView1" runat="server" OnRowDataBound="GridView1_RowDataBound" />
-    选中的评论：<select name="op"><option value="yes">审核</option><option value="no">取消审核</option><option value="del">删除</option></select>
+    选中的评论：<select name="op"><option value="yes">审核</option><option value="no">取消审核</option><%= GetPowerStr("del") == "t" ? "<option value=\"del\">删除</option>" : "" %></select>
     <asp:Button ID="btnOpreate" runat="server" Text="执行" OnClick="btnOpreate_Click" />
     <uc1:PageNavigator ID="PageNavigator1" runat="server" />
     </form>

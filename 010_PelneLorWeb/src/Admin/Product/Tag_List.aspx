@@ -16,12 +16,12 @@
                     <td><%# pro_Name(Convert.ToInt32(Eval("Pro_ID"))) %></td>
                     <td><%# Eval("Tag_UserName") %></td>
                     <td><%# Eval("Tag_Time") %></td>
-                    <td><a href="?act=del&ID=<%# Eval("Tag_ID") %>" power="<%# GetPowerStr("del") %>" onclick="return confirm('确定删除吗？')">删除</a></td>
+                    <td><%# GetPowerStr("del") == "t" ? "<a href=\"?act=del&ID=" + Eval("Tag_ID") + "\" onclick=\"return confirm('确定删除吗？')\">删除</a>" : "" %></td>
                 </tr>
         </ItemTemplate>
         <FooterTemplate></table></FooterTemplate>
     </asp:Repeater>
     <asp:GridView ID="GridView1" runat="server" OnRowDataBound="GridView1_RowDataBound" />
-    <asp:Button ID="btnOpreate" runat="server" Text="删除选中" OnClick="btnOpreate_Click" OnClientClick="return confirm('确定删除选中的标签吗？')" />
+    <% if (GetPowerStr("del") == "t") { %><asp:Button ID="btnOpreate" runat="server" Text="删除选中" OnClick="btnOpreate_Click" OnClientClick="return confirm('确定删除选中的标签吗？')" /><% } %>
     <uc1:PageNavigator ID="PageNavigator1" runat="server" />
 </asp:Content>
