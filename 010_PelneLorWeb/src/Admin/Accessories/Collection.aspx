@@ -19,7 +19,8 @@
             if (power != 't') { alert('对不起，你没有删除收藏的权限！'); return; }
             if (confirm('确定要删除该收藏吗？')) post(id);
         }
-        function BatchDelete() {
+        function BatchDelete(power) {
+            if (power != 't') { alert('对不起，你没有删除收藏的权限！'); return; }
             var ids = '', boxes = document.getElementsByName('selectbox');
             for (var i = 0; i < boxes.length; i++) if (boxes[i].checked) ids += boxes[i].value + ',';
             if (ids == '') { alert('请选择收藏！'); return; }
@@ -42,7 +43,7 @@
         </Columns>
     </asp:GridView>
     <%= ps == null ? "" : ps.navStr %>
-    <input type="button" value="删除选中" onclick="BatchDelete()" />
+    <input type="button" value="删除选中" onclick="BatchDelete('<%= GetPowerStr("del") %>')" />
     </form>
 </body>
 </html>
