@@ -44,7 +44,7 @@
             </asp:TemplateField>
         </Columns>
     </asp:GridView>
-    <asp:Button ID="Button1" runat="server" Text="删除选中" OnClick="Button2_Click" OnClientClick="return confirm('确定删除选中的拍卖商品吗？')" />
+    <% if (GetPowerStr("del") == "t") { %><asp:Button ID="Button1" runat="server" Text="删除选中" OnClick="Button2_Click" OnClientClick="return confirm('确定删除选中的拍卖商品吗？')" /><% } %>
     <%= ps.navStr %>
     </form>
 </body>

@@ -27,6 +27,6 @@
             </asp:TemplateColumn>
         </Columns>
     </asp:DataGrid>
-    <asp:Button ID="Button2" runat="server" Text="删除选中" OnClick="Button2_Click" />
+    <% if (GetPowerStr("del") == "t") { %><asp:Button ID="Button2" runat="server" Text="删除选中" OnClick="Button2_Click" /><% } %>
     <%= ps.navStr %>
 </asp:Content>

@@ -40,6 +40,6 @@
             </asp:TemplateField>
         </Columns>
     </asp:GridView>
-    <asp:Button ID="Button2" runat="server" Text="删除选中" OnClick="Button2_Click" OnClientClick="return confirm('确定删除选中的团购商品吗？')" />
+    <% if (GetPowerStr("del") == "t") { %><asp:Button ID="Button2" runat="server" Text="删除选中" OnClick="Button2_Click" OnClientClick="return confirm('确定删除选中的团购商品吗？')" /><% } %>
     <%= ps.navStr %>
 </asp:Content>
