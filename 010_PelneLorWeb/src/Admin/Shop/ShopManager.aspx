@@ -3,7 +3,8 @@
 <asp:Content ID="Content0" ContentPlaceHolderID="head" runat="server">
     <script type="text/javascript">
         // 删除选中的店铺：本页接收 Option=del&ID=编号,编号
-        function delSelected() {
+        function delSelected(power) {
+            if (power != 't') { alert('对不起，你没有删除店铺的权限！'); return false; }
             var ids = [], boxes = document.getElementsByName('selectbox');
             for (var i = 0; i < boxes.length; i++) if (boxes[i].checked) ids.push(boxes[i].value);
             if (ids.length == 0 || !confirm('确定要删除选中的店铺吗?')) return false;
@@ -54,6 +55,6 @@
             </table>
         </FooterTemplate>
     </asp:Repeater>
-    <input type="button" value="删除选中" onclick="return delSelected();" />
+    <input type="button" value="删除选中" onclick="return delSelected('<%= GetPowerStr("del") %>');" />
     <uc1:PageNavigator ID="PageNavigator1" runat="server" />
 </asp:Content>
