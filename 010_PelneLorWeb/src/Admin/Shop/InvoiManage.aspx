@@ -45,7 +45,7 @@
         </Columns>
     </asp:GridView>
     <%= ps == null ? "" : ps.navStr %>
-    <p><asp:Button ID="Button1" runat="server" Text="删除选中" OnClick="Button1_Click" OnClientClick="return confirm('确定要删除选中的发票吗?');" /></p>
+    <p><% if (GetPowerStr("del") == "t") { %><asp:Button ID="Button1" runat="server" Text="删除选中" OnClick="Button1_Click" OnClientClick="return confirm('确定要删除选中的发票吗?');" /><% } %></p>
     </form>
 </body>
 </html>
