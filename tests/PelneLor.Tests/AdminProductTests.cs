@@ -226,6 +226,21 @@ namespace PelneLor.Tests
         }
 
         [Fact]
+        public void BatchDeleteOfACategorysOrBrandsProductsDeletesTheTickedOnes()
+        {
+            // BetchDel takes the ids with a trailing comma and drops the list's last character, so the pages hand the
+            // ticked ids with one; without it two ticked products 5 and 20 deleted 5 and 2
+            SiteClient site = SiteClient.Admin();
+            int cid = AddCategory(site, "批删类" + Tick, 0);
+            int a = AddProduct(site, "批删A" + Tick, cid), b = AddProduct(site, "批删B" + Tick, cid);
+            Assert.Contains("CategoryPro.BetchDel(ids + \",\",", site.Get("Admin/Product/CategoryPro.aspx?CID=0_" + cid));
+            Assert.Contains("BrandPro.BetchDel(ids + \",\",", site.Get("Admin/Product/BrandPro.aspx?BID=0_1"));
+            site.Ajax("PelneLor.Web.Admin.Product.CategoryPro", "BetchDel", "{\"id\":\"" + a + "," + b + ",\"}");
+            Assert.Equal(0, new BLL.Product().GetId(a).Count);
+            Assert.Equal(0, new BLL.Product().GetId(b).Count);
+        }
+
+        [Fact]
         public void ProductsAreImportedFromExcelAndExported()
         {
             HSSFWorkbook book = new HSSFWorkbook();

@@ -8,7 +8,7 @@
         function betchDel() {
             var ids = checkedValues("cbID");
             if (ids == "" || !confirm("确定彻底删除选中的商品吗？")) return;
-            PelneLor.Web.Admin.Product.BrandPro.BetchDel(ids, function (res) { location.reload(); });
+            PelneLor.Web.Admin.Product.BrandPro.BetchDel(ids + ",", function (res) { location.reload(); });
         }
     </script>
 </head>
