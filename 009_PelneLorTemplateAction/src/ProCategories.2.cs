@@ -50,9 +50,9 @@ namespace PelneLor.TemplateAction
             StringBuilder sb = new StringBuilder();
             foreach (PelneLor.Model.Pro_Categories cls in Path(ID))
             {
-                sb.Append(" &gt; <a href=\"" + SystemicParameter.DummyList + "class.aspx?ID=" + cls.ProC_ID + "\">" + HttpUtility.HtmlEncode(cls.ProC_CategroiesName) + "</a>");
+                sb.Append(" &gt; <a href=\"" + SystemicParameter.DummyList + "thirdClass.aspx?ID=" + cls.ProC_ID + "\">" + HttpUtility.HtmlEncode(cls.ProC_CategroiesName) + "</a>");
             }
-            return "<a href=\"" + SystemicParameter.DummyList + "index.aspx\">[$首页$]</a>" + sb.ToString();
+            return "<a href=\"" + SystemicParameter.DummyList + "Default.aspx\">[$首页$]</a>" + sb.ToString();
         }
 
         /// <summary>

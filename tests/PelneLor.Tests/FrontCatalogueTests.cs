@@ -88,6 +88,10 @@ namespace PelneLor.Tests
             string cls = site.Get("thirdClass.aspx?ID=" + data.ParentClassID);
             Assert.Contains("<h1>Cls" + data.Tick + "</h1>", cls);
             Assert.Contains("thirdClass.aspx?ID=" + data.ClassID + "\">Sub" + data.Tick, cls);
+            // the category path label {#GetLabel*0#} links the home page and the category pages
+            string path = PelneLor.TemplateAction.ProCategories.GetLabel(data.ClassID);
+            Assert.StartsWith("<a href=\"/Default.aspx\">", path);
+            Assert.Contains("<h1>Cls" + data.Tick + "</h1>", site.Get(Regex.Match(path, "/(thirdClass\\.aspx\\?ID=" + data.ParentClassID + ")\"").Groups[1].Value));
             Assert.Contains(Name(1), cls);
             // the list's pictures load; their onload fits them to the list's size with DrawImage, from the script the page links
             Assert.Contains("/Skins/Skins1/images/compare.gif", cls);
