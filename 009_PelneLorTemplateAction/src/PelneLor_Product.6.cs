@@ -165,7 +165,12 @@ namespace PelneLor.TemplateAction
                     continue;
                 PelneLor.Model.Velvilix_Article article = new PelneLor.BLL.VelvilixArticle().GetSingleArticleInfo(aid.ToString());
                 if (article != null && !string.IsNullOrEmpty(article.title))
-                    sb.Append("<li><a href=\"" + SystemicParameter.DummyList + "NewsContent.aspx?id=" + aid + "\">" + HttpUtility.HtmlEncode(article.title) + "</a></li>");
+                {
+                    // 文章由所属频道目录下的 info.aspx?id= 显示
+                    object dir = PelneLor.DBUtility.SqlHelper.ExecuteScalar(PelneLor.DBUtility.SqlHelper.ConnectionStringLocalTransactionHr, CommandType.Text,
+                        "Select YX_DirName from YX_InforChannel where YX_ID=@ID", new System.Data.SqlClient.SqlParameter("@ID", article.channelID));
+                    sb.Append("<li><a href=\"" + SystemicParameter.DummyList + dir + "/info.aspx?id=" + aid + "\">" + HttpUtility.HtmlEncode(article.title) + "</a></li>");
+                }
             }
             sb.Append("</ul>");
             return sb.ToString();
