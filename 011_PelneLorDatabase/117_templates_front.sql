@@ -436,6 +436,8 @@ $-->
 <span id="deilverTip" style="color:red"></span>
 <h3>发票</h3>
 {#InvoiceType#}
+<p>发票抬头：<label><input type="radio" name="invT" value="1" checked="checked" />个人</label> <label><input type="radio" name="invT" value="2" />单位</label> 单位名称：<input type="text" name="comp" /></p>
+<p>增值税发票：单位名称 <input type="text" name="inc" /> 纳税人识别号 <input type="text" name="incN" /> 注册地址 <input type="text" name="incAddr" /> 注册电话 <input type="text" name="incPhone" /> 开户银行 <input type="text" name="incBank" /> 银行账户 <input type="text" name="incBankNum" /></p>
 <input type="hidden" name="invType" id="invType" value="" />
 <p>发票内容：<input type="text" name="InvoiceContent" /></p>
 <h3>结算</h3>

@@ -132,6 +132,8 @@ namespace PelneLor.Tests
             Assert.Contains("111.00", site.Post("ShoppingCartFirst.aspx", SiteClient.Form("Option", "SubmitOrders"))); // 2 x 10.50 + 3 x 30
 
             Assert.DoesNotContain("警告", site.Get("Membercenter/submitOrder.aspx?MeId=0&MeTyId=0")); // a visitor has no address book
+            foreach (string field in new[] { "invT", "comp", "inc", "incN", "incAddr", "incPhone", "incBank", "incBankNum" })
+                Assert.Contains("name=\"" + field + "\"", site.Html); // the invoice fields getOrders reads (types 10 and 4)
             string orderId = Regex.Match(site.Html, "name=\"OrderID\" id=\"OrderID\" type=\"hidden\" value=\"([^\"]+)\"").Groups[1].Value;
             string alipay = Regex.Match(site.Html, "value=\"(\\d+)\" onclick=\"changePM\\(this\\)\" /></li><li>支付宝").Groups[1].Value;
             site.Post("Membercenter/getOrders.aspx", SiteClient.Form("OrderID", orderId, "ShopMemberID", "0", "ShopMemberTypeID", "0",
