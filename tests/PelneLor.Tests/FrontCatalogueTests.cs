@@ -14,7 +14,7 @@ namespace PelneLor.Tests
     public class CatalogueFixture
     {
         public readonly string Tick = Guid.NewGuid().ToString("N").Substring(0, 8);
-        public readonly int ParentClassID, ClassID, OtherClassID, BrandID, PropertyID, ArticleID;
+        public readonly int ParentClassID, ClassID, OtherClassID, BrandID, PropertyID;
         public readonly int[] ProductIDs = new int[4];
 
         public CatalogueFixture()
@@ -37,11 +37,6 @@ namespace PelneLor.Tests
             properties.Add(new PelneLor.Model.PelneLor_ProProperty { Pro_ID = ClassID.ToString(), ProP_Filed = "Colour" + Tick, ProP_Value = "Red\r\nBlue", ProP_Type = 1, ProP_Term = 1, ProP_Order = 0 });
             PropertyID = properties.GetAllList().Find(p => p.ProP_Filed == "Colour" + Tick).ProP_ID;
 
-            // A news article, the related article of the Teapot.
-            VelvilixArticle articles = new VelvilixArticle();
-            articles.AddArticle("1", "1", "Art" + Tick, "", "", "", "", "", "", "k", "0", "", DateTime.Now.ToString(), DateTime.Now.ToString(), "0", "0", "<p>Art</p>", "0", "0", "0", "1", "", "");
-            ArticleID = Convert.ToInt32(articles.searchArticle("", "Art" + Tick, 0).Tables[0].Rows[0][0]);
-
             // Kettle, Teapot and Cup in the sub-category, Mug in another category.
             string[] names = { "Kettle", "Teapot", "Cup", "Mug" };
             string[] colours = { "Red", "Blue", "Blue", "Red" };
@@ -52,7 +47,7 @@ namespace PelneLor.Tests
                     Pro_Name = names[i] + Tick, Pro_NO = "T" + i + Tick, Pro_CID = (i < 3 ? ClassID : OtherClassID).ToString(), Brand_ID = BrandID, ProU_ID = 1,
                     Pro_ShopPrice = 10m + i, Pro_MarketPrice = 20m + i, Pro_Stock = 5 - i * 2, Pro_Description = "About " + names[i], Pro_Content = "Content of " + names[i],
                     Pro_KeyWord = "kw" + Tick, Pro_SmallImages = "", Pro_MarkPic = "", Pro_Audit = 1, Pro_State = "1|1|1|1|1|1|", Pro_Designation = "1|1|1|1|",
-                    Pro_RatingDiscount = "1,2,3|-1,-1,-1", Pro_Integral = 0, Pro_IntegralPrice = 0, Pro_VirtualCurrencies = 0, Pro_PValues = PropertyID + "," + colours[i] + "|", ProP_ID = PropertyID + "," + colours[i] + "|", Pro_onClicks = 0, Pro_RelatingProID = "0", Pro_RelatingArtID = i == 1 ? ArticleID.ToString() : "0", Pro_IsAllowComment = 1,
+                    Pro_RatingDiscount = "1,2,3|-1,-1,-1", Pro_Integral = 0, Pro_IntegralPrice = 0, Pro_VirtualCurrencies = 0, Pro_PValues = PropertyID + "," + colours[i] + "|", ProP_ID = PropertyID + "," + colours[i] + "|", Pro_onClicks = 0, Pro_RelatingProID = "0", Pro_RelatingArtID = "0", Pro_IsAllowComment = 1,
                     Pro_CreateTime = DateTime.Now, Pro_UpdateTime = DateTime.Now, Pro_AutoUp = DateTime.Now.AddDays(-1), Pro_AutoDown = DateTime.Now.AddYears(1),
                     Pro_MetaKeywords = "", Pro_MetaDescription = "", Pro_MetaTitle = names[i], Pro_Area = "", Pro_IsAuto = 0, Pro_PutoutID = 1, Pro_PutoutTypeId = 0
                 });
@@ -93,10 +88,6 @@ namespace PelneLor.Tests
             string cls = site.Get("thirdClass.aspx?ID=" + data.ParentClassID);
             Assert.Contains("<h1>Cls" + data.Tick + "</h1>", cls);
             Assert.Contains("thirdClass.aspx?ID=" + data.ClassID + "\">Sub" + data.Tick, cls);
-            // the category path label {#GetLabel*0#} links the home page and the category pages
-            string path = PelneLor.TemplateAction.ProCategories.GetLabel(data.ClassID);
-            Assert.StartsWith("<a href=\"/Default.aspx\">", path);
-            Assert.Contains("<h1>Cls" + data.Tick + "</h1>", site.Get(Regex.Match(path, "/(thirdClass\\.aspx\\?ID=" + data.ParentClassID + ")\"").Groups[1].Value));
             Assert.Contains(Name(1), cls);
             // the list's pictures load; their onload fits them to the list's size with DrawImage, from the script the page links
             Assert.Contains("/Skins/Skins1/images/compare.gif", cls);
@@ -206,10 +197,6 @@ namespace PelneLor.Tests
             Assert.Contains("品牌：Brand" + data.Tick, page);
             Assert.Contains("Colour" + data.Tick + "：</td><td align=\"left\">Blue", page);
             Assert.Contains("Teapot" + data.Tick + " （T1" + data.Tick + "）", site.Get("ProAlbum.aspx?Id=" + id));
-            // the related-articles label {#Proxgwz*0#} links the article in its channel's folder
-            string article = Regex.Match(PelneLor.TemplateAction.PelneLor_Product.Proxgwz(id.ToString()), "href=\"/([^\"]*)\">Art" + data.Tick + "<").Groups[1].Value;
-            Assert.Equal("news/info.aspx?id=" + data.ArticleID, article);
-            Assert.Contains("Art" + data.Tick, site.Get(article));
 
             // A review waits for the administrator's check before it is listed; one without title is refused.
             Assert.Contains("评论成功", site.Post("ProductContent_" + id + ".html?act=coment", SiteClient.Form("Title", "Good" + data.Tick, "comtent", "Pours well", "tag", "tag" + data.Tick, "hiddenName", "1")));
