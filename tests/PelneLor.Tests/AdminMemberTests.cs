@@ -281,20 +281,6 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J11_J16_BatchDeleteOfCardsAndFavouritesAsksForTheDeleteRight()
-        {
-            // the pages delete a posted selection without asking for the right; 删除选中 hands GetPowerStr("del") to
-            // BatchDelete, which refuses without it as the rows' Mdelete do
-            string name = "bv" + DateTime.Now.Ticks;
-            AdminSettingsTests.CreateAdministrator(name, "," + new PelneLor.BLL.Role().GetListByColumn("RoleName", "查看员")[0].RoleID);
-            SiteClient viewer = new SiteClient();
-            viewer.SignInAdmin(name, "a");
-            Assert.Contains("onclick=\"BatchDelete('f')\"", viewer.Get("Admin/OrderCard/CardList.aspx"));
-            Assert.Contains("onclick=\"BatchDelete('f')\"", viewer.Get("Admin/Accessories/Collection.aspx"));
-            Assert.Contains("onclick=\"BatchDelete('t')\"", Admin().Get("Admin/OrderCard/CardList.aspx"));
-        }
-
-        [Fact]
         public void J12_AdminMailsAnAddressAndTheChosenMembers()
         {
             string a = "me" + DateTime.Now.Ticks, b = a + "b";

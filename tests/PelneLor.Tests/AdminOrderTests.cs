@@ -172,20 +172,6 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J34_AnAdministratorWhoMayNotDeleteIsOfferedNoInvoiceBatchDelete()
-        {
-            // 删除选中 (Button1_Click) deletes the ticked invoices without asking for the right, so it is shown only when
-            // GetPowerStr("del") grants it, as the row's 删除 (ItemDel) refuses without it; the viewing role lacks it
-            string name = "iv" + DateTime.Now.Ticks;
-            AdminSettingsTests.CreateAdministrator(name, "," + new PelneLor.BLL.Role().GetListByColumn("RoleName", "查看员")[0].RoleID);
-            SiteClient viewer = new SiteClient();
-            viewer.SignInAdmin(name, "a");
-            Assert.Contains("当前位置", viewer.Get("Admin/Shop/InvoiManage.aspx"));
-            Assert.DoesNotContain("value=\"删除选中\"", viewer.Html);
-            Assert.Contains("value=\"删除选中\"", SiteClient.Admin().Get("Admin/Shop/InvoiManage.aspx"));
-        }
-
-        [Fact]
         public void J35_AdminTransfersAnOrderAndTheReceiverPaysTheFee()
         {
             string receiver = "to" + DateTime.Now.Ticks;

@@ -434,28 +434,6 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void AnAdministratorWhoMayNotDeleteIsOfferedNoReviewOrTagDelete()
-        {
-            // the review and tag pages delete without asking for the right, so their delete links, the 删除 review
-            // action and 删除选中 are shown only when GetPowerStr("del") grants it; the viewing role lacks it
-            new BLL.PelneLor_Comment().Create(new Model.PelneLor_Comment
-            {
-                Cmt_Type = 1, Cmt_UserName = "会员", Cmt_IsRegUser = 1, Cmt_Content = "很好", Cmt_Title = "只看" + Tick, Cmt_CommentedID = 0, Cmt_AuditingState = 0
-            });
-            new BLL.PelneLor_Tag().Add(new Model.PelneLor_Tag { Tag_Content = "只看" + Tick, Pro_ID = 0, Tag_Time = DateTime.Now, Tag_UserName = "会员" });
-            string name = "pv" + Tick;
-            AdminSettingsTests.CreateAdministrator(name, "," + new BLL.Role().GetListByColumn("RoleName", "查看员")[0].RoleID);
-            SiteClient site = new SiteClient();
-            site.SignInAdmin(name, "a");
-            Assert.Contains("只看" + Tick, site.Get("Admin/Product/Comment_List.aspx"));
-            Assert.DoesNotContain("act=del", site.Html);
-            Assert.DoesNotContain("value=\"del\"", site.Html);
-            Assert.Contains("只看" + Tick, site.Get("Admin/Product/Tag_List.aspx"));
-            Assert.DoesNotContain("act=del", site.Html);
-            Assert.DoesNotContain("删除选中", site.Html);
-        }
-
-        [Fact]
         public void OutOfStockRegistrationsAreListedAndDeleted()
         {
             SiteClient site = SiteClient.Admin();

@@ -175,23 +175,6 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J24_J25_J27_AnAdministratorWhoMayNotDeleteIsOfferedNoBatchDelete()
-        {
-            // 删除选中 of the auction, group-buy and gift lists deletes the ticked rows without asking for the right, so it is
-            // shown only when GetPowerStr("del") grants it, as the rows' 删除 refuse without it; the viewing role lacks it
-            string name = "pv" + DateTime.Now.Ticks;
-            AdminSettingsTests.CreateAdministrator(name, "," + new PelneLor.BLL.Role().GetListByColumn("RoleName", "查看员")[0].RoleID);
-            SiteClient viewer = new SiteClient(), admin = SiteClient.Admin();
-            viewer.SignInAdmin(name, "a");
-            foreach (string page in new[] { "Admin/Product/Pro_Auction_List.aspx", "Admin/Product/Pro_IntePurchaseList.aspx", "Admin/Product/Pro_Gift_list.aspx" })
-            {
-                Assert.Contains("当前位置", viewer.Get(page));
-                Assert.DoesNotContain("value=\"删除选中\"", viewer.Html);
-                Assert.Contains("value=\"删除选中\"", admin.Get(page));
-            }
-        }
-
-        [Fact]
         public void PromotionWithGiftsIsAddedEditedAndDeleted()
         {
             SiteClient site = SiteClient.Admin();

@@ -277,6 +277,24 @@ namespace PelneLor.Tests
             Assert.NotEmpty(new PelneLor.BLL.Role().GetListByColumn("RoleID", viewRole));
             // the friendship links' 删除选中链接 carries the delete right as each row's 删除 does (the page deletes unchecked)
             Assert.Contains("delSelected('f')", site.Get("Admin/Accessories/HailFellowLinkList.aspx"));
+            // so do the other lists whose pages delete unchecked: their 删除选中 is handed the right, or shown only with it
+            SiteClient admin = SiteClient.Admin();
+            Assert.Contains("BatchDelete('f')", site.Get("Admin/OrderCard/CardList.aspx"));
+            Assert.Contains("BatchDelete('t')", admin.Get("Admin/OrderCard/CardList.aspx"));
+            Assert.Contains("BatchDelete('f')", site.Get("Admin/Accessories/Collection.aspx"));
+            Assert.Contains("delSelected('f')", site.Get("Admin/Shop/ShopManager.aspx"));
+            foreach (string page in new[] { "Admin/Product/Pro_Auction_List.aspx", "Admin/Product/Pro_IntePurchaseList.aspx", "Admin/Product/Pro_Gift_list.aspx", "Admin/Shop/InvoiManage.aspx", "Admin/Product/Tag_List.aspx" })
+            {
+                Assert.Contains("当前位置", site.Get(page));
+                Assert.DoesNotContain("value=\"删除选中\"", site.Html);
+                Assert.Contains("value=\"删除选中\"", admin.Get(page));
+            }
+            // the reviews' 删除 link and action likewise (a review waiting for its check is listed)
+            new PelneLor.BLL.PelneLor_Comment().Create(new PelneLor.Model.PelneLor_Comment { Cmt_Type = 1, Cmt_UserName = "会员", Cmt_IsRegUser = 1, Cmt_Content = "很好", Cmt_Title = name, Cmt_CommentedID = 0, Cmt_AuditingState = 0 });
+            Assert.Contains(name, site.Get("Admin/Product/Comment_List.aspx"));
+            Assert.DoesNotContain("act=del", site.Html);
+            Assert.DoesNotContain("value=\"del\"", site.Html);
+            Assert.Contains("act=del", admin.Get("Admin/Product/Comment_List.aspx"));
 
             site.Get("Admin/WebsiteInstall/Website.aspx");
             site.Submit(SiteClient.Form(P + "Button1", "保存设置"));

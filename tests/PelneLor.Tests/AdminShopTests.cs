@@ -104,19 +104,6 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J40_ShopBatchDeleteAsksForTheDeleteRight()
-        {
-            // ShopManager deletes the posted shops without asking for the right; 删除选中 hands GetPowerStr("del") to
-            // delSelected, which refuses without it; the viewing role lacks it
-            string name = "sv" + DateTime.Now.Ticks;
-            AdminSettingsTests.CreateAdministrator(name, "," + new PelneLor.BLL.Role().GetListByColumn("RoleName", "查看员")[0].RoleID);
-            SiteClient viewer = new SiteClient();
-            viewer.SignInAdmin(name, "a");
-            Assert.Contains("onclick=\"return delSelected('f');\"", viewer.Get("Admin/Shop/ShopManager.aspx"));
-            Assert.Contains("onclick=\"return delSelected('t');\"", SiteClient.Admin().Get("Admin/Shop/ShopManager.aspx"));
-        }
-
-        [Fact]
         public void J41_AdminAddsRenamesSwitchesOffAndDeletesAShopCategory()
         {
             string name = "cat" + DateTime.Now.Ticks;
