@@ -104,7 +104,17 @@ VALUES (1, 9, 21, 1, N'商品分类页', N'<html>
 <ul>
 {#ProCategoriseOne*0#}
 </ul>
+<div id="list">
 {#ProductCategoriseList*ClassProductList,Pro_ID,1#}
+</div>
+<script type="text/javascript">
+function Q(n) { var m = new RegExp("[?&]" + n + "=([^&]*)").exec(location.search); return m ? decodeURIComponent(m[1].replace(/\+/g, " ")) : ""; }
+function Post(body, done) { var x = new XMLHttpRequest(); x.open("POST", "PropertyDemand.aspx", true); x.setRequestHeader("Content-Type", "application/x-www-form-urlencoded"); x.onreadystatechange = function () { if (x.readyState == 4) done(x.responseText); }; x.send(body); }
+function Load(p) { if (p < 1) p = 1; Post("Option=PropertyConMain&OF=Pro_ID&CID=" + encodeURIComponent(Q("ID")) + "&ShowMode=Gls&Condition=&PI=" + p, function (t) { document.getElementById("list").innerHTML = t; }); }
+function Up(p) { Load(p - 1); }
+function Down(p) { Load(p + 1); }
+function Go() { Load(parseInt(document.getElementById("Goto").value)); }
+</script>
 </body>
 </html>')
 GO

@@ -94,6 +94,11 @@ namespace PelneLor.Tests
             string script = Regex.Match(cls, "<script [^>]*src=\"([^\"]*DrawImage\\.js)\"").Groups[1].Value;
             using (WebClient web = new WebClient())
                 Assert.Contains("function DrawImage(", web.DownloadString(new Uri(site.Url, script)));
+            // the pager's 上一页, 下一页 and 跳至 call Up, Down and Go, which the page's script defines: they load the category's
+            // list page from PropertyDemand.aspx
+            foreach (string pager in new[] { "Up", "Down", "Go" })
+                Assert.Contains("function " + pager + "(", cls);
+            Assert.Contains(Name(1), site.Post("PropertyDemand.aspx", SiteClient.Form("Option", "PropertyConMain", "OF", "Pro_ID", "CID", data.ParentClassID.ToString(), "ShowMode", "Gls", "Condition", "", "PI", "1")));
             foreach (Match image in Regex.Matches(cls, "<img [^>]*src=['\"]([^'\"]+)['\"]"))
                 using (HttpWebResponse response = (HttpWebResponse)WebRequest.Create(new Uri(site.Url, image.Groups[1].Value)).GetResponse())
                     Assert.Equal(HttpStatusCode.OK, response.StatusCode);
