@@ -49,14 +49,14 @@ VALUES (N'PelneLor商城', '', '', 'admin@localhost', '/', 'Skins/Skins1/images/
 GO
 
 /* Member settings, row CP_ID 1: registration and member login open (CP_Kqzc, CP_Hyduyz 1), new
-   members active without an administrator's check (CP_Glyrz 1), new members in rank 1. The
+   members active without an administrator's check (CP_Glyrz 0), new members in rank 1. The
    CP_Jzdjrh ... CP_Jfyxqbl pairs are "a:b" as Admin/WebsiteInstall/Customercsz splits them. */
 INSERT INTO [PelneLor_CustomerPz] ([CP_Email], [CP_Jzzc], [CP_Zcbt], [CP_Hdyz], [CP_Hdyzwtone], [CP_Hdyzwttwo],
 	[CP_Glyrz], [CP_Yjyz], [CP_Fsyzyjlr], [CP_Zchssz], [CP_Zcsjf], [CP_Zhmmfs], [CP_Dljf], [CP_Wthdone],
 	[CP_Wthdtwo], [CP_Zczsdj], [CP_Zcdjsl], [CP_Zsqsj], [CP_Zsjsj], [CP_Hyduyz], [CP_Hyddl], [CP_Jzdjrh],
 	[CP_Jzyxqbl], [CP_Jfdjbl], [CP_Jfyxqbl], [CP_Djmc], [CP_Djdw], [CP_Zckx], [CP_ByID], [CP_Kqzc])
 VALUES (0, 'admin|administrator', '1', 0, '', '',
-	1, 0, '', '1', '0', 0, 0, '',
+	0, 0, '', '1', '0', 0, 0, '',
 	'', 0, 0, '2009-01-01', '2099-12-31', 1, 0, '1:1',
 	'1:1', '1:1', '1:1', N'点券', N'点', '1', 0, 1)
 GO

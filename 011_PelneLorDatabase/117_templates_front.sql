@@ -50,7 +50,7 @@ function checkReg(form) {
 window.onload = function () {
     var email = document.getElementById("Email");
     if (email) email.onblur = checkEmail;
-    /* 邮件认证 and 注册后所属会员组 of Customercsz, kept as the hidden yjrz and memgroup of Admin/XML/Region.xml: userReg.aspx sends the mail when regyjrz is 1 and files the member under regmemgroup */
+    /* 邮件认证, 管理员认证 and 注册后所属会员组 of Customercsz, kept as the hidden yjrz, glyrz and memgroup of Admin/XML/Region.xml: userReg.aspx sends the mail when regyjrz is 1, leaves the member 未审核 when regglyrz is 1 and files the member under regmemgroup */
     var xhr = new XMLHttpRequest();
     xhr.open("GET", "[$DummyList$]Admin/XML/Region.xml");
     xhr.onload = function () {
@@ -60,6 +60,8 @@ window.onload = function () {
         if (yjrz) document.getElementsByName("regyjrz")[0].value = yjrz.getAttribute("value");
         var memgroup = xml.querySelector("Param[name=memgroup]");
         if (memgroup) document.getElementsByName("regmemgroup")[0].value = memgroup.getAttribute("value");
+        var glyrz = xml.querySelector("Param[name=glyrz]");
+        if (glyrz) document.getElementsByName("regglyrz")[0].value = glyrz.getAttribute("value");
     };
     xhr.send(null);
 };
@@ -78,6 +80,7 @@ window.onload = function () {
 </table>
 <input type="hidden" name="regmemgroup" value="1" />
 <input type="hidden" name="regyjrz" value="0" />
+<input type="hidden" name="regglyrz" value="0" />
 <input type="submit" value="注册" />
 </form>
 

@@ -25,6 +25,7 @@ namespace PelneLor.Tests
             Assert.Contains("action=\"/userReg.aspx\"", site.Html);
             Assert.Contains("name=\"RegName\"", site.Html); // a field of Admin/XML/Region.xml
             Assert.Contains("Param[name=memgroup]", site.Html); // 注册后所属会员组 of Customercsz is read into regmemgroup
+            Assert.Contains("Param[name=glyrz]", site.Html); // and 管理员认证 into regglyrz (1: 须管理员审核)
             Assert.Equal("", site.Post("Reg.aspx", SiteClient.Form("Option", "Main", "UserName", name)));
 
             site.Get("Admin/tools/checkcode.aspx");
@@ -67,6 +68,7 @@ namespace PelneLor.Tests
             string name = "land" + DateTime.Now.Ticks;
             SiteClient site = new SiteClient();
             Assert.Equal("success", site.Get(QuickRegistration(name, "pw1", "q", "a")));
+            SiteClient.Approve(name);
             site.Get("login.html");
             Assert.Contains("ajaxpro/PelneLor.Web.Membercenter.CustomerLand,PelneLor.Web.ashx", site.Html);
             Assert.Contains("Xsxs();", site.Html);
@@ -97,6 +99,7 @@ namespace PelneLor.Tests
             string name = "pwd" + DateTime.Now.Ticks;
             SiteClient site = new SiteClient();
             site.Get(QuickRegistration(name, "pw1", "colour", "blue"));
+            SiteClient.Approve(name);
             Assert.Contains("找回密码", site.Get("Membercenter/PwdFind.aspx"));
             Assert.Equal("colour", site.Post("Membercenter/PwdFind.aspx", SiteClient.Form("Option", "UserName", "parameter1", name)));
 
@@ -169,6 +172,7 @@ namespace PelneLor.Tests
                 site.Get("Membercenter/submitOrder.aspx?MeId=0&MeTyId=0");
                 Assert.EndsWith("/login.aspx", site.Url.AbsolutePath);
                 site.Get(QuickRegistration(cup, "pw1", "q", "a"));
+                SiteClient.Approve(cup);
                 // moved to VIP会员 (90%) as MoveMember moves a member: the cart takes the member's price at sign-in
                 int uid = new PelneLor.BLL.UserCommon().GetListByColumn("UserName", cup)[0].UID;
                 new PelneLor.BLL.MemberInfo().Amendhyz(new PelneLor.Model.MemberInfo { Uid = uid, uGroupId = 3 });

@@ -105,13 +105,24 @@ namespace PelneLor.Tests
         }
 
         /// <summary>
-        /// Registers a member through the quick registration (checkUserName.aspx) unless the name exists, then
+        /// Approves a member of the quick registration: checkUserName.aspx files it 未审核 (UState 0) when CP_Glyrz is 0,
+        /// the seeded 注册即可使用 as userReg.aspx reads it.
+        /// </summary>
+        public static void Approve(string user)
+        {
+            foreach (PelneLor.Model.UserCommon member in new PelneLor.BLL.UserCommon().GetListByColumn("UserName", user))
+                if (member.UState == 0) new PelneLor.BLL.UserCommon().Amend(member.UID, "UState", 1);
+        }
+
+        /// <summary>
+        /// Registers a member through the quick registration (checkUserName.aspx) unless the name exists, approves it, then
         /// signs in the way the login box does (Membercenter/requestLogo.aspx); the session then holds MemberID.
         /// </summary>
         public string SignInMember(string user, string password)
         {
             Get("checkUserName.aspx?Event=Reg&uUserName=" + Uri.EscapeDataString(user) + "&uUserPwd=" + Uri.EscapeDataString(password)
                 + "&uQuestion=q&uAnswer=a&uEMail=" + Uri.EscapeDataString(user) + "%40example.com");
+            Approve(user);
             return Post("Membercenter/requestLogo.aspx", new Dictionary<string, string>
             {
                 { "Name", user }, { "passWrod", password }, { "Option", "login" }

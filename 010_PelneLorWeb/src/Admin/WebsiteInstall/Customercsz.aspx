@@ -41,7 +41,7 @@
         <tr><td>问题一：</td><td><asp:TextBox ID="txtwt1" runat="server" /> 答案：<asp:TextBox ID="txthd1" runat="server" /></td></tr>
         <tr><td>问题二：</td><td><asp:TextBox ID="txtwt2" runat="server" /> 答案：<asp:TextBox ID="txthd2" runat="server" /></td></tr>
         <tr><td>管理员认证：</td><td><asp:RadioButtonList ID="glyrz" runat="server" RepeatDirection="Horizontal">
-            <asp:ListItem Value="1" Selected="True">注册即可使用</asp:ListItem><asp:ListItem Value="0">须管理员审核</asp:ListItem></asp:RadioButtonList></td></tr>
+            <asp:ListItem Value="0" Selected="True">注册即可使用</asp:ListItem><asp:ListItem Value="1">须管理员审核</asp:ListItem></asp:RadioButtonList></td></tr>
         <tr><td>邮件认证：</td><td><asp:RadioButtonList ID="yjrz" runat="server" RepeatDirection="Horizontal">
             <asp:ListItem Value="1">须邮件激活</asp:ListItem><asp:ListItem Value="0" Selected="True">不须激活</asp:ListItem></asp:RadioButtonList></td></tr>
         <tr><td>认证邮件内容：</td><td><asp:TextBox ID="txtqz" runat="server" Width="300" /></td></tr>
