@@ -160,7 +160,7 @@ GO
    listed on the order form by PelneLor_OrdersInfo.BackAccount). */
 INSERT INTO [PelneLor_BankAccount] ([BC_Name], [BC_Bankac], [BC_Account], [BC_Number], [BC_Diagram], [BC_Icon],
 	[BC_Putout], [BC_PutoutID], [BC_PutoutTypeID], [BC_OrderNum])
-VALUES (N'PelneLor商城', N'中国工商银行', N'银行转账', '6222000000000000000', '', '', 1, 0, 0, 1)
+VALUES (N'PelneLor商城', N'中国工商银行', N'银行转账', '6222000000000000000', '', 'images/bank.gif', 1, 0, 0, 1)
 GO
 
 /* Delivery methods in use (D_IsUsed 1): first weight D_InceptWeight at D_InceptPrice, then
