@@ -329,6 +329,8 @@ namespace PelneLor.Tests
             Assert.Contains(">" + bob + "<", site.Html);
             site.PostBack(Fields("ctl00$ContentPlaceHolderSearch$", "DropDownList2", "1", "txttj", "body of " + alice, "Button3", "查询"));
             Assert.Contains(">" + bob + "<", site.Html);
+            // the pager asks for a search's other pages through 查询, whose Button3_Click reads Event and pageIndex
+            Assert.Contains("getElementById('ctl00_ContentPlaceHolderSearch_Button3').click()", site.Html);
 
             // the bulk clean-up deletes the senders' messages to any member; the list's 删除 deletes the one left
             site.Get("Admin/Accessories/Newdelete.aspx");

@@ -2,6 +2,8 @@
 <asp:Content ID="Content0" ContentPlaceHolderID="head" runat="server">
     <script type="text/javascript">
         function setpage(n) {
+            // 查询的结果翻页：Button3_Click 按 Event 与 pageIndex 取查询结果的页
+            if (document.getElementById('<%= txttj.ClientID %>').value != "") { document.getElementById('pageIndex').value = n; document.getElementById('Event').value = 'page'; document.getElementById('<%= Button3.ClientID %>').click(); return; }
             var q = location.search.replace(/[?&](pageIndex|Event)=[^&]*/g, "").replace(/^&/, "");
             location.search = (q ? q.replace(/^\??/, "?") + "&" : "?") + "Event=page&pageIndex=" + n;
         }
