@@ -283,12 +283,16 @@ namespace PelneLor.Tests
             Assert.Contains("BatchDelete('t')", admin.Get("Admin/OrderCard/CardList.aspx"));
             Assert.Contains("BatchDelete('f')", site.Get("Admin/Accessories/Collection.aspx"));
             Assert.Contains("delSelected('f')", site.Get("Admin/Shop/ShopManager.aspx"));
-            foreach (string page in new[] { "Admin/Product/Pro_Auction_List.aspx", "Admin/Product/Pro_IntePurchaseList.aspx", "Admin/Product/Pro_Gift_list.aspx", "Admin/Shop/InvoiManage.aspx", "Admin/Product/Tag_List.aspx" })
+            foreach (string page in new[] { "Admin/Product/Pro_Auction_List.aspx", "Admin/Product/Pro_IntePurchaseList.aspx", "Admin/Product/Pro_Gift_list.aspx", "Admin/Shop/InvoiManage.aspx", "Admin/Product/Tag_List.aspx", "Admin/Product/ProProperty_list.aspx" })
             {
                 Assert.Contains("当前位置", site.Get(page));
                 Assert.DoesNotContain("value=\"删除选中\"", site.Html);
                 Assert.Contains("value=\"删除选中\"", admin.Get(page));
             }
+            // the units' 删除, which the page refuses without a word, is shown only with the right
+            Assert.Contains("当前位置", site.Get("Admin/Product/Pro_UnitList.aspx"));
+            Assert.DoesNotContain("postOption('Pro_UnitList.aspx', 'del'", site.Html);
+            Assert.Contains("postOption('Pro_UnitList.aspx', 'del'", admin.Get("Admin/Product/Pro_UnitList.aspx"));
             // the reviews' 删除 link and action likewise (a review waiting for its check is listed)
             new PelneLor.BLL.PelneLor_Comment().Create(new PelneLor.Model.PelneLor_Comment { Cmt_Type = 1, Cmt_UserName = "会员", Cmt_IsRegUser = 1, Cmt_Content = "很好", Cmt_Title = name, Cmt_CommentedID = 0, Cmt_AuditingState = 0 });
             Assert.Contains(name, site.Get("Admin/Product/Comment_List.aspx"));

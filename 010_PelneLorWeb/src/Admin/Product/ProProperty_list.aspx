@@ -12,10 +12,10 @@
             <asp:BoundField DataField="ProP_Order" HeaderText="排序" />
             <asp:TemplateField HeaderText="操作">
                 <ItemTemplate><a href="ProProperty.aspx?ProP_ID=<%# Eval("ProP_ID") %>">修改</a>
-                    <a href="javascript:void(0)" power="<%# GetPowerStr("del") %>" onclick="postOption('ProProperty_list.aspx', 'Singdel', '<%# Eval("ProP_ID") %>', '确定删除该属性吗？')">删除</a></ItemTemplate>
+                    <%# GetPowerStr("del") == "t" ? "<a href=\"javascript:void(0)\" onclick=\"postOption('ProProperty_list.aspx', 'Singdel', '" + Eval("ProP_ID") + "', '确定删除该属性吗？')\">删除</a>" : "" %></ItemTemplate>
             </asp:TemplateField>
         </Columns>
     </asp:GridView>
-    <input type="button" value="删除选中" onclick="postOption('ProProperty_list.aspx', 'del', checkedValues('cbID'), '确定删除选中的属性吗？')" />
+    <% if (GetPowerStr("del") == "t") { %><input type="button" value="删除选中" onclick="postOption('ProProperty_list.aspx', 'del', checkedValues('cbID'), '确定删除选中的属性吗？')" /><% } %>
     <%= ps == null ? "" : ps.navStr %>
 </asp:Content>

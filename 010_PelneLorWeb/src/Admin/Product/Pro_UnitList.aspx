@@ -16,7 +16,7 @@
             <asp:TemplateField HeaderText="操作">
                 <ItemTemplate>
                     <a href="Pro_Unit_Add.aspx?id=<%# Eval("ProU_ID") %>">修改</a>
-                    <a href="javascript:void(0)" power="<%# GetPowerStr("del") %>" onclick="postOption('Pro_UnitList.aspx', 'del', '<%# Eval("ProU_ID") %>', '确定删除该单位吗？')">删除</a>
+                    <%# GetPowerStr("del") == "t" ? "<a href=\"javascript:void(0)\" onclick=\"postOption('Pro_UnitList.aspx', 'del', '" + Eval("ProU_ID") + "', '确定删除该单位吗？')\">删除</a>" : "" %>
                 </ItemTemplate>
             </asp:TemplateField>
         </Columns>
