@@ -283,7 +283,7 @@ namespace PelneLor.Tests
             Assert.Contains("BatchDelete('t')", admin.Get("Admin/OrderCard/CardList.aspx"));
             Assert.Contains("BatchDelete('f')", site.Get("Admin/Accessories/Collection.aspx"));
             Assert.Contains("delSelected('f')", site.Get("Admin/Shop/ShopManager.aspx"));
-            foreach (string page in new[] { "Admin/Product/Pro_Auction_List.aspx", "Admin/Product/Pro_IntePurchaseList.aspx", "Admin/Product/Pro_Gift_list.aspx", "Admin/Shop/InvoiManage.aspx", "Admin/Product/Tag_List.aspx", "Admin/Product/ProProperty_list.aspx" })
+            foreach (string page in new[] { "Admin/Product/Pro_Auction_List.aspx", "Admin/Product/Pro_IntePurchaseList.aspx", "Admin/Product/Pro_Gift_list.aspx", "Admin/Shop/InvoiManage.aspx", "Admin/Product/Tag_List.aspx", "Admin/Product/ProProperty_list.aspx", "Admin/Product/Product_List.aspx" })
             {
                 Assert.Contains("当前位置", site.Get(page));
                 Assert.DoesNotContain("value=\"删除选中\"", site.Html);

@@ -50,7 +50,7 @@
         </ItemTemplate>
         <FooterTemplate></table></FooterTemplate>
     </asp:Repeater>
-    <input type="button" value="删除选中" power="<%= GetPowerStr("del") %>" onclick="postOption('Product_List.aspx', 'del', checkedValues('cbID'), '确定彻底删除选中的商品吗？')" />
+    <% if (GetPowerStr("del") == "t") { %><input type="button" value="删除选中" onclick="postOption('Product_List.aspx', 'del', checkedValues('cbID'), '确定彻底删除选中的商品吗？')" /><% } %>
     <uc1:PageNavigator ID="PageNavigator1" runat="server" />
     </form>
 </body>
