@@ -26,8 +26,9 @@ namespace PelneLor.TemplateAction
             int cid;
             if (int.TryParse(ClassID, out cid) && cid > 0)
                 where += " and P.Pro_CID=" + cid;
-            if (!string.IsNullOrEmpty(PelneLor_Common.ProvinceStr("Pro_Area")))
-                where += " and " + PelneLor_Common.ProvinceStr("Pro_Area");
+            string area = PelneLor_Common.ProvinceStr("Pro_Area");
+            if (!string.IsNullOrEmpty(area))
+                where += " and " + area;
             DataTable dt = new PelneLor.BLL.Product().SalesPromotion(" P.Pro_ID,P.Pro_Name,P.Pro_SmallImages,A.Auc_Price,A.Auc_EndTime ",
                 where, " [PelneLor_Product] P,[PelneLor_Auction] A ", "A.Auc_EndTime", PageIndex, Setting(set, "PageSize", 10), out rows, out pageCount);
             StringBuilder sb = new StringBuilder();
