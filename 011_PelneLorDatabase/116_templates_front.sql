@@ -312,12 +312,11 @@ VALUES (1, 9, 17, 1, N'按属性搜索', N'<html>
 </div>
 <script type="text/javascript">
 function Q(n) { var m = new RegExp("[?&]" + n + "=([^&]*)").exec(location.search); return m ? decodeURIComponent(m[1].replace(/\+/g, " ")) : ""; }
-function Post(body, done) { var x = new XMLHttpRequest(); x.open("POST", location.pathname + location.search, true); x.setRequestHeader("Content-Type", "application/x-www-form-urlencoded"); x.onreadystatechange = function () { if (x.readyState == 4) done(x.responseText); }; x.send(body); }
-function Load(p) { if (p < 1) p = 1; Post(Args() + "&PI=" + p, function (t) { document.getElementById("list").innerHTML = t; }); }
+/* the pages are asked for as ?page=, which {#PropertyPage*...#} reads: a post of the condition (Option=PropertyConMain) loses its Chinese, since PropertyDemand.aspx converts the posted text as if the site read requests as GB2312 */
+function Load(p) { if (p < 1) p = 1; location.search = "?ID=" + encodeURIComponent(Q("ID")) + "&Cond=" + encodeURIComponent(Q("Cond")) + "&page=" + p; }
 function Up(p) { Load(p - 1); }
 function Down(p) { Load(p + 1); }
 function Go() { Load(parseInt(document.getElementById("Goto").value)); }
-function Args() { return "Option=PropertyConMain&OF=Pro_ID&CID=" + (Q("ID") || "0") + "&ShowMode=Gls&Condition=" + encodeURIComponent(Q("Cond")); }
 </script>
 </body>
 </html>')

@@ -184,6 +184,8 @@ namespace PelneLor.Tests
             string red = site.Get("PropertyDemand.aspx" + link);
             Assert.Contains(Name(0), red);
             Assert.DoesNotContain(Name(1), red);
+            // its pager asks for ?page= with the condition, not a post that PropertyDemand.aspx converts as GB2312
+            Assert.Contains("\"&page=\" + p", red);
 
             // a signed-in member searches with the member's prices
             site.SignInMember("s" + data.Tick, "pw" + data.Tick);
