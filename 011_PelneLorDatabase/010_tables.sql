@@ -47,7 +47,7 @@ CREATE TABLE [PelneLor_AdvertiseManage] (
 	[AD_StatClick] int NULL DEFAULT 0,
 	[AD_OverdueTime] datetime NULL,
 	[AD_Examine] int NULL DEFAULT 0,
-	[AD_UpspreadAdd] nvarchar(100) NULL,
+	[AD_UpspreadAdd] nvarchar(1000) NULL,
 	[AD_SizeBreadth] nvarchar(100) NULL,
 	[AD_Hight] nvarchar(100) NULL,
 	[AD_LinkAddress] nvarchar(255) NULL,

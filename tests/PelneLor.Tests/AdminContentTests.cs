@@ -73,16 +73,20 @@ namespace PelneLor.Tests
             string path = WebUtility.HtmlDecode(Regex.Match(admin.Html, "value=\"([^\"]*)\" name=\"txtcdz\"").Groups[1].Value);
             Assert.StartsWith("YXUploadFile/ProGift/Ad", path);
             Assert.Equal(jpeg, new WebClient().DownloadData(new Uri(SiteClient.Root, path)));
+            // a second picture is added after the first, separated by |, and the row keeps both
+            admin.PostBackFiles(With(With(ad, "txtcdz", path), "Button4", "上传"), Upload("FileUpload1", "banner2.jpg", jpeg, "image/jpeg"));
+            string paths = WebUtility.HtmlDecode(Regex.Match(admin.Html, "value=\"([^\"]*)\" name=\"txtcdz\"").Groups[1].Value);
+            Assert.StartsWith(path + "|YXUploadFile/ProGift/Ad", paths);
 
             // only images are taken
             admin.PostBackFiles(With(ad, "Button4", "上传"), Upload("FileUpload1", "notes.txt", new byte[] { 65 }, "text/plain"));
             Assert.Contains("图片上失败", admin.Html);
 
             admin.Get("Admin/Accessories/AdvertiseManage.aspx");
-            admin.PostBackFiles(With(With(ad, "txtcdz", path), "Button2", "保存广告"), Upload("FileUpload1", "", new byte[0], "application/octet-stream"));
+            admin.PostBackFiles(With(With(ad, "txtcdz", paths), "Button2", "保存广告"), Upload("FileUpload1", "", new byte[0], "application/octet-stream"));
             Assert.Contains("添加广告成功", admin.Html);
             PelneLor.Model.AdvertiseManage saved = new PelneLor.BLL.AdvertiseManage().GetAll().Find(a => a.AD_Name == name);
-            Assert.Equal(path, saved.AD_UpspreadAdd);
+            Assert.Equal(paths, saved.AD_UpspreadAdd);
 
             admin.Get("Admin/Accessories/AdvertiseManage.aspx?Pro_ID=" + saved.AD_ID);
             Assert.Contains(path, admin.Html);
