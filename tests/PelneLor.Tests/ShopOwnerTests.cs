@@ -120,6 +120,9 @@ namespace PelneLor.Tests
             // the owner edits the shop: the name stays, the description changes
             Assert.Contains("修改我的店铺", site.Get("Membercenter/Shop/AddShop.aspx?ID=1"));
             Assert.Contains("海淀区", site.Html);
+            // choosing a new logo or licence picture drops the kept one, which the save would otherwise keep
+            Assert.Contains("id=\"FileUpload1\" onchange=\"document.getElementById(&#39;imgUrlHid1&#39;).value = &#39;&#39;;\"", site.Html);
+            Assert.Contains("id=\"FileUpload2\" onchange=\"document.getElementById(&#39;imgUrlHid2&#39;).value = &#39;&#39;;\"", site.Html);
             site.Submit(SiteClient.Form("TextBox3", "新的简介", "Button1", "修改"));
             Assert.Contains("店铺信息已经更新", site.Html);
             shop = shops.GetListByColumn("UID", id)[0];

@@ -26,12 +26,12 @@
             <asp:RegularExpressionValidator ID="RegularExpressionValidator2" runat="server" ControlToValidate="TextBox1" ValidationExpression="[\w\u4e00-\u9fa5]{2,30}" ErrorMessage="店铺名称为2-30个汉字、字母或数字" Display="Dynamic" /></td></tr>
         <tr><td>店铺类型：</td><td><asp:DropDownList ID="DropDownList2" runat="server" /></td></tr>
         <tr><td>经营类目：</td><td><asp:DropDownList ID="DropDownList3" runat="server" /></td></tr>
-        <tr><td>店标：</td><td><asp:Image ID="Image1" runat="server" Visible="false" /> <asp:FileUpload ID="FileUpload1" runat="server" /></td></tr>
+        <tr><td>店标：</td><td><asp:Image ID="Image1" runat="server" Visible="false" /> <asp:FileUpload ID="FileUpload1" runat="server" onchange="document.getElementById('imgUrlHid1').value = '';" /></td></tr>
         <tr><td>所在地区：</td><td><span id="showClassTF" runat="server"><asp:TextBox ID="tbAddress" runat="server" ReadOnly="true" />
             <asp:HiddenField ID="ClassID" runat="server" /> <a href="javascript:pickArea()">选择地区</a></span></td></tr>
         <tr><td>店铺风格：</td><td><asp:TextBox ID="TextBox4" runat="server" Text="0" /> <a href="javascript:pickStyle()">选择风格</a></td></tr>
         <tr><td>二级域名：</td><td><asp:TextBox ID="TextBox2" runat="server" /></td></tr>
-        <tr><td>认证图片：</td><td><asp:Image ID="Image2" runat="server" Visible="false" /> <asp:FileUpload ID="FileUpload2" runat="server" /> <asp:Label ID="Label1" runat="server" /></td></tr>
+        <tr><td>认证图片：</td><td><asp:Image ID="Image2" runat="server" Visible="false" /> <asp:FileUpload ID="FileUpload2" runat="server" onchange="document.getElementById('imgUrlHid2').value = '';" /> <asp:Label ID="Label1" runat="server" /></td></tr>
         <tr><td>店铺等级：</td><td><asp:RadioButtonList ID="RadioButtonList1" runat="server" />
             <asp:RequiredFieldValidator ID="RequiredFieldValidator7" runat="server" ControlToValidate="RadioButtonList1" ErrorMessage="请选择店铺等级" Display="Dynamic" /></td></tr>
         <tr><td>店铺简介：</td><td><asp:TextBox ID="TextBox3" runat="server" TextMode="MultiLine" Rows="4" Columns="50" /></td></tr>
