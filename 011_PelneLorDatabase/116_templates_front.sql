@@ -10,7 +10,7 @@
 
 INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content])
 VALUES (1, 1, 1, 1, N'首页', N'<html>
-<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>首页 - [$WebName$]</title><script type="text/javascript" src="JS/DrawImage.js"></script></head>
+<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>首页 - [$WebName$]</title><script type="text/javascript" src="JS/DrawImage.js"></script></head>
 <body>
 <div><a href="Default.aspx"><img src="{#GetLogo#}" alt="[$WebName$]" border="0" /></a></div>
 <div>
@@ -63,7 +63,7 @@ GO
 /* The survey result page (diaocha.aspx?ID=<question>), opened by the 查看 button of the home page's survey. */
 INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content])
 VALUES (1, 9, 30, 1, N'调查结果', N'<html>
-<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>调查结果 - [$WebName$]</title></head>
+<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>调查结果 - [$WebName$]</title></head>
 <body>
 <div><a href="Default.aspx">[$WebName$]</a></div>
 <h1>调查结果</h1>
@@ -93,7 +93,7 @@ GO
 
 INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content])
 VALUES (1, 9, 21, 1, N'商品分类页', N'<html>
-<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>商品分类 - [$WebName$]</title><script type="text/javascript" src="JS/DrawImage.js"></script></head>
+<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>商品分类 - [$WebName$]</title><script type="text/javascript" src="JS/DrawImage.js"></script></head>
 <body>
 <div><a href="Default.aspx">[$WebName$]</a> | <a href="BrandList.aspx">品牌</a> | <a href="ChuXiao.aspx">促销</a> | <a href="special.aspx">专题</a> | <a href="PointCard.aspx">点卡</a> | <a href="searchPro.aspx">高级搜索</a> | <a href="compare.aspx">商品对比</a></div>
 <form action="search.aspx" method="get">关键字 <input type="text" name="ProKeyword" />
@@ -121,7 +121,7 @@ GO
 
 INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content])
 VALUES (1, 9, 28, 1, N'标签商品', N'<html>
-<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>标签商品 - [$WebName$]</title></head>
+<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>标签商品 - [$WebName$]</title></head>
 <body>
 <div><a href="Default.aspx">[$WebName$]</a> | <a href="BrandList.aspx">品牌</a> | <a href="ChuXiao.aspx">促销</a> | <a href="special.aspx">专题</a> | <a href="PointCard.aspx">点卡</a> | <a href="searchPro.aspx">高级搜索</a> | <a href="compare.aspx">商品对比</a></div>
 <form action="search.aspx" method="get">关键字 <input type="text" name="ProKeyword" />
@@ -135,7 +135,7 @@ GO
 
 INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content])
 VALUES (1, 9, 16, 1, N'品牌详细', N'<html>
-<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>品牌 - [$WebName$]</title></head>
+<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>品牌 - [$WebName$]</title></head>
 <body>
 <div><a href="Default.aspx">[$WebName$]</a> | <a href="BrandList.aspx">品牌</a> | <a href="ChuXiao.aspx">促销</a> | <a href="special.aspx">专题</a> | <a href="PointCard.aspx">点卡</a> | <a href="searchPro.aspx">高级搜索</a> | <a href="compare.aspx">商品对比</a></div>
 <form action="search.aspx" method="get">关键字 <input type="text" name="ProKeyword" />
@@ -150,7 +150,7 @@ GO
 
 INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content])
 VALUES (1, 9, 25, 1, N'促销商品', N'<html>
-<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>促销 - [$WebName$]</title></head>
+<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>促销 - [$WebName$]</title></head>
 <body>
 <div><a href="Default.aspx">[$WebName$]</a> | <a href="BrandList.aspx">品牌</a> | <a href="ChuXiao.aspx">促销</a> | <a href="special.aspx">专题</a> | <a href="PointCard.aspx">点卡</a> | <a href="searchPro.aspx">高级搜索</a> | <a href="compare.aspx">商品对比</a></div>
 <form action="search.aspx" method="get">关键字 <input type="text" name="ProKeyword" />
@@ -164,7 +164,7 @@ GO
 
 INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content])
 VALUES (1, 2, 4, 1, N'品牌', N'<html>
-<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>品牌 - [$WebName$]</title></head>
+<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>品牌 - [$WebName$]</title></head>
 <body>
 <div><a href="Default.aspx">[$WebName$]</a> | <a href="BrandList.aspx">品牌</a> | <a href="ChuXiao.aspx">促销</a> | <a href="special.aspx">专题</a> | <a href="PointCard.aspx">点卡</a> | <a href="searchPro.aspx">高级搜索</a> | <a href="compare.aspx">商品对比</a></div>
 <form action="search.aspx" method="get">关键字 <input type="text" name="ProKeyword" />
@@ -195,7 +195,7 @@ GO
 
 INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content])
 VALUES (1, 9, 2, 1, N'专题活动', N'<html>
-<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>专题活动 - [$WebName$]</title><script type="text/javascript" src="JS/DrawImage.js"></script></head>
+<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>专题活动 - [$WebName$]</title><script type="text/javascript" src="JS/DrawImage.js"></script></head>
 <body>
 <div><a href="Default.aspx">[$WebName$]</a> | <a href="BrandList.aspx">品牌</a> | <a href="ChuXiao.aspx">促销</a> | <a href="special.aspx">专题</a> | <a href="PointCard.aspx">点卡</a> | <a href="searchPro.aspx">高级搜索</a> | <a href="compare.aspx">商品对比</a></div>
 <form action="search.aspx" method="get">关键字 <input type="text" name="ProKeyword" />
@@ -220,7 +220,7 @@ GO
 
 INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content])
 VALUES (1, 3, 9, 1, N'点卡', N'<html>
-<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>点卡 - [$WebName$]</title><script type="text/javascript" src="JS/DrawImage.js"></script></head>
+<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>点卡 - [$WebName$]</title><script type="text/javascript" src="JS/DrawImage.js"></script></head>
 <body>
 <div><a href="Default.aspx">[$WebName$]</a> | <a href="BrandList.aspx">品牌</a> | <a href="ChuXiao.aspx">促销</a> | <a href="special.aspx">专题</a> | <a href="PointCard.aspx">点卡</a> | <a href="searchPro.aspx">高级搜索</a> | <a href="compare.aspx">商品对比</a></div>
 <form action="search.aspx" method="get">关键字 <input type="text" name="ProKeyword" />
@@ -249,7 +249,7 @@ GO
 
 INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content])
 VALUES (1, 9, 15, 1, N'商品搜索', N'<html>
-<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>商品搜索 - [$WebName$]</title><script type="text/javascript" src="JS/DrawImage.js"></script></head>
+<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>商品搜索 - [$WebName$]</title><script type="text/javascript" src="JS/DrawImage.js"></script></head>
 <body>
 <div><a href="Default.aspx">[$WebName$]</a> | <a href="BrandList.aspx">品牌</a> | <a href="ChuXiao.aspx">促销</a> | <a href="special.aspx">专题</a> | <a href="PointCard.aspx">点卡</a> | <a href="searchPro.aspx">高级搜索</a> | <a href="compare.aspx">商品对比</a></div>
 <form action="search.aspx" method="get">关键字 <input type="text" name="ProKeyword" />
@@ -278,7 +278,7 @@ GO
 
 INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content])
 VALUES (1, 9, 14, 1, N'高级搜索', N'<html>
-<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>高级搜索 - [$WebName$]</title></head>
+<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>高级搜索 - [$WebName$]</title></head>
 <body>
 <div><a href="Default.aspx">[$WebName$]</a> | <a href="BrandList.aspx">品牌</a> | <a href="ChuXiao.aspx">促销</a> | <a href="special.aspx">专题</a> | <a href="PointCard.aspx">点卡</a> | <a href="searchPro.aspx">高级搜索</a> | <a href="compare.aspx">商品对比</a></div>
 <form action="search.aspx" method="get">关键字 <input type="text" name="ProKeyword" />
@@ -299,7 +299,7 @@ GO
 
 INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content])
 VALUES (1, 9, 17, 1, N'按属性搜索', N'<html>
-<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>按属性搜索 - [$WebName$]</title><script type="text/javascript" src="JS/DrawImage.js"></script></head>
+<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>按属性搜索 - [$WebName$]</title><script type="text/javascript" src="JS/DrawImage.js"></script></head>
 <body>
 <div><a href="Default.aspx">[$WebName$]</a> | <a href="BrandList.aspx">品牌</a> | <a href="ChuXiao.aspx">促销</a> | <a href="special.aspx">专题</a> | <a href="PointCard.aspx">点卡</a> | <a href="searchPro.aspx">高级搜索</a> | <a href="compare.aspx">商品对比</a></div>
 <form action="search.aspx" method="get">关键字 <input type="text" name="ProKeyword" />
@@ -324,7 +324,7 @@ GO
 
 INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content])
 VALUES (1, 3, 4, 1, N'商品详细', N'<html>
-<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>{$name$} - [$WebName$]</title></head>
+<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>{$name$} - [$WebName$]</title></head>
 <body>
 <div><a href="Default.aspx">[$WebName$]</a> | <a href="BrandList.aspx">品牌</a> | <a href="ChuXiao.aspx">促销</a> | <a href="special.aspx">专题</a> | <a href="PointCard.aspx">点卡</a> | <a href="searchPro.aspx">高级搜索</a> | <a href="compare.aspx">商品对比</a></div>
 <form action="search.aspx" method="get">关键字 <input type="text" name="ProKeyword" />
@@ -368,7 +368,7 @@ GO
 
 INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content])
 VALUES (1, 8, 10, 1, N'商品相册', N'<html>
-<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>{$ProName$} - [$WebName$]</title></head>
+<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>{$ProName$} - [$WebName$]</title></head>
 <body>
 <div><a href="Default.aspx">[$WebName$]</a> | <a href="BrandList.aspx">品牌</a> | <a href="ChuXiao.aspx">促销</a> | <a href="special.aspx">专题</a> | <a href="PointCard.aspx">点卡</a> | <a href="searchPro.aspx">高级搜索</a> | <a href="compare.aspx">商品对比</a></div>
 <form action="search.aspx" method="get">关键字 <input type="text" name="ProKeyword" />
@@ -382,7 +382,7 @@ GO
 
 INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content])
 VALUES (1, 9, 4, 1, N'商品评论', N'<html>
-<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>商品评论 - [$WebName$]</title></head>
+<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>商品评论 - [$WebName$]</title></head>
 <body>
 <div><a href="Default.aspx">[$WebName$]</a> | <a href="BrandList.aspx">品牌</a> | <a href="ChuXiao.aspx">促销</a> | <a href="special.aspx">专题</a> | <a href="PointCard.aspx">点卡</a> | <a href="searchPro.aspx">高级搜索</a> | <a href="compare.aspx">商品对比</a></div>
 <form action="search.aspx" method="get">关键字 <input type="text" name="ProKeyword" />
@@ -403,7 +403,7 @@ GO
 
 INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content])
 VALUES (1, 3, 5, 1, N'商品评论详细', N'<html>
-<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>商品评论 - [$WebName$]</title></head>
+<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>商品评论 - [$WebName$]</title></head>
 <body>
 <div><a href="Default.aspx">[$WebName$]</a> | <a href="BrandList.aspx">品牌</a> | <a href="ChuXiao.aspx">促销</a> | <a href="special.aspx">专题</a> | <a href="PointCard.aspx">点卡</a> | <a href="searchPro.aspx">高级搜索</a> | <a href="compare.aspx">商品对比</a></div>
 <form action="search.aspx" method="get">关键字 <input type="text" name="ProKeyword" />
@@ -422,7 +422,7 @@ GO
 
 INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content])
 VALUES (1, 9, 13, 1, N'商品对比', N'<html>
-<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>商品对比 - [$WebName$]</title></head>
+<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>商品对比 - [$WebName$]</title></head>
 <body>
 <div><a href="Default.aspx">[$WebName$]</a> | <a href="BrandList.aspx">品牌</a> | <a href="ChuXiao.aspx">促销</a> | <a href="special.aspx">专题</a> | <a href="PointCard.aspx">点卡</a> | <a href="searchPro.aspx">高级搜索</a> | <a href="compare.aspx">商品对比</a></div>
 <form action="search.aspx" method="get">关键字 <input type="text" name="ProKeyword" />
@@ -435,7 +435,7 @@ GO
 
 INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content])
 VALUES (1, 9, 7, 1, N'缺货登记', N'<html>
-<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>缺货登记 - [$WebName$]</title></head>
+<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>缺货登记 - [$WebName$]</title></head>
 <body>
 <div><a href="Default.aspx">[$WebName$]</a> | <a href="BrandList.aspx">品牌</a> | <a href="ChuXiao.aspx">促销</a> | <a href="special.aspx">专题</a> | <a href="PointCard.aspx">点卡</a> | <a href="searchPro.aspx">高级搜索</a> | <a href="compare.aspx">商品对比</a></div>
 <form action="search.aspx" method="get">关键字 <input type="text" name="ProKeyword" />

@@ -8,7 +8,7 @@
 INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content])
 VALUES (1, 7, 5, 1, N'会员注册', N'<html>
 <head>
-<meta http-equiv="Content-Type" content="text/html; charset=utf-8" />
+<meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" />
 <title>会员注册</title>
 <script type="text/javascript">
 function postForm(url, data, callback) {
@@ -128,7 +128,7 @@ GO
 INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content])
 VALUES (1, 8, 12, 1, N'注册结果', N'<html>
 <head>
-<meta http-equiv="Content-Type" content="text/html; charset=utf-8" />
+<meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" />
 <title>会员注册</title>
 </head>
 <body>
@@ -142,7 +142,7 @@ GO
 INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content])
 VALUES (1, 9, 10, 1, N'会员登录', N'<html>
 <head>
-<meta http-equiv="Content-Type" content="text/html; charset=utf-8" />
+<meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" />
 <title>会员登录</title>
 <script type="text/javascript">
 function hex_md5(s) {
@@ -216,7 +216,7 @@ GO
 INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content])
 VALUES (1, 9, 18, 1, N'找回密码', N'<html>
 <head>
-<meta http-equiv="Content-Type" content="text/html; charset=utf-8" />
+<meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" />
 <title>找回密码</title>
 <script type="text/javascript">
 function postForm(data, callback) {
@@ -271,7 +271,7 @@ GO
 INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content])
 VALUES (1, 4, 1, 1, N'购物车', N'<html>
 <head>
-<meta http-equiv="Content-Type" content="text/html; charset=utf-8" />
+<meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" />
 <title>我的购物车</title>
 <style type="text/css">
 ul.shop3, ul.shop4, ul.shop5 { list-style: none; margin: 0; padding: 0; clear: both; }
@@ -326,7 +326,7 @@ GO
 INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content])
 VALUES (1, 7, 9, 1, N'确认订单', N'<html>
 <head>
-<meta http-equiv="Content-Type" content="text/html; charset=utf-8" />
+<meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" />
 <title>确认订单</title>
 <style type="text/css">
 ul { list-style: none; padding: 0; }
@@ -455,7 +455,7 @@ GO
 INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content])
 VALUES (1, 7, 10, 1, N'支付方式', N'<html>
 <head>
-<meta http-equiv="Content-Type" content="text/html; charset=utf-8" />
+<meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" />
 <title>支付方式</title>
 </head>
 <body>
@@ -473,7 +473,7 @@ GO
 INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content])
 VALUES (1, 4, 2, 1, N'订单支付', N'<html>
 <head>
-<meta http-equiv="Content-Type" content="text/html; charset=utf-8" />
+<meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" />
 <title>订单支付</title>
 </head>
 <body>
@@ -490,7 +490,7 @@ GO
 INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content])
 VALUES (1, 9, 23, 1, N'订单查询', N'<html>
 <head>
-<meta http-equiv="Content-Type" content="text/html; charset=utf-8" />
+<meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" />
 <title>订单查询</title>
 <script type="text/javascript">
 function searchOrder() {

@@ -15,7 +15,7 @@
 
 INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content])
 VALUES (1, 3, 7, 1, N'拍卖商品', N'<html>
-<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>{$auctionName$} - [$WebName$]</title></head>
+<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>{$auctionName$} - [$WebName$]</title></head>
 <body>
 <div><a href="[$DummyList$]Default.aspx">[$WebName$]</a> | <a href="[$DummyList$]TeamShopping.aspx">团购</a> | <a href="[$DummyList$]GroupBuy/groupBuylist.aspx">会员团购</a></div>
 <h1>{$auctionName$}</h1>
@@ -46,7 +46,7 @@ GO
 
 INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content])
 VALUES (1, 9, 29, 1, N'拍卖出价', N'<html>
-<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>出价 {$auctionName$} - [$WebName$]</title></head>
+<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>出价 {$auctionName$} - [$WebName$]</title></head>
 <body>
 <div><a href="[$DummyList$]Default.aspx">[$WebName$]</a> | <a href="AuctionContent.aspx?ID={$ID$}">返回拍卖</a> | <a href="Membercenter/Dynamic/AuctionPriceManage.aspx">我的出价</a></div>
 <h1>出价：{$auctionName$}</h1>
@@ -74,7 +74,7 @@ GO
 
 INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content])
 VALUES (1, 2, 2, 1, N'团购专区', N'<html>
-<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>团购 - [$WebName$]</title></head>
+<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>团购 - [$WebName$]</title></head>
 <body>
 <div><a href="[$DummyList$]Default.aspx">[$WebName$]</a> | <a href="[$DummyList$]TeamShopping.aspx">团购</a> | <a href="[$DummyList$]GroupBuy/groupBuylist.aspx">会员团购</a></div>
 <h1>团购专区</h1>
@@ -100,7 +100,7 @@ GO
 
 INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content])
 VALUES (1, 3, 6, 1, N'会员团购', N'<html>
-<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>会员团购 - [$WebName$]</title></head>
+<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>会员团购 - [$WebName$]</title></head>
 <body>
 <div><a href="[$DummyList$]Default.aspx">[$WebName$]</a> | <a href="[$DummyList$]TeamShopping.aspx">团购</a> | <a href="[$DummyList$]GroupBuy/groupBuylist.aspx">会员团购</a></div>
 <h1>会员发起的团购</h1>
@@ -130,7 +130,7 @@ GO
 
 INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content])
 VALUES (1, 3, 10, 1, N'团购商品', N'<html>
-<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>{$name$} - 团购 - [$WebName$]</title></head>
+<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>{$name$} - 团购 - [$WebName$]</title></head>
 <body>
 <div><a href="[$DummyList$]Default.aspx">[$WebName$]</a> | <a href="[$DummyList$]TeamShopping.aspx">团购</a> | <a href="[$DummyList$]GroupBuy/groupBuylist.aspx">会员团购</a></div>
 <h1>{$name$}</h1>
@@ -162,7 +162,7 @@ GO
 
 INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content])
 VALUES (1, 8, 7, 1, N'团购报名', N'<html>
-<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>团购报名 - [$WebName$]</title></head>
+<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>团购报名 - [$WebName$]</title></head>
 <body>
 <div><a href="[$DummyList$]Default.aspx">[$WebName$]</a> | <a href="[$DummyList$]TeamShopping.aspx">团购</a></div>
 <h1>团购报名</h1>
@@ -185,7 +185,7 @@ GO
 
 INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content])
 VALUES (1, 2, 11, 1, N'发起团购', N'<html>
-<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>发起团购 - [$WebName$]</title></head>
+<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>发起团购 - [$WebName$]</title></head>
 <body>
 <div><a href="[$DummyList$]Default.aspx">[$WebName$]</a> | <a href="[$DummyList$]GroupBuy/groupBuylist.aspx">会员团购</a></div>
 <h1>发起团购</h1>

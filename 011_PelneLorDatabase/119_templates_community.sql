@@ -22,7 +22,7 @@
 
 INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content])
 VALUES (1, 8, 3, 1, N'圈子首页', N'<html>
-<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>圈子 - [$WebName$]</title>
+<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>圈子 - [$WebName$]</title>
 <script type="text/javascript">function list(id) { location.href = "Garrenixxx.aspx?qz_ID=" + id; }</script></head>
 <body>
 <div><a href="Garrenix1.aspx">圈子首页</a> | <a href="../Circle/Circlelist.aspx">我的圈子</a> | <a href="../Default.aspx">[$WebName$]</a></div>
@@ -44,7 +44,7 @@ GO
 
 INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content])
 VALUES (1, 7, 34, 1, N'活跃圈子', N'<html>
-<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>活跃圈子</title>
+<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>活跃圈子</title>
 <script type="text/javascript">function list(id) { top.location.href = "Garrenixxx.aspx?qz_ID=" + id; }</script></head>
 <body>
 {$ExInfo1$}
@@ -54,7 +54,7 @@ GO
 
 INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content])
 VALUES (1, 8, 4, 1, N'圈子详细', N'<html>
-<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>圈子 - [$WebName$]</title></head>
+<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>圈子 - [$WebName$]</title></head>
 <body>
 <div><a href="Garrenix1.aspx">圈子首页</a> | <a href="../Circle/Circlelist.aspx">我的圈子</a></div>
 <h1><!--$[*PelneLor_GarrenixEstablish*]{1 where(ID=@qz_ID@)}[Garrenixname]$--></h1>
@@ -70,7 +70,7 @@ GO
 
 INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content])
 VALUES (1, 8, 5, 1, N'圈子搜索', N'<html>
-<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>搜索圈子 - [$WebName$]</title></head>
+<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>搜索圈子 - [$WebName$]</title></head>
 <body>
 <div><a href="Garrenix1.aspx">圈子首页</a> | <a href="../Circle/Circlelist.aspx">我的圈子</a></div>
 <form action="GarrenixSS.aspx" method="get">搜索圈子 <input type="text" name="gjz" />
@@ -82,7 +82,7 @@ GO
 
 INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content])
 VALUES (1, 8, 6, 1, N'圈子成员与帖子', N'<html>
-<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>圈子 - [$WebName$]</title></head>
+<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>圈子 - [$WebName$]</title></head>
 <body>
 <div><a href="Garrenix1.aspx">圈子首页</a> | <a href="javascript:history.back()">返回</a></div>
 {$ExInfo$}
@@ -92,7 +92,7 @@ GO
 
 INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content])
 VALUES (1, 7, 31, 1, N'修改圈子', N'<html>
-<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>修改圈子</title>
+<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>修改圈子</title>
 <script type="text/javascript">
 function Province(sel) { PelneLor.Web.Circle.Circleupdate.Provinces_City(sel.value, function (res) { document.getElementById("city").innerHTML = res.value; }); }
 /* the city list of the saved circle calls it; a circle has no district, and tj reads the list itself */
@@ -115,7 +115,7 @@ GO
 
 INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content])
 VALUES (1, 7, 32, 1, N'我的圈子', N'<html>
-<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>我的圈子</title>
+<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>我的圈子</title>
 <script type="text/javascript">
 function overColor(tr) { tr.style.backgroundColor = "#f6f6f6"; }
 function outColor(tr) { tr.style.backgroundColor = ""; }
@@ -138,7 +138,7 @@ GO
 
 INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content])
 VALUES (1, 7, 33, 1, N'圈子', N'<html>
-<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>圈子</title>
+<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>圈子</title>
 <script type="text/javascript">
 function overColor(tr) { tr.style.backgroundColor = "#f6f6f6"; }
 function outColor(tr) { tr.style.backgroundColor = ""; }
@@ -175,7 +175,7 @@ GO
 
 INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content])
 VALUES (1, 10, 12, 1, N'商铺大全', N'<html>
-<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>商铺大全 - [$WebName$]</title>
+<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>商铺大全 - [$WebName$]</title>
 <script type="text/javascript">
 var cid = "", page = 1;
 function Post(body) {
@@ -219,7 +219,7 @@ GO
 
 INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content])
 VALUES (1, 10, 2, 1, N'搜索商铺', N'<html>
-<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>搜索商铺 - [$WebName$]</title>
+<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>搜索商铺 - [$WebName$]</title>
 <script type="text/javascript">function goToPage(p) { location.href = location.pathname + "?" + location.search.replace(/^\?/, "").replace(/&?Page=\d*/, "") + "&Page=" + p; }</script></head>
 <body>
 <div><a href="../Default.aspx">[$WebName$]</a> | <a href="../shopall.aspx">商铺大全</a> | <a href="ShopTypeList.aspx">商铺类型</a></div>
@@ -233,7 +233,7 @@ GO
 
 INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content])
 VALUES (1, 10, 1, 1, N'商铺类型', N'<html>
-<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>商铺类型 - [$WebName$]</title></head>
+<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>商铺类型 - [$WebName$]</title></head>
 <body>
 <div><a href="../Default.aspx">[$WebName$]</a> | <a href="../shopall.aspx">商铺大全</a> | <a href="ShopSearch.aspx">搜索商铺</a></div>
 <h2>商铺类型</h2>
@@ -248,7 +248,7 @@ GO
 
 INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content])
 VALUES (1, 10, 9, 1, N'商铺频道', N'<html>
-<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>商铺频道 - [$WebName$]</title></head>
+<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>商铺频道 - [$WebName$]</title></head>
 <body>
 <div><a href="../Default.aspx">[$WebName$]</a> | <a href="../shopall.aspx">商铺大全</a> | <a href="../Shop/ShopTypeList.aspx">商铺类型</a> | <a href="../Shop/ShopSearch.aspx">搜索商铺</a></div>
 <h2>按分类看商铺</h2>

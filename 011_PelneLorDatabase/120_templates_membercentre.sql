@@ -14,7 +14,7 @@
  *   7,17 Dynamic/fundlook.aspx, Datelook.aspx (DateDetaillook.aspx) and 7,19 Dynamic/OrderDetaillook.aspx ({$InfoList$}).
  */
 
-INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content]) VALUES (1, 7, 1, 1, N'会员中心首页', N'<html><head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>会员中心 - [$WebName$]</title></head>
+INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content]) VALUES (1, 7, 1, 1, N'会员中心首页', N'<html><head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>会员中心 - [$WebName$]</title></head>
 <body>
 <div>{$SingInUser$} <a href="[$DummyList$]Default.aspx">网站首页</a></div>
 <table width="100%"><tr><td valign="top" width="200">
@@ -44,7 +44,7 @@ INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [M
 </body></html>')
 GO
 
-INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content]) VALUES (1, 7, 2, 1, N'会员账户信息', N'<html><head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>我的账户</title>
+INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content]) VALUES (1, 7, 2, 1, N'会员账户信息', N'<html><head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>我的账户</title>
 <script type="text/javascript">
 function showInfo(n) { for (var i = 1; i <= 4; i++) document.getElementById("MemberInfo" + i).style.display = (i == n ? "" : "none"); }
 </script></head>
@@ -55,7 +55,7 @@ function showInfo(n) { for (var i = 1; i <= 4; i++) document.getElementById("Mem
 </body></html>')
 GO
 
-INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content]) VALUES (1, 7, 3, 1, N'修改会员资料', N'<html><head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>修改资料</title>
+INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content]) VALUES (1, 7, 3, 1, N'修改会员资料', N'<html><head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>修改资料</title>
 <script type="text/javascript">
 var regs = { email: /^[\w.-]+@[\w-]+(\.[\w-]+)+$/, tel: /^(\d{3,4}-)?\d{7,8}$/, mobile: /^1\d{10}$/, zip: /^\d{6}$/, url: /^https?:\/\/.+$/ };
 function checkForm(f) {
@@ -87,7 +87,7 @@ window.onload = function () {
 </body></html>')
 GO
 
-INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content]) VALUES (1, 7, 6, 1, N'账户充值', N'<html><head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>账户充值</title>
+INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content]) VALUES (1, 7, 6, 1, N'账户充值', N'<html><head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>账户充值</title>
 <script type="text/javascript">
 function checkCard(f) { if (f.cardNum.value == "" || f.cardPwd.value == "") { alert("请输入充值卡号和密码"); return false; } return true; }
 </script></head>
@@ -104,7 +104,7 @@ function checkCard(f) { if (f.cardNum.value == "" || f.cardPwd.value == "") { al
 </body></html>')
 GO
 
-INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content]) VALUES (1, 7, 7, 1, N'收货地址簿', N'<html><head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>收货地址簿</title>
+INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content]) VALUES (1, 7, 7, 1, N'收货地址簿', N'<html><head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>收货地址簿</title>
 <script type="text/javascript">
 function Province(sel) {
     document.getElementById("state").value = sel.value;
@@ -154,7 +154,7 @@ $-->
 </body></html>')
 GO
 
-INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content]) VALUES (1, 7, 8, 1, N'修改收货人', N'<html><head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>修改收货人</title>
+INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content]) VALUES (1, 7, 8, 1, N'修改收货人', N'<html><head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>修改收货人</title>
 <script type="text/javascript">
 function Province(sel) {
     document.getElementById("state").value = sel.value;
@@ -184,7 +184,7 @@ $-->
 </body></html>')
 GO
 
-INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content]) VALUES (1, 7, 15, 1, N'修改密码', N'<html><head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>修改密码</title>
+INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content]) VALUES (1, 7, 15, 1, N'修改密码', N'<html><head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>修改密码</title>
 <script type="text/javascript">
 function showMsg(t) { document.getElementById("passMsg").innerHTML = t; }
 function modPass() {
@@ -204,7 +204,7 @@ function modPass() {
 </body></html>')
 GO
 
-INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content]) VALUES (1, 7, 16, 1, N'会员明细列表', N'<html><head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>明细</title>
+INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content]) VALUES (1, 7, 16, 1, N'会员明细列表', N'<html><head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>明细</title>
 <script type="text/javascript">
 function overColor(tr) { tr.style.backgroundColor = "#eeeeff"; }
 function outColor(tr) { tr.style.backgroundColor = ""; }
@@ -214,13 +214,13 @@ function outColor(tr) { tr.style.backgroundColor = ""; }
 </body></html>')
 GO
 
-INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content]) VALUES (1, 7, 17, 1, N'会员明细记录', N'<html><head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>详细记录</title></head>
+INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content]) VALUES (1, 7, 17, 1, N'会员明细记录', N'<html><head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>详细记录</title></head>
 <body>
 {$InfoList$}
 </body></html>')
 GO
 
-INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content]) VALUES (1, 7, 19, 1, N'点券明细记录', N'<html><head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>详细记录</title>
+INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content]) VALUES (1, 7, 19, 1, N'点券明细记录', N'<html><head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>详细记录</title>
 <script type="text/javascript">
 function Button1_onclick() { history.go(-1); return false; }
 </script></head>

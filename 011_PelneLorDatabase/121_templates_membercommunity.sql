@@ -12,7 +12,7 @@
  *   7,29 Packmachine.aspx ({$ExInfo$}: the sub-categories of category 74; AjaxPro xxlist, cxh, xy).
  */
 
-INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content]) VALUES (1, 7, 12, 1, N'短消息列表', N'<html><head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>短消息</title>
+INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content]) VALUES (1, 7, 12, 1, N'短消息列表', N'<html><head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>短消息</title>
 <script type="text/javascript">
 function overColor(tr) { tr.style.backgroundColor = "#eeeeff"; }
 function outColor(tr) { tr.style.backgroundColor = ""; }
@@ -25,7 +25,7 @@ function del(id) { if (confirm("确定彻底删除这条短消息吗？")) Pelne
 </body></html>')
 GO
 
-INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content]) VALUES (1, 7, 30, 1, N'查看短消息', N'<html><head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>查看短消息</title>
+INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content]) VALUES (1, 7, 30, 1, N'查看短消息', N'<html><head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>查看短消息</title>
 <script type="text/javascript">
 function hf() { location.href = "Shortnews.aspx?type=hf"; }
 function zf() { location.href = "Shortnews.aspx?type=zf"; }
@@ -37,7 +37,7 @@ function xx() { location.href = "Shortnews.aspx?Pro_ID=" + document.getElementBy
 </body></html>')
 GO
 
-INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content]) VALUES (1, 7, 11, 1, N'写短消息', N'<html><head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>写短消息</title>
+INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content]) VALUES (1, 7, 11, 1, N'写短消息', N'<html><head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>写短消息</title>
 <script type="text/javascript">
 function fields() { return [document.getElementById("sjr").value, document.getElementById("xxzt").value, document.getElementById("xxrl").value]; }
 function send() {
@@ -62,7 +62,7 @@ function save() {
 ')
 GO
 
-INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content]) VALUES (1, 7, 25, 1, N'好友管理', N'<html><head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>我的好友</title>
+INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content]) VALUES (1, 7, 25, 1, N'好友管理', N'<html><head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>我的好友</title>
 <script type="text/javascript">
 function overColor(tr) { tr.style.backgroundColor = "#eeeeff"; }
 function outColor(tr) { tr.style.backgroundColor = ""; }
@@ -74,7 +74,7 @@ function Mdelete(name) { if (confirm("确定删除这个好友组和组里的好
 </body></html>')
 GO
 
-INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content]) VALUES (1, 7, 24, 1, N'好友组', N'<html><head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>好友组</title>
+INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content]) VALUES (1, 7, 24, 1, N'好友组', N'<html><head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>好友组</title>
 <script type="text/javascript">
 var m = location.search.match(/bid=([^&]*)/), bid = m ? decodeURIComponent(m[1]) : null;
 window.onload = function () { PelneLor.Web.Membercenter.Addfriend.ExInfo(bid, function (res) { document.getElementById("exInfo").innerHTML = res.value; }); };
@@ -91,7 +91,7 @@ function Button1_onclick() {
 </body></html>')
 GO
 
-INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content]) VALUES (1, 7, 26, 1, N'添加好友', N'<html><head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>添加好友</title>
+INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content]) VALUES (1, 7, 26, 1, N'添加好友', N'<html><head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>添加好友</title>
 <script type="text/javascript">
 var answers = { cw: "请选择好友组", cf: "这个会员已经是好友了", over: "没有这个会员" };
 function Button1_onclick() {
@@ -107,7 +107,7 @@ function Button1_onclick() {
 </body></html>')
 GO
 
-INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content]) VALUES (1, 7, 4, 1, N'我的收藏', N'<html><head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>我的收藏</title>
+INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content]) VALUES (1, 7, 4, 1, N'我的收藏', N'<html><head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>我的收藏</title>
 <script type="text/javascript">
 function overColor(tr) { tr.style.backgroundColor = "#eeeeff"; }
 function outColor(tr) { tr.style.backgroundColor = ""; }
@@ -127,7 +127,7 @@ function del() {
 </body></html>')
 GO
 
-INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content]) VALUES (1, 7, 38, 1, N'我的评论', N'<html><head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>我的评论</title>
+INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content]) VALUES (1, 7, 38, 1, N'我的评论', N'<html><head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>我的评论</title>
 <script type="text/javascript">
 function overColor(tr) { tr.style.backgroundColor = "#eeeeff"; }
 function outColor(tr) { tr.style.backgroundColor = ""; }
@@ -141,7 +141,7 @@ function outColor(tr) { tr.style.backgroundColor = ""; }
 </body></html>')
 GO
 
-INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content]) VALUES (1, 7, 40, 1, N'我的标签', N'<html><head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>我的标签</title>
+INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content]) VALUES (1, 7, 40, 1, N'我的标签', N'<html><head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>我的标签</title>
 <script type="text/javascript">
 function overColor(tr) { tr.style.backgroundColor = "#eeeeff"; }
 function outColor(tr) { tr.style.backgroundColor = ""; }
@@ -155,7 +155,7 @@ function outColor(tr) { tr.style.backgroundColor = ""; }
 </body></html>')
 GO
 
-INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content]) VALUES (1, 7, 28, 1, N'购物车记录', N'<html><head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>购物车记录</title>
+INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content]) VALUES (1, 7, 28, 1, N'购物车记录', N'<html><head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>购物车记录</title>
 <script type="text/javascript">
 function overColor(tr) { tr.style.backgroundColor = "#eeeeff"; }
 function outColor(tr) { tr.style.backgroundColor = ""; }
@@ -169,7 +169,7 @@ function outColor(tr) { tr.style.backgroundColor = ""; }
 </body></html>')
 GO
 
-INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content]) VALUES (1, 7, 41, 1, N'会员中心提示', N'<html><head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>提示</title></head>
+INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content]) VALUES (1, 7, 41, 1, N'会员中心提示', N'<html><head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>提示</title></head>
 <body>
 <h3>会员中心提示</h3>
 <ul>
@@ -180,7 +180,7 @@ INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [M
 </body></html>')
 GO
 
-INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content]) VALUES (1, 7, 29, 1, N'商品套装', N'<html><head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>商品套装</title>
+INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content]) VALUES (1, 7, 29, 1, N'商品套装', N'<html><head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>商品套装</title>
 <script type="text/javascript">
 var total = 0;
 function show(res) { document.getElementById("proList").innerHTML = res.value; }

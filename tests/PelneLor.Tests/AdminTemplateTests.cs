@@ -126,6 +126,9 @@ namespace PelneLor.Tests
             Assert.DoesNotContain("<td>" + file + "</td>", site.Html);
             site.Get("Skins/Skins1/" + file + ".css");
             Assert.DoesNotContain("body{color:blue}", site.Html);
+
+            // the front pages link the selected skin's style sheet, the seeded style 默认样式 that Mo_Style_Modi edits
+            Assert.Contains("href=\"/Skins/Skins1/style.css\"", site.Get("Default.aspx"));
         }
 
         [Fact]
