@@ -105,6 +105,11 @@ namespace PelneLor.Tests
                 Assert.Equal(text, InputValue(site.Html, page[1]));
                 site.Submit(SiteClient.Form(page[1], old, page[2], "保存设置", P + "txtPwd", ""));
             }
+
+            // the watermark positions offered are those the product pictures are stamped at (Product.aspx.cs: 1-5, 7, 9)
+            site.Get("Admin/WebsiteInstall/DiagramEstablish.aspx");
+            Assert.DoesNotContain(">右中<", site.Html);
+            Assert.DoesNotContain(">中下<", site.Html);
         }
 
         [Fact]

@@ -18,8 +18,8 @@
         <tr><td>水印文字：</td><td><asp:TextBox ID="txtWriting" runat="server" /></td></tr>
         <tr><td>水印位置：</td><td><asp:DropDownList ID="txtPosition" runat="server">
             <asp:ListItem Value="1">左上</asp:ListItem><asp:ListItem Value="2">中上</asp:ListItem><asp:ListItem Value="3">右上</asp:ListItem>
-            <asp:ListItem Value="4">左中</asp:ListItem><asp:ListItem Value="5">中间</asp:ListItem><asp:ListItem Value="6">右中</asp:ListItem>
-            <asp:ListItem Value="7">左下</asp:ListItem><asp:ListItem Value="8">中下</asp:ListItem><asp:ListItem Value="9" Selected="True">右下</asp:ListItem></asp:DropDownList></td></tr>
+            <asp:ListItem Value="4">左中</asp:ListItem><asp:ListItem Value="5">中间</asp:ListItem>
+            <asp:ListItem Value="7">左下</asp:ListItem><asp:ListItem Value="9" Selected="True">右下</asp:ListItem></asp:DropDownList></td></tr>
         <tr><td></td><td><asp:Button ID="Button1" runat="server" Text="保存设置" OnClick="Button1_Click" /></td></tr>
     </table>
 </asp:Content>
