@@ -18,7 +18,7 @@ GO
 
 INSERT INTO [YX_ChannelTemplates] ([ChannelID], [type], [IsUse], [Content])
 VALUES (1, 1, 1, N'<html>
-<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>新闻资讯 - [$WebName$]</title></head>
+<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>新闻资讯 - [$WebName$]</title></head>
 <body>
 <div><a href="[$DummyList$]Default.aspx">[$WebName$]</a> | <a href="Index.aspx">新闻资讯</a> | <a href="list.aspx">全部新闻</a></div>
 <h1>新闻资讯</h1>
@@ -29,7 +29,7 @@ GO
 
 INSERT INTO [YX_ChannelTemplates] ([ChannelID], [type], [IsUse], [Content])
 VALUES (1, 2, 1, N'<html>
-<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>全部新闻 - [$WebName$]</title></head>
+<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>全部新闻 - [$WebName$]</title></head>
 <body>
 <div><a href="[$DummyList$]Default.aspx">[$WebName$]</a> | <a href="Index.aspx">新闻资讯</a> | <a href="list.aspx">全部新闻</a></div>
 <h1>全部新闻</h1>
@@ -40,7 +40,7 @@ GO
 
 INSERT INTO [YX_ChannelTemplates] ([ChannelID], [type], [IsUse], [Content])
 VALUES (1, 3, 1, N'<html>
-<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>新闻资讯 - [$WebName$]</title></head>
+<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>新闻资讯 - [$WebName$]</title></head>
 <body>
 <div><a href="[$DummyList$]Default.aspx">[$WebName$]</a> | <a href="Index.aspx">新闻资讯</a> | <a href="list.aspx">全部新闻</a></div>
 {#NewsMatter*0#}
@@ -50,7 +50,7 @@ GO
 
 INSERT INTO [YX_ChannelTemplates] ([ChannelID], [type], [IsUse], [Content])
 VALUES (2, 1, 1, N'<html>
-<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>帮助中心 - [$WebName$]</title></head>
+<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>帮助中心 - [$WebName$]</title></head>
 <body>
 <div><a href="[$DummyList$]Default.aspx">[$WebName$]</a> | <a href="Index.aspx">帮助中心</a> | <a href="list.aspx">全部帮助</a></div>
 <h1>帮助中心</h1>
@@ -61,7 +61,7 @@ GO
 
 INSERT INTO [YX_ChannelTemplates] ([ChannelID], [type], [IsUse], [Content])
 VALUES (2, 2, 1, N'<html>
-<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>全部帮助 - [$WebName$]</title></head>
+<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>全部帮助 - [$WebName$]</title></head>
 <body>
 <div><a href="[$DummyList$]Default.aspx">[$WebName$]</a> | <a href="Index.aspx">帮助中心</a> | <a href="list.aspx">全部帮助</a></div>
 <h1>全部帮助</h1>
@@ -72,7 +72,7 @@ GO
 
 INSERT INTO [YX_ChannelTemplates] ([ChannelID], [type], [IsUse], [Content])
 VALUES (2, 3, 1, N'<html>
-<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><title>帮助中心 - [$WebName$]</title></head>
+<head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>帮助中心 - [$WebName$]</title></head>
 <body>
 <div><a href="[$DummyList$]Default.aspx">[$WebName$]</a> | <a href="Index.aspx">帮助中心</a> | <a href="list.aspx">全部帮助</a></div>
 {#NewsMatter*0#}
