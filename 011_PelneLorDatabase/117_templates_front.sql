@@ -22,7 +22,8 @@ function checkUserName() {
     var name = document.getElementById("regusername").value;
     var tip = document.getElementById("spregusername");
     if (name == "") { tip.innerHTML = "请输入用户名"; return; }
-    postForm("[$DummyList$]Reg.aspx", "Option=Main&UserName=" + encodeURIComponent(name), function (text) { tip.innerHTML = text; });
+    /* userReg.aspx answers checkValue with True for a name that is neither taken nor among the 禁止注册的用户名 of Customercsz */
+    postForm("[$DummyList$]userReg.aspx", "checkValue=" + encodeURIComponent(name), function (text) { tip.innerHTML = text == "True" ? "" : "您设置的用户名已存在或禁止注册，请另输入用户名！"; });
 }
 function checkEmail() {
     var email = document.getElementById("Email");
@@ -49,7 +50,6 @@ function checkReg(form) {
 }
 window.onload = function () {
     var email = document.getElementById("Email");
-    if (email) email.onblur = checkEmail;
     /* 邮件认证, 管理员认证 and 注册后所属会员组 of Customercsz, kept as the hidden yjrz, glyrz and memgroup of Admin/XML/Region.xml: userReg.aspx sends the mail when regyjrz is 1, leaves the member 未审核 when regglyrz is 1 and files the member under regmemgroup */
     var xhr = new XMLHttpRequest();
     xhr.open("GET", "[$DummyList$]Admin/XML/Region.xml");
@@ -62,6 +62,9 @@ window.onload = function () {
         if (memgroup) document.getElementsByName("regmemgroup")[0].value = memgroup.getAttribute("value");
         var glyrz = xml.querySelector("Param[name=glyrz]");
         if (glyrz) document.getElementsByName("regglyrz")[0].value = glyrz.getAttribute("value");
+        /* 检查邮箱是否已注册 of Customercsz: the Email field carries ajaxurl only when 检查 is chosen */
+        var emailParam = xml.querySelector("Param[name=Email]");
+        if (email && emailParam && emailParam.getAttribute("ajaxurl")) email.onblur = checkEmail;
     };
     xhr.send(null);
 };

@@ -26,6 +26,9 @@ namespace PelneLor.Tests
             Assert.Contains("name=\"RegName\"", site.Html); // a field of Admin/XML/Region.xml
             Assert.Contains("Param[name=memgroup]", site.Html); // 注册后所属会员组 of Customercsz is read into regmemgroup
             Assert.Contains("Param[name=glyrz]", site.Html); // and 管理员认证 into regglyrz (1: 须管理员审核)
+            Assert.Contains("userReg.aspx\", \"checkValue=", site.Html); // the name check that refuses the 禁止注册的用户名 of Customercsz
+            Assert.Contains("Param[name=Email]", site.Html); // the e-mail check only when 检查邮箱是否已注册 gives the field ajaxurl
+            Assert.Equal("False", site.Post("userReg.aspx", SiteClient.Form("checkValue", "administrator"))); // seeded among them
             Assert.Equal("", site.Post("Reg.aspx", SiteClient.Form("Option", "Main", "UserName", name)));
 
             site.Get("Admin/tools/checkcode.aspx");
