@@ -56,6 +56,14 @@ window.onload = function () {
     xhr.onload = function () {
         var xml = xhr.responseXML;
         if (!xml) return;
+        /* 开启注册功能 暂停 of Customercsz leaves in the file only a noreg Param (暂停用户注册 and, in describe, why): no form is offered */
+        var noreg = xml.querySelector("Param[type=noreg]");
+        if (noreg) {
+            document.body.innerHTML = "<h2></h2><p></p>";
+            document.body.firstChild.textContent = noreg.textContent;
+            document.body.lastChild.textContent = noreg.getAttribute("describe");
+            return;
+        }
         var yjrz = xml.querySelector("Param[name=yjrz]");
         if (yjrz) document.getElementsByName("regyjrz")[0].value = yjrz.getAttribute("value");
         var memgroup = xml.querySelector("Param[name=memgroup]");

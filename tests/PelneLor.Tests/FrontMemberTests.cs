@@ -28,6 +28,7 @@ namespace PelneLor.Tests
             Assert.Contains("Param[name=glyrz]", site.Html); // and 管理员认证 into regglyrz (1: 须管理员审核)
             Assert.Contains("userReg.aspx\", \"checkValue=", site.Html); // the name check that refuses the 禁止注册的用户名 of Customercsz
             Assert.Contains("Param[name=Email]", site.Html); // the e-mail check only when 检查邮箱是否已注册 gives the field ajaxurl
+            Assert.Contains("Param[type=noreg]", site.Html); // 开启注册功能 暂停 offers no form
             Assert.Equal("False", site.Post("userReg.aspx", SiteClient.Form("checkValue", "administrator"))); // seeded among them
             Assert.Equal("", site.Post("Reg.aspx", SiteClient.Form("Option", "Main", "UserName", name)));
 
