@@ -101,6 +101,7 @@ VALUES (1, 9, 21, 1, N'商品分类页', N'<html>
 <input type="submit" value="搜索" /></form>
 <h1><!--$[*PelneLor_ProCategories*]{1 where(convert(varchar(20),ProC_ID)=''@ID@'')}[ProC_Name]$--></h1>
 <div><!--$[*PelneLor_ProCategories*]{1 where(convert(varchar(20),ProC_ID)=''@ID@'')}[ProC_Description]$--></div>
+<div><a href="PropertyDemand.aspx?ID=<!--$[*PelneLor_ProCategories*]{1 where(convert(varchar(20),ProC_ID)=''@ID@'')}[ProC_ID]$-->">按属性搜索</a></div>
 <ul>
 {#ProCategoriseOne*0#}
 </ul>
