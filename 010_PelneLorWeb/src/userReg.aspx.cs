@@ -202,6 +202,15 @@ namespace PelneLor.Web
                     memberInfo.post = Request.Params["RegCode"] == null ? "" : WebPublic.InputTexts(Request.Params["RegCode"]);
                     memberInfo.dIncName = Request.Params["RegCompanyName"] == null ? "" : WebPublic.InputTexts(Request.Params["RegCompanyName"]);
                     memberInfo.dPosition = Request.Params["RegPost"] == null ? "" : WebPublic.InputTexts(Request.Params["RegPost"]);
+                    memberInfo.fCostFund = 0;
+                    memberInfo.fCostIntegral = 0;
+                    memberInfo.fCostStamps = 0;
+                    memberInfo.fDelNoteScalar = 0;
+                    memberInfo.fIntegral = 0;
+                    memberInfo.fLeaveDays = 0;
+                    memberInfo.fSignInTimes = 0;
+                    memberInfo.fSurplusCapital = 0;
+                    memberInfo.fUsableStamps = 0;
 
                     #region 注册成功后将注册message发送到论坛
                     try

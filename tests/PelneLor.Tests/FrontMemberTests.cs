@@ -43,6 +43,14 @@ namespace PelneLor.Tests
             Assert.Contains("已存在", site.Post("Reg.aspx", SiteClient.Form("Option", "Main", "UserName", name)));
             Assert.Equal("True", site.Post("Ajaxtest.aspx", SiteClient.Form("checkValue", name + "@example.com")));
             Assert.Equal("Suucced", site.Post("Membercenter/requestLogo.aspx", SiteClient.Form("Name", name, "passWrod", "pw1", "Option", "login")));
+
+            // the member starts with a zero balance, to which the administrator awards funds on Cashaward.aspx (奖励资金)
+            string m = "ctl00$ContentPlaceHolderMain$";
+            SiteClient admin = SiteClient.Admin();
+            admin.Get("Admin/Consumer/Cashaward.aspx");
+            admin.PostBack(SiteClient.Form(m + "rbRange", "RadioButton3", m + "TextBox1", name, m + "txtdj", "7", m + "TextBox3", "bonus", m + "Button1", "奖励"));
+            Assert.EndsWith("/Admin/Succeed/SucceedMember.aspx", admin.Url.AbsolutePath);
+            Assert.Equal(7m, new PelneLor.BLL.MemberInfo().GetListByColumn("UID", new PelneLor.BLL.UserCommon().GetListByColumn("UserName", name)[0].UID)[0].fSurplusCapital);
         }
 
         [Fact]
