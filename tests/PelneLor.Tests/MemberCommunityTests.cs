@@ -93,6 +93,9 @@ namespace PelneLor.Tests
             alice.Get("Membercenter/Mailbox.aspx");
             alice.Submit(new Dictionary<string, string> { { "txttj", "none" + tick }, { "Button3", "查询" } });
             Assert.Contains("没有短消息。", alice.Html);
+            // 信箱查询 finds the member's own draft
+            alice.Submit(new Dictionary<string, string> { { "DropDownList1", "1" }, { "txttj", "Draft " + tick }, { "Button3", "查询" } });
+            Assert.Contains(">Draft " + tick + "</a>", alice.Html);
         }
 
         [Fact]

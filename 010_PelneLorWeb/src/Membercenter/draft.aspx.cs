@@ -59,7 +59,7 @@ namespace PelneLor.Web.Membercenter
             }
 
 
-            int x = 1;
+            int x = Convert.ToInt32(Session["MemberID"]);
             if (ht == "0")
             {
                 List<PelneLor.Model.Shortnews> lst = dataCA.GetAlltj(0, x, str);
@@ -121,7 +121,7 @@ namespace PelneLor.Web.Membercenter
                 V_Page = 0;
             }
 
-            int x = 1;
+            int x = Convert.ToInt32(Session["MemberID"]);
             List<PelneLor.Model.Shortnews> lst = dataCA.GetAll(0, x);
             dg1.DataSource = lst;
 
@@ -206,7 +206,7 @@ namespace PelneLor.Web.Membercenter
             {
                 V_Page = 0;
             }
-            int x = 1;
+            int x = Convert.ToInt32(Session["MemberID"]);
             if (ht == "0")
             {
                 int lx = Convert.ToInt32(ss);
