@@ -2001,7 +2001,7 @@ namespace PelneLor.TemplateAction
                 sb.Append("<tr class='Tr' align='center' height='25' onmouseover='overColor(this)' onmouseout='outColor(this)'>");
                 sb.Append("<td>" + ls[i].Tag_Content + "</td>");//商品标记
                 sb.Append("<td><a href=\"../../ProductContent.aspx?ID=" + ls[i].Pro_ID + "\" target=\"_black\">" + pro.PelneLor_proRelationInfo(1, Convert.ToInt32(ls[i].Pro_ID)) + "</a></td>");//商品名
-                sb.Append("<td><a href=\"../../search.aspx?tag=" + HttpContext.Current.Server.UrlEncode(ls[i].Tag_Content) + "\" target=\"_black\">" + ls[i].Tag_Content.ToString() + "</a></td>");//商品标签
+                sb.Append("<td><a href=\"../../tagPro.aspx?tag=" + HttpContext.Current.Server.UrlEncode(ls[i].Tag_Content) + "\" target=\"_black\">" + ls[i].Tag_Content.ToString() + "</a></td>");//商品标签
                 sb.Append("<td>" + ls[i].Tag_Time + "</td>");//提交标签时间
                 sb.Append("<td><a href= \"?tagID=" + ls[i].Tag_ID + "&act=del\" onclick=\"return (confirm('确定删除?'));\"> 删除</a></td>");
                 sb.Append("</tr>");

@@ -424,9 +424,9 @@ namespace PelneLor.Tests
             site.Post("Admin/Accessories/Collection.aspx", Fields("", "Option", "del", "ID", favorite + ","));
             Assert.Empty(favorites.GetListByColumn("CollectionName", name));
 
-            // found by the member's name: 2 products, 总价 adding the unit prices (9.50 + 20); the content page shows 2 x 9.50
+            // found by the member's name: 2 products, 总价 counting the quantities (2 x 9.50 + 20); the content page shows 2 x 9.50
             site.Get("Admin/Product/ShoppingCartList.aspx?Ty=4&Event=page&pageIndex=9999");
-            string cart = Regex.Match(site.Html, "ShoppingCartContent.aspx\\?id=(\\d+)'>" + name + "</a></td><td>[^<]*</td><td>2</td><td>29.50</td>").Groups[1].Value;
+            string cart = Regex.Match(site.Html, "ShoppingCartContent.aspx\\?id=(\\d+)'>" + name + "</a></td><td>[^<]*</td><td>2</td><td>39.00</td>").Groups[1].Value;
             Assert.NotEqual("", cart);
             site.Get("Admin/Product/ShoppingCartContent.aspx?id=" + cart);
             Assert.Contains(name + "@example.com", site.Html);

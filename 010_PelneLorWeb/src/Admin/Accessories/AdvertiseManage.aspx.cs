@@ -284,8 +284,8 @@ namespace PelneLor.Web.Admin.Accessories
                         adver.AD_lx = 1;
                         adver.AD_ClickCount = 0;
                         adver.AD_StatClick = 0;
-                        string strr = FileUpload1.FileName.ToString();
-                        if (strr == "")
+                        string strr = FileUpload2.FileName.ToString();
+                        if (strr != "")
                         {
                             adver.AD_UpspreadAdd = pp;
                         }

@@ -206,11 +206,14 @@ public partial class EmailManage : System.Web.UI.Page
                     {
                         string StrId = dg1.DataKeys[i].ToString();
 
-                        model = dataCA.GetId(Convert.ToInt32(StrId));
-                        if (model != null)
+                        foreach (PelneLor.Model.MemberInfo g in new PelneLor.BLL.MemberInfo().GetListByColumn("uGroupId", StrId))
                         {
-                            email = model.UEmail;
-                            sendmail(server, username, password, email, titel, context);
+                            model = dataCA.GetId(Convert.ToInt32(g.Uid));
+                            if (model != null)
+                            {
+                                email = model.UEmail;
+                                sendmail(server, username, password, email, titel, context);
+                            }
                         }
                     }
                 }

@@ -136,7 +136,7 @@ namespace PelneLor.Web.Admin.Product
             {
                 foreach (PelneLor.Model.ShoppingCart li in list)
                 {
-                    totalProices += Convert.ToDecimal(li.Price);
+                    totalProices += Convert.ToDecimal(li.Price) * Convert.ToInt32(li.Quantity);
                 }
             }
             return totalProices.ToString();
