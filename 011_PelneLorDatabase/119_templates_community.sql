@@ -155,6 +155,7 @@ function jrqz(id) {
 function fbtz(id) {
     circle().ftpd(String(id), function (res) {
         if (res.value == "n") alert("请先加入圈子"); else if (res.value == "yn") alert("您的加入申请还在审核中");
+        else if (res.value == "y") location.href = "../Garrenix/Garrenixa.aspx?qz_ID=" + id;
     });
 }
 function sc(id) { if (confirm("确定删除这个帖子吗？")) PelneLor.Web.Circle.Circlegl.sch(id, done); }

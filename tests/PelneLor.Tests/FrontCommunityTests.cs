@@ -237,6 +237,19 @@ namespace PelneLor.Tests
             Assert.Contains("sc(" + c + ")", site.Html);
             site.Ajax("PelneLor.Web.Circle.Circlegl", "sch", "{\"id\":" + c + "}");
             Assert.Empty(new GarrenixRelease().GetListByColumn("GarrenixID", circle.ID));
+
+            // a member of the circle writes a post on the form 发表帖子 opens: the circle's post list shows it, the topic count follows
+            SiteClient member = Member("pmem" + Tick);
+            member.Ajax("PelneLor.Web.Circle.CircleJoinjr", "jrpd", "{\"BIDh\":\"" + circle.ID + "\"}");
+            member.Get("Circle/CircleJoinjr.aspx?qz_ID=" + circle.ID);
+            Assert.Contains("location.href = \"../Garrenix/Garrenixa.aspx?qz_ID=\" + id", member.Html);
+            member.Get("Garrenix/Garrenixa.aspx?qz_ID=" + circle.ID);
+            member.PostBack(SiteClient.Form("TextBox1", "PostD" + Tick, "TextBox2", "Text of PostD" + Tick, "Button1", "发表帖子"));
+            int d = new GarrenixRelease().GetListByColumn("Headline", "PostD" + Tick)[0].ID;
+            Assert.Contains("Circlecard.aspx?qz_ID=" + d + "'> PostD" + Tick + "</a></td><td>pmem" + Tick + "</td>", member.Html);
+            Assert.Equal(2, new GarrenixEstablish().GetId(circle.ID).sticksnumber);
+            member.Get("Circle/Circlecard.aspx?qz_ID=" + d);
+            Assert.Contains("Text of PostD" + Tick, member.Html);
         }
     }
 
