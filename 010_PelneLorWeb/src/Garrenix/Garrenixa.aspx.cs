@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
@@ -18,10 +17,11 @@ namespace PelneLor.Web.Garrenix
 
         protected void Button1_Click(object sender, EventArgs e)
         {
+            int qzID = Convert.ToInt32(Request["qz_ID"].ToString());
             PelneLor.BLL.GarrenixRelease TR = new PelneLor.BLL.GarrenixRelease();
             PelneLor.Model.GarrenixRelease model = new PelneLor.Model.GarrenixRelease();
             model.Member = Session["MemberName"].ToString();
-            model.GarrenixID = Convert.ToInt32(Request["qz_ID"].ToString());
+            model.GarrenixID = qzID;
             model.Headline = TextBox1.Text.Trim();
             model.Contents = TextBox2.Text.Trim();
             model.Picture = "";
@@ -31,10 +31,9 @@ namespace PelneLor.Web.Garrenix
 
             //主题数加一
             PelneLor.BLL.GarrenixEstablish TE = new PelneLor.BLL.GarrenixEstablish();
-            List<PelneLor.Model.GarrenixEstablish> TElist = TE.GetListByColumn("ID", Request["qz_ID"].ToString());
-            int QZtzsl = Convert.ToInt32(TElist[0].sticksnumber) + 1;
-            TE.Amend(Convert.ToInt32(Request["qz_ID"].ToString()), "sticksnumber", QZtzsl);
-            Response.Redirect("../Circle/CircleJoinjr.aspx?qz_ID=" + model.GarrenixID);
+            int QZtzsl = Convert.ToInt32(TE.GetId(qzID).sticksnumber) + 1;
+            TE.Amend(qzID, "sticksnumber", QZtzsl);
+            Response.Redirect("../Circle/CircleJoinjr.aspx?qz_ID=" + qzID);
         }
     }
 }
