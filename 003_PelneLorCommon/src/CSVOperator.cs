@@ -50,9 +50,8 @@ namespace PelneLor.Common
         public static List<string[]> ReadCSV(string filePathName)
         {
             List<string[]> ls = new List<string[]>();
-            // Opens with the reader's default encoding, which may differ from the default code
-            // page the writer uses.
-            StreamReader sr = new StreamReader(filePathName);
+            // Opens with the same default code page the writer uses.
+            StreamReader sr = new StreamReader(filePathName, Encoding.Default);
             string strLine = string.Empty;
             while (strLine != null)
             {
