@@ -135,7 +135,8 @@ namespace PelneLor.Common
             catch
             {
                 // Any failure, including a missing file or a bad cell, is reported as a damaged
-                // file and the original error is lost; Quit is not called on this path.
+                // file and the original error is lost; Excel is still quit on this path.
+                xlApp.Quit();
                 throw (new Exception("该Excel文件已被损坏,无法被读取!"));
             }
         }
@@ -182,7 +183,9 @@ namespace PelneLor.Common
             // written.
             try
             {
-                xlApp.SaveWorkspace(ExcelPath);
+                workbook.SaveAs(ExcelPath, Missing.Value, Missing.Value, Missing.Value, Missing.Value,
+                                Missing.Value, XlSaveAsAccessMode.xlNoChange, Missing.Value, Missing.Value,
+                                Missing.Value, Missing.Value, Missing.Value);
             }
             catch
             {

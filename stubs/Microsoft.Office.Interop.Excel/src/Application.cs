@@ -1,7 +1,7 @@
 // Stand-in for Microsoft.Office.Interop.Excel. Excel itself is a host program that cannot run here, so this
 // is a plain stand-in that lets PelneLor.Common.ExcelOperator (called by nothing) compile: only the members it calls,
-// with the workbooks held by the NuGet package NPOI (Open reads an .xls/.xlsx file, SaveWorkspace writes
-// the active workbook to the given file). Ranges are addressed "A1" style as in Excel; Value2 gives a
+// with the workbooks held by the NuGet package NPOI (Open reads an .xls/.xlsx file, Workbook.SaveAs writes
+// the workbook to the given file). Ranges are addressed "A1" style as in Excel; Value2 gives a
 // double for numbers, a string for text and null for an empty cell.
 using System;
 using System.Collections.Generic;
@@ -20,7 +20,6 @@ namespace Microsoft.Office.Interop.Excel
         object ActiveSheet { get; }
         bool Visible { get; set; }
         void Quit();
-        void SaveWorkspace(object Filename);
     }
 
     public class ApplicationClass : Application
@@ -37,15 +36,9 @@ namespace Microsoft.Office.Interop.Excel
         public bool Visible { get; set; }
 
         public void Quit() { workbooks.Clear(); }
-
-        public void SaveWorkspace(object Filename)
-        {
-            using (FileStream fs = new FileStream(Filename.ToString(), FileMode.Create, FileAccess.Write))
-            {
-                workbooks.Active.Book.Write(fs);
-            }
-        }
     }
+
+    public enum XlSaveAsAccessMode { xlNoChange = 1 }
 
     public class Workbooks : List<Workbook>
     {
@@ -87,6 +80,16 @@ namespace Microsoft.Office.Interop.Excel
         }
 
         public Sheets Worksheets { get { return sheets; } }
+
+        public void SaveAs(object Filename, object FileFormat, object Password, object WriteResPassword, object ReadOnlyRecommended,
+                           object CreateBackup, XlSaveAsAccessMode AccessMode, object ConflictResolution, object AddToMru,
+                           object TextCodepage, object TextVisualLayout, object Local)
+        {
+            using (FileStream fs = new FileStream(Filename.ToString(), FileMode.Create, FileAccess.Write))
+            {
+                Book.Write(fs);
+            }
+        }
     }
 
     public class Sheets
