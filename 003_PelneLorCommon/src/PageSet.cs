@@ -81,10 +81,10 @@ namespace PelneLor.Common
                 this._curPage = _pageCount - 1;
             }
 
-            // Indexes come from the page as requested, not the clamped one, so for page 5 of 45
-            // rows at size 20 StartIndex is 100 and EndIndex is 44.
-            this._StartIndex = this._PageSize * lcurPage;
-            this._EndIndex = this._PageSize * (lcurPage + 1) - 1;
+            // Indexes come from the clamped page, so for page 5 of 45
+            // rows at size 20 StartIndex is 40 and EndIndex is 44.
+            this._StartIndex = this._PageSize * this._curPage;
+            this._EndIndex = this._PageSize * (this._curPage + 1) - 1;
 
             // The last page is cut to the last row: page 2 of 45 rows at size 20 covers 40 to 44.
             if (_EndIndex > lAmount - 1)
