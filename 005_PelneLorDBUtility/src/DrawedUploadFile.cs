@@ -118,8 +118,8 @@ namespace PelneLor.DBUtility
                         g.DrawImage(thumbImage2, new Rectangle(image.Width - thumbImage2.Width, image.Height - thumbImage2.Height, image.Width, image.Height), 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, imgAttr);
                         System.Random rd = new Random();
                         //文件新名称
-                        filename = firstMark + sjname() + rd.Next().ToString() + "." + suffix;
-                        fileUpload.SaveAs(path + "\\" + filename);
+                        filename = firstMark + sjname() + Guid.NewGuid().ToString("N") + "." + suffix;
+                        bitmap.Save(path + "\\" + filename, image.RawFormat);
                         picPath = pathDir + "/" + filename;
                     }
                 }
@@ -131,6 +131,14 @@ namespace PelneLor.DBUtility
             catch (Exception ex)
             {
                 throw new Exception(ex.Message);
+            }
+            finally
+            {
+                if (g != null) g.Dispose();
+                if (bitmap != null) bitmap.Dispose();
+                if (copyImage != null) copyImage.Dispose();
+                if (image != null) image.Dispose();
+                if (thumbImage2 != null) thumbImage2.Dispose();
             }
             return picPath;
         }
@@ -191,9 +199,9 @@ namespace PelneLor.DBUtility
                         bitmap = new Bitmap(image);
                         g = Graphics.FromImage(bitmap);
                         //创建背景图像
-                        Image bgImage = Image.FromFile(path);
+                        Image bgImage = bitmap;
                         g = Graphics.FromImage(bgImage);
-                        g.DrawImage(bgImage, 0, 0, bgImage.Width, bgImage.Height);
+                        g.DrawImage(image, 0, 0, bgImage.Width, bgImage.Height);
                         //建立字体对象,颜色对象
                         Font crFont = new Font("Verdana", 32);
                         SolidBrush semiTransBrush2 = new SolidBrush(Color.White);
@@ -202,8 +210,8 @@ namespace PelneLor.DBUtility
                         g.DrawString(drawStrText, crFont, semiTransBrush2, 10, 10);
                         System.Random rd = new Random();
                         //文件新名称
-                        filename = firstMark + sjname() + rd.Next().ToString() + "." + suffix;
-                        fileUpload.SaveAs(path + "\\" + filename);
+                        filename = firstMark + sjname() + Guid.NewGuid().ToString("N") + "." + suffix;
+                        bitmap.Save(path + "\\" + filename, image.RawFormat);
                         picPath = pathDir + "/" + filename;
                     }
                 }
