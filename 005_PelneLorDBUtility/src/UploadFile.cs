@@ -97,7 +97,7 @@ namespace PelneLor.DBUtility
                             // apart.
                             System.Random rd = new Random();
                             //文件新名称
-                            filename = firstMark + DateTime.Now.Year.ToString() + DateTime.Now.Month.ToString() + DateTime.Now.Day.ToString() + "_" + rd.Next().ToString() + fileExtension;
+                            filename = firstMark + DateTime.Now.Year.ToString() + DateTime.Now.Month.ToString() + DateTime.Now.Day.ToString() + "_" + Guid.NewGuid().ToString("N") + fileExtension;
                             // pathDir is relative to the application root and must not start with
                             // "~/" or "/".
                             string path = HttpContext.Current.Server.MapPath("~/" + pathDir);
@@ -152,7 +152,7 @@ namespace PelneLor.DBUtility
                         {
                             System.Random rd = new Random();
                             //文件新名称
-                             filename = firstMark + sjname() +rd.Next().ToString()+ fileExtension;
+                             filename = firstMark + sjname() +Guid.NewGuid().ToString("N")+ fileExtension;
                             try
                             {
                                 string path = HttpContext.Current.Server.MapPath("~/" + pathDir);
