@@ -196,21 +196,21 @@ public class AdvertiseManage : ModelBase//广告
         newRow["PersistStatus"] = PersistStatus;
         newRow["AD_ID"] = AD_ID;
         newRow["AD_Name"] = AD_Name;
-        newRow["AD_Power"] = AD_Power;
-        newRow["AD_StatBrowse"] = AD_StatBrowse;
-        newRow["AD_StatClick"] = AD_StatClick;
-        newRow["AD_OverdueTime"] = AD_OverdueTime;
-        newRow["AD_Examine"] = AD_Examine;
+        newRow["AD_Power"] = (object)AD_Power ?? DBNull.Value;
+        newRow["AD_StatBrowse"] = (object)AD_StatBrowse ?? DBNull.Value;
+        newRow["AD_StatClick"] = (object)AD_StatClick ?? DBNull.Value;
+        newRow["AD_OverdueTime"] = (object)AD_OverdueTime ?? DBNull.Value;
+        newRow["AD_Examine"] = (object)AD_Examine ?? DBNull.Value;
         newRow["AD_UpspreadAdd"] = AD_UpspreadAdd;
         newRow["AD_SizeBreadth"] = AD_SizeBreadth;
         newRow["AD_Hight"] = AD_Hight;
         newRow["AD_LinkAddress"] = AD_LinkAddress;
         newRow["AD_Hint"] = AD_Hint;
-        newRow["AD_BackgorTarget"] = AD_BackgorTarget;
+        newRow["AD_BackgorTarget"] = (object)AD_BackgorTarget ?? DBNull.Value;
         newRow["AD_Advertisecont"] = AD_Advertisecont;
-        newRow["AD_BrowseCount"] = AD_BrowseCount;
-        newRow["AD_ClickCount"] = AD_ClickCount;
-        newRow["AD_lx"] = AD_lx;
+        newRow["AD_BrowseCount"] = (object)AD_BrowseCount ?? DBNull.Value;
+        newRow["AD_ClickCount"] = (object)AD_ClickCount ?? DBNull.Value;
+        newRow["AD_lx"] = (object)AD_lx ?? DBNull.Value;
     }
 }
 }
