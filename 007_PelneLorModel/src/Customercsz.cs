@@ -356,32 +356,32 @@ namespace PelneLor.Model
             // type keeps the enum or its underlying integer type.
             newRow["PersistStatus"] = this.PersistStatus;
             newRow["CP_ID"] = CP_ID;
-            newRow["CP_Email"] = CP_Email;
-            newRow["CP_Kqzc"] = CP_Kqzc;
+            newRow["CP_Email"] = (object)CP_Email ?? DBNull.Value;
+            newRow["CP_Kqzc"] = (object)CP_Kqzc ?? DBNull.Value;
             newRow["CP_Jzzc"] = CP_Jzzc;
             newRow["CP_Zcbt"] = CP_Zcbt;
-            newRow["CP_Hdyz"] = CP_Hdyz;
+            newRow["CP_Hdyz"] = (object)CP_Hdyz ?? DBNull.Value;
             newRow["CP_Hdyzwtone"] = CP_Hdyzwtone;
             newRow["CP_Hdyzwttwo"] = CP_Hdyzwttwo;
-            newRow["CP_Glyrz"] = CP_Glyrz;
-            newRow["CP_Yjyz"] = CP_Yjyz;
+            newRow["CP_Glyrz"] = (object)CP_Glyrz ?? DBNull.Value;
+            newRow["CP_Yjyz"] = (object)CP_Yjyz ?? DBNull.Value;
             newRow["CP_Fsyzyjlr"] = CP_Fsyzyjlr;
             newRow["CP_Zchssz"] = CP_Zchssz;
             newRow["CP_Zcsjf"] = CP_Zcsjf;
-            newRow["CP_Zhmmfs"] = CP_Zhmmfs;
+            newRow["CP_Zhmmfs"] = (object)CP_Zhmmfs ?? DBNull.Value;
             // A decimal column keeps CP_Dljf exact. For example, 1.25 loads back as 1.25, whereas
             // a float column could not round-trip it exactly.
-            newRow["CP_Dljf"] = CP_Dljf;
+            newRow["CP_Dljf"] = (object)CP_Dljf ?? DBNull.Value;
             newRow["CP_Wthdone"] = CP_Wthdone;
             newRow["CP_Wthdtwo"] = CP_Wthdtwo;
-            newRow["CP_Zczsdj"] = CP_Zczsdj;
-            newRow["CP_Zcdjsl"] = CP_Zcdjsl;
+            newRow["CP_Zczsdj"] = (object)CP_Zczsdj ?? DBNull.Value;
+            newRow["CP_Zcdjsl"] = (object)CP_Zcdjsl ?? DBNull.Value;
             // CP_Zsqsj and CP_Zsjsj are stored as DateTime values without any time-zone
             // conversion, so they read back exactly as written.
-            newRow["CP_Zsqsj"] = CP_Zsqsj;
-            newRow["CP_Zsjsj"] = CP_Zsjsj;
-            newRow["CP_Hyduyz"] = CP_Hyduyz;
-            newRow["CP_Hyddl"] = CP_Hyddl;
+            newRow["CP_Zsqsj"] = (object)CP_Zsqsj ?? DBNull.Value;
+            newRow["CP_Zsjsj"] = (object)CP_Zsjsj ?? DBNull.Value;
+            newRow["CP_Hyduyz"] = (object)CP_Hyduyz ?? DBNull.Value;
+            newRow["CP_Hyddl"] = (object)CP_Hyddl ?? DBNull.Value;
             newRow["CP_Jzdjrh"] = CP_Jzdjrh;
             newRow["CP_Jzyxqbl"] = CP_Jzyxqbl;
             newRow["CP_Jfdjbl"] = CP_Jfdjbl;
@@ -391,7 +391,7 @@ namespace PelneLor.Model
             newRow["CP_Zckx"] = CP_Zckx;
             // The column list here must match LoadFromRow one for one. A column added to only one
             // side is either silently left unsaved or never loaded.
-            newRow["CP_ByID"] = CP_ByID;
+            newRow["CP_ByID"] = (object)CP_ByID ?? DBNull.Value;
         }	
     }
 }
