@@ -164,10 +164,10 @@ namespace PelneLor.Model
 			// before the load, and that value is written here.
 			newRow["PersistStatus"] = PersistStatus;
 			newRow["ID"] = ID;
-			newRow["UserName"] = UserName;
-			newRow["FriendName"] = FriendName;
-			newRow["AddTime"] = AddTime;
-			newRow["GrouuID"] = GrouuID;
+			newRow["UserName"] = (object)UserName ?? DBNull.Value;
+			newRow["FriendName"] = (object)FriendName ?? DBNull.Value;
+			newRow["AddTime"] = (object)AddTime ?? DBNull.Value;
+			newRow["GrouuID"] = (object)GrouuID ?? DBNull.Value;
 		}
 		#endregion
 	}
