@@ -85,8 +85,8 @@ namespace PelneLor.Model
 			newRow["ID"] = ID;
 			newRow["MemberId"] = MemberId;
 			newRow["GroupName"] = GroupName;
-			newRow["CreateDate"] = CreateDate;
-			newRow["State"] = State;
+			newRow["CreateDate"] = (object)CreateDate ?? DBNull.Value;
+			newRow["State"] = (object)State ?? DBNull.Value;
         }
     }
 }
