@@ -147,13 +147,13 @@ namespace PelneLor.Model
 			newRow["Auc_ActName"] = Auc_ActName;
 			newRow["AUc_ActDescription"] = AUc_ActDescription;
 			newRow["Pro_ID"] = Pro_ID;
-			newRow["Auc_StartTime"] = Auc_StartTime;
-			newRow["Auc_EndTime"] = Auc_EndTime;
-			newRow["Auc_Price"] = Auc_Price;
-			newRow["Auc_PriceRange"] = Auc_PriceRange;
-			newRow["Auc_Deposit"] = Auc_Deposit;
-            newRow["PutoutID"] = PutoutID;
-            newRow["PutouttyID"] = PutouttyID;
+			newRow["Auc_StartTime"] = (object)Auc_StartTime ?? DBNull.Value;
+			newRow["Auc_EndTime"] = (object)Auc_EndTime ?? DBNull.Value;
+			newRow["Auc_Price"] = (object)Auc_Price ?? DBNull.Value;
+			newRow["Auc_PriceRange"] = (object)Auc_PriceRange ?? DBNull.Value;
+			newRow["Auc_Deposit"] = (object)Auc_Deposit ?? DBNull.Value;
+            newRow["PutoutID"] = (object)PutoutID ?? DBNull.Value;
+            newRow["PutouttyID"] = (object)PutouttyID ?? DBNull.Value;
 		}
 
 
