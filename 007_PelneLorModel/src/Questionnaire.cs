@@ -169,6 +169,7 @@ namespace PelneLor.Model
             newRow["QA_Describe"] = QA_Describe;
             newRow["QA_IPHand"] = QA_IPHand;
             newRow["QA_Vote"] = QA_Vote;
+            newRow["QA_Pwd"] = QA_Pwd;
             newRow["QA_Way"] = QA_Way;
             newRow["QA_Endtime"] = QA_Endtime;
             newRow["QA_Rowform"] = QA_Rowform;
