@@ -106,21 +106,21 @@ namespace PelneLor.Model
 
 
         /// <summary>
-        /// Uses the same column names as LoadFromRow. Null nullable properties are passed to the
-        /// row as null.
+        /// Uses the same column names as LoadFromRow. Null properties are passed to the
+        /// row as DBNull.
         /// </summary>
         public void FillDataRow(System.Data.DataRow newRow)
         {
             newRow["PersistStatus"] = PersistStatus;
 			newRow["NM_ID"] = NM_ID;
 			newRow["NM_MemberID"] = NM_MemberID;
-			newRow["NM_Consignee"] = NM_Consignee;
-			newRow["NM_Text"] = NM_Text;
-			newRow["NM_Addresser"] = NM_Addresser;
-			newRow["NM_SendoutTime"] = NM_SendoutTime;
-            newRow["NM_Appearance"] = NM_Appearance;
-            newRow["NM_Read"] = NM_Read;
-			newRow["NM_Headline"] = NM_Headline;
+			newRow["NM_Consignee"] = (object)NM_Consignee ?? DBNull.Value;
+			newRow["NM_Text"] = (object)NM_Text ?? DBNull.Value;
+			newRow["NM_Addresser"] = (object)NM_Addresser ?? DBNull.Value;
+			newRow["NM_SendoutTime"] = (object)NM_SendoutTime ?? DBNull.Value;
+            newRow["NM_Appearance"] = (object)NM_Appearance ?? DBNull.Value;
+            newRow["NM_Read"] = (object)NM_Read ?? DBNull.Value;
+			newRow["NM_Headline"] = (object)NM_Headline ?? DBNull.Value;
         }
     }
 }
