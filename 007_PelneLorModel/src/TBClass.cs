@@ -97,16 +97,16 @@ namespace PelneLor.Model
 		#endregion Model
         private string _classURL;
         /// <summary>
-        /// The getter never reads _classURL, so a value that was set is not returned.
+        /// The getter returns _classURL when one was set.
         /// </summary>
         public string ClassURL
         {
             get
             {
-               // Builds "List" + today's short date + "-" + ID + ".html", so ID 7 gives
-               // "List<date>-7.html". The date text follows the current thread culture, so the URL
-               // changes with the day and the locale.
-               return string.Format("{0}.html", "List" + System.DateTime.Now.ToShortDateString() + "-" + this.Class_ID);
+               // Otherwise builds "List" + "-" + ID + ".html", so ID 7 gives "List-7.html".
+               if (!string.IsNullOrEmpty(_classURL))
+                   return _classURL;
+               return string.Format("{0}.html", "List" + "-" + this.Class_ID);
             }
             set {
                 _classURL = value;
