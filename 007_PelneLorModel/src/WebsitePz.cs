@@ -268,9 +268,7 @@ namespace PelneLor.Model
        
 
         /// <summary>
-        /// Writes the settings into a row whose table has these columns. WhetherShop, WhetherSites
-        /// and LoginMode are read by LoadFromRow but not written here, so those cells keep whatever
-        /// newRow already held.
+        /// Writes the settings into a row whose table has these columns.
         /// </summary>
         public void FillDataRow(DataRow newRow)
         {
@@ -297,6 +295,9 @@ namespace PelneLor.Model
             newRow["WP_Mc"] = this.WP_Mc;
             newRow["SiteHttp"] = this.SiteHttp;
             newRow["WP_yongfuxieyi"] = this.WP_yongfuxieyi;
+            newRow["WhetherShop"] = this.WhetherShop;
+            newRow["WhetherSites"] = this.WhetherSites;
+            newRow["WP_LoginMode"] = this.LoginMode;
         }
 
 	
