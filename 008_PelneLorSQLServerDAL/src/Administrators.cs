@@ -150,11 +150,11 @@ namespace PelneLor.SQLServerDAL
             paras[1].DbType = DbType.String;
             paras[2].DbType = DbType.String;
             paras[3].DbType = DbType.String;
-            paras[4].DbType = DbType.Date;
+            paras[4].DbType = DbType.DateTime;
             paras[5].DbType = DbType.String;
             paras[6].DbType = DbType.Int32;
-            paras[7].DbType = DbType.Date;
-            paras[8].DbType = DbType.Date;
+            paras[7].DbType = DbType.DateTime;
+            paras[8].DbType = DbType.DateTime;
             paras[9].DbType = DbType.Int32;
             paras[10].DbType = DbType.Int32;
             paras[11].DbType = DbType.Int32;
