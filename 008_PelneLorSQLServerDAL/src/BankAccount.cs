@@ -33,7 +33,7 @@ namespace PelneLor.SQLServerDAL
         public int Delete(int id)
         {
             string sql = string.Empty;
-            sql = "Delete From [PelneLor_BankAccount]" + UpdateWhereSequel;
+            sql = "Delete From [PelneLor_BankAccount]" + UpdateWhereSequel + " Select @@ROWCOUNT";
             return Convert.ToInt32(SqlHelper.ExecuteScalar(Configuration.ConnectionString, CommandType.Text, sql, (SqlParameter[])UpdateParas(id)));
         }
         /// <summary>
@@ -44,7 +44,7 @@ namespace PelneLor.SQLServerDAL
         {
             string sql = "Update [PelneLor_BankAccount] set  ";
             sql += "[BC_Name] =@BC_Name,[BC_Bankac] =@BC_Bankac ,[BC_Account] =@BC_Account ,[BC_Number]=@BC_Number ,[BC_Diagram] =@BC_Diagram ,[BC_Icon] =@BC_Icon ,[BC_Putout] =@BC_Putout,[BC_PutoutID] =@BC_PutoutID,[BC_PutoutTypeID]=@BC_PutoutTypeID,[BC_OrderNum]=@BC_OrderNum";
-            sql += UpdateWhereSequel;
+            sql += UpdateWhereSequel + " Select @@ROWCOUNT";
             return Convert.ToInt32(SqlHelper.ExecuteScalar(Configuration.ConnectionString, CommandType.Text, sql, (SqlParameter[])ValueParas(tm)));
         }
         /// <summary>
