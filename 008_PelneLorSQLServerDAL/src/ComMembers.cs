@@ -33,7 +33,7 @@ namespace PelneLor.SQLServerDAL
             string commandText=string.Empty;
             commandText="Delete From [PelneLor_CompanyMember] where UID=@UID";
             SqlParameter[] paras = new SqlParameter[] { new SqlParameter("@UID", id) };
-            return Convert.ToInt32(SqlHelper.ExecuteScalar(Configuration.ConnectionString, CommandType.Text, commandText, paras));
+            return SqlHelper.ExecuteNonQuery(Configuration.ConnectionString, CommandType.Text, commandText, paras);
         }
         #endregion
 
@@ -44,8 +44,8 @@ namespace PelneLor.SQLServerDAL
             string sql = "Update [PelneLor_CompanyMember] set ";
             sql += "[ComName] =@ComName ,[CharterPic] =@CharterPic ,[ComType] =@ComType ,[AdmissionNumber]=@AdmissionNumber ,[CorporationPic] =@CorporationPic ,[CertificateOrgan] =@CertificateOrgan ,[IDCard] =@IDCard,[TaxNo] =@TaxNo,[ComAddress]=@ComAddress,[ComPost]=@ComPost,[ComPrincipal]=@ComPrincipal,[ComTel]=@ComTel,[ComFax]=@ComFax,[ComEmail]=@ComEmail,[ComWebsite]=@ComWebsite,[ComIntegral]=@ComIntegral,[MoneyBalance]=@MoneyBalance,[ConsumeMoney]=@ConsumeMoney,[Province]=@Province";
             sql += UpdateWhereSequel;
-            SqlParameter[] paras = (SqlParameter[])UpdateParas(cm);
-            return Convert.ToInt32(SqlHelper.ExecuteScalar(Configuration.ConnectionString, CommandType.Text, sql, paras));
+            SqlParameter[] paras = (SqlParameter[])ValueParas(cm);
+            return SqlHelper.ExecuteNonQuery(Configuration.ConnectionString, CommandType.Text, sql, paras);
         }
         //修改
         public int Amend(int uID, string columnName, object value)
@@ -56,7 +56,7 @@ namespace PelneLor.SQLServerDAL
             sql=sql+"["+(columnName ?? string.Empty).Replace("]", "]]")+"] =@value ";
             sql += UpdateWhereSequel;
             SqlParameter[] paras = new SqlParameter[] { new SqlParameter("@Value",value),new SqlParameter("@UID",uID) };
-            return Convert.ToInt32(SqlHelper.ExecuteScalar(Configuration.ConnectionString, CommandType.Text, sql, paras));
+            return SqlHelper.ExecuteNonQuery(Configuration.ConnectionString, CommandType.Text, sql, paras);
         }
         #endregion
 
