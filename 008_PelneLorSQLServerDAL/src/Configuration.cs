@@ -11,11 +11,12 @@ namespace PelneLor.SQLServerDAL
         public static string DateFormat
         {
             get {
-                string connstr = ConfigurationManager.ConnectionStrings["DateFormat"].ConnectionString;
+                ConnectionStringSettings setting = ConfigurationManager.ConnectionStrings["DateFormat"];
+                string connstr = setting == null ? null : setting.ConnectionString;
                 if (connstr == null)
                     return "yy/MM/dd HH:mm";
                 else
-                    return "yy/MM/dd HH:mm"; }
+                    return connstr; }
         }
 
         private static readonly string mConnectionString = ConfigurationManager.ConnectionStrings["SQLConnString"].ConnectionString;
