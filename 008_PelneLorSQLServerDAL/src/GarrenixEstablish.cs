@@ -16,7 +16,7 @@ namespace PelneLor.SQLServerDAL
         {
             string sql = "Insert into [PelneLor_GarrenixEstablish](";
             sql += "[Member],[GarrenixID],[Datetime],[Garrenixname],[Garrenixnamegj],[Province],[City],[Opengrade],[Joinaway],[Picture],[Briefintroduction],[Area],[Announce])";
-            sql += "Values(@Member,@GarrenixID,@Datetime,@Garrenixname,@Garrenixnamegj,@Province,@City,@Opengrade,@Joinaway,@Picture,@Briefintroduction,@Area,@Announce)";
+            sql += "Values(@Member,@GarrenixID,@Datetime,@Garrenixname,@Garrenixnamegj,@Province,@City,@Opengrade,@Joinaway,@Picture,@Briefintroduction,@Area,@Announce);select @@ROWCOUNT";
             SqlParameter[] paras = (SqlParameter[])ValueParas(mo);
             return Convert.ToInt32(SqlHelper.ExecuteScalar(Configuration.ConnectionString, CommandType.Text, sql, paras));
         }
@@ -24,7 +24,7 @@ namespace PelneLor.SQLServerDAL
         public int Delete(int id)
         {
             string sql = string.Empty;
-            sql = "Delete From [PelneLor_GarrenixEstablish]" + UpdateWhereSequel;
+            sql = "Delete From [PelneLor_GarrenixEstablish]" + UpdateWhereSequel + ";select @@ROWCOUNT";
             return Convert.ToInt32(SqlHelper.ExecuteScalar(Configuration.ConnectionString, CommandType.Text, sql, (SqlParameter[])UpdateParas(id)));
         }
 
@@ -32,7 +32,7 @@ namespace PelneLor.SQLServerDAL
         {
             string sql = "Update [PelneLor_GarrenixEstablish] set ";
             sql += "[Member]=@Member, [GarrenixID]=@GarrenixID, [Datetime]=@Datetime, [Garrenixname]=@Garrenixname,[Garrenixnamegj]=@Garrenixnamegj,[Province]=@Province,[City]=@City,[Opengrade]=@Opengrade,[Joinaway]=@Joinaway,[Picture]=@Picture,[Briefintroduction]=@Briefintroduction,[Area]=@Area,[Number]=@Number,[sticksnumber]=@sticksnumber,[Announce]=@Announce ";
-            sql += UpdateWhereSequel;
+            sql += UpdateWhereSequel + ";select @@ROWCOUNT";
             return Convert.ToInt32(SqlHelper.ExecuteScalar(Configuration.ConnectionString, CommandType.Text, sql, (SqlParameter[])ValueParas(mo)));
         }
 
@@ -40,7 +40,7 @@ namespace PelneLor.SQLServerDAL
         {
             string sql = "Update [PelneLor_GarrenixEstablish] set ";
             sql += "[" + (columnName ?? string.Empty).Replace("]", "]]") + "] =@Value";
-            sql += UpdateWhereSequel;
+            sql += UpdateWhereSequel + ";select @@ROWCOUNT";
 
             SqlParameter[] paras = {
 					new SqlParameter("@Value",value),
