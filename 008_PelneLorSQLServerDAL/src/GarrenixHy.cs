@@ -158,7 +158,7 @@ namespace PelneLor.SQLServerDAL
         public List<PelneLor.Model.GarrenixHy> GetAll(int PageIndex, int PageSize, out int RecordCount, out int PageCount)
         {
             string strFields = @"[ID],[Member],[GarrenixID],[Datetime1],[Pass],[Legalpower],[hairnumber], 1 PersistStatus";
-            string strTables = "PelneLor_GarrenixEstablish";
+            string strTables = "PelneLor_GarrenixHy";
             string strPrimaryKey = "ID";
             string strOrder = "order by ID Desc";
 
