@@ -44,7 +44,7 @@ namespace PelneLor.SQLServerDAL
         {
             string commandSequel = string.Empty;
             // The row is chosen by @ID from UpdateParas.
-            commandSequel = "Delete From [PelneLor_HailFellowGroup]" + UpdateWhereSequel;
+            commandSequel = "Delete From [PelneLor_HailFellowGroup]" + UpdateWhereSequel + " Select @@ROWCOUNT";
             return Convert.ToInt32(SqlHelper.ExecuteScalar(Configuration.ConnectionString, CommandType.Text, commandSequel, (SqlParameter[])UpdateParas(mi)));
         }
         #endregion
@@ -61,7 +61,7 @@ namespace PelneLor.SQLServerDAL
             // All four data columns are overwritten, including CreateDate. A missing value writes
             // NULL.
             commandSequel += "[MemberId] = @MemberId,[GroupName] = @GroupName,[CreateDate] = @CreateDate,[State] = @State";
-            commandSequel += UpdateWhereSequel;
+            commandSequel += UpdateWhereSequel + " Select @@ROWCOUNT";
             // ValueParas has no @ID, so UpdateParas is appended for the WHERE clause. The
             // parameter names are all different, so none is duplicated.
             List<SqlParameter> myParms = new List<SqlParameter>((SqlParameter[])ValueParas(mi));
@@ -82,7 +82,7 @@ namespace PelneLor.SQLServerDAL
             // Changes one column of one group, chosen by ID. The column name is escaped and
             // bracketed.
             commandSequel += "[" + EscapeColumn(columnName) + "] =@Value";
-            commandSequel += UpdateWhereSequel;
+            commandSequel += UpdateWhereSequel + " Select @@ROWCOUNT";
             SqlParameter[] myParms ={ 
                                              new SqlParameter("@Value", value),
                                              new SqlParameter("@ID", id),
@@ -101,7 +101,7 @@ namespace PelneLor.SQLServerDAL
             commandSequel += "[" + EscapeColumn(columnName) + "] =@Value, [" + EscapeColumn(columnName1) + "] =@Value1";
             // Matches every group of the member, not a single row. MemberId is bound from the
             // userName argument.
-            commandSequel += " where MemberId=@MemberId";
+            commandSequel += " where MemberId=@MemberId Select @@ROWCOUNT";
             SqlParameter[] myParms ={ 
                                              new SqlParameter("@Value", value),
                                              new SqlParameter("@Value1", value1),
