@@ -66,7 +66,7 @@ namespace PelneLor.SQLServerDAL
             // The @ID in ValueParas supplies the WHERE key, so one parameter set serves both SET
             // and WHERE.
             commandSequel += UpdateWhereSequel;
-            return Convert.ToInt32(SqlHelper.ExecuteScalar(Configuration.ConnectionString, CommandType.Text, commandSequel, (SqlParameter[])ValueParas(hfl)));
+            return SqlHelper.ExecuteNonQuery(Configuration.ConnectionString, CommandType.Text, commandSequel, (SqlParameter[])ValueParas(hfl));
         }
         #endregion
 
@@ -87,7 +87,7 @@ namespace PelneLor.SQLServerDAL
                                              new SqlParameter("@Value", value),
                                              new SqlParameter("@ID", id),
                                      };
-            return Convert.ToInt32(SqlHelper.ExecuteScalar(Configuration.ConnectionString, CommandType.Text, commandSequel, myParms));
+            return SqlHelper.ExecuteNonQuery(Configuration.ConnectionString, CommandType.Text, commandSequel, myParms);
         }
         #endregion
 
