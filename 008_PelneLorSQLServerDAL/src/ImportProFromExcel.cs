@@ -21,9 +21,8 @@ namespace PelneLor.SQLServerDAL
             StringBuilder strSql = new StringBuilder();
             strSql.Append("insert into PelneLor_Product(");
             strSql.Append("Pro_ID,ProP_ID,Pro_CID,Pro_Name,Pro_NO,Pro_ShopPrice,Pro_MarketPrice,Pro_Weight,ProU_ID,Pro_Stock,Pro_Alarm,Pro_Description,Pro_Content) values(");
-            // Pro_ID is filled from @ProCID as well as Pro_CID, so the @ProID parameter that is
-            // built goes unused and the product key equals the category value.
-            strSql.Append("@ProCID,@ProPID,@ProCID,@ProName,@ProNum,@ProShopPrice,@ProMarketPrice,@ProWeight,@ProUID,@ProScalar,@ProMinScalar,@ProSimpleInfo,@ProInfo");
+            // Pro_ID is filled from @ProID and Pro_CID from @ProCID.
+            strSql.Append("@ProID,@ProPID,@ProCID,@ProName,@ProNum,@ProShopPrice,@ProMarketPrice,@ProWeight,@ProUID,@ProScalar,@ProMinScalar,@ProSimpleInfo,@ProInfo");
             strSql.Append(");select @@identity");           
 
             return SqlHelper.ExecuteNonQuery(Configuration.ConnectionString, CommandType.Text, strSql.ToString(), GetParamters(model));
@@ -93,7 +92,7 @@ namespace PelneLor.SQLServerDAL
                 StringBuilder strSql = new StringBuilder();
                 strSql.Append("insert into PelneLor_Product(");
                 strSql.Append("Pro_ID,ProP_ID,Pro_CID,Pro_Name,Pro_NO,Pro_ShopPrice,Pro_MarketPrice,Pro_Weight,ProU_ID,Pro_Stock,Pro_Alarm,Pro_Description,Pro_Content) values(");
-                strSql.Append("@ProCID,@ProPID,@ProCID,@ProName,@ProNum,@ProShopPrice,@ProMarketPrice,@ProWeight,@ProUID,@ProScalar,@ProMinScalar,@ProSimpleInfo,@ProInfo");
+                strSql.Append("@ProID,@ProPID,@ProCID,@ProName,@ProNum,@ProShopPrice,@ProMarketPrice,@ProWeight,@ProUID,@ProScalar,@ProMinScalar,@ProSimpleInfo,@ProInfo");
                 strSql.Append(")");                
 
                 using (SqlConnection conn = new SqlConnection(Configuration.ConnectionString))
