@@ -35,7 +35,7 @@ namespace PelneLor.SQLServerDAL
             string sql = "Update [PelneLor_Integral] set ";
             sql += "[UserID] =@UserID ,  [IntegralClass] =@IntegralClass ,  [Number] =@Number ,  [Integral] =@Integral ,  [GainDate] =@GainDate ,  [NoteName] =@NoteName ,  [Remark] =@Remark ,  [IntegralStatus] =@IntegralStatus ";
             sql += UpdateWhereSequel;
-            return Convert.ToInt32(SqlHelper.ExecuteScalar(Configuration.ConnectionString, CommandType.Text, sql, (SqlParameter[])ValueParas(mo)));
+            return SqlHelper.ExecuteNonQuery(Configuration.ConnectionString, CommandType.Text, sql, (SqlParameter[])ValueParas(mo));
         }
 
         public int Amend(int id, string columnName, object value)
@@ -49,7 +49,7 @@ namespace PelneLor.SQLServerDAL
 					new SqlParameter("@ID",id)
 			};
 
-            return Convert.ToInt32(SqlHelper.ExecuteScalar(Configuration.ConnectionString, CommandType.Text, sql, paras));
+            return SqlHelper.ExecuteNonQuery(Configuration.ConnectionString, CommandType.Text, sql, paras);
 
         }
 
