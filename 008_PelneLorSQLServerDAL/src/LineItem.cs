@@ -49,10 +49,10 @@ namespace PelneLor.SQLServerDAL
 		{
 
 			string sqlString ="Update [PelneLor_LineItem] set ";
-                   sqlString += "[UserId] =@UserId ,  [ProductID] =@ProductID ,  [ProductName] =@ProductName ,  [UnitPrice] =@UnitPrice ,  [MarketPrice] =@MarketPrice ,  [Quantity] =@Quantity ,  [ProIntegral] =@ProIntegral,,[ShopPrice] =@ShopPrice,[NeedDummyMoney] =@NeedDummyMoney,  [NeedIntegral] =@NeedIntegral ";
+                   sqlString += "[ProductID] =@ProductID ,  [ProductName] =@ProductName ,  [UnitPrice] =@UnitPrice ,  [MarketPrice] =@MarketPrice ,  [Quantity] =@Quantity ,  [ProIntegral] =@ProIntegral,[ShopPrice] =@ShopPrice,[NeedDummyMoney] =@NeedDummyMoney,  [NeedIntegral] =@NeedIntegral ";
             sqlString += UpdateWhereSequel;
 
-			return Convert.ToInt32(SqlHelper.ExecuteScalar(Configuration.ConnectionString, CommandType.Text, sqlString,(SqlParameter[])UpdateParas(li)));
+			return Convert.ToInt32(SqlHelper.ExecuteScalar(Configuration.ConnectionString, CommandType.Text, sqlString,(SqlParameter[])ValueParas(li)));
 		}
 
         /// <summary>
