@@ -38,7 +38,7 @@ namespace PelneLor.SQLServerDAL
             strSql += "[" + columnName + "] =@Value";
             strSql += this.UpdateWhereSequel;
             SqlParameter[] paras = new SqlParameter[] { new SqlParameter("@Value", value), new SqlParameter("@ID", id) };
-            return Convert.ToInt32(SqlHelper.ExecuteScalar(Configuration.ConnectionString, CommandType.Text, strSql, paras));
+            return SqlHelper.ExecuteNonQuery(Configuration.ConnectionString, CommandType.Text, strSql, paras);
         }
 
         public List<PelneLor.Model.LoginLog> GetAll()
