@@ -87,7 +87,7 @@ namespace PelneLor.SQLServerDAL
             SqlParameter[] parms = new SqlParameter[] { new SqlParameter("@UID", id) };
             // UID is typed as Int32 to match the integer key used by the other methods.
             parms[0].DbType = DbType.Int32;
-            return Convert.ToInt32(SqlHelper.ExecuteScalar(Configuration.ConnectionString, CommandType.Text, sqlStr, parms));
+            return SqlHelper.ExecuteNonQuery(Configuration.ConnectionString, CommandType.Text, sqlStr, parms);
         }
         #endregion
 
