@@ -62,15 +62,15 @@ namespace PelneLor.SQLServerDAL
 
             // Both names are quoted the same way, so a name holding "]" is escaped to "]]" and
             // cannot close the bracket early.
-            string strSql = "Update PelneLor_OrderCard set " + QuoteColumn(columnName) + "=@Value," + QuoteColumn(columnName1) + "=@Value1 where OCW_ID=@ID";
+            string strSql = "Update PelneLor_OrderCard set " + QuoteColumn(columnName) + "=@Value," + QuoteColumn(columnName1) + "=@Value1 where OCW_ID=@ID; select @@ROWCOUNT";
             SqlParameter[] parameter =
             { 
                 new SqlParameter("@Value",value),
                 new SqlParameter("@Value1",value1),
                 new SqlParameter("@ID",ID)
             };
-            // An UPDATE selects nothing, so ExecuteScalar returns null here and the result is 0
-            // whether or not a row changed.
+            // The statement selects @@ROWCOUNT after the UPDATE, so the result is the number of
+            // rows changed.
             return Convert.ToInt32(SqlHelper.ExecuteScalar(Configuration.ConnectionString, CommandType.Text, strSql, parameter));
         }
         /// <summary>
