@@ -51,7 +51,7 @@ namespace PelneLor.SQLServerDAL{
 			string commandText = "Update [PelneLor_OrderInvoice] set ";
 			commandText += "[InvoiceType] =@InvoiceType ,  [InvoiceRise] =@InvoiceRise ,  [InvoicePerAndCom] =@InvoicePerAndCom ,  [CompanyName] =@CompanyName ,  [TaxpayerNumber] =@TaxpayerNumber ,  [RegionAddress] =@RegionAddress ,  [RegionTel] =@RegionTel ,  [AccountBack] =@AccountBack ,  [BackNumber] =@BackNumber,[InvoiceContent]=@InvoiceContent";
 			commandText += UpdateWhereSequel;
-			SqlParameter[] parameters = (SqlParameter[]) UpdateParas(oi); 
+			SqlParameter[] parameters = (SqlParameter[]) ValueParas(oi); 
 			return Convert.ToInt32 
 			(SqlHelper.ExecuteScalar 
 			(Configuration.ConnectionString,CommandType.Text,commandText,parameters)); 
@@ -172,15 +172,15 @@ namespace PelneLor.SQLServerDAL{
 			return parameters;
         }
         /// <summary>
-        /// OrderId is typed Int32 here but String in ValueParas, so update and delete send it with
-        /// a different type than insert.
+        /// OrderId is typed String here, as in ValueParas, so delete sends it with the same type
+        /// as insert.
         /// </summary>
         public IDbDataParameter[] UpdateParas(PelneLor.Model.OrderInvoice oi)
         {
 			SqlParameter[] parameters = {
 					new SqlParameter("@OrderId", oi.OrderId)};
 
-			parameters[0].DbType = DbType.Int32;
+			parameters[0].DbType = DbType.String;
 
 			return parameters;
         }
