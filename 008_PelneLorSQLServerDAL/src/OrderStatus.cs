@@ -32,7 +32,7 @@ namespace PelneLor.SQLServerDAL
 		public int Delete(PelneLor.Model.OrderStatus os)
 		{
 			string sql=string.Empty;
-			sql="Delete From [PelneLor_OrderStatus]" + UpdateWhereSequel;
+			sql="Delete From [PelneLor_OrderStatus]" + UpdateWhereSequel + " Select @@ROWCOUNT ";
 			return Convert.ToInt32(SqlHelper.ExecuteScalar(Configuration.ConnectionString, CommandType.Text, sql, (SqlParameter[])UpdateParas(os)));
 		}
 
@@ -40,7 +40,7 @@ namespace PelneLor.SQLServerDAL
 		{
 			string sql="Update [PelneLor_OrderStatus] set ";
 				sql+="[OrderId] =@OrderId ,  [Timestamp] =@Timestamp ,  [Status] =@Status";
-				sql+=UpdateWhereSequel;
+				sql+=UpdateWhereSequel + " Select @@ROWCOUNT ";
 			return Convert.ToInt32(SqlHelper.ExecuteScalar(Configuration.ConnectionString, CommandType.Text, sql, (SqlParameter[])ValueParas(os)));
 		}
 
@@ -129,7 +129,7 @@ namespace PelneLor.SQLServerDAL
 					new SqlParameter("@OrderId",os.OrderId)
 				};
 
-			prams[0].DbType = DbType.Int32;
+			prams[0].DbType = DbType.String;
 			return prams;
 		}
 		#endregion
