@@ -337,6 +337,10 @@ namespace PelneLor.SQLServerDAL
         {
             string fldName = @"Cmt_ID,Cmt_Type,Cmt_UserName,Cmt_IsRegUser,Cmt_Email,Cmt_ContentUserQQ,Cmt_ContentUserMSN,Cmt_Score,Cmt_Content,Cmt_Tag,Cmt_ContentList,Cmt_ContentTime,Cmt_Revert,Cmt_CommentedID,Cmt_RevertName,Cmt_RevertTime,Cmt_StandNum,Cmt_OpposeNum,Cmt_flower,Cmt_egg,Cmt_AuditingState,Cmt_IP,Cmt_Title,Cmt_Response, 1 PersistStatus";
             string strTblName = "PelneLor_Comment ";
+            if (!string.IsNullOrWhiteSpace(strWhere))
+            {
+                strTblName = "(select * from PelneLor_Comment where " + strWhere + ") t ";
+            }
             string strKey = "Cmt_ID";
             string strOrder = "order by Cmt_ID Desc";
 
