@@ -146,6 +146,10 @@ namespace PelneLor.SQLServerDAL
 
             DataSet ds= SqlHelper.ExecuteDataSet(Configuration.ConnectionString, CommandType.StoredProcedure,"UP_PelneLor_Deliver_GetModel", parameters);
 
+            if (ds.Tables.Count == 0 || ds.Tables[0].Rows.Count == 0)
+            {
+                return null;
+            }
             PelneLor.Model.PelneLor_Deliver model = new PelneLor.Model.PelneLor_Deliver(ds.Tables[0].Rows[0]);
 			return model;
         }
