@@ -23,7 +23,7 @@ namespace PelneLor.SQLServerDAL
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select max(ID) from PelneLor_GroupBuy1");
             object obj = SqlHelper.ExecuteScalar(Configuration.ConnectionString, CommandType.Text, strSql.ToString());
-            if (obj != null)
+            if (obj != null && obj != DBNull.Value)
             {
                 return Convert.ToInt32(obj);
             }
