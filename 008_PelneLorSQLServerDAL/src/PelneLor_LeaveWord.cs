@@ -78,7 +78,7 @@ namespace PelneLor.SQLServerDAL
             }
             catch
             {
-
+                throw;
             }
 
         }
@@ -91,7 +91,7 @@ namespace PelneLor.SQLServerDAL
             _mo.LW_ID = uID;
             string _sql = "Update [PelneLor_LeaveWord] set ";
             _sql += "[" + (columnName ?? string.Empty).Replace("]", "]]") + "] =@value ";
-            _sql += UpdateWhereSequel;
+            _sql += UpdateWhereSequel + "; select @@ROWCOUNT";
             SqlParameter[] _Parameters = { 
                                       new SqlParameter("@Value", value),
                                       new SqlParameter("@UID", uID),
@@ -118,7 +118,7 @@ namespace PelneLor.SQLServerDAL
             }
             catch
             {
-
+                throw;
             }
         }
         /// <summary>
@@ -228,7 +228,7 @@ namespace PelneLor.SQLServerDAL
             //构造第1页的查询
             if (pageIndex == 1)
             {
-                strSql1 = string.Format("select top {0} * from pelnelor_leaveword", pageSize);
+                strSql1 = string.Format("select top {0} * from pelnelor_leaveword order by lw_time desc", pageSize);
             }
             else
             {
@@ -272,8 +272,9 @@ namespace PelneLor.SQLServerDAL
             strSql.Append(" from PelneLor_LeaveWord");
             if (strWhere.Trim() != "")
             {
-                strSql.Append(" where " + strWhere + "  order by LW_time desc");
+                strSql.Append(" where " + strWhere);
             }
+            strSql.Append("  order by LW_time desc");
             List<PelneLor.Model.PelneLor_LeaveWord> list = new List<PelneLor.Model.PelneLor_LeaveWord>();
             DataSet ds = SqlHelper.ExecuteDataSet(Configuration.ConnectionString, CommandType.Text, strSql.ToString());
             if (ds.Tables[0].Rows.Count > 0)
