@@ -58,9 +58,9 @@ namespace PelneLor.SQLServerDAL
 			{
 				SqlHelper.ExecuteScalar(Configuration.ConnectionString, CommandType.StoredProcedure, "PelneLor_ProGalleryCreate", parameters);
 			}
-			catch (Exception err)
+			catch (Exception)
 			{
-				System.Web.HttpContext.Current.Response.Write(err.ToString());
+				throw;
 			}
 		}
         public int Amend(int ProG_ID, string ProG_Title)
@@ -92,9 +92,9 @@ namespace PelneLor.SQLServerDAL
 			{
 				SqlHelper.ExecuteScalar(Configuration.ConnectionString, CommandType.StoredProcedure, "PelneLor_ProGalleryDel", parameters);
 			}
-			catch (Exception err)
+			catch (Exception)
 			{
-				System.Web.HttpContext.Current.Response.Write(err.ToString());
+				throw;
 			}
 		}
 
