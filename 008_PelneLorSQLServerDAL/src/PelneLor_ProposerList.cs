@@ -26,7 +26,7 @@ namespace PelneLor.SQLServerDAL
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("select max(id) from PelneLor_ProposerList");
 			object obj = SqlHelper.ExecuteScalar(Configuration.ConnectionString,CommandType.Text,strSql.ToString());
-			if (obj == null)
+			if (obj == null || obj == DBNull.Value)
 			{
 				return 0;
 			}
