@@ -162,6 +162,10 @@ namespace PelneLor.SQLServerDAL
 		{
 			string fields="Tag_ID,Tag_Content,Pro_ID,Tag_Time,Tag_UserName, 1 PersistStatus";
 			string tables="PelneLor_Tag ";
+			if (strWhere != null && strWhere.Trim().Length > 0)
+			{
+				tables = "(select * from PelneLor_Tag where " + strWhere + ") PelneLor_Tag ";
+			}
 			string pk="Tag_ID";
 			string oderby = "order by Tag_ID Desc";
 			DataTable dt = DbHelper.ExecutePage(fields, tables, pk, oderby, PageIndex, PageSize, out RecordCount, out PageCount, null);
