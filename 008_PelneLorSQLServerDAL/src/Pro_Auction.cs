@@ -130,6 +130,8 @@ namespace PelneLor.SQLServerDAL
 			 tablename=tablename+whereStr;
 			string key = "Auc_ID";
 			string orderby = "order by Auc_Price";
+			if (!string.IsNullOrEmpty(Order))
+				orderby = Order.TrimStart().StartsWith("order by", StringComparison.OrdinalIgnoreCase) ? Order : "order by " + Order;
 			DataTable dt = DbHelper.ExecutePage(strGetFields, tablename, key, orderby, PageIndex, PageSize, out RecordCount, out PageCount);
 			return dt;
 		}
