@@ -61,7 +61,7 @@ namespace PelneLor.SQLServerDAL
             sql = sql + "[" + columnName.Replace("]", "]]") + "] =@value ";
             sql += UpdateWhereSequel;
             SqlParameter[] parms = { new SqlParameter("@Value", value), new SqlParameter("@ProC_ID", uID) };
-            return Convert.ToInt32(SqlHelper.ExecuteScalar(Configuration.ConnectionString, CommandType.Text, sql, parms));
+            return Convert.ToInt32(SqlHelper.ExecuteNonQuery(Configuration.ConnectionString, CommandType.Text, sql, parms));
         }
         /// <summary>
         /// 通过主键返回某一个
