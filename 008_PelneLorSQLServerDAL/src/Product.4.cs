@@ -168,20 +168,20 @@ namespace PelneLor.SQLServerDAL
             //SQL语句
             string searchText = "";
             // 1 means newest, 2 most answered, and any other value most flowered. Types other than
-            // 1 also cap the query with TOP perPageNum.
+            // 1 also cap the query with TOP startPage + perPageNum.
             if (commentType == 1)
             {
                 searchText = "select " + sqlText + " from PelneLor_Comment where Cmt_AuditingState=1  and Cmt_Type=2";
             }
             else if (commentType == 2)
             {
-                // With TOP perPageNum, the paged Fill below only sees that many rows. Any
-                // startPage of perPageNum or more returns an empty page.
-                searchText = "select top " + perPageNum.ToString() + " " + sqlText + " from PelneLor_Comment where Cmt_AuditingState=1  and Cmt_Type=2";
+                // TOP covers the rows up to the end of the requested page, so the paged Fill
+                // below still sees the rows it needs for any startPage.
+                searchText = "select top " + (startPage + perPageNum).ToString() + " " + sqlText + " from PelneLor_Comment where Cmt_AuditingState=1  and Cmt_Type=2";
             }
             else
             {
-                searchText = "select top " + perPageNum.ToString() + " " + sqlText + " from PelneLor_Comment where Cmt_AuditingState=1  and Cmt_Type=2";
+                searchText = "select top " + (startPage + perPageNum).ToString() + " " + sqlText + " from PelneLor_Comment where Cmt_AuditingState=1  and Cmt_Type=2";
             }
 
             // For the TOP variants the count query becomes "select top N count(...)". That still
