@@ -359,7 +359,7 @@ namespace PelneLor.SQLServerDAL
                         }
                         else
                         {
-                            return "<div class=\"secondClassNonePro\">该分类下暂无商品信息</div>";
+                            outStr.Append("<div class=\"secondClassNonePro\">该分类下暂无商品信息</div>");
                         }
 
                         outStr.Append("</ul>");
@@ -381,7 +381,8 @@ namespace PelneLor.SQLServerDAL
             }
             catch (Exception ex)
             {
-                return "错误!详细信息：<br />" + ex.ToString();
+                System.Diagnostics.Trace.TraceError(ex.ToString());
+                return "错误!";
             }
         }
 
@@ -392,6 +393,10 @@ namespace PelneLor.SQLServerDAL
         public string PelneLor_proComapre(int showBrand, int showIntro, int showWeight)
         {
             string proIDList = System.Web.HttpContext.Current.Request["chkProID"];
+            if (string.IsNullOrEmpty(proIDList))
+            {
+                return string.Empty;
+            }
             string[] proIDArr = proIDList.Split(',');
             int columnNum = proIDArr.Length;
             int proTDWidth = 175;
