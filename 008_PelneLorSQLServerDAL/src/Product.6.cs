@@ -24,8 +24,8 @@ namespace PelneLor.SQLServerDAL
             //构造SQL查询语句，查询出商品ID和商品名称         
             string sqlText = "select top " + showNum + " Pro_ID,Pro_Name,Pro_SmallImages,Pro_ShopPrice from PelneLor_Product"
                            + " where Pro_CID in (select ProC_ID from PelneLor_ProCategories where "
-                           + "','+Proc_ParentPath+',' like ',%' + @classID + '%,') and (Pro_IsAuto=1 and getdate() between Pro_AutoUp and Pro_AutoDown)"
-                           + " or (Pro_IsAuto=0 and Pro_Audit=1) and Substring(Pro_State,3,1)='1' and Substring(Pro_State,11,1)='1'"
+                           + "','+Proc_ParentPath+',' like '%,' + @classID + ',%') and ((Pro_IsAuto=1 and getdate() between Pro_AutoUp and Pro_AutoDown)"
+                           + " or (Pro_IsAuto=0 and Pro_Audit=1)) and Substring(Pro_State,3,1)='1' and Substring(Pro_State,11,1)='1'"
                            + " order by";
             switch (order)
             {
@@ -71,8 +71,8 @@ namespace PelneLor.SQLServerDAL
             //构造SQL查询语句，其中state的第3位代表首页焦点，第11位代表审核状态           
             //构造SQL查询语句，查询出商品ID和商品名称         
             string sqlText = "select top " + showNum + " Pro_ID,Pro_Name,Pro_ShopPrice,Pro_ShopPrice from PelneLor_Product"
-                           + " where (Pro_IsAuto=1 and getdate() between Pro_AutoUp and Pro_AutoDown)"
-                           + " or (Pro_IsAuto=0 and Pro_Audit=1) and Substring(Pro_State,3,1)='1' and Substring(Pro_State,11,1)='1'"
+                           + " where ((Pro_IsAuto=1 and getdate() between Pro_AutoUp and Pro_AutoDown)"
+                           + " or (Pro_IsAuto=0 and Pro_Audit=1)) and Substring(Pro_State,3,1)='1' and Substring(Pro_State,11,1)='1'"
                            + " order by";
             switch (order)
             {
@@ -544,8 +544,8 @@ namespace PelneLor.SQLServerDAL
                 DataTable dt = ds.Tables[0];
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
-                    strHtml.Append("&nbsp;<a href=\"tagPro.aspx?tag=" + HttpContext.Current.Server.UrlEncode(Convert.ToString(dt.Rows[i]["Tag_Content"])) + "\" title=\"" + dt.Rows[i]["Tag_Content"] + "\">" 
-                                   + subString(Convert.ToString(dt.Rows[i]["Tag_Content"]), titleNum) + "(" + dt.Rows[i]["countNum"] + ")</a>&nbsp;");
+                    strHtml.Append("&nbsp;<a href=\"tagPro.aspx?tag=" + HttpContext.Current.Server.UrlEncode(Convert.ToString(dt.Rows[i]["Tag_Content"])) + "\" title=\"" + HttpContext.Current.Server.HtmlEncode(Convert.ToString(dt.Rows[i]["Tag_Content"])) + "\">" 
+                                   + HttpContext.Current.Server.HtmlEncode(subString(Convert.ToString(dt.Rows[i]["Tag_Content"]), titleNum)) + "(" + dt.Rows[i]["countNum"] + ")</a>&nbsp;");
                 }
                 return strHtml.ToString();
             }
@@ -582,10 +582,10 @@ namespace PelneLor.SQLServerDAL
         /// <returns>字符串</returns>
         public string PelneLor_commentOrder(int commentType, int showNum,int titleNum)
         {
-             string sqlText = "select top "+showNum+" Cmt_ID,Cmt_CommentedID,Cmt_Title from PelneLor_comment where Cmt_AuditingState=0 order by Cmt_Response desc";
+             string sqlText = "select top "+showNum+" Cmt_ID,Cmt_CommentedID,Cmt_Title from PelneLor_comment where Cmt_AuditingState=1 order by Cmt_Response desc";
             if(commentType==1)
             {
-                 sqlText = "select top " + showNum + " Cmt_ID,Cmt_CommentedID,Cmt_Title from PelneLor_comment where Cmt_AuditingState=0 order by Cmt_flower desc";
+                 sqlText = "select top " + showNum + " Cmt_ID,Cmt_CommentedID,Cmt_Title from PelneLor_comment where Cmt_AuditingState=1 order by Cmt_flower desc";
             }
               DataSet ds=SqlHelper.ExecuteDataSet(Configuration.ConnectionString, CommandType.Text, sqlText);
             if (ds.Tables[0].Rows.Count > 0)
@@ -595,8 +595,8 @@ namespace PelneLor.SQLServerDAL
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
                     strHtml.Append("&nbsp;<a href=\"back.aspx?cmtID=" + dt.Rows[i]["Cmt_ID"] + "&ID=" + dt.Rows[i]["Cmt_CommentedID"] + "\" title=\"" 
-                                   + Convert.ToString(dt.Rows[i]["Cmt_Title"]).Replace("\"", "") + "\">"
-                                   + subString(Convert.ToString(dt.Rows[i]["Cmt_Title"]), titleNum) + "</a>&nbsp;");
+                                   + HttpContext.Current.Server.HtmlEncode(Convert.ToString(dt.Rows[i]["Cmt_Title"]).Replace("\"", "")) + "\">"
+                                   + HttpContext.Current.Server.HtmlEncode(subString(Convert.ToString(dt.Rows[i]["Cmt_Title"]), titleNum)) + "</a>&nbsp;");
                 }
                 return strHtml.ToString();
             }
