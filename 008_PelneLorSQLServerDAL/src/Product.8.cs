@@ -39,7 +39,7 @@ namespace PelneLor.SQLServerDAL
                     tmpStr = strSql.Append("select top " + maxNum + " " + showField + " from pelnelor_product " + whereStr + " " + orderStr).ToString();
                 else
                 {
-                    tmpStr = strSql.Append("select top " + (maxNum - minNum).ToString() + " " + showField + " from pelnelor_product " + whereStr + " and " + indexField + "> (select max(" + indexField + ") from (select top " + minNum.ToString() + " " + indexField + " from pelnelor_product " + orderStr + " ) as tempTB)" + orderStr)
+                    tmpStr = strSql.Append("select top " + (maxNum - minNum).ToString() + " " + showField + " from pelnelor_product " + whereStr + " and " + indexField + "> (select max(" + indexField + ") from (select top " + minNum.ToString() + " " + indexField + " from pelnelor_product " + whereStr + " " + orderStr + " ) as tempTB)" + orderStr)
                         .ToString();
                 }
             }
@@ -74,7 +74,7 @@ namespace PelneLor.SQLServerDAL
             else        //默认排序
                 strOrder = " order by [t0].[Pro_ID] Desc";
             string strpage_fromstr = " " + contentflds + " " + strWhere;
-            strpage_orderstr = "order by [t0].[Pro_ID] Desc";
+            strpage_orderstr = strOrder.Trim();
 
             return DbHelper.ExecutePage(strpage_fldlist, strpage_fromstr, strpage_keyid, strpage_orderstr, PageIndex, PageSize, out RecordCount, out PageCount, null);
         }
