@@ -60,7 +60,7 @@ namespace PelneLor.SQLServerDAL
         public List<PelneLor.Model.Provinces> GetListByColumn(int top, string condition)
         {
             if (string.IsNullOrEmpty(condition)) condition = " 1=1 ";
-            string selectSql = String.Format("Select TOP {0} *,1 PersistStatus from PelneLor_Provinces Where " + condition, top);
+            string selectSql = String.Format("Select {0}*,1 PersistStatus from PelneLor_Provinces Where " + condition, top > 0 ? "TOP " + top + " " : "");
             DataTable table = SqlHelper.ExecuteDataSet(Configuration.ConnectionString, CommandType.Text, selectSql).Tables[0];
             return LoadListFromDataTable(table.DefaultView);
         }
