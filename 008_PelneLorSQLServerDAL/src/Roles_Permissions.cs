@@ -76,7 +76,10 @@ namespace PelneLor.SQLServerDAL
                     {
                         int n = SqlHelper.ExecuteNonQuery(trans, CommandType.Text, strSql.ToString(), parameters);
                         if (n < 1)
+                        {
                             trans.Rollback();
+                            return 0;
+                        }
                         else
                             i++;
                     }
@@ -88,6 +91,7 @@ namespace PelneLor.SQLServerDAL
                             trans.Dispose();
                         }
                         trans.Dispose();
+                        throw;
                     }
 
                 }
@@ -103,6 +107,7 @@ namespace PelneLor.SQLServerDAL
                         trans.Rollback();
                         trans.Dispose();
                     }
+                    throw;
                 }
             }
             finally
@@ -149,7 +154,10 @@ namespace PelneLor.SQLServerDAL
                     {
                         int n = SqlHelper.ExecuteNonQuery(trans, CommandType.Text, strSql.ToString(), parameters);
                         if (n < 1)
+                        {
                             trans.Rollback();
+                            return 0;
+                        }
                         else
                             i++;
                     }
@@ -160,6 +168,7 @@ namespace PelneLor.SQLServerDAL
                             trans.Rollback();
                             trans.Dispose();
                         }
+                        throw;
                     }
 
                 }
@@ -175,6 +184,7 @@ namespace PelneLor.SQLServerDAL
                         trans.Rollback();
                         trans.Dispose();
                     }
+                    throw;
                 }
             }
             finally
