@@ -58,7 +58,7 @@ namespace PelneLor.SQLServerDAL
         {
             string sql1 = string.Empty;
             string sql2= string.Empty;
-            sql1 = "Delete From [PelneLor_Profiles] where " + term;
+            sql1 = "Delete From [PelneLor_Profiles] where " + term + "; Select @@ROWCOUNT";
             sql2 = "Delete From [PelneLor_Cart] where UniqueID in (Select UniqueID  From [PelneLor_Profiles] where " + term + ")";
             SqlHelper.ExecuteScalar(Configuration.ConnectionString, CommandType.Text, sql2);
             return Convert.ToInt32(SqlHelper.ExecuteScalar(Configuration.ConnectionString, CommandType.Text, sql1));
