@@ -98,14 +98,14 @@ namespace PelneLor.SQLServerDAL
                 try
                 {
                     //打开会话模式，删除子分类
-                    cmd.CommandText = "delete shortcutNav where navPath like (select navPath from shortcutNav where [id]=" + id + ")+',"+id+"'+'%'";
+                    cmd.CommandText = "delete shortcutNav where navPath=(select navPath from shortcutNav where [id]=" + id + ")+',"+id+"' or navPath like (select navPath from shortcutNav where [id]=" + id + ")+',"+id+",%'";
                     rows = cmd.ExecuteNonQuery();
                     //删除本分类
                     cmd.CommandText="delete shortcutNav where [id]="+id;
                     cmd.ExecuteNonQuery();
                     trans.Commit();
                 }
-                catch { try { trans.Rollback(); } catch { } }
+                catch { try { trans.Rollback(); } catch { } rows = -1; }
             }
             return rows+1;
 		}
@@ -167,7 +167,7 @@ namespace PelneLor.SQLServerDAL
             //定义过滤条件
             if (parID > 0)
             {
-                strSql.Append("where navPath like (select navPath from shortcutNav where id=@parid)+'," + parID + "%'");
+                strSql.Append("where (navPath=(select navPath from shortcutNav where id=@parid)+'," + parID + "' or navPath like (select navPath from shortcutNav where id=@parid)+'," + parID + ",%')");
             }
             //排序规则
             strSql.Append(" order by navPath");
@@ -214,7 +214,7 @@ namespace PelneLor.SQLServerDAL
             if (pageIndex==1)
             {
                 //先计算当前查询到了多少页
-                string sqlCount = "select count(id) from shortcutNav";
+                string sqlCount = "select count(id) from shortcutNav" + (string.IsNullOrEmpty(whereStr) ? "" : " where " + whereStr);
                 object o = SqlHelper.ExecuteScalar(Configuration.ConnectionString, CommandType.Text, sqlCount);
                 if (o != null)
                 {
@@ -287,7 +287,8 @@ namespace PelneLor.SQLServerDAL
                         cmd.Parameters.AddWithValue("@id" + n, ids[n].Trim());
                     }
                     cmd.CommandText = string.Format("update shortcutNav set isSelect=1 where id in({0})", string.Join(",", names.ToArray()));                 
-                    cmd.ExecuteNonQuery();
+                    if (names.Count > 0)
+                        cmd.ExecuteNonQuery();
                     trans.Commit();
                     bl = true;
                 }
