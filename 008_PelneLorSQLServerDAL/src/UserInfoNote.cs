@@ -69,7 +69,9 @@ namespace PelneLor.SQLServerDAL
             string SQLString = @"Update [PelneLor_UserInfoNote] set ";
             SQLString += @"[UserID] = @UserID,[TicketCount] = @TicketCount,[Causation] = @Causation,[BosomNote] = @BosomNote,[NoteDate] = @NoteDate,[NoteName] = @NoteName,[NoteType] = @NoteType,[BuckleOrAdd] = @BuckleOrAdd";
 			SQLString += UpdateWhereSequel;
-			return Convert.ToInt32(SqlHelper.ExecuteScalar(Configuration.ConnectionString,CommandType.Text,SQLString,(SqlParameter[])UpdateParas(mi)));
+			List<SqlParameter> parms = new List<SqlParameter>((SqlParameter[])ValueParas(mi));
+			parms.AddRange((SqlParameter[])UpdateParas(mi));
+			return Convert.ToInt32(SqlHelper.ExecuteScalar(Configuration.ConnectionString,CommandType.Text,SQLString,parms.ToArray()));
 		}
 
 		/// <summary>
@@ -139,7 +141,7 @@ namespace PelneLor.SQLServerDAL
 			set{ this.selectSequel = value;}
 			get{ 
 				if (this.selectSequel == string.Empty)
-					this.selectSequel =  "Select [UserID],[TicketCount],[Causation],[BosomNote],[NoteDate],[NoteName],[NoteType],[BuckleOrAdd],1 PersistStatus  From [PelneLor_MemberInfo] " ;
+					this.selectSequel =  "Select [ID],[UserID],[TicketCount],[Causation],[BosomNote],[NoteDate],[NoteName],[NoteType],[BuckleOrAdd],1 PersistStatus  From [PelneLor_UserInfoNote] " ;
 				return this.selectSequel;
 			}
 		}
