@@ -136,18 +136,18 @@ namespace PelneLor.TemplateAction
                     if (namer[0] != "" && namer[0] != null)
                     {
 
-                        // This is a plain substring test, so a name such as "id" also matches
-                        // "cid=5". Every parameter containing the name is replaced by pra.
-                        if (url_Qc.IndexOf(namer[0]) > -1)
+                        // Names are compared whole, so a name such as "id" does not match
+                        // "cid=5". The parameter with that name is replaced by pra.
+                        if (Array.Exists(parameter, x => x.Split('=')[0] == namer[0]))
                         {
                             for (int i = 0; i < parameter.Length; i++)
                             {
-                                if (parameter[i].IndexOf(namer[0]) > -1)
+                                if (parameter[i].Split('=')[0] == namer[0])
                                 {
-                                    string oldStr = parameter[i].ToString();
-                                    url_Qc = url_Qc.Replace(oldStr, pra);
+                                    parameter[i] = pra;
                                 }
                             }
+                            url_Qc = string.Join("&", parameter);
                         }
                         else
                         {
@@ -202,16 +202,16 @@ namespace PelneLor.TemplateAction
                     if (namer[0] != "" && namer[0] != null)
                     {
 
-                        if (url_Qc.IndexOf(namer[0]) > -1)
+                        if (Array.Exists(parameter, x => x.Split('=')[0] == namer[0]))
                         {
                             for (int i = 0; i < parameter.Length; i++)
                             {
-                                if (parameter[i].IndexOf(namer[0]) > -1)
+                                if (parameter[i].Split('=')[0] == namer[0])
                                 {
-                                    string oldStr = parameter[i].ToString();
-                                    url_Qc = url_Qc.Replace(oldStr, pra);
+                                    parameter[i] = pra;
                                 }
                             }
+                            url_Qc = string.Join("&", parameter);
                         }
                         else
                         {
@@ -371,7 +371,7 @@ namespace PelneLor.TemplateAction
         public static string ProvinceStr(string field)
         {
             //分站位置
-            string path = new Substation().ParentPath.Replace("0,", "");
+            string path = Regex.Replace(new Substation().ParentPath, "^0,", "");
             // Returns an SQL condition on field, or an empty string when no region filter applies.
             // Callers must handle the empty case.
             string mc = string.Empty;
