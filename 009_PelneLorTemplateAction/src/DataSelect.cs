@@ -104,6 +104,7 @@ namespace PelneLor.TemplateAction
                 }
                 catch
                 {
+                    return null;
                 }
 
             }
