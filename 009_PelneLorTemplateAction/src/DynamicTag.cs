@@ -325,7 +325,12 @@ namespace PelneLor.TemplateAction
 
             WebsitePz webcur = new WebsitePz();
 
-            Model.Pro_Categories currClass = bll.GetId(classId)[0];
+            List<Model.Pro_Categories> currClassList = bll.GetId(classId);
+            if (currClassList == null || currClassList.Count == 0)
+            {
+                return menu.ToString();
+            }
+            Model.Pro_Categories currClass = currClassList[0];
 
             menu.Append("<li class=\"" + Bstyle + "\">" + OneStyle);
 
@@ -479,7 +484,7 @@ namespace PelneLor.TemplateAction
                     DataTable dt = ds.Tables[0];
                     for (int i = 0; i < dt.Rows.Count; i++)
                     {
-                        stream.Append("<li class=\"hard-right2-2\"><a href=\"?brandID=" + dt.Rows[i]["Brand_ID"] + "&classID=" + currClassID + "\">" + dt.Rows[i]["Brand_Name"] + "</a>");
+                        stream.Append("<li class=\"hard-right2-2\"><a href=\"?brandID=" + dt.Rows[i]["Brand_ID"] + "&classID=" + HttpUtility.UrlEncode(currClassID) + "\">" + dt.Rows[i]["Brand_Name"] + "</a>");
                         if (showProCount != 0)
                         {
                             stream.Append("<span class=\"brandHoldPro\">(" + brandModel.countHoldPro(Convert.ToInt32(dt.Rows[i]["Brand_ID"])) + ")</span>");
@@ -573,7 +578,7 @@ namespace PelneLor.TemplateAction
                 case "class":
                     {
                         stream.Append(link);
-                        stream.Append("<a href=\"" + _currClassName + "\">商品分类</a>");
+                        stream.Append("<a href=\"" + HttpUtility.HtmlAttributeEncode(_currClassName) + "\">商品分类</a>");
                         break;
                     }
             }
@@ -1233,7 +1238,7 @@ namespace PelneLor.TemplateAction
             }
             else
             {
-                sb.Append("&nbsp;<a href='MessageList.aspx?page=1&TypeId=" + HttpContext.Current.Request["TypeId"] + "'>首 页</a>&nbsp;&nbsp;&nbsp;<a href='MessageList.aspx?page=" + (page - 1) + "&TypeId=" + HttpContext.Current.Request["TypeId"] + "'>上一页</a>&nbsp;&nbsp;&nbsp;");
+                sb.Append("&nbsp;<a href='MessageList.aspx?page=1&TypeId=" + HttpUtility.UrlEncode(HttpContext.Current.Request["TypeId"]) + "'>首 页</a>&nbsp;&nbsp;&nbsp;<a href='MessageList.aspx?page=" + (page - 1) + "&TypeId=" + HttpUtility.UrlEncode(HttpContext.Current.Request["TypeId"]) + "'>上一页</a>&nbsp;&nbsp;&nbsp;");
             }
             if (pg - page < 1)
             {
@@ -1241,7 +1246,7 @@ namespace PelneLor.TemplateAction
             }
             else
             {
-                sb.Append("<a href='MessageList.aspx?page=" + (page + 1) + "&TypeId=" + HttpContext.Current.Request["TypeId"] + "'>下一页</a>&nbsp;&nbsp;&nbsp;<a href='MessageList.aspx?page=" + pg + "&TypeId=" + HttpContext.Current.Request["TypeId"] + "'>尾 页</a>");
+                sb.Append("<a href='MessageList.aspx?page=" + (page + 1) + "&TypeId=" + HttpUtility.UrlEncode(HttpContext.Current.Request["TypeId"]) + "'>下一页</a>&nbsp;&nbsp;&nbsp;<a href='MessageList.aspx?page=" + pg + "&TypeId=" + HttpUtility.UrlEncode(HttpContext.Current.Request["TypeId"]) + "'>尾 页</a>");
             }
             sb.Append("</td>");
             sb.Append("</tr>");
@@ -1937,7 +1942,7 @@ namespace PelneLor.TemplateAction
             }
             else
             {
-                sb.Append("&nbsp;<a href='myComment.aspx?page=1&TypeId=" + HttpContext.Current.Request["TypeId"] + "'>首 页</a>&nbsp;&nbsp;&nbsp;<a href='MessageList.aspx?page=" + (page - 1) + "&TypeId=" + HttpContext.Current.Request["TypeId"] + "'>上一页</a>&nbsp;&nbsp;&nbsp;");
+                sb.Append("&nbsp;<a href='myComment.aspx?page=1&TypeId=" + HttpUtility.UrlEncode(HttpContext.Current.Request["TypeId"]) + "'>首 页</a>&nbsp;&nbsp;&nbsp;<a href='MessageList.aspx?page=" + (page - 1) + "&TypeId=" + HttpUtility.UrlEncode(HttpContext.Current.Request["TypeId"]) + "'>上一页</a>&nbsp;&nbsp;&nbsp;");
             }
             if (pg - page < 1)
             {
@@ -2021,7 +2026,7 @@ namespace PelneLor.TemplateAction
             }
             else
             {
-                sb.Append("&nbsp;<a href='MessageList.aspx?page=1&TypeId=" + HttpContext.Current.Request["TypeId"] + "'>首 页</a>&nbsp;&nbsp;&nbsp;<a href='MessageList.aspx?page=" + (page - 1) + "&TypeId=" + HttpContext.Current.Request["TypeId"] + "'>上一页</a>&nbsp;&nbsp;&nbsp;");
+                sb.Append("&nbsp;<a href='MessageList.aspx?page=1&TypeId=" + HttpUtility.UrlEncode(HttpContext.Current.Request["TypeId"]) + "'>首 页</a>&nbsp;&nbsp;&nbsp;<a href='MessageList.aspx?page=" + (page - 1) + "&TypeId=" + HttpUtility.UrlEncode(HttpContext.Current.Request["TypeId"]) + "'>上一页</a>&nbsp;&nbsp;&nbsp;");
             }
             if (pg - page < 1)
             {
