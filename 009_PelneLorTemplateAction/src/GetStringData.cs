@@ -27,7 +27,7 @@ namespace PelneLor.TemplateAction
         /// <summary>
         /// 匹配所有分页标签
         /// </summary>
-        private string pageItem = @"(?<AllPagerStr>\<\$\>[\s\S]*?(?<Pager>\<pager(2)?\((?<PageSize>\b\d+\b)(\,(?<PagerStyle>\b\d+\b)\)?)?\>)[\s\S]*?\<\/\$\>)";
+        private string pageItem = @"(?<AllPagerStr>\<\$\>[\s\S]*?(?<Pager>\<pager(2)?\((?<PageSize>\b\d+\b)(\,(?<PagerStyle>\b\d+\b))?\)?\>)[\s\S]*?\<\/\$\>)";
 
         /// <summary>
         /// rxItem为取表名
