@@ -231,7 +231,7 @@ namespace PelneLor.TemplateAction
                                         foreach (string strVal in c_w_type.CF_Value.Split('\n'))
                                         {
                                             string listVal = strVal;
-                                            if (c_w_type.CF_Value.IndexOf("|") != -1)
+                                            if (listVal.IndexOf("|") != -1)
                                             {
 
                                                 string[] num = listVal.Split('|');
@@ -276,7 +276,7 @@ namespace PelneLor.TemplateAction
                                         {
                                             string radioVal = strVal;
 
-                                            if (c_w_type.CF_Value.IndexOf("|") != -1)
+                                            if (radioVal.IndexOf("|") != -1)
                                             {
 
                                                 string[] num = radioVal.Split('|');
@@ -315,7 +315,7 @@ namespace PelneLor.TemplateAction
                                         foreach (string strVal in c_w_type.CF_Value.Split('\n'))
                                         {
                                             string MuVal = strVal;
-                                            if (c_w_type.CF_Value.IndexOf("|") != -1)
+                                            if (MuVal.IndexOf("|") != -1)
                                             {
 
                                                 string[] num = MuVal.Split('|');
@@ -454,7 +454,7 @@ namespace PelneLor.TemplateAction
                 }
                 catch (Exception ex)
                 {
-                    Tr.Append("程序错误，详细信息" + ex.ToString());
+                    Tr.Append("程序错误");
                 }
             }
             else
