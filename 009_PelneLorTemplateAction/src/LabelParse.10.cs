@@ -173,6 +173,7 @@ namespace PelneLor.TemplateAction
                                      int ifavourabletype = li[j].FavourableType;
                                      int ibuymincount = li[j].BuyMinCount;
                                      int ibuymaxcount = li[j].BuyMaxCount;
+                                    _stes = strtemplates;
                                     // The group name carries a hidden SparepartId input so the
                                     // posted form can tell which bundle was chosen. Replace swaps
                                     // every occurrence in the template text.
@@ -187,9 +188,9 @@ namespace PelneLor.TemplateAction
                                             _stes = _stes.Replace("[#Buy_SparCount]", ibuymincount + "-" + ibuymaxcount);
                                         }
                                     // The bundle's product ids are pasted in as a comma list. Each
-                                    // fragment starts with " and" so it joins whatever condition
-                                    // is already in strwhere.
-                                    strwhere = strwhere + " and pro_ID in (" + li[j].SparepartProduct + ")";
+                                    // bundle's fragment starts with " and" and replaces the
+                                    // previous bundle's condition.
+                                    strwhere = " and pro_ID in (" + li[j].SparepartProduct + ")";
                                     // The order text keeps its "[order by]" marker and is passed
                                     // to GetList as it stands.
                                     DataByPage dph = bll.GetList(strOrderStr, intsum, strwhere);
@@ -240,7 +241,7 @@ namespace PelneLor.TemplateAction
                                                 // the whole template is rendered once per product.
                                                 if (cChildString != "")
                                                 {
-                                                    StrTemplate = "<div id='sparteparGroup" + li[j].Id + "'>" + cChildString + "<div>";
+                                                    StrTemplate = "<div id='sparteparGroup" + li[j].Id + "'>" + cChildString + "</div>";
                                                 }
                                                 else
                                                 {
@@ -970,7 +971,7 @@ namespace PelneLor.TemplateAction
                     {
                         _strtemplate = _strtemplate.Replace("{#SiteUrl}", dph.DataReader["siteurl"].ToString());
                     }
-                    if (_strtemplate.Contains("{#SiteLogo}"))
+                    if (_strtemplate.Contains("{#SiteLogo}") || _strtemplate.Contains("[#SiteLogo]"))
                     {
                         string lAsf = sp.DummyPaht + dph.DataReader["sitelogo"].ToString();
                         string sfNameUrl = dph.DataReader["sitelogo"].ToString();
@@ -985,7 +986,7 @@ namespace PelneLor.TemplateAction
                                 lAsf = dph.DataReader["sitelogo"].ToString();
                             }
                         }
-                        _strtemplate = _strtemplate.Replace("[#SiteLogo]", lAsf);
+                        _strtemplate = _strtemplate.Replace("[#SiteLogo]", lAsf).Replace("{#SiteLogo}", lAsf);
                     }
                     builder.Append(_strtemplate);
                     j++;
