@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 
 namespace PelneLor.TemplateAction
 {
@@ -221,9 +222,9 @@ namespace PelneLor.TemplateAction
 
 			strHTML.Append(pblhtm);
 			//获取自由标签
-			PelneLor.Model.Templates.FreeLabel FreeLabelModel = FreeLabelBLL.GetListByWhere(" free_name= '"+(YX_ShowName ?? "").Replace("'", "''")+"'")[0];
+			PelneLor.Model.Templates.FreeLabel FreeLabelModel = FreeLabelBLL.GetListByWhere(" free_name= '"+(YX_ShowName ?? "").Replace("'", "''")+"'").FirstOrDefault();
 
-			if (YX_ShowPage == "true")//判断是否分页
+			if (YX_ShowPage == "true" && FreeLabelModel != null)//判断是否分页
 			{
 					ChangeHope.DataBase.DataByPage DataByPage = FreeLabelBLL.GetListAll(FreeLabelModel.LabelSql, Count);
 					strHTML.Append(DataByPage.ReceptionToolBar);
@@ -485,7 +486,7 @@ namespace PelneLor.TemplateAction
                             break;
 						//店铺点评
 						case "4":
-                            sqlstring = " and type=2";
+                            sqlstring += " and type=2";
                             break;
 						//商品全部点评
 						case "5":
