@@ -107,30 +107,30 @@ namespace PelneLor.TemplateAction
                     #region
                     Consigness.Append("<tr>");
                     Consigness.Append("<td class=\"ConsignesTd_Name\">收货人姓名：</td>");
-                    Consigness.Append("<td class=\"ConsignesTd_Value\"><input type=\"text\" name=\"userName\" id=\"userName\" readonly value=\"" + UserName + "\"></td>");
+                    Consigness.Append("<td class=\"ConsignesTd_Value\"><input type=\"text\" name=\"userName\" id=\"userName\" readonly value=\"" + System.Web.HttpUtility.HtmlAttributeEncode(UserName) + "\"></td>");
                     Consigness.Append("<td class=\"ConsignesTd_Name\">电子邮件地址：</td>");
-                    Consigness.Append("<td class=\"ConsignesTd_Value\"><input type=\"text\" name=\"userEmail\" id=\"userEmail\" readonly value=\"" + UserEmail + "\"></td>");
+                    Consigness.Append("<td class=\"ConsignesTd_Value\"><input type=\"text\" name=\"userEmail\" id=\"userEmail\" readonly value=\"" + System.Web.HttpUtility.HtmlAttributeEncode(UserEmail) + "\"></td>");
                     Consigness.Append("</tr>");
 
                     Consigness.Append("<tr>");
                     Consigness.Append("<td class=\"ConsignesTd_Name\">详细地址：</td>");
-                    Consigness.Append("<td class=\"ConsignesTd_Value\"><input type=\"text\" name=\"userAddr\" id=\"userAddr\" readonly value=\"" + UserAddr + "\"></td>");
+                    Consigness.Append("<td class=\"ConsignesTd_Value\"><input type=\"text\" name=\"userAddr\" id=\"userAddr\" readonly value=\"" + System.Web.HttpUtility.HtmlAttributeEncode(UserAddr) + "\"></td>");
                     Consigness.Append("<td class=\"ConsignesTd_Name\">邮政编码：</td>");
-                    Consigness.Append("<td class=\"ConsignesTd_Value\"><input type=\"text\" name=\"userZip\" id=\"userZip\" readonly value=\"" + UserZip + "\"></td>");
+                    Consigness.Append("<td class=\"ConsignesTd_Value\"><input type=\"text\" name=\"userZip\" id=\"userZip\" readonly value=\"" + System.Web.HttpUtility.HtmlAttributeEncode(UserZip) + "\"></td>");
                     Consigness.Append("</tr>");
 
                     Consigness.Append("<tr>");
                     Consigness.Append("<td class=\"ConsignesTd_Name\">电话：</td>");
-                    Consigness.Append("<td class=\"ConsignesTd_Value\"><input type=\"text\" name=\"userPhone\" id=\"userPhone\" readonly value=\"" + UserPhone + "\"></td>");
+                    Consigness.Append("<td class=\"ConsignesTd_Value\"><input type=\"text\" name=\"userPhone\" id=\"userPhone\" readonly value=\"" + System.Web.HttpUtility.HtmlAttributeEncode(UserPhone) + "\"></td>");
                     Consigness.Append("<td class=\"ConsignesTd_Name\">手机：</td>");
-                    Consigness.Append("<td class=\"ConsignesTd_Value\"><input type=\"text\" name=\"userMobile\" id=\"userMobile\" readonly value=\"" + UserMobile + "\"></td>");
+                    Consigness.Append("<td class=\"ConsignesTd_Value\"><input type=\"text\" name=\"userMobile\" id=\"userMobile\" readonly value=\"" + System.Web.HttpUtility.HtmlAttributeEncode(UserMobile) + "\"></td>");
                     Consigness.Append("</tr>");
 
                     Consigness.Append("<tr>");
                     Consigness.Append("<td class=\"ConsignesTd_Name\">标志建筑：</td>");
-                    Consigness.Append("<td class=\"ConsignesTd_Value\"><input type=\"text\" name=\"ConstructionSigns\" id=\"ConstructionSigns\" readonly value=\"" + ConstructionSigns + "\"></td>");
+                    Consigness.Append("<td class=\"ConsignesTd_Value\"><input type=\"text\" name=\"ConstructionSigns\" id=\"ConstructionSigns\" readonly value=\"" + System.Web.HttpUtility.HtmlAttributeEncode(ConstructionSigns) + "\"></td>");
                     Consigness.Append("<td class=\"ConsignesTd_Name\">最佳送货时间：</td>");
-                    Consigness.Append("<td class=\"ConsignesTd_Value\"><input type=\"text\" name=\"ConsigneTime\" id=\"ConsigneTime\" readonly value=\"" + ConsignesTime + "\"></td>");
+                    Consigness.Append("<td class=\"ConsignesTd_Value\"><input type=\"text\" name=\"ConsigneTime\" id=\"ConsigneTime\" readonly value=\"" + System.Web.HttpUtility.HtmlAttributeEncode(ConsignesTime) + "\"></td>");
                     Consigness.Append("</tr>");
                     #endregion
                     Consigness.Append("<tr><td colspan=\"4\" class=\"ConsignsOperate\"><input type=\"hidden\" name=\"isFillConsignedata\" id=\"isFillConsignedata\" value=\"" + yx_UserAddress + "\" />" + yx_shuoming + "</td></tr>");
@@ -227,7 +227,7 @@ namespace PelneLor.TemplateAction
                         double itemPrice = pro_price * itemCount + sparepartPrice;
                         productTotalPrice += itemPrice;
                         TotalProductCount += Convert.ToInt32(itemCount) + sparepartCount;
-                        TotalWeight += Convert.ToDouble(p_model.pro_Weight) + fittingsWeight;
+                        TotalWeight += Convert.ToDouble(p_model.pro_Weight) * itemCount + fittingsWeight;
                         integral += Convert.ToDouble(p_model.pro_DonateIntegral) * item.Quantity + fittingsIntegral;
                     }
 
@@ -610,7 +610,7 @@ namespace PelneLor.TemplateAction
                             if (discription != "")
                             {
 
-                                sortTableTemp = sortTableTemp.Replace("[#StoreDiscription]", discription);
+                                sortTableTemp = sortTableTemp.Replace("[#StoreDiscription]", System.Web.HttpUtility.HtmlEncode(discription));
                             }
                             else
                             {
