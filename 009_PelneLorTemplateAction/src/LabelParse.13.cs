@@ -261,6 +261,10 @@ namespace PelneLor.TemplateAction
                     }
                 }
             }
+            if (dp.DataReader != null)
+            {
+                dp.DataReader.Close();
+            }
             if (whetherPagination)
             {
                 sb.Append(dp.ReceptionToolBar);
