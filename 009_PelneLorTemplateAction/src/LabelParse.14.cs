@@ -189,10 +189,10 @@ namespace PelneLor.TemplateAction
                 #endregion
 
                 /////////////////////////////////产品属性标签/////////////////////////////////////
-                double proShopPrice = Convert.ToDouble(model.pro_ShopPrice.ToString());
+                double proShopPrice = Convert.ToDouble(model.pro_ShopPrice);
                 string proRatingDiscount = model.pro_RatingDiscount;
                 string produstSepcifications = string.Empty;
-                int productStock = Convert.ToInt32(model.pro_Stock.ToString());
+                int productStock = Convert.ToInt32(model.pro_Stock);
                 if (!string.IsNullOrEmpty(model.pro_Specifications))
                 {
                     PelneLor.BLL.Product.ProductSpecification bll= new PelneLor.BLL.Product.ProductSpecification();
@@ -207,7 +207,7 @@ namespace PelneLor.TemplateAction
                 }
                 // The member discount applies only to a logged-in session with a non-blank
                 // discount string. The session value must parse as an int, or int.Parse throws.
-                if (HttpContext.Current.Session["MemberID"]!=null&&!string.IsNullOrEmpty(proRatingDiscount.Trim()))
+                if (HttpContext.Current.Session["MemberID"]!=null&&!string.IsNullOrEmpty((proRatingDiscount ?? "").Trim()))
                 {
                    proShopPrice= PelneLor.Common.ProductInfo.DiscountedPrice(
                    int.Parse(HttpContext.Current.Session["MemberID"].ToString()), proShopPrice, proRatingDiscount);
@@ -302,9 +302,8 @@ namespace PelneLor.TemplateAction
                 if (productContent.IndexOf("[#Product_Album]") > -1)
                 {
                     bool isSpe = false;
-                    // Trim is called on pro_Specifications with no null guard, so this tag needs a
-                    // non-null value.
-                    if (!string.IsNullOrEmpty(model.pro_Specifications.Trim()))
+                    // A null pro_Specifications is treated as empty before Trim is called.
+                    if (!string.IsNullOrEmpty((model.pro_Specifications ?? "").Trim()))
                     {
                         isSpe = true;
                     }
@@ -407,7 +406,7 @@ namespace PelneLor.TemplateAction
                 if (productContent.Contains("[#Product_Specifications]"))
                 {
                     StringBuilder _sb = new StringBuilder();
-                    if (!string.IsNullOrEmpty(model.pro_Specifications.Trim()))
+                    if (!string.IsNullOrEmpty((model.pro_Specifications ?? "").Trim()))
                     {
                         string Specialspecifications = "";
                         if (!string.IsNullOrEmpty(model.pro_Specialspecifications))
@@ -506,7 +505,7 @@ namespace PelneLor.TemplateAction
                 if (productContent.Contains("[#Buy_Statistics]"))
                 {
                     Regex regex = new Regex("g_space");
-                    string[] spelist = regex.Split(model.pro_Specifications);
+                    string[] spelist = regex.Split(model.pro_Specifications ?? "");
                     StringBuilder _sb = new StringBuilder();
                     _sb.Append("<div class=\"BuyStatistics\">\r\n");
                     _sb.Append("<div class=\"buyStatistics_Count\">\r\n");
@@ -656,6 +655,7 @@ namespace PelneLor.TemplateAction
                             sb.Append("<li><a href='" + url + "'>" + dbp.DataReader["Title"].ToString() + "</a></li>");
 
                         }
+                        dbp.DataReader.Close();
                     }
                     productContent = productContent.Replace("[#CorrelationArticle]", sb.ToString());
                 }
@@ -668,12 +668,12 @@ namespace PelneLor.TemplateAction
                 if (productContent.IndexOf("[#Product_Correlation]") > -1)
                 {
                     StringBuilder sbCor = new StringBuilder();
-                    // A null related-id list becomes empty, so the query runs with an empty IN
-                    // list. It returns at most 10 products, ordered by id.
+                    // A null related-id list becomes empty, and the query is skipped when no ids
+                    // remain. It returns at most 10 products, ordered by id.
                     string relatingProIds = Regex.Replace(model.pro_RelatingproID ?? "", "[^0-9,]", "");
-                    DataByPage dbp = productInfo.GetList(" [order by] pro_ID asc", 10, " and pro_ID in (" + relatingProIds + ")");
-                    if (!string.IsNullOrEmpty(model.pro_RelatingproID) || model.pro_RelatingproID != null)
+                    if (relatingProIds != "")
                     {
+                        DataByPage dbp = productInfo.GetList(" [order by] pro_ID asc", 10, " and pro_ID in (" + relatingProIds + ")");
                         if (dbp.DataReader != null)
                         {
                             // Related product names are cut to 8 characters by default. A numeric,
@@ -720,6 +720,7 @@ namespace PelneLor.TemplateAction
                                 sbCor.Append("<li><span style='color:#FF0000'>商城售价：<span style='font-weight:bold;'>￥" + priceShop + "</span></span></li>");
                                 sbCor.Append("</ul>");
                             }
+                            dbp.DataReader.Close();
                         }
                     }
                     productContent = productContent.Replace("[#Product_Correlation]", sbCor.ToString());
@@ -803,10 +804,9 @@ namespace PelneLor.TemplateAction
                         string auctionImg = "<img src=\"" + sysParameter.DummyPaht + sysParameter.WebSiteTemplatePath + "/images/vendue.jpg\" border=\"0\">";
                         string proUrl = Common.UrlStr("product_bid_info", "q_productid=" + productId, "product/");
                         string proStr = "<a href=\"" + proUrl + "\">" + auctionImg + "</a>";
-                        // The end time goes back through Convert.ToDateTime, which throws on an
-                        // empty string, so a [#Bid_Button] tag needs an auction record. After the
-                        // end time, the button links to "#".
-                        if (Convert.ToDateTime(auctioEndTime) < DateTime.Now)
+                        // The end time is parsed back only when an auction record supplied it.
+                        // After the end time, the button links to "#".
+                        if (auctioEndTime != "" && Convert.ToDateTime(auctioEndTime) < DateTime.Now)
                         {
                             proStr = "<a href=\"#\" title='竞价结束'>" + auctionImg + "</a>";
                         }
