@@ -69,6 +69,14 @@ namespace PelneLor.TemplateAction
                                 }
                             }
                         }
+                        else if (ValidateHelper.IsNumber(SystemArticleModel.Channel))
+                        {
+                            PelneLor.Model.SystemInfo.ArticleChannel objArticleChannelModel = objArticleChannel.GetModel(SystemArticleModel.Channel);
+                            if (objArticleChannelModel != null && objArticleChannelModel.Power.ToString() != "")
+                            {
+                                return "您的访问权限受限制";
+                            }
+                        }
                         ob.Amend(SystemArticleModel.Id, "BrowseCount", Convert.ToInt32(SystemArticleModel.BrowseCount + 1));
                         if (sValue.IndexOf("[#Articles_Title]") > -1) sValue = sValue.Replace("[#Articles_Title]", SystemArticleModel.Title.ToString());
                         if (sValue.IndexOf("[#Articles_SubTitle]") > -1) sValue = sValue.Replace("[#Articles_SubTitle]", SystemArticleModel.SubTitle.ToString());
