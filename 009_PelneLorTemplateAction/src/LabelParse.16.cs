@@ -195,10 +195,10 @@ namespace PelneLor.TemplateAction
             //排序方式
             string tOrder = string.Empty;
             // Ordering is by id only and is added only when CompositorType is set; the direction
-            // is read from CompositorField, and anything but "desc" sorts ascending.
+            // is read from CompositorType, and anything but "desc" sorts ascending.
             if (!string.IsNullOrEmpty(CompositorType))
             {
-                if (CompositorField == "desc")
+                if (CompositorType == "desc")
                 {
                     tOrder += " [order by] id desc";
                 }
@@ -346,6 +346,10 @@ namespace PelneLor.TemplateAction
                     }
 
 
+                }
+                if (datapage.DataReader != null)
+                {
+                    datapage.DataReader.Close();
                 }
                 // The paging bar is appended after all items, and only when WhetherPagination is
                 // exactly "true".
