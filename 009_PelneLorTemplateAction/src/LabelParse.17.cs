@@ -406,6 +406,8 @@ namespace PelneLor.TemplateAction
             DataByPage dataPage = replyBll.GetList(" [order by] replytime desc", pageSize, " and commentid=" + commentId);
             if (dataPage.DataReader != null)
             {
+                try
+                {
                 int i = 0;
                 while (dataPage.DataReader.Read())
                 {
@@ -490,6 +492,12 @@ namespace PelneLor.TemplateAction
                 if (strWhetherPagination == "0")
                 {
                     strRepliesList.Append(dataPage.ReceptionToolBar);
+                }
+                }
+                finally
+                {
+                    dataPage.DataReader.Close();
+                    dataPage.DataReader.Dispose();
                 }
             }
             else
