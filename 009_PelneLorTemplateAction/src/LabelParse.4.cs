@@ -70,6 +70,7 @@ namespace PelneLor.TemplateAction
             if (label != string.Empty)
             {
                 int x = 0;
+                bool hiddenSpanOpened = false;
                 int getClassID = 0;
                 // ShowMode "1" takes the class id from q_cid in the URL, "2" uses the fixed
                 // ProductClassId parameter, and any other value uses class 0.
@@ -199,13 +200,13 @@ namespace PelneLor.TemplateAction
                                                 {
                                                     if (queryWerePropertyViuas.IndexOf(",") > 0)
                                                     {
-                                                        strHideEvent = queryWerePropertyViuas.Replace(proname[j] + ",", "").Replace("," + proname[j], "");
+                                                        strHideEvent = JoinTokens(proname, j, null);
                                                     }
                                                     else
                                                     {
-                                                        strHideEvent = queryWerePropertyViuas.Replace(proname[j], "");
+                                                        strHideEvent = JoinTokens(proname, j, null);
                                                     }
-                                                    strPropertyValueUrl = queryWerePropertyViuas.Replace(proname[j], getStrPropertyValueUrl);
+                                                    strPropertyValueUrl = JoinTokens(proname, j, getStrPropertyValueUrl);
                                                     CSS = "property_Selected";
                                                     QuaryTag = true;
                                                 }
@@ -216,7 +217,7 @@ namespace PelneLor.TemplateAction
                                                     // one value per property stays in the list.
                                                     if (getProName[0] == valProp.ID.ToString())
                                                     {
-                                                        strPropertyValueUrl = queryWerePropertyViuas.Replace(proname[j], getStrPropertyValueUrl);
+                                                        strPropertyValueUrl = JoinTokens(proname, j, getStrPropertyValueUrl);
                                                         QuaryTag = true;
                                                     }
                                                 }
@@ -311,21 +312,35 @@ namespace PelneLor.TemplateAction
                                         break;
                                     }
                                     sb.Append("<span  style=\"display:none\">");
+                                    hiddenSpanOpened = true;
 
                                 }
                             }
                             #endregion
                         }
                     }
-                    // The closing span is added only if at least one group was added after the
-                    // hidden span was opened.
-                    if (x > totalCount)
+                    // The closing span is added whenever the hidden span was opened.
+                    if (hiddenSpanOpened)
                     {
                         sb.Append("</span>");
                     }
                 }
             }
             return sb.ToString();
+        }
+
+        private static string JoinTokens(string[] tokens, int index, string replacement)
+        {
+            List<string> parts = new List<string>(tokens);
+            if (replacement == null)
+            {
+                parts.RemoveAt(index);
+            }
+            else
+            {
+                parts[index] = replacement;
+            }
+            return string.Join(",", parts.ToArray());
         }
     }
 }
