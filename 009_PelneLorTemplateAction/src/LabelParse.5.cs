@@ -48,7 +48,7 @@ namespace PelneLor.TemplateAction
             if (Label_Content.Length > 0 && indexValue > 1 && indexLast > 1)
             {
                 //'实现后继存在时的处理
-                Label_Primary = Label_Content.Substring(indexLrftValue + 1, indexValue - 1);
+                Label_Primary = Label_Content.Substring(indexLrftValue + 1, indexValue - indexLrftValue - 1);
                 //标签头内容
                 int ii = indexLast - indexValue - 1;
                 // When the closing tag comes right after the header, nothing is between them and
