@@ -120,13 +120,14 @@ namespace PelneLor.TemplateAction
                         }
                         break;
                     case "ProID":
-                        // This id is passed to Convert.ToInt32 without a numeric check, so a
-                        // non-numeric ProID throws here.
+                        // This id is used only when it parses as an int; otherwise no filter is
+                        // added.
                         string getProID = HttpContext.Current.Request.QueryString["ProID"];//从URL中获取参数商品ID
-                        if (!string.IsNullOrEmpty(getProID))
+                        int proID;
+                        if (!string.IsNullOrEmpty(getProID) && int.TryParse(getProID, out proID))
                         {
                             PelneLor.BLL.Product.ProductInfo pro = new PelneLor.BLL.Product.ProductInfo();
-                            PelneLor.Model.Product.ProductInfo prom = pro.GetModel(Convert.ToInt32(getProID));//通过商品ID得到商品Model
+                            PelneLor.Model.Product.ProductInfo prom = pro.GetModel(proID);//通过商品ID得到商品Model
                             if (prom != null)
                             {
                                 // The product's class id is held as a string; "0" means it has no
