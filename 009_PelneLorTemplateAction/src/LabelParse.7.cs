@@ -520,7 +520,7 @@ namespace PelneLor.TemplateAction
                 else
                 {
                     var sbws = new StringBuilder();
-                    dpg = bll.GetListByWhereAndOrder(channel == "0" ? "" : strWhere + " and Channel like '" + channel.Replace("'", "''") + "%'", rows * columns, field + order);
+                    dpg = bll.GetListByWhereAndOrder(channel == "0" ? strWhere : strWhere + " and Channel like '" + channel.Replace("'", "''") + "%'", rows * columns, field + order);
                     if (dpg.DataReader != null)
                     {
                         while (dpg.DataReader.Read())
