@@ -571,7 +571,7 @@ namespace PelneLor.TemplateAction
                             {
                                 strProSpec = "&nbsp;&nbsp;" + specXN;
                             }
-                            tagStrg = tagStrg.Replace("[#Product_Name]", "<span title='" + result.DataReader["pro_Name"].ToString() + strProSpec + "'>" + StringHelper.SubStringAndAppend(result.DataReader["pro_Name"].ToString(), showname, whetherOmit) + "</span>");
+                            tagStrg = tagStrg.Replace("[#Product_Name]", "<span title=\"" + HttpUtility.HtmlEncode(result.DataReader["pro_Name"].ToString()) + strProSpec + "\">" + HttpUtility.HtmlEncode(StringHelper.SubStringAndAppend(result.DataReader["pro_Name"].ToString(), showname, whetherOmit)) + "</span>");
                         }
                         //<YX:ProductList ></YX:ProductList>标签产品货号字符替换
                         if (tagStrg.Contains("[#Product_No]"))
@@ -924,7 +924,7 @@ namespace PelneLor.TemplateAction
                         //<YX:ProductList ></YX:ProductList>标签比较替换
                         if (tagStrg.Contains("[#Option_Comparison]"))
                         {
-                            tagStrg = tagStrg.Replace("[#Option_Comparison]", "<img  src='" + p.DummyPaht + p.WebSiteTemplatePath + "/images/compare1.gif'  id=\"pcheck_131\" onclick=\"addToCompare(this," + result.DataReader["pro_ID"].ToString() + ",'" + result.DataReader["pro_Name"].ToString() + "')\"/><span style='COLOR: #666666;'><a href=\"javascript:addToCompare(this," + result.DataReader["pro_ID"].ToString() + ",'" + result.DataReader["pro_Name"].ToString() + "')\"  id=\"pcheck_131\" >比较</a></span>");
+                            tagStrg = tagStrg.Replace("[#Option_Comparison]", "<img  src='" + p.DummyPaht + p.WebSiteTemplatePath + "/images/compare1.gif'  id=\"pcheck_131\" onclick=\"addToCompare(this," + result.DataReader["pro_ID"].ToString() + ",'" + EncodeCompareName(result.DataReader["pro_Name"].ToString()) + "')\"/><span style='COLOR: #666666;'><a href=\"javascript:addToCompare(this," + result.DataReader["pro_ID"].ToString() + ",'" + EncodeCompareName(result.DataReader["pro_Name"].ToString()) + "')\"  id=\"pcheck_131\" >比较</a></span>");
                         }
 
 
@@ -953,7 +953,7 @@ namespace PelneLor.TemplateAction
 
                         if (tagStrg.Contains("[#ComparisonUrl]"))//商品比较链接地址
                         {
-                            tagStrg = tagStrg.Replace("[#ComparisonUrl]", "javascript:addToCompare(this," + result.DataReader["pro_ID"].ToString() + ",'" + result.DataReader["pro_Name"].ToString() + "')");
+                            tagStrg = tagStrg.Replace("[#ComparisonUrl]", "javascript:addToCompare(this," + result.DataReader["pro_ID"].ToString() + ",'" + EncodeCompareName(result.DataReader["pro_Name"].ToString()) + "')");
                         }
                         //把替换了标识符的标签内容逐条追加在产品显示的sb
                         sb2.Append(tagStrg);
@@ -1004,6 +1004,15 @@ namespace PelneLor.TemplateAction
             else
                 return sb.ToString();
             #endregion
+        }
+
+        /// <summary>
+        /// 商品名称作为脚本字符串参数输出到属性中
+        /// </summary>
+        private static string EncodeCompareName(string name)
+        {
+            string js = name.Replace("\\", "\\\\").Replace("'", "\\'").Replace("\"", "\\\"").Replace("\r", "\\r").Replace("\n", "\\n").Replace("<", "\\x3C").Replace("%", "\\x25");
+            return HttpUtility.HtmlEncode(js);
         }
     }
 }
