@@ -231,12 +231,13 @@ namespace PelneLor.TemplateAction
                         }
                         else
                         {
-                            i = i + 1;
                             sbLeaveHtml.Append(labelInfo);
-                            if (column % i == 0)
+                            if (i % column == 0)
                                 sbLeaveHtml.Append("</tr><tr>");
+                            i = i + 1;
                         }
                     }
+                    dataByPage.DataReader.Close();
                 }
                 // "0" appends the pager toolbar after the rows. "1" wraps the rows in a full-width
                 // table with no toolbar. Any other value returns the bare rows with neither.
