@@ -522,6 +522,7 @@ namespace PelneLor.TemplateAction
                                         }
                                         OfflineBank.Append("</tr>");
                                         OfflineBank.Append("</table>");
+                                        obdp.Dispose();
                                         paymentHtml = OfflineBank.ToString();
                                         #endregion
                                         break;
@@ -589,6 +590,7 @@ namespace PelneLor.TemplateAction
                                 str += "<a href='" + syspa.DummyPaht + "product/productsearchlist.aspx?q_proname=" + tsdata.DataReader["name"].ToString() + "'>" + tsdata.DataReader["name"].ToString() + "</a>&nbsp;| &nbsp;";
                             }
                         }
+                        tsdata.Dispose();
                         #endregion
 
                         break;
