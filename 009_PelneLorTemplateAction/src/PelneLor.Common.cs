@@ -36,7 +36,7 @@ namespace PelneLor.TemplateAction
                 // The prefix is quoted and doubled quotes escape it, because it is embedded
                 // directly into a SQL LIKE filter. The trailing % matches every depth of
                 // subcategory, not just direct children.
-                model = bll.GetList("ProC_ParentPath like '" + parentStr.Replace("'", "''") + "%'");
+                model = bll.GetList("(ProC_ParentPath = '" + parentStr.Replace("'", "''") + "' or ProC_ParentPath like '" + parentStr.Replace("'", "''") + ",%')");
                 foreach (PelneLor.Model.Pro_Categories s in model)
                 {
                     // The result is a comma list starting with the requested ID. For example, "5"
