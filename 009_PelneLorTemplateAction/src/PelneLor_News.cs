@@ -16,14 +16,14 @@ namespace PelneLor.TemplateAction
         {
             VelvilixArticle nbll = new VelvilixArticle();
             Velvilix_Article model1 = nbll.GetSingleArticleInfo(id);
-            int hits = model1.hits + 1;
-            nbll.Update(model1.articleID.ToString(), "hits", hits);
             StringBuilder strTemp = new StringBuilder();
-            string str = model1.content.Replace("<p>", "");
-            str = str.Replace("</p>", "");
 
-            if (model1 != null)
+            if (model1 != null && model1.articleID != 0)
             {
+                int hits = model1.hits + 1;
+                nbll.Update(model1.articleID.ToString(), "hits", hits);
+                string str = model1.content.Replace("<p>", "");
+                str = str.Replace("</p>", "");
                 strTemp.Append("<ul class=\"news-li1\"><li class=\"news-li1-1\">" + model1.title + "</li>");
                 strTemp.Append("<li class=\"news-li4\">");
                 if (model1.author != null && model1.author != string.Empty)
@@ -415,10 +415,10 @@ namespace PelneLor.TemplateAction
             StringBuilder strTemp = new StringBuilder();
             VelvilixArticle nbll = new VelvilixArticle();
             Velvilix_Article model1 = nbll.GetSingleArticleInfo(id);
-            int hits = model1.hits + 1;
-            nbll.Update(model1.articleID.ToString(), "hits", hits);
-            if (model1 != null)
+            if (model1 != null && model1.articleID != 0)
             {
+                int hits = model1.hits + 1;
+                nbll.Update(model1.articleID.ToString(), "hits", hits);
                 strTemp.Append("<ul class=\"help-rg2\"><img src=\"[$DummyList$][$WebSkins$]/images/mem_img5.jpg\"> " + model1.title + "</ul>");
                 strTemp.Append("<ul class=\"help-rg3\">" + model1.content + "</ul>");
             }
