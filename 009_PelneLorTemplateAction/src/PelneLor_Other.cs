@@ -83,6 +83,10 @@ namespace PelneLor.TemplateAction
             PelneLor.BLL.Questionnaire biao = new PelneLor.BLL.Questionnaire();
             string sqlstr = " QA_Appearance = 1 order by QA_Endtime desc";
             List<PelneLor.Model.Questionnaire> lstq = biao.GetList(sqlstr);
+            if (lstq.Count == 0)
+            {
+                return string.Empty;
+            }
             string id = lstq[0].QA_ID.ToString();
             PelneLor.BLL.QuestionList listbiao = new PelneLor.BLL.QuestionList();
 
@@ -529,7 +533,7 @@ namespace PelneLor.TemplateAction
                 string strgmjg = mproin[0].Pur_ladderPrice;
                 string[] pljgs = strgmjg.Split(',');
                 float iProductMarketPrice = 0;
-                if (pljgs.Length > 0)
+                if (pljgs.Length > 0 && WebUtility.isNumeric(pljgs[0]))
                 {
                     iProductMarketPrice = Convert.ToSingle(pljgs[0]);
                 }
@@ -634,10 +638,10 @@ namespace PelneLor.TemplateAction
                     A1 = "已结束";
                 }
                 sb.Append("<div class=\"list3\">");
-                sb.Append("<ul class=\"one1\"><img src=\"[$WebUrl$][$DummyList$]" + model.PicUrl + "\" style='width:140px;height:140px;' alt='" + model.TitleStr + "'></ul>");
+                sb.Append("<ul class=\"one1\"><img src=\"[$WebUrl$][$DummyList$]" + model.PicUrl + "\" style='width:140px;height:140px;' alt=\"" + HttpUtility.HtmlEncode(model.TitleStr) + "\"></ul>");
                 sb.Append("<ul class=\"two1\">");//图片、名称、简介
                 sb.Append("<li><span style=\"font-size:14px;\">活动名称：" + model.TitleStr + "</span><span>活动编号：" + model.Id + "</span></li>");
-                sb.Append("<li style=\"line-height:1.5;\">活动简介：" + System.Web.HttpContext.Current.Server.HtmlDecode(model.DescribeStr) + "</li></ul>");
+                sb.Append("<li style=\"line-height:1.5;\">活动简介：" + HttpUtility.HtmlEncode(System.Web.HttpContext.Current.Server.HtmlDecode(model.DescribeStr)) + "</li></ul>");
                 sb.Append("<ul class=\"three1\">");
                 sb.Append("<li>网友状态：" + A1 + "</li>");
                 sb.Append("<li><a href=\"#\">活动详情</a></li>");
@@ -700,7 +704,7 @@ namespace PelneLor.TemplateAction
                 foreach (DataRow dr in ds.Tables[0].Rows)
                 {
                     sb.Append("<tr>");
-                    sb.Append("<td class=\"backUserHeadTd\"><img class=\"backUserHeadImg\" src=\"" + PelneLor_userHeadImg(Convert.ToInt32(dr["Cmt_IsRegUser"]), Convert.ToString(dr["Cmt_UserName"])) + "\" alt=\"" + dr["Cmt_UserName"] + "\" ></img>");
+                    sb.Append("<td class=\"backUserHeadTd\"><img class=\"backUserHeadImg\" src=\"" + PelneLor_userHeadImg(Convert.ToInt32(dr["Cmt_IsRegUser"]), Convert.ToString(dr["Cmt_UserName"])) + "\" alt=\"" + HttpUtility.HtmlEncode(Convert.ToString(dr["Cmt_UserName"])) + "\" ></img>");
                     sb.Append("</td>");
                     sb.Append("<td class=\"commentMainTable\">");
                     sb.Append("<table class=\"commentInfoTable\">");
@@ -793,14 +797,14 @@ namespace PelneLor.TemplateAction
             {
                 DataRow dr = ds.Tables["proCommentTable"].Rows[0];
                 sb.Append("<tr>");
-                sb.Append("<td class=\"commentUserHeadTd\"><img class=\"commentUserHeadImg\" src=\"" + PelneLor_userHeadImg(Convert.ToInt32(dr["Cmt_IsRegUser"]), Convert.ToString(dr["Cmt_UserName"])) + "\" alt=\"" + dr["Cmt_UserName"] + "\" ></img>");
+                sb.Append("<td class=\"commentUserHeadTd\"><img class=\"commentUserHeadImg\" src=\"" + PelneLor_userHeadImg(Convert.ToInt32(dr["Cmt_IsRegUser"]), Convert.ToString(dr["Cmt_UserName"])) + "\" alt=\"" + HttpUtility.HtmlEncode(Convert.ToString(dr["Cmt_UserName"])) + "\" ></img>");
                 sb.Append("</td>");
                 sb.Append("<td class=\"commentMainTable\">");
                 sb.Append("<table class=\"commentInfoTable\">");
                 //标题
                 sb.Append("<tr>");
                 sb.Append("<td class=\"commentInfoTitleTD\">");
-                sb.Append("<a href=\"back.aspx?ID=" + dr["Cmt_commentedID"] + "&cmtID=" + dr["Cmt_ID"] + "\">" + dr["Cmt_Title"] + "</a>");
+                sb.Append("<a href=\"back.aspx?ID=" + dr["Cmt_commentedID"] + "&cmtID=" + dr["Cmt_ID"] + "\">" + HttpUtility.HtmlEncode(Convert.ToString(dr["Cmt_Title"])) + "</a>");
                 sb.Append("</td>");
                 sb.Append("</tr>");
                 //内容
@@ -894,13 +898,13 @@ namespace PelneLor.TemplateAction
                     foreach (DataRow dr in ds.Tables["proCommentTable"].Rows)
                     {
                         sb.Append("<tr class=\"fullTR\">");
-                        sb.Append("<td class=\"commentUserHeadTd\"><img class=\"commentUserHeadImg\" src=\"" + PelneLor_userHeadImg(Convert.ToInt32(dr["Cmt_IsRegUser"]), Convert.ToString(dr["Cmt_UserName"])) + "\" alt=\"" + dr["Cmt_UserName"] + "\" ></img>");
+                        sb.Append("<td class=\"commentUserHeadTd\"><img class=\"commentUserHeadImg\" src=\"" + PelneLor_userHeadImg(Convert.ToInt32(dr["Cmt_IsRegUser"]), Convert.ToString(dr["Cmt_UserName"])) + "\" alt=\"" + HttpUtility.HtmlEncode(Convert.ToString(dr["Cmt_UserName"])) + "\" ></img>");
                         sb.Append("</td>");
                         sb.Append("<td class=\"commentMainTable\">");
                         sb.Append("<table class=\"commentInfoTable\">");
                         sb.Append("<tr>");
                         sb.Append("<td class=\"commentInfoTitleTD\">");
-                        sb.Append("<a href=\"back.aspx?ID=" + dr["Cmt_commentedID"] + "&cmtID=" + dr["Cmt_ID"] + "\">" + dr["Cmt_Title"] + "</a>");
+                        sb.Append("<a href=\"back.aspx?ID=" + dr["Cmt_commentedID"] + "&cmtID=" + dr["Cmt_ID"] + "\">" + HttpUtility.HtmlEncode(Convert.ToString(dr["Cmt_Title"])) + "</a>");
                         sb.Append("</td>");
                         sb.Append("</tr>");
                         sb.Append("<tr>");
@@ -958,10 +962,10 @@ namespace PelneLor.TemplateAction
                 foreach (DataRow dr in ds.Tables["proCommentTable"].Rows)
                 {
                     sb.Append("<tr>");
-                    sb.Append("<td class=\"excellentUserHeadTd\"><img class=\"excellentUserHeadImg\" src=\"" + PelneLor_userHeadImg(Convert.ToInt32(dr["Cmt_IsRegUser"]), Convert.ToString(dr["Cmt_UserName"])) + "\" alt=\"" + dr["Cmt_UserName"] + "\" ></img>");
+                    sb.Append("<td class=\"excellentUserHeadTd\"><img class=\"excellentUserHeadImg\" src=\"" + PelneLor_userHeadImg(Convert.ToInt32(dr["Cmt_IsRegUser"]), Convert.ToString(dr["Cmt_UserName"])) + "\" alt=\"" + HttpUtility.HtmlEncode(Convert.ToString(dr["Cmt_UserName"])) + "\" ></img>");
                     sb.Append("</td>");
                     sb.Append("<td class=\"excellentInfoTitleTD\">");
-                    sb.Append("<a href=\"back.aspx?ID=" + dr["Cmt_commentedID"] + "&cmtID=" + dr["Cmt_ID"] + "\">" + dr["Cmt_Title"] + "</a>");//标题
+                    sb.Append("<a href=\"back.aspx?ID=" + dr["Cmt_commentedID"] + "&cmtID=" + dr["Cmt_ID"] + "\">" + HttpUtility.HtmlEncode(Convert.ToString(dr["Cmt_Title"])) + "</a>");//标题
                     sb.Append("<br />");
                     sb.Append(dr["Cmt_ContentTime"]);
                     sb.Append("</td>");
@@ -985,10 +989,10 @@ namespace PelneLor.TemplateAction
         public static string PelneLor_commentOrder(int commentType, int showNum, int titleNum)
         {
             //SQL语句控制相应的点评列表的相关排序
-            string sqlStr = "select top " + showNum + " Cmt_ID,Cmt_CommentedID,Cmt_Title from PelneLor_comment where Cmt_AuditingState=0 order by Cmt_Response desc";
+            string sqlStr = "select top " + showNum + " Cmt_ID,Cmt_CommentedID,Cmt_Title from PelneLor_comment where Cmt_AuditingState=1 order by Cmt_Response desc";
             if (commentType == 1)
             {
-                sqlStr = "select top " + showNum + " Cmt_ID,Cmt_CommentedID,Cmt_Title from PelneLor_comment where Cmt_AuditingState=0 order by Cmt_flower desc";
+                sqlStr = "select top " + showNum + " Cmt_ID,Cmt_CommentedID,Cmt_Title from PelneLor_comment where Cmt_AuditingState=1 order by Cmt_flower desc";
             }
             DataSet ds = PelneLor.SQLServerDAL.SqlHelper.ExecuteDataSet(PelneLor.SQLServerDAL.Configuration.ConnectionString, CommandType.Text, sqlStr);
             if (ds.Tables[0].Rows.Count > 0)
@@ -998,7 +1002,7 @@ namespace PelneLor.TemplateAction
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
                     //显示每个商品意见的列表顺序
-                    sb.Append("&nbsp;<a href=\"back.aspx?cmtID=" + dt.Rows[i]["Cmt_ID"] + "&ID=" + dt.Rows[i]["Cmt_CommentedID"] + "\"" + " title=\"" + Convert.ToString(dt.Rows[i]["Cmt_Title"]).Replace("\"", "") + "\">" + subString(Convert.ToString(dt.Rows[i]["Cmt_Title"]), titleNum) + "</a>&nbsp;");
+                    sb.Append("&nbsp;<a href=\"back.aspx?cmtID=" + dt.Rows[i]["Cmt_ID"] + "&ID=" + dt.Rows[i]["Cmt_CommentedID"] + "\"" + " title=\"" + HttpUtility.HtmlEncode(Convert.ToString(dt.Rows[i]["Cmt_Title"]).Replace("\"", "")) + "\">" + HttpUtility.HtmlEncode(subString(Convert.ToString(dt.Rows[i]["Cmt_Title"]), titleNum)) + "</a>&nbsp;");
                 }
                 return sb.ToString();
             }
@@ -1040,11 +1044,11 @@ namespace PelneLor.TemplateAction
             }
             else if (commentType == 2)//最热门的评论信息
             {
-                sqlStr = "select top " + perPageNum.ToString() + " " + columnStr + " from PelneLor_Comment where Cmt_AuditingState=1 " + " and Cmt_Type=2";
+                sqlStr = "select top " + (startPage + perPageNum).ToString() + " " + columnStr + " from PelneLor_Comment where Cmt_AuditingState=1 " + " and Cmt_Type=2";
             }
             else//普通分页数据
             {
-                sqlStr = "select top " + perPageNum.ToString() + " " + columnStr + " from PelneLor_Comment where Cmt_AuditingState=1 " + " and Cmt_Type=2";
+                sqlStr = "select top " + (startPage + perPageNum).ToString() + " " + columnStr + " from PelneLor_Comment where Cmt_AuditingState=1 " + " and Cmt_Type=2";
             }
             string countSqlStr = sqlStr.Replace(columnStr, "count(Cmt_CommentedID)");
             if (commentType == 1)
@@ -1075,14 +1079,14 @@ namespace PelneLor.TemplateAction
             foreach (DataRow dr in ds.Tables["proCommentTable"].Rows)
             {
                 sb.Append("<tr  class=\"fullTR\">");
-                sb.Append("<td class=\"commentUserHeadTd\"><img class=\"commentUserHeadImg\" src=\"" + PelneLor_userHeadImg(Convert.ToInt32(dr["Cmt_IsRegUser"]), Convert.ToString(dr["Cmt_UserName"])) + "\" alt=\"" + dr["Cmt_UserName"] + "\" ></img>");
+                sb.Append("<td class=\"commentUserHeadTd\"><img class=\"commentUserHeadImg\" src=\"" + PelneLor_userHeadImg(Convert.ToInt32(dr["Cmt_IsRegUser"]), Convert.ToString(dr["Cmt_UserName"])) + "\" alt=\"" + HttpUtility.HtmlEncode(Convert.ToString(dr["Cmt_UserName"])) + "\" ></img>");
                 sb.Append("</td>");
                 sb.Append("<td class=\"commentMainTable\">");
                 sb.Append("<table class=\"commentInfoTable\">");
                 //标题
                 sb.Append("<tr>");
                 sb.Append("<td class=\"commentInfoTitleTD\">");
-                sb.Append("<a href=\"back.aspx?ID=" + dr["Cmt_commentedID"] + "&cmtID=" + dr["Cmt_ID"] + "\">" + dr["Cmt_Title"] + "</a>");
+                sb.Append("<a href=\"back.aspx?ID=" + dr["Cmt_commentedID"] + "&cmtID=" + dr["Cmt_ID"] + "\">" + HttpUtility.HtmlEncode(Convert.ToString(dr["Cmt_Title"])) + "</a>");
                 sb.Append("</td>");
                 sb.Append("</tr>");
                 //内容
