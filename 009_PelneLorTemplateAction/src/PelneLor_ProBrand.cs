@@ -106,13 +106,17 @@ namespace PelneLor.TemplateAction
                 string Weher="";
                 Weher = " ProC_ID = '" + SqlEscape(ProCId) +"'";
                 List<PelneLor.Model.Pro_Categories> MoldeList = Bllmodel.GetList(Weher);
+                if (MoldeList.Count == 0)
+                {
+                    return outstr.ToString();
+                }
                 //判断是否是一级的产品类别
                 if (MoldeList[0].ProC_ParentPath == "0")
                 {
                     ProCId = "0,"+ProCId;
                 }
                 string WherC = "";
-                WherC = " ProC_ParentPath like '" + SqlEscape(ProCId) + "%'";
+                WherC = " (ProC_ParentPath = '" + SqlEscape(ProCId) + "' or ProC_ParentPath like '" + SqlEscape(ProCId) + ",%')";
                 List<PelneLor.Model.Pro_Categories> MoldeListID = Bllmodel.GetList(WherC);
                 if (MoldeListID.Count != 0)
                 {
@@ -141,7 +145,7 @@ namespace PelneLor.TemplateAction
                 }
                 else
                 {
-                    _condition += " and ','+ Brand_ProCategoriesID+',' like ',%" + SqlEscape(ProCId) + "%,'";
+                    _condition += " and ','+ Brand_ProCategoriesID+',' like '%," + SqlEscape(Convert.ToString(MoldeList[0].ProC_ID)) + ",%'";
                 }
             }
             //取得分类ID
