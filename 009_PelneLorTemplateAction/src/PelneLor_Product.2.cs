@@ -25,7 +25,7 @@ namespace PelneLor.TemplateAction
         /// <returns></returns>
         public static string  PelneLor_topCommandPro(int showNum, int titleNum, string titleLogo,string order)
         {
-            string sqlstr = "select top " + showNum + " Pro_ID,Pro_Name,Pro_ShopPrice,Pro_ShopPrice from PelneLor_Product where (Pro_IsAuto=1 and getdate() between Pro_AutoUp and Pro_AutoDown) or (Pro_IsAuto=0 and Pro_Audit=1) and Substring(Pro_State,3,1)='1' and Substring(Pro_State,11,1)='1' order by";
+            string sqlstr = "select top " + showNum + " Pro_ID,Pro_Name,Pro_ShopPrice,Pro_ShopPrice from PelneLor_Product where ((Pro_IsAuto=1 and getdate() between Pro_AutoUp and Pro_AutoDown) or (Pro_IsAuto=0 and Pro_Audit=1)) and Substring(Pro_State,3,1)='1' and Substring(Pro_State,11,1)='1' order by";
             switch (order)
             {
                 case "hit":
