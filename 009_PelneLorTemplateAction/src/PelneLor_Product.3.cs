@@ -416,7 +416,7 @@ namespace PelneLor.TemplateAction
             string strWhere = " P.Pro_ID=O.Pro_ID and O.OCW_ExpirationDate>'" + System.DateTime.Now + "'";
             if (modelList[0].WhetherSites.ToString() == "1")
             {
-                strWhere = " P.Pro_ID=O.Pro_ID and P.Pro_Audit=1 ";
+                strWhere += " and P.Pro_Audit=1 ";
             }
             if (ClassID != string.Empty)
             {
