@@ -152,7 +152,7 @@ namespace PelneLor.TemplateAction
             if (StrFicon == "true")
             {
                 strContent.Append("<ul class=\"brand-rg2\"> ");
-                strContent.Append("<li class=\"brand-rg2-1\">[$以下$] <input type=\"hidden\" id=\"Ty\" name=\"Ty\" style=\"width:20px; height:12px\" value=\""+Ty+"\"></input><span style=\"color:#FF6600\">" + RecordCount + "</span> [$条结果$]，[$显示方式$] [$图片版$]</li>");
+                strContent.Append("<li class=\"brand-rg2-1\">[$以下$] <input type=\"hidden\" id=\"Ty\" name=\"Ty\" style=\"width:20px; height:12px\" value=\""+HttpUtility.HtmlEncode(Ty)+"\"></input><span style=\"color:#FF6600\">" + RecordCount + "</span> [$条结果$]，[$显示方式$] [$图片版$]</li>");
                 strContent.Append("<li class=\"brand-rg2-2\">[$共有记录$]" + RecordCount + "[$条$]  [$当前是第$]" + PageIndex + "[$页$]  [$共有$]" + PageCount + "[$页$]  <a href=\"javascript:Up(" +PageIndex + ")\">[$上一页$]</a>  <a href=\"javascript:Down(" + PageIndex + ")\">[$下一页$]</a>  </li>");
                 strContent.Append("</ul>");
             }
@@ -425,11 +425,15 @@ namespace PelneLor.TemplateAction
                         {
                             content = PelneLor.Common.WebPublic.SetLen(n.Pro_Description.ToString(), 200);
                         }
+                        else
+                        {
+                            content = n.Pro_Description.ToString();
+                        }
 
                     }
 
                     strContent.Append("<ul class='" + StrLi3 + "'><a href=\"" + SystemicParameter.DummyList + StrUrl + "\">" + content + "</a></ul>");
-                    strContent.Append("<ul class='" + StrLi4 + "'><p class='four_1'><span style='color:#FF0000; font-size:16px; font-weight:bold;'>￥" + n.Pro_ShopPrice + "</span></p></ul>");
+                    strContent.Append("<ul class='" + StrLi4 + "'><p class='four_1'><span style='color:#FF0000; font-size:16px; font-weight:bold;'>￥" + jiage + "</span></p></ul>");
                     strContent.Append("<ul class='" + StrLi5 + "'>");
                     strContent.Append(" <li class='banner13_1'><img src='" + SystemicParameter.DummyList + SystemicParameter.WhetherfilePath + "/images/bottomWheelbarrow.gif'><span style=' text-decoration:underline; font-weight:bold;color:#666666'><a href=\"" + SystemicParameter.DummyList + "ShoppingCart.aspx?addItem=" + n.Pro_ID + "\">[$购买$]</a></span></li>");
                     strContent.Append("\t<li class='banner13_1'><img src='" + SystemicParameter.DummyList + SystemicParameter.WhetherfilePath + "/images/sC.gif'><span style='text-decoration:underline; font-weight:bold; color:#666666'><a href=\"" + SystemicParameter.DummyList + "Collection.aspx?ID=" + n.Pro_ID + "\">[$收藏$]</a></span></li>");
