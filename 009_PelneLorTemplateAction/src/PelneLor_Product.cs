@@ -47,10 +47,10 @@ namespace PelneLor.TemplateAction
                             //通过会员获到会员折扣
                             string str = modelProduct[0].Pro_RatingDiscount;//获到产品的折扣价格
 
-                            string[] m = str.Split('|');//折分出来产品的折扣
+                            string[] m = (str ?? "").Split('|');//折分出来产品的折扣
                             string[] v = m[0].Split(',');
-                            string[] t = m[1].Split(',');
-                            int num = 0;
+                            string[] t = m.Length > 1 ? m[1].Split(',') : new string[0];
+                            int num = -1;
                             for (int i = 0; i < v.Length; i++)
                             {
                                 if (uGroup == v[i])
@@ -58,7 +58,7 @@ namespace PelneLor.TemplateAction
                                     num = i;
                                 }
                             }
-                            string str2 = t[num];
+                            string str2 = num >= 0 ? t[num] : "-1";
                             if (str2 == "-1")
                             {//表示不参加产品折扣到会员本身的折扣市价打折
                                 strzongj = Convert.ToDouble(modelProduct[0].Pro_ShopPrice) * Convert.ToDouble(model1[0].Rank_Discount) / 100;
@@ -241,7 +241,7 @@ namespace PelneLor.TemplateAction
                     sb.Append("<ul class='two'><p style='font:bold 16px; '><a href=\"" + SystemicParameter.DummyList + url + "\">" + WebPublic.SetLen(dt[i].Pro_Name, ProNameLen) + "</a></p><span style='color:#FF0000;font:bold 16px;'>数码相机</span></ul>");
                     sb.Append("<ul class='three'><a href=\"" + SystemicParameter.DummyList + url + "\">" + WebPublic.SetLen(dt[i].Pro_Content, 20) + "</a></ul>");
                     sb.Append("<ul class='four'><p class='four_1'>[$商城售价1$]：<span style='color:" + jageyanse + "; font-size:16px; font-weight:bold;'>￥" + smarketPrice + "</span></p></ul>");
-                    sb.Append("<ul class='five'><li class='banner13_1'><img src='" + SystemicParameter.DummyList + SystemicParameter.WhetherfilePath + "/images/bottomWheelbarrow.gif'><span style=' text-decoration:underline; font-weight:bold;color:#666666'><a href=\"" + url + "?ID=" + dt[i].Pro_ID + "\">[$购买$]</a></span></li>");
+                    sb.Append("<ul class='five'><li class='banner13_1'><img src='" + SystemicParameter.DummyList + SystemicParameter.WhetherfilePath + "/images/bottomWheelbarrow.gif'><span style=' text-decoration:underline; font-weight:bold;color:#666666'><a href=\"" + SystemicParameter.DummyList + "ShoppingCart.aspx?addItem=" + dt[i].Pro_ID + "\">[$购买$]</a></span></li>");
                     sb.Append("<li class='banner13_1'><img src='" + SystemicParameter.DummyList + SystemicParameter.WhetherfilePath + "/images/sC.gif'><span style='text-decoration:underline; font-weight:bold; color:#666666'><a href=\"Collection.aspx?ID=" + dt[i].Pro_ID + "\">[$收藏$]</a></span></li>");
                     sb.Append("<li class='banner13_1'><img src='" + SystemicParameter.DummyList + SystemicParameter.WhetherfilePath + "/images/compare.gif'><span style='text-decoration:underline; font-weight:bold; color:#666666'><a href=\"" + SystemicParameter.DummyList + "compare.aspx?ID=" + dt[i].Pro_ID + "\">[$比较$]</a></span></li>");
                     sb.Append("</ul></div>");
@@ -296,7 +296,7 @@ namespace PelneLor.TemplateAction
             {
                 string spid = dtPro[0].Pro_RelatingProID;//关联的产品
                 string[] idlist = spid.Split(',');
-                if (idlist.Length != 1)
+                if (idlist.Length > 0 && spid != "0")
                 {
                     for (int i = 0; i < idlist.Length; i++)
                     {
