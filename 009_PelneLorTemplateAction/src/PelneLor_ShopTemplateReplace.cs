@@ -32,7 +32,7 @@ namespace PelneLor.TemplateAction
         /// <summary>
         /// 翻页页面
         /// </summary>
-        private static string pageItem = @"(?<AllPagerStr>\<\$\>[\s\S]*?(?<Pager>\<pager(2)?\((?<PageSize>\b\d+\b)(\,(?<PagerStyle>\b\d+\b)\)?)?\>)[\s\S]*?\<\/\$\>)";
+        private static string pageItem = @"(?<AllPagerStr>\<\$\>[\s\S]*?(?<Pager>\<pager(2)?\((?<PageSize>\b\d+\b)(\,(?<PagerStyle>\b\d+\b))?\)?\>)[\s\S]*?\<\/\$\>)";
 
         /// <summary>
         /// 自定义表项
@@ -99,7 +99,7 @@ namespace PelneLor.TemplateAction
         public static string PelneLor_ReplaceDynamicTag(string temp)
         {
             // 此方法为一个正则匹配{#标签#}内字符串
-            string matchString = @"{#(.*)#}";//定义要匹配的复杂类型字符
+            string matchString = @"{#(.*?)#}";//定义要匹配的复杂类型字符
             StringBuilder updateTemp = new StringBuilder();
             updateTemp.Append(temp);
             MatchCollection matches = Regex.Matches(updateTemp.ToString(), matchString);
