@@ -79,7 +79,7 @@ namespace PelneLor.TemplateAction
                 IsChian = true;
             }
 
-            string rxStr = @"{#(.*)#}";
+            string rxStr = @"{#(.*?)#}";
             StringBuilder _sb = new StringBuilder();
             _sb.Append(temp);
             MatchCollection mc = Regex.Matches(_sb.ToString(), rxStr);
@@ -569,7 +569,7 @@ namespace PelneLor.TemplateAction
         #region 模板替换
         private static Regex rx = new Regex(@"(?<AllLabel>\<!--\$(?<label>.*?)\$--\>)", RegexOptions.Compiled | RegexOptions.IgnoreCase | RegexOptions.Singleline);
         private static Regex cusrx = new Regex(@"(?<CustomName>\{@YX_\w+\})", RegexOptions.Compiled | RegexOptions.IgnoreCase | RegexOptions.Singleline);
-        private static string pageItem = @"(?<AllPagerStr>\<\$\>[\s\S]*?(?<Pager>\<pager(2)?\((?<PageSize>\b\d+\b)(\,(?<PagerStyle>\b\d+\b)\)?)?\>)[\s\S]*?\<\/\$\>)";//pager/pager2(记录数,样式)     <$><pager2(15,1)><a href="?page=1">首页</a> <a href="?page=<pager b=-1/>">上一页</a> <pager b=1/>/<pager b=2/> <a href="?page=<pager b=1/>">下一页</a> <a href="?page=<pager b=2/>">尾页</a> 共<pagecount/>页</pager></$>
+        private static string pageItem = @"(?<AllPagerStr>\<\$\>[\s\S]*?(?<Pager>\<pager(2)?\((?<PageSize>\b\d+\b)(\,(?<PagerStyle>\b\d+\b))?\)?\>)[\s\S]*?\<\/\$\>)";//pager/pager2(记录数,样式)     <$><pager2(15,1)><a href="?page=1">首页</a> <a href="?page=<pager b=-1/>">上一页</a> <pager b=1/>/<pager b=2/> <a href="?page=<pager b=1/>">下一页</a> <a href="?page=<pager b=2/>">尾页</a> 共<pagecount/>页</pager></$>
         private static string rxItem = @"\[\*(?<TableName>.*)\*\]";
         private static string VItem = @"\{(?<Total>\b\d+\b)?(\((?<VValue>\b\d+\b)\))?[\s\S]*?(where\((?<Wheres>.*)\))?[\s\S]?(order\<(?<OrderName>.*)\>)?\}";//{^[Total](标签*条数[可选]^)[*(标签^)[param1**param2**param3^](where(标签^)条件^)][order(<字段名#0降序1升序^>)]}
         private static Regex queryStringParamItem = new Regex(@"@(?<QSPItem>[_a-zA-Z]+)@", RegexOptions.Compiled | RegexOptions.IgnoreCase | RegexOptions.Singleline);
