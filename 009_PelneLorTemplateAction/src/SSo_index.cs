@@ -150,7 +150,7 @@ namespace PelneLor.TemplateAction
             first = (thispage - 1) * 10 + 1;
             if (thispage == 1)
                 first = 1;
-            last = 16 * thispage;
+            last = 10 * thispage;
             if (last > mleavw.Count)
             {
                 last = mleavw.Count;
