@@ -663,11 +663,11 @@ namespace PelneLor.TemplateAction
                     string sCols = string.Empty;
                     pattern = "\\[YX:unLoop,[^\\]]+\\][\\s\\S]*?\\[/YX:unLoop\\]|\\[YX:Loop,[^\\]]+\\][\\s\\S]*?\\[/YX:Loop\\]";
                     Regex regExp3 = new Regex(pattern, RegexOptions.Compiled);
-                    match = regExp3.Match(strHTML);
+                    Match matchLoopTag = regExp3.Match(strHTML);
                     string sShowMode = string.Empty;
-                    if (match.Success)
+                    if (matchLoopTag.Success)
                     {
-                        string sTemp = match.Value.Trim();
+                        string sTemp = matchLoopTag.Value.Trim();
                         LabelParse LP1 = new LabelParse(sTemp);
                         LP1.ParseContent();
                         sRows = LP1.GetParamValue("YX:ShowRows");
@@ -782,8 +782,11 @@ namespace PelneLor.TemplateAction
 
                 if (lst != null)
                     lst.Clear();
-                dt.Clear();
-                dt.Dispose();
+                if (iCount == 0)
+                {
+                    dt.Clear();
+                    dt.Dispose();
+                }
                 _FinalHtmlCode = strHTML;
                 if (iCount > 0)
                 {
