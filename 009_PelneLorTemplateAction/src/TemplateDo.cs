@@ -524,8 +524,6 @@ namespace PelneLor.TemplateAction
 		{
 			ShopTemplate stmp = new ShopTemplate();
 
-            STPageID = 14;
-            TWODomainName = "op";
 			string sqlstr = "";
 				sqlstr = stmp.Shop_ReplaceDynamicTag(TWODomainName, STPageID);
 			if (!string.IsNullOrEmpty(sqlstr))
@@ -694,7 +692,7 @@ namespace PelneLor.TemplateAction
 		/// <returns></returns>
 		public static string PelneLor_ReplaceDynamicTag(string temp)
 		{
-			string sRegex = @"{#(.*)#}";
+			string sRegex = @"{#(.*?)#}";
 			StringBuilder sb = new StringBuilder();
 			sb.Append(temp);
 
