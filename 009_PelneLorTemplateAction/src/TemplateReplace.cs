@@ -128,7 +128,7 @@ namespace PelneLor.TemplateAction
             {
                 // Errors are written straight into the HTTP response, and an empty template is
                 // returned.
-                HttpContext.Current.Response.Write("GetMob，读出基本模板标签出错！" + ex.ToString());
+                HttpContext.Current.Response.Write("GetMob，读出基本模板标签出错！");
             }
             return Content.ToString();
         }
@@ -139,10 +139,9 @@ namespace PelneLor.TemplateAction
         /// <returns></returns>
         public string PelneLor_GetUserDefineTag(string Content1)
         {
-            // The greedy (.*) lets one match span from the first "{$Hope_User_" to the last "$}"
-            // on a line. Several tags on one line then form a single match that equals no name and
-            // is left unchanged.
-            string CMS_String = "{\\$Hope_User_+(.*)\\$}";
+            // The lazy (.*?) ends each match at the first "$}" after "{$Hope_User_", so several
+            // tags on one line are matched separately.
+            string CMS_String = "{\\$Hope_User_+(.*?)\\$}";
             string Value1 = "";
             int Templateid = TemplateID();
             string sitinfo = "select YX_CMS_Name,YX_CMS_Code from YX_CMS where YX_TemplateType=" + Templateid + "";
@@ -209,9 +208,12 @@ namespace PelneLor.TemplateAction
                 {
                     CustomLabel = DynamicTag.ToString().Substring(startindex, endindex - startindex);
                     string[] templist = CustomLabel.Split('*');
-                    TagName = templist[0].ToString();
-                    TagValue = templist[1].ToString();
-                    string[] TypeID = GetTagID(TagValue);
+                    if (templist.Length > 1)
+                    {
+                        TagName = templist[0].ToString();
+                        TagValue = templist[1].ToString();
+                        string[] TypeID = GetTagID(TagValue);
+                    }
                 }
             }
             return Content.ToString();
