@@ -25,6 +25,7 @@ namespace PelneLor.TemplateAction
             StringBuilder sbstr = new StringBuilder();
             string shopid = HttpUtility.UrlDecode(PelneLor.Web.ProfileCommon.Cookies.getCookie("PelneLor_ShopID", "Value"));
             List<PelneLor.Model.PelneLor_Shop> modellist = bll.GetListByColumn("SID",shopid);
+            if (modellist.Count == 0) return sbstr.ToString();
             PelneLor.BLL.UserCommon bll1 = new PelneLor.BLL.UserCommon();
             PelneLor.BLL.MemberInfo sbll = new PelneLor.BLL.MemberInfo();
             PelneLor.BLL.Product pro = new PelneLor.BLL.Product();
@@ -167,7 +168,7 @@ namespace PelneLor.TemplateAction
             StringBuilder sbstr = new StringBuilder();
             string shopid = HttpUtility.UrlDecode(PelneLor.Web.ProfileCommon.Cookies.getCookie("PelneLor_ShopID", "Value"));
             List<PelneLor.Model.PelneLor_Shop> modellist = bll.GetListByColumn("SID",shopid);
-            sbstr.Append(modellist[0].shopjj ?? "");
+            if (modellist.Count > 0) sbstr.Append(modellist[0].shopjj ?? "");
             return sbstr.ToString();
         }
 
@@ -372,7 +373,7 @@ namespace PelneLor.TemplateAction
                     string[] Count = dt.Rows[i]["Pur_ladderCount"].ToString().Split(',');
                     string[] Price = dt.Rows[i]["Pur_ladderPrice"].ToString().Split(',');
                     ActStartTime = Count[0];
-                    ActEndTime = Count[0];
+                    ActEndTime = Price[0];
                }
                sbstr.Append("<ul class=\"brand-rg3\">");
                    sbstr.Append("<ul class=\"brand-rg3-1\"><img src=\"" + PelneLor.Common.SystemicParameter.DummyList + dt.Rows[i]["Pro_SmallImages"] + "\" style=\"width:" + Width + "; height:" + Height + "\"></ul>");
@@ -477,7 +478,7 @@ namespace PelneLor.TemplateAction
             PelneLor.BLL.Product bll = new PelneLor.BLL.Product();
             string the = " P.Pro_ID,P.Pro_Name,P.Pro_Description,P.Pro_MarketPrice,P.Pro_Stock,P.Pro_SmallImages,P.ProU_ID,A.Auc_ActName,A.AUc_ActDescription,A.Auc_StartTime,A.Auc_EndTime,A.Auc_Price,A.Auc_PriceRange,A.Auc_Deposit ";
             string TableName = " [PelneLor_Product] P,[PelneLor_Auction] A ";
-            string and = " P.Pro_ID=A.Pro_ID and P.Pro_Audit=1 and A.Auc_EndTime<='" + System.DateTime.Now + "'";
+            string and = " P.Pro_ID=A.Pro_ID and P.Pro_Audit=1 and A.Auc_EndTime>='" + System.DateTime.Now + "'";
             string ShopID = HttpUtility.UrlDecode(PelneLor.Web.ProfileCommon.Cookies.getCookie("PelneLor_Shop", "Value"));
             if (!string.IsNullOrEmpty(ShopID))
             {
