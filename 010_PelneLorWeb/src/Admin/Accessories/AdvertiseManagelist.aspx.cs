@@ -40,8 +40,11 @@ namespace PelneLor.Web.Admin.Accessories
                 switch (Option)
                 {
                     case "del":
-                        int bid = Convert.ToInt32(Request.Form["ID"].Trim());
-                        GiftDel(bid);
+                        if (PowerPass.isPass("013001003", PowerType.删除))
+                        {
+                            int bid = Convert.ToInt32(Request.Form["ID"].Trim());
+                            GiftDel(bid);
+                        }
 
                         break;
                 }
