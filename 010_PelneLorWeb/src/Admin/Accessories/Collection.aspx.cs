@@ -26,7 +26,10 @@ namespace PelneLor.Web.Admin.Accessories
                 {
                     case "del":
                         string mid = Request.Form["ID"].Trim();
-                        BetchDel(mid);
+                        if (GetPowerStr("del") == "t")
+                        {
+                            BetchDel(mid);
+                        }
                         break;
                     default:
                         break;
@@ -77,7 +80,7 @@ namespace PelneLor.Web.Admin.Accessories
                 if (model != null)
                 {
                     e.Row.Cells[1].Text = StrProduct(Convert.ToInt32(model.CollectionID));
-                    e.Row.Cells[2].Text = "<a href='../Consumer/MemberInfo.aspx?Pro_ID=" + model.CollectionUserID + "'>" + model.CollectionName + "</a>";
+                    e.Row.Cells[2].Text = "<a href='../Consumer/MemberInfo.aspx?Pro_ID=" + model.CollectionUserID + "'>" + HttpUtility.HtmlEncode(model.CollectionName) + "</a>";
                     e.Row.Cells[4].Text = "<a href='#' onclick=\"javascript:Mdelete(" + model.ID + ",'" + GetPowerStr("del") + "')\">删除</a>";
                 }
             }
