@@ -38,7 +38,7 @@ namespace PelneLor.Web.Admin.Accessories
                 //声明一个变量等于Option
                 string string_Option = Request.Form["Option"].Trim();
                 //如果值等于del
-                if (string_Option == "del")
+                if (string_Option == "del" && PowerPass.isPass("013008003", PowerPanel.PowerType.del))
                 {
                     //声明一个变量等于要删除的这一行的ID
                     string id = Request.Form["ID"].Trim();
