@@ -142,7 +142,7 @@ namespace PelneLor.Web.Admin.Accessories
 
                 if (id == "0")
                 {
-                    if (e.GetAttribute("id") == null)
+                    if (string.IsNullOrEmpty(e.GetAttribute("id")))
                     {
                         id = (1).ToString();
                     }
@@ -266,7 +266,7 @@ namespace PelneLor.Web.Admin.Accessories
 
                 if (xe.GetAttribute("id") == id.ToString())
                 {
-                    xe.RemoveAll();
+                    xe.ParentNode.RemoveChild(xe);
                     break;
                 }
             }
