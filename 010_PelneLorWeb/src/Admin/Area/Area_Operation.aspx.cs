@@ -154,7 +154,8 @@ namespace PelneLor.Web.Admin.Area
             {
                 model.ParentPath = fid.ToString();
             }
-            model.Child = 0;
+            List<PelneLor.Model.Provinces> current = provinces.GetListByColumn("ID", id);
+            model.Child = current.Count > 0 ? current[0].Child : 0;
             model.OrderID = order + 1;
             model.Province_city = cname;
             model.Enprovince_city = ecname;
