@@ -146,7 +146,7 @@ namespace PelneLor.Web.Admin.Article
 
                 }
                 tbArea.Text = areaStr;
-                ClassID.Value = artModel.AreaStr.ToString();
+                ClassID.Value = artModel.AreaStr ?? "";
                 modiDate_text.Text = artModel.updateTime.ToShortDateString();
                 if (artModel.isPic)
                 {
