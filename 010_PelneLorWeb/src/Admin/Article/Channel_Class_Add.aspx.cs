@@ -35,13 +35,14 @@ namespace PelneLor.Web.Admin.Article
                 bp = new BasePage() ;
                 bp.PageError("对不起，你没有添加分类的权限！", "../index.aspx");
             }
-            if (Request["channelID"] != "")
+            if (!string.IsNullOrEmpty(Request["channelID"]))
             {
                 channelID = Request["channelID"].ToString();//获取菜单ID
             }
             else
             {
                 alert.show("提供的频道ID有误！");
+                return;
             }
 
             if (!Page.IsPostBack)
@@ -63,7 +64,7 @@ namespace PelneLor.Web.Admin.Article
             channelBar = bal.ChannelNavigation(channelId);//导航
 
             //绑定频道名称==================
-            ChannelID_Text.Text = SqlHelper.ExecuteScalar(SqlHelper.ConnectionStringLocalTransactionHr, CommandType.Text, "SELECT YX_Name FROM YX_InforChannel where YX_ID=" + int.Parse(channelId)).ToString();
+            ChannelID_Text.Text = Convert.ToString(SqlHelper.ExecuteScalar(SqlHelper.ConnectionStringLocalTransactionHr, CommandType.Text, "SELECT YX_Name FROM YX_InforChannel where YX_ID=" + int.Parse(channelId)));
 
             //绑定ParentID_List===================
             BindDropDownList(channelId, ParentID_List);
