@@ -67,6 +67,12 @@ namespace PelneLor.Web.Admin.Article.InforChannel
                 string type = ((Button)sender).CommandName;
                 if (type == "DelAll")
                 {
+                    if (!PowerPass.isPass("009004003", PowerType.删除))
+                    {
+                        bp = new BasePage();
+                        bp.PageError("对不起，你没有删除该项的权限！", "../index.aspx");
+                        return;
+                    }
                     string ValueId = valuelist.Value;
                     string[] Id = ValueId.Split(new char[] { ',' });
                     foreach (string UID in Id)
