@@ -44,7 +44,7 @@ namespace PelneLor.Web.Admin.Article.InforChannel
                 switch (type)
                 {
                     case "Del":
-                        if (!PowerTree.PowerPass.isPass("009004003", PowerTree.PowerPanel.PowerType.Del))
+                        if (!PowerTree.PowerPass.isPass("009005003", PowerTree.PowerPanel.PowerType.Del))
                         {
                             bp = new global::Shop.Web.UI.BasePage();
                             bp.PageError("对不起，你没有删除频道模板的权限！", "../index.aspx");
