@@ -86,6 +86,17 @@ namespace PelneLor.Web.Admin.Consumer
             {
                
                 DataTable adt = srv.GetAll();
+                if (ViewState["nx"].ToString() == "4")//年
+                {
+                    for (int j = 0; j < adt.Rows.Count; j++)
+                    {
+                        if (!(Convert.ToDateTime(this.dpDate.Date) > Convert.ToDateTime(adt.Rows[j]["PeriodOfValidity"].ToString())))
+                        {
+                            Response.Redirect("../Succeed/Error.aspx?Key=有效期小于系统记录的有效期！");
+                            return;
+                        }
+                    }
+                }
                 for (int i = 0; i < adt.Rows.Count; i++)
                 {
 
@@ -107,7 +118,7 @@ namespace PelneLor.Web.Admin.Consumer
                     }
 
                     TimeSpan ts1 = new TimeSpan(Convert.ToDateTime(adt.Rows[i]["PeriodOfValidity"].ToString()).Ticks);
-                    TimeSpan ts2 = new TimeSpan(Convert.ToDateTime(this.dpDate.Date).Ticks);
+                    TimeSpan ts2 = new TimeSpan((ViewState["nx"].ToString() == "4" ? Convert.ToDateTime(this.dpDate.Date) : Convert.ToDateTime(DateTime.Now.ToShortDateString())).Ticks);
                     TimeSpan ts = ts1.Subtract(ts2).Duration();
                     UserL.TicketCount = Convert.ToDecimal(ts.Days);//调节值天数
                     UserL.UserID = Convert.ToInt32(adt.Rows[i]["UID"].ToString());
@@ -128,6 +139,11 @@ namespace PelneLor.Web.Admin.Consumer
                     if (uclist.Count > 0)
                     {
                         List<MemberInfo> mlist = srv.GetListByColumn("UID", uclist[0].UID.ToString());
+                        if (mlist.Count == 0)
+                        {
+                            MSg = MSg == "" ? mstr[i].ToString() : MSg + "," + mstr[i].ToString();
+                            continue;
+                        }
                         if (ViewState["nx"].ToString() == "4")
                         {
 
@@ -146,7 +162,7 @@ namespace PelneLor.Web.Admin.Consumer
                             msrv.Amend(Convert.ToInt32(mlist[0].Uid.ToString()), "PeriodOfValidity", Convert.ToDateTime(DateTime.Now.ToShortDateString()));
                         }
                         TimeSpan ts1 = new TimeSpan(Convert.ToDateTime(mlist[0].PeriodOfValidity).Ticks);
-                        TimeSpan ts2 = new TimeSpan(Convert.ToDateTime(this.dpDate.Date).Ticks);
+                        TimeSpan ts2 = new TimeSpan((ViewState["nx"].ToString() == "4" ? Convert.ToDateTime(this.dpDate.Date) : Convert.ToDateTime(DateTime.Now.ToShortDateString())).Ticks);
                         TimeSpan ts = ts1.Subtract(ts2).Duration();
                         UserL.TicketCount = Convert.ToDecimal(ts.Days);//调节值天数
                         PelneLor.BLL.UserCommon zsu3 = new PelneLor.BLL.UserCommon();
@@ -227,7 +243,7 @@ namespace PelneLor.Web.Admin.Consumer
                                     msrv.Amend(Convert.ToInt32(g.Uid.ToString()), "PeriodOfValidity", Convert.ToDateTime(DateTime.Now.ToShortDateString()));
                                 }
                                 TimeSpan ts1 = new TimeSpan(Convert.ToDateTime(g.PeriodOfValidity).Ticks);
-                                TimeSpan ts2 = new TimeSpan(Convert.ToDateTime(this.dpDate.Date).Ticks);
+                                TimeSpan ts2 = new TimeSpan((ViewState["nx"].ToString() == "4" ? Convert.ToDateTime(this.dpDate.Date) : Convert.ToDateTime(DateTime.Now.ToShortDateString())).Ticks);
                                 TimeSpan ts = ts1.Subtract(ts2).Duration();
                                 UserL.TicketCount = Convert.ToDecimal(ts.Days);//调节值天数
                                 UserL.UserID =Convert.ToInt32(g.Uid.ToString()) ;
