@@ -93,6 +93,17 @@ namespace PelneLor.Web.Admin.Consumer
             {
 
                 DataTable dagsd = memberInfo.GetAll();
+                if (ViewState["nx"].ToString() == "4")
+                {
+                    for (int j = 0; j < dagsd.Rows.Count; j++)
+                    {
+                        if (!(Convert.ToDateTime(dpDate.Date) < Convert.ToDateTime(dagsd.Rows[j]["PeriodOfValidity"].ToString())))
+                        {
+                            Response.Redirect("../Succeed/Error.aspx?Key=有效期小于系统记录的有效期！");
+                            return;
+                        }
+                    }
+                }
                 for (int i = 0; i < dagsd.Rows.Count; i++)
                 {
                     if (ViewState["nx"].ToString() == "4")
@@ -112,7 +123,7 @@ namespace PelneLor.Web.Admin.Consumer
                         mlei.Amend(Convert.ToInt32(dagsd.Rows[i]["UID"].ToString()), "PeriodOfValidity", Convert.ToDateTime(DateTime.Now.ToShortDateString()));
                     }
                     TimeSpan ts1 = new TimeSpan(Convert.ToDateTime(dagsd.Rows[i]["PeriodOfValidity"].ToString()).Ticks);
-                    TimeSpan ts2 = new TimeSpan(Convert.ToDateTime(dpDate.Date).Ticks);
+                    TimeSpan ts2 = new TimeSpan((ViewState["nx"].ToString() == "4" ? Convert.ToDateTime(dpDate.Date) : Convert.ToDateTime(DateTime.Now.ToShortDateString())).Ticks);
                     TimeSpan ts = ts1.Subtract(ts2).Duration();
                     uif.TicketCount = Convert.ToDecimal(ts.Days);
                     uif.UserID = Convert.ToInt32(dagsd.Rows[i]["UID"].ToString());
@@ -135,6 +146,11 @@ namespace PelneLor.Web.Admin.Consumer
                     if (dd.Count > 0)
                     {
                         List<PelneLor.Model.MemberInfo> dataR = mlei.GetListByColumn("UID", dd[0].UID);
+                        if (dataR.Count == 0)
+                        {
+                            dmid = dmid == "" ? str[i].ToString() : dmid + "," + str[i].ToString();
+                            continue;
+                        }
                         if (ViewState["nx"].ToString() == "4")
                         {
                             if (Convert.ToDateTime(dpDate.Date) < Convert.ToDateTime(dataR[0].PeriodOfValidity))
@@ -152,7 +168,7 @@ namespace PelneLor.Web.Admin.Consumer
                             mlei.Amend(Convert.ToInt32(dd[0].UID), "PeriodOfValidity", Convert.ToDateTime(DateTime.Now.ToShortDateString()));
                         }
                         TimeSpan ts1 = new TimeSpan(Convert.ToDateTime(dataR[0].PeriodOfValidity).Ticks);
-                        TimeSpan ts2 = new TimeSpan(Convert.ToDateTime(dpDate.Date).Ticks);
+                        TimeSpan ts2 = new TimeSpan((ViewState["nx"].ToString() == "4" ? Convert.ToDateTime(dpDate.Date) : Convert.ToDateTime(DateTime.Now.ToShortDateString())).Ticks);
                         TimeSpan ts = ts1.Subtract(ts2).Duration();
                         uif.TicketCount = Convert.ToDecimal(ts.Days);
                         uif.UserID =dd[0].UID;
@@ -242,7 +258,7 @@ namespace PelneLor.Web.Admin.Consumer
                                     mlei.Amend(Convert.ToInt32(dd.Uid.ToString()), "PeriodOfValidity", Convert.ToDateTime(DateTime.Now.ToShortDateString()));
                                 }
                                 TimeSpan ts1 = new TimeSpan(Convert.ToDateTime(dd.PeriodOfValidity).Ticks);
-                                TimeSpan ts2 = new TimeSpan(Convert.ToDateTime(dpDate.Date).Ticks);
+                                TimeSpan ts2 = new TimeSpan((ViewState["nx"].ToString() == "4" ? Convert.ToDateTime(dpDate.Date) : Convert.ToDateTime(DateTime.Now.ToShortDateString())).Ticks);
                                 TimeSpan ts = ts1.Subtract(ts2).Duration();
 
                                 uif.TicketCount = Convert.ToDecimal(ts.Days);
