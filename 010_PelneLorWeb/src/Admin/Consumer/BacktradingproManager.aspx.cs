@@ -48,6 +48,10 @@ namespace PelneLor.Web.Admin.Consumer
             Button5.CommandArgument = Button4.CommandArgument = Button3.CommandArgument = Button2.CommandArgument = Button1.CommandArgument = btID.ToString(); ;
 
             PelneLor.Model.Backtradingpro model = bpBll.GetModel(btID);
+            if (model == null)
+            {
+                return;
+            }
             int type = model.btType;
             switch (model.btstate)
             {
