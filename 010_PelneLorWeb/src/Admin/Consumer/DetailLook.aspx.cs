@@ -22,6 +22,10 @@ namespace PelneLor.Web.Admin.Consumer
             // Fields are filled only on the first load.
             if (!Page.IsPostBack)
             {
+                if (Request.UrlReferrer != null)
+                {
+                    ViewState["ReturnUrl"] = Request.UrlReferrer.PathAndQuery;
+                }
                 // A missing or non-integer Pro_ID throws here.
                 string P_id = Convert.ToInt32(Request["Pro_ID"].ToString()).ToString();
                 
@@ -60,12 +64,13 @@ namespace PelneLor.Web.Admin.Consumer
 
         }
         /// <summary>
-        /// Redirects without query parameters.
+        /// Redirects to the referring page, or reloads this page with its query parameters.
         /// </summary>
         protected void Button1_Click(object sender, EventArgs e)
         {
             //返回
-            HttpContext.Current.Response.Redirect("DetailLook.aspx");
+            object returnUrl = ViewState["ReturnUrl"];
+            HttpContext.Current.Response.Redirect(returnUrl != null ? returnUrl.ToString() : "DetailLook.aspx" + Request.Url.Query);
         }
     }
 }
