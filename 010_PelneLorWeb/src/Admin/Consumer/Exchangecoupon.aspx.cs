@@ -60,6 +60,11 @@ namespace PelneLor.Web.Admin.Consumer
             MemberInfo memberInfo = new MemberInfo();
             PelneLor.Model.MemberInfo mf = new PelneLor.Model.MemberInfo();
             List<PelneLor.Model.MemberInfo> lis = memberInfo.GetListByColumn("UID", Request["hydhid"].ToString());
+            if (lis.Count > 0 && Convert.ToDecimal(lis[0].fSurplusCapital) < Convert.ToDecimal(TextBox1.Text))
+            {
+                bp.PageError("该会员的余额不足此次兑换", "Exchangecoupon.aspx?hydhid=" + Request["hydhid"]);
+                return;
+            }
             //资金调整
             UserInfoNote userInfoNote = new UserInfoNote();
             PelneLor.Model.UserInfoNote uif = new PelneLor.Model.UserInfoNote();
@@ -71,7 +76,8 @@ namespace PelneLor.Web.Admin.Consumer
             uif.BosomNote = "";
             uif.NoteName = PowerTree.AdministrorManager.Get().AdminName;
             uif.BuckleOrAdd = 0; //储值设置为减
-            userInfoNote.Create(uif);
+            if (lis.Count > 0)
+                userInfoNote.Create(uif);
 
             //收支记录表
             UserInAndExp userInAndExp = new UserInAndExp();
@@ -89,7 +95,8 @@ namespace PelneLor.Web.Admin.Consumer
             uInEx.NoteName = PowerTree.AdministrorManager.Get().AdminName;
             uInEx.incomeAndExpStatus = 1;
             uInEx.Status = 0;
-            userInAndExp.Add(uInEx);
+            if (lis.Count > 0)
+                userInAndExp.Add(uInEx);
             if (lis.Count > 0)
             {
                 if (Convert.ToDecimal(lis[0].fSurplusCapital) < Convert.ToDecimal(TextBox1.Text))
