@@ -49,8 +49,8 @@ namespace PelneLor.Web.Admin.Consumer
                 
                 Label1.Text = tlist[0].TitleStr;
                 Image1.ImageUrl = "../../" + tlist[0].PicUrl;
-                Label2.Text = Context.Server.HtmlDecode(tlist[0].DescribeStr);
-                Label3.Text = Context.Server.HtmlDecode(tlist[0].ContentStr);
+                Label2.Text = Context.Server.HtmlEncode(Context.Server.HtmlDecode(tlist[0].DescribeStr));
+                Label3.Text = Context.Server.HtmlEncode(Context.Server.HtmlDecode(tlist[0].ContentStr));
                 Label4.Text = "集合时间：" + Convert.ToDateTime(tlist[0].ActivityTime1).ToString("yyyy-MM-dd") + "&nbsp;报名结束时间：" + Convert.ToDateTime(tlist[0].ActivityTime2).ToString("yyyy-MM-dd");
                 Label5.Text = "地区：" + tlist[0].Area;
                 Label6.Text = "创建者：" + tlist[0].MemName;
