@@ -247,6 +247,11 @@ namespace PelneLor.Web.Admin.Consumer
         #region lock
         private void Locks(string sid)
         {
+            if (!PowerTree.PowerPass.isPass("008001006", PowerTree.PowerPanel.PowerType.locked))
+            {
+                bp = new global::Shop.Web.UI.BasePage();
+                bp.PageError("对不起，你没有修改会员状态的权限！", "../index.aspx");
+            }
             string[] items = sid.Split(',');
 
             int countAll = items.Length, countOK = 0;
@@ -272,6 +277,11 @@ namespace PelneLor.Web.Admin.Consumer
         #region unlocked
         private void UnLocks(string sid)
         {
+            if (!PowerTree.PowerPass.isPass("008001006", PowerTree.PowerPanel.PowerType.locked))
+            {
+                bp = new global::Shop.Web.UI.BasePage();
+                bp.PageError("对不起，你没有修改会员状态的权限！", "../index.aspx");
+            }
             string[] items = sid.Split(',');
 
             int countAll = items.Length, countOK = 0;
