@@ -20,9 +20,13 @@ public partial class MemberModify : System.Web.UI.Page
 {
     private BasePage bp = new BasePage();
     private PelneLor.BLL.MemberInfo mbBll = new PelneLor.BLL.MemberInfo();
-    public static int id = 0;//全局变量id
+    public int id = 0;//全局变量id
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (WebUtility.isNumeric(Request.QueryString["ID"]))
+        {
+            id = Convert.ToInt32(Request.QueryString["ID"]);
+        }
         if (!Page.IsPostBack)
         {
             if (WebUtility.isNumeric(Request.QueryString["ID"]))//如果是数字
@@ -156,7 +160,7 @@ public partial class MemberModify : System.Web.UI.Page
         {
             PelneLor.Model.MemberInfo member = mem[0]; //会员
             Label1.Text = common[0].UserName;
-            HiddenField1.Value = common[0].PassWord;
+            HiddenField1.Value = string.Empty;
             uUserEmail.Text = common[0].UEmail;
             uFindQuestion.Text = common[0].UQuestion;
             uFindAnswer.Text = common[0].USolution;
