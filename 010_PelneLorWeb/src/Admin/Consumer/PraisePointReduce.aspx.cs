@@ -187,7 +187,7 @@ namespace PelneLor.Web.Admin.Consumer
                             List<PelneLor.Model.MemberInfo> listMemeberInfo = meminfobll.Gethy(Convert.ToInt32(ids));
                             foreach (PelneLor.Model.MemberInfo item in listMemeberInfo)
                             {
-                                modelmeminfo.fUsableStamps = Convert.ToDecimal(Convert.ToInt32(item.fUsableStamps.ToString()))
+                                modelmeminfo.fUsableStamps = Convert.ToDecimal(item.fUsableStamps.ToString())
                                     - Convert.ToDecimal(txtdj.Text.Trim());
                                 modelmeminfo.Uid = item.Uid;
                                 mibll.Amenddj(modelmeminfo);
