@@ -103,7 +103,15 @@ namespace PelneLor.Web.Admin.Consumer
             }
             else
             {
-                bll.Create(model);
+                if (bll.GetListByColumn("RoleName", tbCategriesName.Text.Trim()).Count == 0)
+                {
+                    bll.Create(model);
+                }
+                else
+                {
+                    Label4.Text = "也有此角色名";
+                    return;
+                }
             }
             string RoleID = bll.GetListByColumn("RoleName",tbCategriesName.Text.Trim())[0].RoleID.ToString();
             Response.Redirect("RoleMember.aspx?Pro_ID=" + RoleID);
