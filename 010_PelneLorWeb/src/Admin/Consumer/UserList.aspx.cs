@@ -110,7 +110,7 @@ namespace PelneLor.Web.Admin.Consumer
                 if (model != null)
                 {
                     TableCell cell = e.Row.Cells[1];
-                    cell.Text = "<a href='UserReg.aspx?UserType=1&UID=" + model.UID + "'>" + model.UserName + "</a>";
+                    cell.Text = "<a href='UserReg.aspx?UserType=1&UID=" + model.UID + "'>" + HttpUtility.HtmlEncode(model.UserName) + "</a>";
                 }
             }
         }
