@@ -44,7 +44,7 @@ namespace PelneLor.Web.Admin.GarreNix
                     Garrenix1.strID = ViewState["CID"].ToString();
                 }
             }
-            else
+            else if (ViewState["ID"] == null)
             {
                 if (!PowerTree.PowerPass.isPass("013007002", PowerTree.PowerPanel.PowerType.Create))
                 {
@@ -76,7 +76,7 @@ namespace PelneLor.Web.Admin.GarreNix
 
             if (ViewState["ID"] != null)
             {
-                if (!PowerTree.PowerPass.isPass("013007004", PowerTree.PowerPanel.PowerType.Create))
+                if (!PowerTree.PowerPass.isPass("013007004", PowerTree.PowerPanel.PowerType.Edit))
                 {
                     bp = new global::Shop.Web.UI.BasePage();
                     bp.PageError("对不起，你没有修改权限！", "../index.aspx");
@@ -84,7 +84,7 @@ namespace PelneLor.Web.Admin.GarreNix
                 List<PelneLor.Model.Garrenix> list11 = dataCA.GetListByColumn("ID", ViewState["ID"].ToString());
                 if (list11.Count > 0)
                 {
-                    string path = list11[0].Ts_Flid;
+                    string path = modelA.Ts_Flid;
                     string[] p = path.Split(',');
                     for (int i = 0; i < p.Length; i++)
                     {
