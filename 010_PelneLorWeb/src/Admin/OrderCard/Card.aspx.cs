@@ -169,7 +169,7 @@ namespace PelneLor.Web.Admin.OrderCard
                                         String ss = "";
                                         String sr = "";
                                         String srcode = "";
-                                        ss = this.tbBatch.Text.Trim().Replace("\n", ",");
+                                        ss = this.tbBatch.Text.Trim().Replace("\r", "").Replace("\n", ",");
                                         string[] sp = ss.Split(',');
                                         if (this.tbSp.Text.Trim() != string.Empty)
                                         {
@@ -221,13 +221,13 @@ namespace PelneLor.Web.Admin.OrderCard
                                                     List<PelneLor.Model.OrderCard> cardnumbermodel = datad.GetListByColumn("OCW_CardNumber", srss[0]);
                                                     if (cardnumbermodel.Count > 0)
                                                     {
-                                                        break;
+                                                        continue;
                                                     }
 
                                                     List<PelneLor.Model.OrderCard> ordercardmodel = datad.GetListByColumn("OCW_Password", p);
                                                     if (ordercardmodel.Count > 0)
                                                     {
-                                                        break;
+                                                        continue;
                                                     }
                                                     data.OCW_OCOrPro = Convert.ToInt32(Request.Params["rgPro"]);
                                                     data.OCW_CardNumber = srss[0];
