@@ -30,7 +30,7 @@ namespace PelneLor.Web.Admin.OrderCard
             if (Request.Form["Option"] != null && !Request.Form["Option"].Trim().Equals("") && Request.Form["ID"] != null && !Request.Form["ID"].Trim().Equals(""))
             {
                 string Option = Request.Form["Option"].Trim();
-                if (Option == "del")
+                if (Option == "del" && PowerPass.isPass("008005003", PowerTree.PowerPanel.PowerType.delete))
                 {
                     string delID = Request.Form["ID"].Trim();
                     BetchCardDel(delID);
