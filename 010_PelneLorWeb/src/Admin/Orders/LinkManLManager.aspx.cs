@@ -75,8 +75,8 @@ namespace PelneLor.Web.Admin.Orders
             if (modelor != null)
             {
                 //会员真是听名称
-                e.Row.Cells[1].Text = "<a href=\"../Consumer/MemberInfo.aspx?Pro_ID=" + modelor.UserId + "\">" + UserReal(Convert.ToInt32(modelor.UserId)) + "</a>";
-                e.Row.Cells[2].Text = "<a href=\"../Consumer/MemberInfo.aspx?Pro_ID=" + modelor.UserId + "\">" + UserName(Convert.ToInt32(modelor.UserId)) + "</a>";
+                e.Row.Cells[1].Text = "<a href=\"../Consumer/MemberInfo.aspx?Pro_ID=" + modelor.UserId + "\">" + HttpUtility.HtmlEncode(UserReal(Convert.ToInt32(modelor.UserId))) + "</a>";
+                e.Row.Cells[2].Text = "<a href=\"../Consumer/MemberInfo.aspx?Pro_ID=" + modelor.UserId + "\">" + HttpUtility.HtmlEncode(UserName(Convert.ToInt32(modelor.UserId))) + "</a>";
             }
          }
         //获取用户名
