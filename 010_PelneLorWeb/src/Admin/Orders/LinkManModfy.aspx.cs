@@ -35,10 +35,14 @@ namespace PelneLor.Web.Admin.Orders
         protected string Provinces = "";//选择省对象;
         protected string City = "";//选择市;
         protected string Borough = "";//选择区
-        private static string orderId = "";
+        private string orderId = "";
         protected void Page_Load(object sender, EventArgs e)
         {
             AjaxPro.Utility.RegisterTypeForAjax(typeof(LinkManModfy));
+            if (Request.QueryString["OrderID"] != null)
+            {
+                orderId = Request.QueryString["OrderID"];
+            }
 
             if (Request.Form["Option"] != null && !Request.Form["Option"].Trim().Equals("") && Request.Form["ID"] != null && !Request.Form["ID"].Trim().Equals(""))
             {
@@ -265,6 +269,13 @@ namespace PelneLor.Web.Admin.Orders
 
         protected void Button1_Click(object sender, EventArgs e)
         {
+            //修改联系人地址的权限
+            if (!PowerTree.PowerPass.isPass("006004004", PowerTree.PowerPanel.PowerType.读写))
+            {
+                bp = new BasePage();
+                bp.PageError("对不起，你没有修改联系人地址的权限！", "../index.aspx");
+                return;
+            }
             PelneLor.Model.Orders linkMan = new PelneLor.Model.Orders();
 
             List<PelneLor.Model.Orders> liorder = bll.GetListByColumn("OrderID", orderId);
