@@ -24,10 +24,10 @@ namespace PelneLor.Web.Admin.Orders
         private PelneLor.BLL.PaymentMoney paymbll = new PelneLor.BLL.PaymentMoney();
         private PelneLor.BLL.PrepayMoney prepbll = new PelneLor.BLL.PrepayMoney();
         public static string orderId = "";
-        private static decimal orderPrice = 0;
-        private static decimal remiPrice = 0;
-        private static decimal paymPrice = 0;
-        private static decimal prepPrice = 0;
+        private decimal orderPrice = 0;
+        private decimal remiPrice = 0;
+        private decimal paymPrice = 0;
+        private decimal prepPrice = 0;
         #region"======Page Load=====" 
         /// <summary>
         /// Page Load
@@ -40,7 +40,7 @@ namespace PelneLor.Web.Admin.Orders
                  bp=new BasePage();
                  bp.PageError("对不起，你没有操作客户退货的权限！", "../index.aspx");
             }
-            saveInfo.Attributes.Add("onclick", "confirm('你确定录人退货信息吗？')");
+            saveInfo.Attributes.Add("onclick", "if(!confirm('你确定录人退货信息吗？')) return false;");
             if (!IsPostBack || (Request["Event"] != null && Request["Event"] != ""))
             {
                 if (!string.IsNullOrEmpty(Request.QueryString["OrderID"]))
@@ -61,9 +61,9 @@ namespace PelneLor.Web.Admin.Orders
         private void bindOrderInfo(string orderID)
         {
             List<PelneLor.Model.Orders> orderList = bll.GetListByColumn("OrderID",orderID);
-            PelneLor.Model.RemittanceInfo Remiinfo = Remibll.GetModel(orderId);
-            PelneLor.Model.PaymentMoney PaymentModel = paymbll.GetModel(orderId);
-            PelneLor.Model.PrepayMoney PrepayModel = prepbll.GetModel(orderId);
+            PelneLor.Model.RemittanceInfo Remiinfo = Remibll.GetModel(orderID);
+            PelneLor.Model.PaymentMoney PaymentModel = paymbll.GetModel(orderID);
+            PelneLor.Model.PrepayMoney PrepayModel = prepbll.GetModel(orderID);
             if (orderList.Count == 1)
             {
                 orderPrice = Convert.ToDecimal(orderList[0].FactPrice);
@@ -124,6 +124,7 @@ namespace PelneLor.Web.Admin.Orders
         {
 
             
+            string orderId = Label3.Text;
             PelneLor.Model.Consignment Consmodel = new PelneLor.Model.Consignment();
             
             Consmodel.OrderID = Label3.Text;
@@ -152,10 +153,7 @@ namespace PelneLor.Web.Admin.Orders
             {
                 Response.Redirect("../Succeed/ErrorOrder.aspx?Key=" + ex.Message + "&OrderId=" + orderId);
             }
-            finally
-            {
-                Response.Redirect("../Succeed/SueeccdOrder.aspx?Key=退货&OrderId=" + orderId);
-            }
+            Response.Redirect("../Succeed/SueeccdOrder.aspx?Key=退货&OrderId=" + orderId);
             
         }
     }
