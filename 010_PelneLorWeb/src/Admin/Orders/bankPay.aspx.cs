@@ -203,6 +203,7 @@ namespace PelneLor.Web.Admin.Orders
             UIModel.NoteName = PowerTree.AdministrorManager.Get().AdminName;
             UIModel.incomeAndExpStatus = 1;
             UIModel.Status = 0;
+            bool saved = true;
             try
             {
                 UIAEBll.Add(UIModel);
@@ -235,13 +236,17 @@ namespace PelneLor.Web.Admin.Orders
             }
             catch (Exception ex)
             {
+                saved = false;
                  bp.PageError(ex.Message, "orderInfo.aspx?OrderID=" + orderId);
 
                 Response.End();
             }
             finally
             {
-                bp.PageRight("银行支付成功。", "orderInfo.aspx?OrderID=" + orderId);
+                if (saved)
+                {
+                    bp.PageRight("银行支付成功。", "orderInfo.aspx?OrderID=" + orderId);
+                }
             }
         }
         private Dictionary<string, string> GetInforMode(CheckBoxList CbList)
