@@ -22,10 +22,10 @@ namespace PelneLor.Web.Admin.Orders
         PelneLor.BLL.PaymentMoney paymbll = new PelneLor.BLL.PaymentMoney();
         PelneLor.BLL.PrepayMoney prepbll = new PelneLor.BLL.PrepayMoney();
         public static string orderId = "";
-        private static decimal orderPrice = 0;
-        private static decimal remiPrice = 0;
-        private static decimal paymPrice = 0;
-        private static decimal prepPrice = 0;
+        private decimal orderPrice = 0;
+        private decimal remiPrice = 0;
+        private decimal paymPrice = 0;
+        private decimal prepPrice = 0;
         BasePage bp = null;
         protected void Page_Load(object sender, EventArgs e)
         {
@@ -35,7 +35,7 @@ namespace PelneLor.Web.Admin.Orders
                 bp = new BasePage();
                 bp.PageError("对不起，你没有开发票的权限！", "../index.aspx");
             }
-            saveInfo.Attributes.Add("onclick", "confirm('你确定保存发票信息吗？')");
+            saveInfo.Attributes.Add("onclick", "if(!confirm('你确定保存发票信息吗？')) return false;");
             if (!IsPostBack || Request["Event"] != null && Request["Event"] != "")
             {
                 if (!String.IsNullOrEmpty(Request.QueryString["OrderID"]))
@@ -54,9 +54,9 @@ namespace PelneLor.Web.Admin.Orders
         private void bindOrderInfo(string orderID)
         {
             List<PelneLor.Model.Orders> order = bll.GetListByColumn("OrderID", orderID);
-            PelneLor.Model.RemittanceInfo remitInfo = Remibll.GetModel(orderId);
-            PelneLor.Model.PaymentMoney paymInfo = paymbll.GetModel(orderId);
-            PelneLor.Model.PrepayMoney prepInfo = prepbll.GetModel(orderId);
+            PelneLor.Model.RemittanceInfo remitInfo = Remibll.GetModel(orderID);
+            PelneLor.Model.PaymentMoney paymInfo = paymbll.GetModel(orderID);
+            PelneLor.Model.PrepayMoney prepInfo = prepbll.GetModel(orderID);
             if (order.Count == 1)
             {
                 orderPrice = Convert.ToDecimal(order[0].FactPrice);
@@ -114,12 +114,9 @@ namespace PelneLor.Web.Admin.Orders
             }
             catch (Exception er)
             {
-                Response.Redirect("../Succeed/ErrorOrder.aspx?Key=" + er.Message + "&OrderId=" + orderId);
+                Response.Redirect("../Succeed/ErrorOrder.aspx?Key=" + er.Message + "&OrderId=" + invoModel.OrderID);
             }
-            finally
-            {
-                Response.Redirect("../Succeed/SueeccdOrder.aspx?Key=发票&OrderId=" + orderId);
-            }
+            Response.Redirect("../Succeed/SueeccdOrder.aspx?Key=发票&OrderId=" + invoModel.OrderID);
         }
 
         /// <summary>
