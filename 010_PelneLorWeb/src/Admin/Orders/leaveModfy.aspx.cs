@@ -100,7 +100,7 @@ namespace PelneLor.Web.Admin.Orders
         protected void Button1_Click(object sender, EventArgs e)
         {
             PelneLor.Model.OrderLeave orderleave = new PelneLor.Model.OrderLeave();
-            orderleave.ID = IDS;
+            orderleave.ID = int.Parse(Request.QueryString["ID"]);
             orderleave.MemberID = Convert.ToInt32(HiddenField1.Value);
             orderleave.OrderID = HiddenField2.Value;
             orderleave.Content = WebUtility.replaceStr(TextBox1.Text);
@@ -119,7 +119,7 @@ namespace PelneLor.Web.Admin.Orders
 
         protected void Button2_Click(object sender, EventArgs e)
         {
-            Response.Redirect("leaveInfo.aspx?OrderID=" + orderId, true) ;
+            Response.Redirect("leaveInfo.aspx?OrderID=" + HiddenField2.Value, true) ;
         }
     }
 }
