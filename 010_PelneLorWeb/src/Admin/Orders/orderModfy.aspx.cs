@@ -38,7 +38,7 @@ namespace PelneLor.Web.Admin.Orders
         /// 订单产品总价格，用于计算实际订单应付金额，默认为0
         /// </summary>
         public decimal Price = 0;
-        static string orderId = "";
+        string orderId = "";
         static decimal remiPrice = 0;
         static decimal paymPrice = 0;
         static decimal prepPrice = 0;
@@ -51,6 +51,10 @@ namespace PelneLor.Web.Admin.Orders
                 bp.PageError("对不起，你没有修改订单的权限！", "../index.aspx");
             }
             AjaxPro.Utility.RegisterTypeForAjax(typeof(orderModfy));
+            if (!string.IsNullOrEmpty(Request.QueryString["OrderID"]))
+            {
+                orderId = WebUtility.replaceStr(Request.QueryString["OrderID"]);
+            }
             if (!IsPostBack || (Request["Event"] != null && Request["Event"] != ""))
             {
                 if (!string.IsNullOrEmpty(Request.QueryString["OrderID"]))
@@ -226,6 +230,7 @@ namespace PelneLor.Web.Admin.Orders
         {
             string fileter = string.Format(" D_IsUsed=1");
             List<PelneLor.Model.PelneLor_Deliver> ldelv = bllDeliver.GetList(fileter);
+            ddl.Items.Clear();
             if (ldelv.Count > 0)
             {
                 ListItem item = null;
@@ -234,7 +239,7 @@ namespace PelneLor.Web.Admin.Orders
                     item = new ListItem();
                     item.Value = tempobj.D_ID.ToString();
                     item.Text = tempobj.D_Name.ToString();
-                    if (value == item.Text)
+                    if (value == item.Value || value == item.Text)
                     {
                         item.Selected = true;
                     }
@@ -320,7 +325,7 @@ namespace PelneLor.Web.Admin.Orders
                     List<PelneLor.Model.PelneLor_Deliver> dlist = WebUtility.isNumeric(deliverID) ? dl.GetList("D_ID=" + deliverID) : new List<PelneLor.Model.PelneLor_Deliver>();
                     if (dlist.Count > 0)
                     {
-                        if (weih < Convert.ToDecimal(dlist[0].D_InceptWeight))
+                        if (weih <= Convert.ToDecimal(dlist[0].D_InceptWeight))
                         {
                             NewDeliver = Convert.ToDecimal(dlist[0].D_InceptPrice);
                         }
@@ -346,7 +351,8 @@ namespace PelneLor.Web.Admin.Orders
             neworder.ShopDate = shopDate.Date;
             neworder.Courier = DropDownList2.SelectedItem.Value;
             neworder.PaymentType = Convert.ToInt32(DropDownList1.SelectedValue);
-            neworder.TotalPrice = Convert.ToDecimal(!string.IsNullOrEmpty(Label12.Text) ? Label12.Text : "0") + Convert.ToDecimal(pitem == null ? 0 : pitem.UnitPrice);
+            PelneLor.Model.Orders oldorder = bll.GetId(orderId);
+            neworder.TotalPrice = Convert.ToDecimal(oldorder == null ? 0 : oldorder.TotalPrice) + Convert.ToDecimal(pitem == null ? 0 : pitem.UnitPrice);
             //计算税
             decimal yunshui = 0;
             PelneLor.BLL.OrderInvoice OT = new PelneLor.BLL.OrderInvoice();
