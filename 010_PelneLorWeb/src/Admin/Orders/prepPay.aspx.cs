@@ -49,7 +49,7 @@ namespace PelneLor.Web.Admin.Orders
                 bp = new BasePage();
                 bp.PageError("对不起，你没有预付款操作的权限！", "../index.aspx");
             }
-            saveInfo.Attributes.Add("onclick", "confirm('你确定保存汇款信息吗？')");
+            saveInfo.Attributes.Add("onclick", "if(!confirm('你确定保存汇款信息吗？')) return false;");
             if (!IsPostBack || Request["Event"] != null && Request["Event"] != "")
             {
                 if (!String.IsNullOrEmpty(Request.QueryString["OrderID"]))
@@ -200,10 +200,7 @@ namespace PelneLor.Web.Admin.Orders
                 bp.PageError(error.Message, "orderInfo.aspx?OrderID=" + orderId);
                 Response.End();
             }
-            finally
-            {
-                bp.PageRight("预付款支付成功。", "orderInfo.aspx?OrderID=" + orderId);
-            }
+            bp.PageRight("预付款支付成功。", "orderInfo.aspx?OrderID=" + orderId);
         }
 
 
