@@ -34,8 +34,10 @@ namespace PelneLor.Web.Admin.Orders
             {
                 if (!string.IsNullOrEmpty(Request.QueryString["OrderID"]))
                 {
-                    orderId = WebUtility.replaceStr(Request.QueryString["OrderID"]);
-                    BindReLeave(orderId);
+                    string currentOrderId = WebUtility.replaceStr(Request.QueryString["OrderID"]);
+                    orderId = currentOrderId;
+                    ViewState["OrderID"] = currentOrderId;
+                    BindReLeave(currentOrderId);
                 }
                 else
                 {
@@ -102,7 +104,7 @@ namespace PelneLor.Web.Admin.Orders
             {
                 model.ID = Convert.ToInt32(Button1.CommandArgument);
             }
-            model.OrderID = orderId;
+            model.OrderID = Convert.ToString(ViewState["OrderID"]);
             model.CreateDate = System.DateTime.Now;
             model.Content = WebUtility.replaceStr(TextBox1.Text);
             model.State = 0;
@@ -124,7 +126,7 @@ namespace PelneLor.Web.Admin.Orders
 
         protected void Button2_Click(object sender, EventArgs e)
         {
-            Response.Redirect("leaveInfo.aspx?OrderID=" + orderId,true);
+            Response.Redirect("leaveInfo.aspx?OrderID=" + Convert.ToString(ViewState["OrderID"]),true);
         }
     }
 }
