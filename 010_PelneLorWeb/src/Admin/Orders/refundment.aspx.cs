@@ -36,7 +36,7 @@ namespace PelneLor.Web.Admin.Orders
                 bp = new BasePage();
                 bp.PageError("对不起，你没有退付用户款的权限！", "../index.aspx");
             }
-            saveInfo.Attributes.Add("onclick","confirm('你确定保存退款信息吗？')");
+            saveInfo.Attributes.Add("onclick","if(!confirm('你确定保存退款信息吗？')) return false;");
           if (!IsPostBack||(Request["Event"]!=null&&Request["Event"]!=""))
           {
               if (!string.IsNullOrEmpty(Request.QueryString["OrderID"]))
@@ -148,6 +148,7 @@ namespace PelneLor.Web.Admin.Orders
                 UIModel.NoteName = AdministrorManager.Get().AdminName;
                 UIModel.incomeAndExpStatus = 0;
                 UIModel.Status = 0;
+                bool saved = false;
                 try
                 {
                     if (txt == orderPrice)
@@ -177,7 +178,7 @@ namespace PelneLor.Web.Admin.Orders
                             {
                                 prepbll.Delete(orderId);
                             }
-                            else
+                            else if (txt > remiPrice)
                             {
                                 ppModel.PayoutMoney = prepPrice + remiPrice - txt;
                                 prepbll.UpdateMoney(ppModel);
@@ -187,7 +188,7 @@ namespace PelneLor.Web.Admin.Orders
                             if (paymPrice == (txt - remiPrice - prepPrice))
                             {
                                 paymbll.Delete(orderId);
-                            }else{
+                            }else if (txt > remiPrice + prepPrice){
                                 pmModel.GatheringMoney = prepPrice + remiPrice + paymPrice - txt;
                                 paymbll.UpdateMoney(pmModel);
                             }
@@ -205,6 +206,7 @@ namespace PelneLor.Web.Admin.Orders
                         bll.UpdateOrders("PaymentStatus", (int)StatuEnum.PaymentStatu.退一部分设置, orderId);// 订单半款
                     }
                     bll.UpdateOrders("OrderStatus", (int)StatuEnum.OrderStatu.退款, orderId);
+                    saved = true;
                 }
                 catch (Exception ex)
                 {
@@ -213,7 +215,8 @@ namespace PelneLor.Web.Admin.Orders
                 }
                 finally
                 {
-                    bp.PageRight("退款成功。", "orderInfo.aspx?OrderID=" + orderId);
+                    if (saved)
+                        bp.PageRight("退款成功。", "orderInfo.aspx?OrderID=" + orderId);
                 }
 
             }
