@@ -246,7 +246,7 @@ namespace PelneLor.Web.Admin.Orders
         }
 
         #region StaticX
-        private static string orderId = "";
+        private string orderId = "";
         public PelneLor.Model.Orders model = null;
         private static decimal remiPrice = 0;
         private static decimal paymPrice = 0;
@@ -254,6 +254,7 @@ namespace PelneLor.Web.Admin.Orders
         #endregion
         protected void Button2_Click(object sender, EventArgs e)
         {
+            orderId = WebUtility.replaceStr(Request.QueryString["OrderID"]);
             Response.Redirect("sendConsignment.aspx?OrderID=" + orderId, true);
         }
         /// <summary>
