@@ -72,7 +72,7 @@ namespace PelneLor.Web.Admin.Orders
                     bindSendMethod(DropDownList2, "");
 
                     //验证该订单付款情况
-                    saveInfo.Attributes.Add("onclick", GoodsMoney(orderId) ? "confirm('你确定录入发货信息吗？')" : "confirm('该订单未付添，你确定录入发货信息吗？')");
+                    saveInfo.Attributes.Add("onclick", GoodsMoney(orderId) ? "if(!confirm('你确定录入发货信息吗？')) return false;" : "if(!confirm('该订单未付添，你确定录入发货信息吗？')) return false;");
 
                 }
                 else
@@ -211,6 +211,7 @@ namespace PelneLor.Web.Admin.Orders
         }
         protected void saveInfo_Click(object sender, EventArgs e)
         {
+            string orderId = Label3.Text;
             PelneLor.Model.Consignment model = new PelneLor.Model.Consignment();
             model.OrderID = Label3.Text;
             model.UserName = myuser.Text;
@@ -226,10 +227,12 @@ namespace PelneLor.Web.Admin.Orders
             model.Received = (int)PelneLor.Common.StatuEnum.OgisticsStatus.通知收货;//发货单据状态为未收货
             model.ConsignmentType = 0;
 
+            bool saved = false;
             try
             {
                 consBll.Add(model);
                 bll.UpdateOrders("OgisticsStatus", (int)PelneLor.Common.StatuEnum.OgisticsStatus.通知收货, orderId);
+                saved = true;
             }
             catch (Exception ex)
             {
@@ -238,8 +241,11 @@ namespace PelneLor.Web.Admin.Orders
             }
             finally
             {
-                bp = new global::Shop.Web.UI.BasePage();
-                bp.PageRight("发货信息保存成功。", "orderInfo.aspx?OrderID=" + orderId);
+                if (saved)
+                {
+                    bp = new global::Shop.Web.UI.BasePage();
+                    bp.PageRight("发货信息保存成功。", "orderInfo.aspx?OrderID=" + orderId);
+                }
             }
         }
 
