@@ -128,8 +128,8 @@ namespace PelneLor.Web.Admin.Orders
                 PelneLor.Model.Orders model = e.Row.DataItem as PelneLor.Model.Orders;
                 if (model != null)
                 {
-                    e.Row.Cells[1].Text = "<a href=\"../Consumer/MemberInfo.aspx?ID=" + model.UserId + "\">" + UserReal(Convert.ToInt32(model.UserId)) + "</a>";
-                    e.Row.Cells[2].Text = "<a href=\"../Consumer/MemberInfo.aspx?ID=" + model.UserId + "\">" + UserName(Convert.ToInt32(model.UserId)) + "</a>";
+                    e.Row.Cells[1].Text = "<a href=\"../Consumer/MemberInfo.aspx?ID=" + model.UserId + "\">" + HttpUtility.HtmlEncode(UserReal(Convert.ToInt32(model.UserId))) + "</a>";
+                    e.Row.Cells[2].Text = "<a href=\"../Consumer/MemberInfo.aspx?ID=" + model.UserId + "\">" + HttpUtility.HtmlEncode(UserName(Convert.ToInt32(model.UserId))) + "</a>";
                 }
             }
 
