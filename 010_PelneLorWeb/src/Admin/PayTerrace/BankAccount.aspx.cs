@@ -60,6 +60,24 @@ namespace PelneLor.Web.Admin.PayTerrace
         /// </summary>
         protected void Button1_Click(object sender, EventArgs e)
         {
+            if (Request["Pro_ID"] != null)
+            {
+                //修改权限
+                if (PowerPass.isPass("009003004", PowerPanel.PowerType.Edit) == false)
+                {
+                    bp.PageError("对不起，你没有修改该项的权限！", "../index.aspx");
+                    return;
+                }
+            }
+            else
+            {
+                //新增权限
+                if (PowerTree.PowerPass.isPass("009003002", PowerPanel.PowerType.Add) == false)
+                {
+                    bp.PageError("对不起，你没有添加该项的权限！", "../index.aspx");
+                    return;
+                }
+            }
             string file = @"YXUploadFile/PayTerrace";
             string putDic = "Bank";
             string sFile = "";//初始化上传后的图片路径
