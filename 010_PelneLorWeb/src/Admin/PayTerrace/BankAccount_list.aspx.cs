@@ -28,8 +28,8 @@ namespace PelneLor.Web.Admin.PayTerrace
         protected System.Web.UI.WebControls.Repeater BankAccount;
         protected PelneLor.Web.Admin.Control.PageNavigator PageNavigator1;
 
-        private static string strWhere = "";
-        private static string strOrder = "";
+        private string strWhere { get { return (string)ViewState["strWhere"] ?? ""; } set { ViewState["strWhere"] = value; } }
+        private string strOrder { get { return (string)ViewState["strOrder"] ?? ""; } set { ViewState["strOrder"] = value; } }
 
 
         protected void Page_Load(object sender, EventArgs e)
@@ -151,7 +151,7 @@ namespace PelneLor.Web.Admin.PayTerrace
                     System.Data.DataTable mrddd = datab.GetId(id.ToString());
                     if (mrddd.Rows.Count > 0)
                     {
-                        PutoutName = string.Format("<a href='../Consumer/MemberInfo.aspx?Pro_ID={0}'>{1}</a>", id, mrddd.Rows[0]["UserName"]);
+                        PutoutName = string.Format("<a href='../Consumer/MemberInfo.aspx?Pro_ID={0}'>{1}</a>", id, Server.HtmlEncode(Convert.ToString(mrddd.Rows[0]["UserName"])));
                     }
                 }
             }
@@ -239,7 +239,7 @@ namespace PelneLor.Web.Admin.PayTerrace
             if (!string.IsNullOrEmpty(strAmdin))
             {
                 string linkstr = " and ";
-                if (string.IsNullOrEmpty(strBanKac) && string.IsNullOrEmpty(strTypeName))
+                if (string.IsNullOrEmpty(strWhere.Trim()))
                 {
                     linkstr = " ";
                 }
