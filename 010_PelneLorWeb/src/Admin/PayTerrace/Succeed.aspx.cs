@@ -10,11 +10,11 @@ namespace PelneLor.Web.Admin.PayTerrace
         protected string Key, Url, Back;
         protected void Page_Load(object sender, EventArgs e)
         {
-            if (!IsPostBack && Request.QueryString["Key"] != string.Empty)
+            if (!IsPostBack && !string.IsNullOrEmpty(Request.QueryString["Key"]))
             {
-                Key = Request.QueryString["Key"].ToString();
-                Url = Request.QueryString["Url"].ToString();
-                Back = Request.UrlReferrer.ToString();
+                Key = Request.QueryString["Key"];
+                Url = Request.QueryString["Url"] ?? string.Empty;
+                Back = Request.UrlReferrer != null ? Request.UrlReferrer.ToString() : string.Empty;
             }
         }
     }
