@@ -74,12 +74,24 @@ namespace PelneLor.Web.Admin.PayTerrace
             model.TM_Expenses = Convert.ToDecimal(txtssfl.Text.Trim());
             if (Request["Pro_ID"] != null)
             {
+                //权限检查
+                if (!PowerPass.isPass("009002004", PowerPanel.PowerType.Modify))
+                {
+                    BaseCS.PageError("对不起，你没有修改此项的权限！", "../index.aspx");
+                    return;
+                }
                 model.TM_ID = Convert.ToInt32(Request["Pro_ID"]);
                 dataCA.Amend(model);
                 BaseCS.PageRight("修改支付平台信息成功！", "TerraceManagelist.aspx");
             }
             else
             {
+                //权限检查
+                if (!PowerPass.isPass("009002002", PowerPanel.PowerType.Add))
+                {
+                    BaseCS.PageError("对不起，你没有添加此项的权限！", "../index.aspx");
+                    return;
+                }
                 dataCA.Create(model);
                 BaseCS.PageRight("添加支付平台信息成功!", "TerraceManagelist.aspx");
             }
