@@ -15,7 +15,11 @@ namespace PelneLor.Web.Admin.Product
     {
         PelneLor.BLL.Product BLL = new PelneLor.BLL.Product();
         BasePage bp = null;
-        private static int bid = 0;
+        private int bid
+        {
+            get { return ViewState["bid"] == null ? 0 : (int)ViewState["bid"]; }
+            set { ViewState["bid"] = value; }
+        }
         public PelneLor.Common.PageSet ps;
         protected GridView gvProduct;
         protected void Page_Load(object sender, EventArgs e)
@@ -106,9 +110,13 @@ namespace PelneLor.Web.Admin.Product
         /// </summary>
         /// <param name="id"></param>
         /// <returns></returns>
-        [AjaxMethod]
+        [AjaxMethod(HttpSessionStateRequirement.ReadWrite)]
         public string BetchDel(string id)
         {
+            if (!PowerTree.PowerPass.isPass("001008003", PowerTree.PowerPanel.PowerType.删除))
+            {
+                return string.Empty;
+            }
             string aIDchek = "";
             if (id.IndexOf(",") > 0)
             {
