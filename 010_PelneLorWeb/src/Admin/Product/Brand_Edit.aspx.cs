@@ -121,7 +121,10 @@ namespace PelneLor.Web.Admin.Product
                 }
                 ViewState["Image"] = list[0].Brand_Images;
                 //根据商品品牌性质字段值显示checkbox是否为选中状态
-                tbBrandProperty.SelectedValue = list[0].Brand_Attirbute; 
+                foreach (System.Web.UI.WebControls.ListItem li in tbBrandProperty.Items)
+                {
+                    li.Selected = (list[0].Brand_Attirbute ?? "").Contains(li.Value);
+                }
                 tbDescription.Text = list[0].Brand_Description;
                 SelectContent(id.ToString());
             }
@@ -132,7 +135,7 @@ namespace PelneLor.Web.Admin.Product
             PelneLor.Model.Pro_Brand brand = new PelneLor.Model.Pro_Brand();
 
             brand.Brand_ID = Convert.ToInt32(ViewState["ID"]);
-            if (Request.Form["cbType"] != "")
+            if (!string.IsNullOrEmpty(Request.Form["cbType"]))
             {
                 if (ClassID.Value != null && ClassID.Value != string.Empty)
                 {
@@ -186,12 +189,12 @@ namespace PelneLor.Web.Admin.Product
             {
                 if (li.Selected)
                 {
-                    brand.Brand_Attirbute = brand.Brand_Attirbute + int.Parse(li.Value);
+                    brand.Brand_Attirbute = (brand.Brand_Attirbute == "0" ? "" : brand.Brand_Attirbute) + int.Parse(li.Value);
                     
                 }
                 else
                 {
-                    brand.Brand_Attirbute = "0";
+                    if (string.IsNullOrEmpty(brand.Brand_Attirbute)) brand.Brand_Attirbute = "0";
 
                 }
             }
