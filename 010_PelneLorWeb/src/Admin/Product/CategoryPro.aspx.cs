@@ -17,11 +17,12 @@ namespace PelneLor.Web.Admin.Product
         private PelneLor.BLL.Product BLL = new PelneLor.BLL.Product();
         private global::Shop.Web.UI.BasePage bp = null;
         protected GridView gvProduct;
-        private static string cid="";
+        private string cid="";
         public PageSet ps;
 
         protected void Page_Load(object sender, EventArgs e)
         {
+            cid = Request.QueryString["CID"];
             AjaxPro.Utility.RegisterTypeForAjax(typeof(CategoryPro));
             if (!IsPostBack || (Request["Event"] != null && Request["Event"] != ""))
             {
