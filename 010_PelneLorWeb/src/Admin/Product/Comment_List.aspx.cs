@@ -29,7 +29,7 @@ namespace PelneLor.Web.Admin.Product
                 bp.PageError("对不起，你没有查看此页面的权限！", "../index.aspx");
             }
             this.PageNavigator1.OnPageChange += new PelneLor.Web.Admin.Control.PageChangeHandler(PageNavigator1_PageChange);
-            if (Request["act"] == "del" && !string.IsNullOrEmpty(Request["ID"]))
+            if (Request["act"] == "del" && !string.IsNullOrEmpty(Request["ID"]) && PowerPass.isPass("013005003", PowerPanel.PowerType.Delete))
             {
                 this.del(Request["ID"]);
             }
@@ -64,6 +64,10 @@ namespace PelneLor.Web.Admin.Product
         [AjaxPro.AjaxMethod]     //删除   
         public string PropertyDel(int Prop_ID)
         {
+            if (!PowerPass.isPass("013005003", PowerPanel.PowerType.Delete))
+            {
+                return string.Empty;
+            }
             PelneLor.BLL.PelneLor_CommentBook BLL = new PelneLor.BLL.PelneLor_CommentBook();
             PelneLor.Model.PelneLor_CommentBook info = new PelneLor.Model.PelneLor_CommentBook();
             info.CF_ID = Prop_ID;
