@@ -31,7 +31,7 @@ namespace PelneLor.Web.Admin.Product
                     sb.Append("<option value=\"0\">请选择相关文章...</option>");
                     for (int i = 0; i < dt.Rows.Count; i++)
                     {
-                        sb.Append("<option value=\"" + ds.Tables[0].Rows[i][0].ToString() + "\">" + ds.Tables[0].Rows[i][1].ToString() + "</option>");
+                        sb.Append("<option value=\"" + ds.Tables[0].Rows[i][0].ToString() + "\">" + HttpUtility.HtmlEncode(ds.Tables[0].Rows[i][1].ToString()) + "</option>");
                     }
                     sb.Append("</select>");
                     Response.Write(sb.ToString());
