@@ -30,7 +30,7 @@ namespace PelneLor.Web.Admin.Product
                     sb.Append("<option value=\"0\">请选择相关商品...</option>");
                     for (int i = 0; i < dt.Rows.Count; i++)
                     {
-                        sb.Append("<option value=\"" + dt.Rows[i]["Pro_ID"].ToString() + "\">" + dt.Rows[i]["Pro_Name"].ToString() + "</option>");
+                        sb.Append("<option value=\"" + HttpUtility.HtmlAttributeEncode(dt.Rows[i]["Pro_ID"].ToString()) + "\">" + HttpUtility.HtmlEncode(dt.Rows[i]["Pro_Name"].ToString()) + "</option>");
                     }
                     sb.Append("</select>");
                     Response.Write(sb.ToString());
@@ -44,7 +44,8 @@ namespace PelneLor.Web.Admin.Product
             }
             catch (Exception ex)
             {
-                sb.Append("<option value=\"0\">程序出错，详细信息：" + ex.ToString() + "</option>");
+                System.Diagnostics.Trace.TraceError(ex.ToString());
+                sb.Append("<option value=\"0\">程序出错</option>");
                 sb.Append("</select>");
                 Response.Write(sb.ToString());
 
