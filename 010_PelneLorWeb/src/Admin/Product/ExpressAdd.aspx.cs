@@ -32,13 +32,17 @@ namespace PelneLor.Web.Admin.Product
 
         PelneLor.BLL.Express bll = new PelneLor.BLL.Express();
         global::Shop.Web.UI.BasePage bp = new global::Shop.Web.UI.BasePage();
-        static int OpId = 0;//0-添加，大于0-编辑
+        int OpId//0-添加，大于0-编辑
+        {
+            get { return ViewState["OpId"] == null ? 0 : (int)ViewState["OpId"]; }
+            set { ViewState["OpId"] = value; }
+        }
         protected void Page_Load(object sender, EventArgs e)
         {
             AjaxPro.Utility.RegisterTypeForAjax(typeof(ExpressAdd));
-            setOrderNum(Label1);//设置订单号
             if (!Page.IsPostBack)
             {
+                setOrderNum(Label1);//设置订单号
                 OpId = isNumeric(Request.QueryString["ID"]) ? Convert.ToInt32(Request.QueryString["ID"]) : 0;
                 if (OpId > 0)
                 {
