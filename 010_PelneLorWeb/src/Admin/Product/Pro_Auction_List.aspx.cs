@@ -36,7 +36,11 @@ namespace PelneLor.Web.Admin.Product
             }
         }
         public PelneLor.Common.PageSet ps;
-        private static string wherestr;
+        private string wherestr
+        {
+            get { return Session["Pro_Auction_List_wherestr"] as string; }
+            set { Session["Pro_Auction_List_wherestr"] = value; }
+        }
         PelneLor.BLL.Pro_Auction dataCA = new PelneLor.BLL.Pro_Auction();
         private void grid()
         {
@@ -48,7 +52,7 @@ namespace PelneLor.Web.Admin.Product
             int allco = 0;
             DataTable dtold = dataCA.GetPages(wherestr, pageIndex, PageSet.PageSize, out dog, out allco, "");
             this.dg1.DataSource = dtold;
-            ps = new PageSet(dtold.Rows.Count, PageSet.PageSize, pageIndex);
+            ps = new PageSet(dog, PageSet.PageSize, pageIndex);
             if (ps.PageCount <= (pageIndex + 1))
             {
                 pageIndex = ps.PageCount - 1;
@@ -63,7 +67,10 @@ namespace PelneLor.Web.Admin.Product
         //批量删除
         protected void Button2_Click(object sender, EventArgs e)
         {
-
+            if (!PowerTree.PowerPass.isPass("002002003", PowerTree.PowerPanel.PowerType.Delete))
+            {
+                return;
+            }
             CheckBox c;
             int i = this.dg1.Rows.Count;
             try
