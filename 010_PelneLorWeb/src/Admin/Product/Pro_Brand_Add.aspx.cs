@@ -27,7 +27,7 @@ namespace PelneLor.Web.Admin.Product
         {
             PelneLor.Model.Pro_Brand model = new PelneLor.Model.Pro_Brand();
 
-            if (Request.Form["cbType"] != "")
+            if (!string.IsNullOrEmpty(Request.Form["cbType"]))
             {
                 if (ClassID.Value != null && ClassID.Value != string.Empty)
                 {
@@ -87,10 +87,10 @@ namespace PelneLor.Web.Admin.Product
                 if (li.Selected)
                 {
                     //品牌属性
-                    model.Brand_Attirbute = model.Brand_Attirbute + int.Parse(li.Value);
+                    model.Brand_Attirbute = (model.Brand_tuijian == 1 ? model.Brand_Attirbute : "") + int.Parse(li.Value);
                     model.Brand_tuijian = 1;
                 }
-                else
+                else if (model.Brand_tuijian != 1)
                 {
                     model.Brand_Attirbute = "0";
                     model.Brand_tuijian = 0;
@@ -157,10 +157,10 @@ namespace PelneLor.Web.Admin.Product
                     List<PelneLor.Model.Pro_Brand> Lists2 = ProB.GetListByColumn("Brand_CategoriesID", Convert.ToInt32(dr.Brand_ID));
                     if (Lists2.Count > 0)
                     {
-                        sbStr.Append("<option value=" + dr.Brand_ID + " >" + dr.Brand_Name + "<span style='color:#303030'>&nbsp;&nbsp;&gt;&gt;</span></option>");
+                        sbStr.Append("<option value=" + dr.Brand_ID + " >" + HttpUtility.HtmlEncode(dr.Brand_Name) + "<span style='color:#303030'>&nbsp;&nbsp;&gt;&gt;</span></option>");
                     }
                     else
-                        sbStr.Append("<option value=" + dr.Brand_ID + " >" + dr.Brand_Name + "</option>");
+                        sbStr.Append("<option value=" + dr.Brand_ID + " >" + HttpUtility.HtmlEncode(dr.Brand_Name) + "</option>");
                 }
             }
             sbStr.Append("</select>");
