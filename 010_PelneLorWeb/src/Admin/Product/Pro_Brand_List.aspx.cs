@@ -145,6 +145,11 @@ namespace PelneLor.Web.Admin.Product
 
         private void xiangshang(string IDStr)
         {
+            if (!PowerTree.PowerPass.isPass("001002000", PowerTree.PowerPanel.PowerType.取页面数据))
+            {
+                Response.Write("对不起，你没有查看此页的权限！");
+                return;
+            }
             int _NodeId1 = Convert.ToInt32(IDStr.Substring(IDStr.IndexOf("_", 0) + 1, IDStr.Length - IDStr.IndexOf("_", 0) - 1));
 
             string[] _IDStr = IDStr.Split('_');
@@ -181,6 +186,11 @@ namespace PelneLor.Web.Admin.Product
         #region 向下操作
         private void xiangxia(string IDStr)
         {
+            if (!PowerTree.PowerPass.isPass("001002000", PowerTree.PowerPanel.PowerType.取页面数据))
+            {
+                Response.Write("对不起，你没有查看此页的权限！");
+                return;
+            }
             int _NodeId1 = Convert.ToInt32(IDStr.Substring(IDStr.IndexOf("_", 0) + 1, IDStr.Length - IDStr.IndexOf("_", 0) - 1));
 
             string[] _IDStr = IDStr.Split('_');
