@@ -103,6 +103,11 @@ namespace PelneLor.Web.Admin.Product
 
         private void xiangshang(string IDStr)
         {
+            if (!PowerPass.isPass("001001000", PowerPanel.PowerType.ck))
+            {
+                Response.Write("对不起，你没有查看此页的权限！");
+                return;
+            }
             int nodeID = Convert.ToInt32(IDStr.Substring(IDStr.IndexOf("_", 0) + 1, IDStr.Length - IDStr.IndexOf("_", 0) - 1));
 
 
@@ -138,6 +143,11 @@ namespace PelneLor.Web.Admin.Product
 
         private void xiangxia(string IDStr)
         {
+            if (!PowerPass.isPass("001001000", PowerPanel.PowerType.ck))
+            {
+                Response.Write("对不起，你没有查看此页的权限！");
+                return;
+            }
             int nodeID = Convert.ToInt32(IDStr.Substring(IDStr.IndexOf("_", 0) + 1, IDStr.Length - IDStr.IndexOf("_", 0) - 1));
 
             string[] eq = IDStr.Split('_');
