@@ -224,7 +224,7 @@ namespace PelneLor.Web.Admin.Product
                 XmlElement xe = (XmlElement)xn;
                 if (xe.GetAttribute("id") == id.ToString())
                 {
-                    xe.RemoveAll();
+                    xe.ParentNode.RemoveChild(xe);
                     break;
                 }
             }
