@@ -60,7 +60,8 @@ namespace PelneLor.Web.Admin.Product
                 pageId = ps.PageCount - 1;
             }
             dg1.PageSize = PageSet.PageSize;
-            dg1.VirtualItemCount = pageId;
+            dg1.VirtualItemCount = list.Count;
+            dg1.CurrentPageIndex = Math.Max(pageId, 0);
             if (list.Count < 1)
             {
                 dg1.BackColor = System.Drawing.Color.White;
@@ -87,6 +88,10 @@ namespace PelneLor.Web.Admin.Product
             CheckBox box;
             string id;
             int count = dg1.Items.Count;
+            if (!PowerTree.PowerPass.isPass("002005003", PowerTree.PowerPanel.PowerType.sc))
+            {
+                return;
+            }
             try
             {
                 for (int i = 0; i < count; i++)
