@@ -76,6 +76,19 @@ namespace PelneLor.Web.Admin.Product
 
         protected void Button1_Click(object sender, EventArgs e)
         {
+            if (Request["Pro_ID"] != null)
+            {
+                if (!PowerPass.isPass("002001004", PowerPanel.PowerType.修改))
+                {
+                    bp.PageError("对不起，你没有修改团购项的权限！", "../index.aspx");
+                    return;
+                }
+            }
+            else if (!PowerPass.isPass("002001002", PowerPanel.PowerType.新增))
+            {
+                bp.PageError("对不起，你没有添加团购项的权限！", "../index.aspx");
+                return;
+            }
             if (int.Parse(txtbzj.Text.Trim()) < 0)
             {
                 Label4.Text = "保证金不能为负数！";
