@@ -89,7 +89,7 @@ namespace PelneLor.Web.Admin.Product
                 for (int i = 0; i < count; i++)
                 {
                     box = (CheckBox)dg1.Rows[i].FindControl("chkItem");
-                    if (box.Checked)
+                    if (box.Checked && PowerTree.PowerPass.isPass("002001003", PowerTree.PowerPanel.PowerType.sc))
                     {
                         id = dg1.DataKeys[i].Value.ToString();
                         PelneLor.Model.Pro_intePurchase model = new PelneLor.Model.Pro_intePurchase();
