@@ -45,6 +45,8 @@ namespace PelneLor.Web.Admin.Product
                 cn1.Open();
                 SqlCommand cmd = new SqlCommand(strsql, cn1);
                 cmd.ExecuteNonQuery();
+                cn1.Close();
+                cn1.Dispose();
                 Response.Redirect("Pro_QueHuoMange.aspx");
             }
             if (!string.IsNullOrEmpty(Request["delid"]))
@@ -54,6 +56,8 @@ namespace PelneLor.Web.Admin.Product
                  string strsql = "delete   from PelneLor_QueHuoShop where Qshop_ID=" + Convert.ToInt32(Request["delid"]);
                 SqlCommand cmd = new SqlCommand(strsql, cn1);
                 cmd.ExecuteNonQuery();
+                cn1.Close();
+                cn1.Dispose();
                 Response.Redirect("Pro_QueHuoMange.aspx");
             }
         }
