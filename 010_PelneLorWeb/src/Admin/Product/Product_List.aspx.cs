@@ -56,9 +56,11 @@ namespace PelneLor.Web.Admin.Product
             }
             else
             {
-                ViewState["strWhere"] = null;
                 if (!IsPostBack)
+                {
+                    ViewState["strWhere"] = null;
                     StartLoad(1, false);
+                }
             }
         }
 
@@ -94,6 +96,11 @@ namespace PelneLor.Web.Admin.Product
             Productlists.DataSource = dt;
             if (IsExport)
             {
+                if (recordCount > 18)
+                {
+                    int exportCount, exportPages;
+                    dt = this.BLL.GetPages(strFldName, strTblName, 1, recordCount, out exportCount, out exportPages, strWhere, "");
+                }
                 ExportXls(dt);
             }
             Productlists.DataBind();
