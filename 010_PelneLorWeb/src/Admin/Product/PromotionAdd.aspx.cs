@@ -24,7 +24,11 @@ namespace PelneLor.Web.Admin.Product
         private BasePage bp = new BasePage();
         private PelneLor.BLL.Pro_Gift bllGift = new PelneLor.BLL.Pro_Gift();
 
-        static int OpId = 0;
+        int OpId
+        {
+            get { return ViewState["OpId"] == null ? 0 : (int)ViewState["OpId"]; }
+            set { ViewState["OpId"] = value; }
+        }
         public static int Statu = 0;
 
         protected void Page_Load(object sender, EventArgs e)
