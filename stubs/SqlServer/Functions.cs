@@ -72,7 +72,9 @@ static class Functions
 
     static long DateDiff(string part, DateTime a, DateTime b) => part switch
     {
+        "day" => (b.Date - a.Date).Days,
         "week" => ((b.Date.AddDays(-(int)b.DayOfWeek)) - (a.Date.AddDays(-(int)a.DayOfWeek))).Days / 7,
+        "month" => (b.Year - a.Year) * 12 + b.Month - a.Month,
         _ => throw new SqlError(155, $"'{part}' is not a recognized datediff option.")
     };
 

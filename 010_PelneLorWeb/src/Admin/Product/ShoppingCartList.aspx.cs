@@ -39,10 +39,10 @@ namespace PelneLor.Web.Admin.Product
                         switch (PelneLorType)
                         {
                             case "3":
-                                ShoppingCart.Delete("day(LastActivityDate)=day(getDate())");
+                                ShoppingCart.Delete("datediff(day,LastActivityDate,getDate())=0");
                                 break;
                             case "1":
-                                ShoppingCart.Delete("month(LastActivityDate)= month(getDate())");
+                                ShoppingCart.Delete("datediff(month,LastActivityDate,getDate())=0");
                                 break;
                             case "2":
                                 ShoppingCart.Delete("datediff(week,LastActivityDate,getDate())=0");
@@ -71,11 +71,11 @@ namespace PelneLor.Web.Admin.Product
                 {
 
                     case "1":
-                        BLL = ShoppingCart.GetListByColumnProfilebay("day(LastActivityDate)=day(getDate())");
+                        BLL = ShoppingCart.GetListByColumnProfilebay("datediff(day,LastActivityDate,getDate())=0");
                         break;
 
                     case "2":
-                        BLL = ShoppingCart.GetListByColumnProfilebay("month(LastActivityDate)= month(getDate())");
+                        BLL = ShoppingCart.GetListByColumnProfilebay("datediff(month,LastActivityDate,getDate())=0");
                         break;
                     case "3":
                         BLL = ShoppingCart.GetListByColumnProfilebay("datediff(week,LastActivityDate,getDate())=0");
@@ -108,7 +108,7 @@ namespace PelneLor.Web.Admin.Product
                 PelneLor.Model.ShoppingCart model = e.Row.DataItem as PelneLor.Model.ShoppingCart;
                 if (model != null)
                 {
-                    e.Row.Cells[0].Text = "<a href='ShoppingCartContent.aspx?id=" + model.UniqueID + "'>" + model.Username + "</a>";
+                    e.Row.Cells[0].Text = "<a href='ShoppingCartContent.aspx?id=" + model.UniqueID + "'>" + Server.HtmlEncode(model.Username) + "</a>";
                     e.Row.Cells[2].Text = ProductCount(model.UniqueID);
                     e.Row.Cells[3].Text = ProductTotalPrice(model.UniqueID) != "0" ? ProductTotalPrice(model.UniqueID) : "";
                 }
