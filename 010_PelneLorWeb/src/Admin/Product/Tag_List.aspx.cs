@@ -31,6 +31,11 @@ namespace PelneLor.Web.Admin.Product
 
             if (Request["act"] == "del" && !string.IsNullOrEmpty(Request["ID"]))
             {
+                if (!PowerTree.PowerPass.isPass("013005003", PowerTree.PowerPanel.PowerType.del))
+                {
+                    bp.PageError("对不起，你没有删除的权限！", "?");
+                    return;
+                }
                 try
                 {
                     BLL.Delete(Convert.ToInt32(Request["ID"]));
@@ -86,6 +91,8 @@ namespace PelneLor.Web.Admin.Product
         [AjaxPro.AjaxMethod]
         public string PropertyDel(int Prop_ID)
         {
+            if (!PowerTree.PowerPass.isPass("013005003", PowerTree.PowerPanel.PowerType.del))
+                return "对不起，你没有删除的权限！";
             PelneLor.BLL.PelneLor_CommentBook bll = new PelneLor.BLL.PelneLor_CommentBook();
             PelneLor.Model.PelneLor_CommentBook model = new PelneLor.Model.PelneLor_CommentBook();
             model.CF_ID = Prop_ID;
@@ -115,6 +122,11 @@ namespace PelneLor.Web.Admin.Product
 
         protected void btnOpreate_Click(object sender, EventArgs e)
         {
+            if (!PowerTree.PowerPass.isPass("013005003", PowerTree.PowerPanel.PowerType.del))
+            {
+                bp.PageError("对不起，你没有删除的权限！", "javascript:history.back();", true);
+                return;
+            }
             string cbID = Request["cbID"];
             if (cbID == null || cbID.Trim().Length == 0)
             {
