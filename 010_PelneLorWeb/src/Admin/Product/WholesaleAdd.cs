@@ -28,7 +28,7 @@ namespace PelneLor.Web.Admin.Product
         /// <summary>
         /// WS_ID
         /// </summary>
-        private static int OpId = 0;
+        private int OpId = 0;
         PelneLor.BLL.MemberRand memberBll = new PelneLor.BLL.MemberRand();
 
         protected void Page_Load(object sender, EventArgs e)
@@ -40,10 +40,10 @@ namespace PelneLor.Web.Admin.Product
 
             AjaxPro.Utility.RegisterTypeForAjax(typeof(WholesaleAdd));
 
+            OpId = string.IsNullOrEmpty(Request.QueryString["ID"]) ? 0 : Convert.ToInt32(Request.QueryString["ID"]);
             if (!this.Page.IsPostBack)
             {
                 InitMember(CheckBoxList1, "");
-                OpId = string.IsNullOrEmpty(Request.QueryString["ID"]) ? 0 : Convert.ToInt32(Request.QueryString["ID"]);
                 if (OpId > 0)
                 {
                     if (!PowerTree.PowerPass.isPass("002004004", PowerTree.PowerPanel.PowerType.apd))
@@ -209,7 +209,7 @@ namespace PelneLor.Web.Admin.Product
                 return false;
             }
 
-            Regex reg1 = new Regex(@"^[0-9]+$");
+            Regex reg1 = new Regex(@"^[0-9]+(\.[0-9]+)?$");
             return reg1.IsMatch(num);
         }
         #endregion
