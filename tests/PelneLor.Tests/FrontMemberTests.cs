@@ -70,6 +70,12 @@ namespace PelneLor.Tests
             PelneLor.Model.UserCommon user = new PelneLor.BLL.UserCommon().GetListByColumn("UserName", name)[0];
             Assert.Equal(1, user.UserType);
             Assert.Equal(name + " Ltd", new PelneLor.BLL.ComMembers().GetId(user.UID).ComName);
+
+            // the company's details are saved again with a new name
+            PelneLor.Model.ComMembers company = new PelneLor.BLL.ComMembers().GetId(user.UID);
+            company.ComName = name + " Co";
+            Assert.Equal(1, new PelneLor.BLL.ComMembers().Amend(company));
+            Assert.Equal(name + " Co", new PelneLor.BLL.ComMembers().GetId(user.UID).ComName);
         }
         #endregion
 
