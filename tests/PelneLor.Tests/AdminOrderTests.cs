@@ -172,6 +172,20 @@ namespace PelneLor.Tests
         }
 
         [Fact]
+        public void J34_AnOrdersInvoiceRequestIsStoredAndAmended()
+        {
+            string orderId = NewOrder(NewMember(), 60m);
+            PelneLor.BLL.OrderInvoice invoices = new PelneLor.BLL.OrderInvoice();
+            // a personal invoice: heading and company fields unset, as Membercenter/Orders/getOrders.aspx leaves them
+            invoices.Create(new PelneLor.Model.OrderInvoice { OrderId = orderId, InvoiceType = 10, InvoicePerAndCom = 1, InvoiceContent = 1 });
+            PelneLor.Model.OrderInvoice stored = Assert.Single(invoices.GetListByColumn("OrderId", orderId));
+            stored.InvoicePerAndCom = 2;
+            stored.InvoiceRise = "某公司";
+            invoices.Amend(stored);
+            Assert.Equal("某公司", Assert.Single(invoices.GetListByColumn("OrderId", orderId)).InvoiceRise);
+        }
+
+        [Fact]
         public void J35_AdminTransfersAnOrderAndTheReceiverPaysTheFee()
         {
             string receiver = "to" + DateTime.Now.Ticks;
