@@ -399,7 +399,7 @@ namespace PelneLor.TemplateAction
             if (models.Count > 0)
             {
                 whereStr = models[0].ProC_ParentPath + "," + models[0].ProC_ID.ToString();
-                models = bllCategories.GetList("ProC_ParentPath like '" + whereStr + "%'");
+                models = bllCategories.GetList("(ProC_ParentPath = '" + whereStr + "' or ProC_ParentPath like '" + whereStr + ",%')");
                 foreach (PelneLor.Model.Pro_Categories model in models)
                 {
                     codStr = codStr + "," + model.ProC_ID;
