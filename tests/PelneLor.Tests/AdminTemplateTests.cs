@@ -376,6 +376,8 @@ namespace PelneLor.Tests
 
             site.Get("Admin/Article/" + Find(row, "href=\"(Article_Action.ashx[^\"]*actionDel=del[^\"]*)\""));
             Assert.DoesNotContain(title, site.Get("news/list.aspx"));
+            // the deleted article's old link shows the channel page without it, not an error
+            Assert.DoesNotContain("NewsMatter", site.Get("news/info.aspx?id=" + id));
         }
 
         [Fact]
