@@ -199,7 +199,7 @@ namespace PelneLor.TemplateAction
 		/// <returns></returns>
 		public string ShopCustomTag(string code)
 		{
-			string rule = @"{#(.*)#}";
+			string rule = @"{#(.*?)#}";
 			StringBuilder sbTempCode = new StringBuilder();
 			sbTempCode.Append(code);
 			System.Text.RegularExpressions.MatchCollection matches = System.Text.RegularExpressions.Regex.Matches(sbTempCode.ToString(), rule);
