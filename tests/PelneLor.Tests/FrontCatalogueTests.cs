@@ -162,6 +162,7 @@ namespace PelneLor.Tests
             string found = site.Get("search.aspx?ProKeyword=Teapot" + data.Tick + "&ID=0");
             Assert.Contains(Name(1), found);
             Assert.DoesNotContain(Name(0), found);
+            Assert.Contains("About Teapot", found);   // a short description is listed as it is
             Assert.Contains("您没有找到信息", site.Get("search.aspx?ProKeyword=none" + data.Tick + "&ID=" + data.ParentClassID));
             // The page script's paging in the picture view, and a hot-search link.
             Assert.Contains(Name(2), site.Post("search.aspx", SiteClient.Form("Option", "ConMain", "OF", "Pro_ID", "CID", "0", "ShowMode", "Pic", "snna", Name(2), "sttid", "0", "PI", "1")));
@@ -189,7 +190,7 @@ namespace PelneLor.Tests
 
             // a signed-in member searches with the member's prices
             site.SignInMember("s" + data.Tick, "pw" + data.Tick);
-            Assert.Contains("￥11.00", site.Get("search.aspx?ProKeyword=Teapot" + data.Tick + "&ID=0"));
+            Assert.Contains("￥11</span>", site.Get("search.aspx?ProKeyword=Teapot" + data.Tick + "&ID=0"));
             Assert.Contains(Name(1), site.Post("search.aspx", SiteClient.Form("Option", "ConMain", "OF", "Pro_ID", "CID", "0", "ShowMode", "Pic", "snna", Name(1), "sttid", "0", "PI", "1")));
             Assert.Contains(Name(1), site.Post("PropertyDemand.aspx", SiteClient.Form("Option", "PropertyConMain", "OF", "Pro_ID", "CID", data.ClassID.ToString(), "ShowMode", "Gls", "Condition", "1=1", "PI", "1")));
         }
