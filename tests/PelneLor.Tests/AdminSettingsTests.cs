@@ -175,6 +175,12 @@ namespace PelneLor.Tests
             site.Submit(SiteClient.Form(P + "txtCName", name + "城", "sltParentID", province.ToString(), P + "btnSubmit", "保存"));
             Assert.Contains("修改省份成功", site.Html);
             Assert.Equal(name + "城", Region(city).Province_city);
+            // editing the province keeps its child count
+            int? children = Region(province).Child;
+            site.Get("Admin/Area/Area_Operation.aspx?operationType=Edit&ID=" + province + "&FID=0");
+            site.Submit(SiteClient.Form(P + "txtCName", name, "sltParentID", "0", P + "btnSubmit", "保存"));
+            Assert.Contains("修改省份成功", site.Html);
+            Assert.Equal(children, Region(province).Child);
 
             site.Get("Admin/Area/default.aspx?FID=" + province);
             Assert.Contains(name + "城", site.Html);
