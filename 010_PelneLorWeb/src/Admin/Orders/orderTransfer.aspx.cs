@@ -119,6 +119,7 @@ namespace PelneLor.Web.Admin.Orders
 
         protected void okBtn_Click(object sender, EventArgs e)
         {
+            string orderId = Label1.Text;
             PelneLor.Model.OrderTransfer model = new PelneLor.Model.OrderTransfer();
 
             string transferName = WebUtility.replaceStr(TextBox1.Text.Trim());
