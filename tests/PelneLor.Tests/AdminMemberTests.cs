@@ -166,6 +166,12 @@ namespace PelneLor.Tests
             site.Get("Admin/Consumer/MemberInfo.aspx?Pro_ID=" + uid);
             Assert.Contains(">remit<", site.Html);
             Assert.Contains(">more<", site.Html);
+
+            // the validity record's page and its 返回 button
+            site.Get("Admin/Consumer/" + WebUtility.HtmlDecode(Regex.Match(site.Html, "DetailLook\\.aspx\\?[^']*").Value));
+            Assert.Contains(">more<", site.Html);
+            site.PostBack(Fields("", "Button1", "返回"));
+            Assert.Contains(">more<", site.Html);
         }
 
         [Fact]
@@ -275,6 +281,17 @@ namespace PelneLor.Tests
             site.Submit(Fields(M, "tbCardNumber", "N" + number, "tbPassword", "pw-N" + number, "tbFaceValue", "5", "tbPoint", "5", "tbprice", "5", "Button1", "添加"));
             Assert.StartsWith("充值卡添加成功!", Alert(site.Html));
             Assert.DoesNotContain("N" + number, site.Get("Admin/OrderCard/CardList.aspx?OCType=Abate&State=0"));
+
+            // a batch as a browser sends the textarea (CRLF line breaks) that repeats an existing card adds the others with their passwords
+            Dictionary<string, string> batch = Fields(M, "rbCardType", "1", "tbCardNumber", "-", "tbPassword", "-", "tbFaceValue", "5", "tbPoint", "5", "tbprice", "5",
+                "tbBatch", "B" + number + "|pw-B" + number + "\r\nN" + number + "|pw-N" + number + "\r\nD" + number + "|pw-D" + number, "Button1", "添加");
+            batch["rgPro"] = "2";
+            batch["rgFS"] = "2";
+            site.Get("Admin/OrderCard/Card.aspx");
+            site.PostBack(batch);
+            Assert.StartsWith("充值卡添加成功!", Alert(site.Html));
+            Assert.Equal("pw-B" + number, bll.GetListByColumn("OCW_CardNumber", "B" + number)[0].JOCW_Password);
+            Assert.Equal("pw-D" + number, Assert.Single(bll.GetListByColumn("OCW_CardNumber", "D" + number)).JOCW_Password);
 
             site.Post("Admin/OrderCard/CardList.aspx", Fields("", "Option", "del", "ID", stored.OCW_ID + ","));
             Assert.Empty(bll.GetId(stored.OCW_ID));
