@@ -285,6 +285,8 @@ namespace PelneLor.Tests
             Assert.Contains("value=\"快递公司a\"", site.Html);
             site.PostBack(SiteClient.Form("exAddr", "深圳", "Button1", "保存"));
             Assert.Contains("快递公司修改成功", site.Html);
+            // saving the edit keeps the company's number
+            Assert.Equal(a.EX_NumStr, new PelneLor.BLL.Express().GetModel(a.EX_Id).EX_NumStr);
             site.Get("Admin/Product/ExpressList.aspx");
             Assert.Contains("<td>" + name + "a</td><td>快递公司a</td><td>深圳</td>", site.Html);
 
