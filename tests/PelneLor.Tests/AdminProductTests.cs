@@ -195,6 +195,10 @@ namespace PelneLor.Tests
             Assert.Contains(">" + name + "</a>", site.Html);
             site.PostBack(new Dictionary<string, string> { { "DropDownList1", "热卖" }, { "DropDownList3", "-1" }, { "DropDownList4", "Name" }, { "TextBox2", Tick }, { "Button2", "搜索" } });
             Assert.DoesNotContain(">" + name + "</a>", site.Html);
+            // the export, a postback, keeps the search: the product it left out is not written
+            ISheet exported = new HSSFWorkbook(new MemoryStream(site.PostBackForBytes(new Dictionary<string, string> { { "DropDownList1", "热卖" }, { "DropDownList3", "-1" }, { "DropDownList4", "Name" }, { "TextBox2", Tick }, { "Button3", "导出Excel" } }))).GetSheet("商品信息");
+            for (int r = 2; r <= exported.LastRowNum; r++)
+                Assert.NotEqual(name, exported.GetRow(r).GetCell(0).StringCellValue);
 
             site.Get("Admin/Product/Product.aspx?ID=" + id);
             Assert.Contains("value=\"" + name + "\"", site.Html);
