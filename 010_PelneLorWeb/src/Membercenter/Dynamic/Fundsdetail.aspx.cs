@@ -98,8 +98,8 @@ namespace PelneLor.Web.Membercenter.Dynamic
             }
             else
             {
-                ManagesInfo.Append("&nbsp;<a href='Fundsdetail.aspx?page=1&TypeId=" + System.Web.HttpContext.Current.Request["TypeId"] + "'>首 页</a>&nbsp;&nbsp;&nbsp;" +
-                              "<a href='Fundsdetail.aspx?page=" + (page - 1) + "&TypeId=" + System.Web.HttpContext.Current.Request["TypeId"] + "'>上一页</a>&nbsp;&nbsp;&nbsp;");
+                ManagesInfo.Append("&nbsp;<a href='Fundsdetail.aspx?page=1&TypeId=" + System.Web.HttpUtility.UrlEncode(System.Web.HttpContext.Current.Request["TypeId"]) + "'>首 页</a>&nbsp;&nbsp;&nbsp;" +
+                              "<a href='Fundsdetail.aspx?page=" + (page - 1) + "&TypeId=" + System.Web.HttpUtility.UrlEncode(System.Web.HttpContext.Current.Request["TypeId"]) + "'>上一页</a>&nbsp;&nbsp;&nbsp;");
             }
 
             if (totalpage - page < 1)
@@ -108,8 +108,8 @@ namespace PelneLor.Web.Membercenter.Dynamic
             }
             else
             {
-                ManagesInfo.Append("<a href='Fundsdetail.aspx?page=" + (page + 1) + "&TypeId=" + System.Web.HttpContext.Current.Request["TypeId"] + "'>下一页</a>&nbsp;&nbsp;&nbsp;" +
-                                "<a href='Fundsdetail.aspx?page=" + totalpage + "&TypeId=" + System.Web.HttpContext.Current.Request["TypeId"] + "'>尾 页</a>");
+                ManagesInfo.Append("<a href='Fundsdetail.aspx?page=" + (page + 1) + "&TypeId=" + System.Web.HttpUtility.UrlEncode(System.Web.HttpContext.Current.Request["TypeId"]) + "'>下一页</a>&nbsp;&nbsp;&nbsp;" +
+                                "<a href='Fundsdetail.aspx?page=" + totalpage + "&TypeId=" + System.Web.HttpUtility.UrlEncode(System.Web.HttpContext.Current.Request["TypeId"]) + "'>尾 页</a>");
             }
             ManagesInfo.Append("</td>");
 
