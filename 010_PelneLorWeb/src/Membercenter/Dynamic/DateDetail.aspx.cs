@@ -83,7 +83,7 @@ namespace PelneLor.Web.Membercenter.Dynamic
             }
             else
             {
-                strb.Append("&nbsp;<a href='DateDetail.aspx?page=1&TypeId=" + HttpContext.Current.Request["TypeId"] + "'>首 页</a>&nbsp;&nbsp;&nbsp;<a href='DateDetail.aspx?page=" + (currPage - 1) + "&TypeId=" + HttpContext.Current.Request["TypeId"] + "'>上一页</a>&nbsp;&nbsp;&nbsp;");
+                strb.Append("&nbsp;<a href='DateDetail.aspx?page=1&TypeId=" + HttpUtility.UrlEncode(HttpContext.Current.Request["TypeId"]) + "'>首 页</a>&nbsp;&nbsp;&nbsp;<a href='DateDetail.aspx?page=" + (currPage - 1) + "&TypeId=" + HttpUtility.UrlEncode(HttpContext.Current.Request["TypeId"]) + "'>上一页</a>&nbsp;&nbsp;&nbsp;");
             }
 
             if (totalCount - currPage < 1)
@@ -93,7 +93,7 @@ namespace PelneLor.Web.Membercenter.Dynamic
             else
             {
 
-                strb.Append("<a href='DateDetail.aspx?page=" + (currPage + 1) + "&TypeId=" + HttpContext.Current.Request["TypeId"] + "'>下一页</a>&nbsp;&nbsp;&nbsp;<a href='DateDetail.aspx?page=" + totalCount + "&TypeId=" + HttpContext.Current.Request["TypeId"] + "'>尾 页</a>");
+                strb.Append("<a href='DateDetail.aspx?page=" + (currPage + 1) + "&TypeId=" + HttpUtility.UrlEncode(HttpContext.Current.Request["TypeId"]) + "'>下一页</a>&nbsp;&nbsp;&nbsp;<a href='DateDetail.aspx?page=" + totalCount + "&TypeId=" + HttpUtility.UrlEncode(HttpContext.Current.Request["TypeId"]) + "'>尾 页</a>");
             }
             strb.Append("</td>");
             strb.Append("</tr>");
