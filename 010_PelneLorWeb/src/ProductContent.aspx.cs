@@ -379,7 +379,7 @@ namespace PelneLor.Web
                                         foreach (string str in book.CF_Value.Split('\n'))
                                         {
                                             string[] spt;
-                                            if (book.CF_Value.IndexOf("|") != -1)
+                                            if (str.IndexOf("|") != -1)
                                             {
                                                 spt = str.Split('|');
                                                 strTxt.Append("<option value=\"" + spt[1] + "\"");
@@ -416,7 +416,7 @@ namespace PelneLor.Web
                                         foreach (string str in book.CF_Value.Split('\n'))
                                         {
                                             string[] spt;
-                                            if (book.CF_Value.IndexOf("|") != -1)
+                                            if (str.IndexOf("|") != -1)
                                             {
                                                 spt = str.Split('|');
                                                 strTxt.Append("<input class=\"proComentRadio\" type=\"radio\" name=\"" + book.CF_ID + "\" value=\"" + spt[1] + "\"");
@@ -451,7 +451,7 @@ namespace PelneLor.Web
                                         foreach (string str in book.CF_Value.Split('\n'))
                                         {
                                             string[] spt;
-                                            if (book.CF_Value.IndexOf("|") != -1)
+                                            if (str.IndexOf("|") != -1)
                                             {
                                                 spt = str.Split('|');
                                                 strTxt.Append("<input class=\"proComentMu\" type=\"checkbox\" name=\"" + book.CF_ID + "\" value=\"" + spt[1] + "\"");
