@@ -387,7 +387,7 @@ namespace PelneLor.Web
                                         foreach (string comment in cb.CF_Value.Split('\n'))
                                         {
                                             val = comment;
-                                            if (cb.CF_Value.IndexOf("|") != -1)
+                                            if (val.IndexOf("|") != -1)
                                             {
                                                 vals = val.Split('|');
                                                 reVal.Append("<option value=\"" + vals[1] + "\"");
@@ -425,7 +425,7 @@ namespace PelneLor.Web
                                         foreach (string comment in cb.CF_Value.Split('\n'))
                                         {
                                             val = comment;
-                                            if (cb.CF_Value.IndexOf("|") != -1)
+                                            if (val.IndexOf("|") != -1)
                                             {
                                                 vals = val.Split('|');
                                                 reVal.Append("<input class=\"proComentRadio\" type=\"radio\" name=\"" + cb.CF_ID + "\" value=\"" + vals[1] + "\"");
@@ -462,7 +462,7 @@ namespace PelneLor.Web
                                         foreach (string comment in cb.CF_Value.Split('\n'))
                                         {
                                             val = comment;
-                                            if (cb.CF_Value.IndexOf("|") != -1)
+                                            if (val.IndexOf("|") != -1)
                                             {
                                                 vals = val.Split('|');
                                                 reVal.Append("<input class=\"proComentMu\" type=\"checkbox\" name=\"" + cb.CF_ID + "\" value=\"" + vals[1] + "\"");
