@@ -235,6 +235,18 @@ namespace PelneLor.Tests
         }
 
         [Fact]
+        public void ReviewFormListsOptionsWithAndWithoutAValue()
+        {
+            // A select field of the review form for all categories: one option as "text|value", one as plain text.
+            PelneLor.BLL.PelneLor_CommentBook fields = new PelneLor.BLL.PelneLor_CommentBook();
+            fields.Create(new PelneLor.Model.PelneLor_CommentBook { CF_ProClassList = "0", CF_Type = 1, CF_Name = "Size" + data.Tick, CF_Value = "Big|1\nSmall", CF_Text = "Big|1\nSmall", CF_Required = 0, CF_Order = 0 });
+            string form = new SiteClient().Get("proComment.aspx?ID=" + data.ProductIDs[3]);
+            fields.Delete(fields.GetAll().Find(f => f.CF_Name == "Size" + data.Tick));
+            Assert.Contains("<option value=\"1\"", form);
+            Assert.Contains(">Small</option>", form);
+        }
+
+        [Fact]
         public void OnlySignedInMembersKeepFavouritesAndSetProductsAside()
         {
             SiteClient site = new SiteClient();
