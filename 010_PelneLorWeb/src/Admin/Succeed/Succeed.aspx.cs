@@ -20,11 +20,11 @@ namespace PelneLor.Web.Admin.Succeed
         {
             if (!IsPostBack)
             {
-                if (Request.QueryString["Key"] != string.Empty)
+                if (!string.IsNullOrEmpty(Request.QueryString["Key"]))
                 {
                     Key = Request.QueryString["Key"].ToString();
-                    Url = Request.QueryString["Url"].ToString();
-                    Back = Request.UrlReferrer.ToString();
+                    Url = Request.QueryString["Url"] ?? string.Empty;
+                    Back = Request.UrlReferrer != null ? Request.UrlReferrer.ToString() : string.Empty;
                 }
             }
         }
