@@ -19,8 +19,8 @@ namespace PelneLor.Web.Admin.Common
             if (!IsPostBack && !string.IsNullOrEmpty(Request.QueryString["Key"]))
             {
                 Key = Request.QueryString["Key"].ToString();
-                Url = Request.QueryString["Url"].ToString();
-                Back = Request.UrlReferrer.ToString();
+                Url = Request.QueryString["Url"] ?? string.Empty;
+                Back = Request.UrlReferrer != null ? Request.UrlReferrer.ToString() : string.Empty;
             }
         }
     }
