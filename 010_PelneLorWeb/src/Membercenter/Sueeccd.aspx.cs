@@ -23,8 +23,8 @@ namespace PelneLor.Web.Membercenter
                 if (!string.IsNullOrEmpty(Request.QueryString["Key"]))
                 {
                     Key = Request.QueryString["Key"].ToString();
-                    Url = Request.QueryString["Url"].ToString();
-                    Back = Request.UrlReferrer.ToString();
+                    Url = Request.QueryString["Url"] ?? string.Empty;
+                    Back = Request.UrlReferrer != null ? Request.UrlReferrer.ToString() : string.Empty;
                 }
             }
         }
