@@ -87,9 +87,9 @@ namespace PelneLor.Web.Membercenter.Shop
             if (od != null)
             {
                 /*会员*/
-                e.Row.Cells[1].Text = "<a href=\"../Consumer/MemberInfo.aspx?Pro_ID=" + od.UserId + "\">" + UserReal(Convert.ToInt32(od.UserId)) + "</a>";
-                e.Row.Cells[2].Text = "<a href=\"../Consumer/MemberInfo.aspx?Pro_ID=" + od.UserId + "\">" + UserName(Convert.ToInt32(od.UserId)) + "</a>";
-                e.Row.Cells[3].Text = UserReal(Convert.ToInt32(od.UserId));
+                e.Row.Cells[1].Text = "<a href=\"../Consumer/MemberInfo.aspx?Pro_ID=" + od.UserId + "\">" + HttpUtility.HtmlEncode(UserReal(Convert.ToInt32(od.UserId))) + "</a>";
+                e.Row.Cells[2].Text = "<a href=\"../Consumer/MemberInfo.aspx?Pro_ID=" + od.UserId + "\">" + HttpUtility.HtmlEncode(UserName(Convert.ToInt32(od.UserId))) + "</a>";
+                e.Row.Cells[3].Text = HttpUtility.HtmlEncode(UserReal(Convert.ToInt32(od.UserId)));
 
                 e.Row.Cells[5].Text = checkInv(od.OrderId);
                 e.Row.Cells[6].Text = checkInvoice(od.OrderId);
