@@ -54,6 +54,15 @@ namespace PelneLor.Tests
             Assert.Equal("电话下单", edited.Remark);
             Assert.Equal(40m + 10m, edited.FactPrice);
             Assert.Equal(2, edited.PaymentType);
+            // saving again, the consignee only, keeps the order total (not the paid price with the freight)
+            admin.PostBack(new Dictionary<string, string>
+            {
+                { M + "TextBox1", "王五" }, { M + "TextBox2", "010-1234" }, { M + "TextBox3", "长安街3号" }, { M + "TextBox4", "100000" },
+                { M + "TextBox5", "w@example.com" }, { M + "TextBox6", "" }, { M + "shopDate", "2024-06-01" }, { M + "DropDownList1", "2" },
+                { M + "DropDownList2", "1" }, { M + "TextBox12", "" }, { M + "add", "x" }
+            });
+            Assert.Contains("长安街3号", admin.Html);
+            Assert.Equal(edited.TotalPrice, new PelneLor.BLL.Orders().GetId(order.OrderId).TotalPrice);
 
             Assert.Contains("TestGoods", admin.Get("Admin/Orders/orderInfo.aspx?OrderID=" + order.OrderId));
             // the line's market price counts in the market total
