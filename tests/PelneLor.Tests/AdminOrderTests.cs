@@ -122,6 +122,24 @@ namespace PelneLor.Tests
         }
 
         [Fact]
+        public void J32_APartialRefundComesOffTheRemittanceFirst()
+        {
+            int uid = NewMember();
+            new PelneLor.BLL.MemberInfo().addUserMoney(uid, 50m);
+            string orderId = NewOrder(uid, 100m);
+            SiteClient admin = SiteClient.Admin();
+            Pay(admin, "bankPay.aspx", orderId, M, "60", new Dictionary<string, string> { { M + "DropDownList1", "1" }, { M + "TextBox1", "0" } });
+            Pay(admin, "prepPay.aspx", orderId, "", "40", null);
+            Assert.Contains("预付款支付成功", admin.Html);
+
+            // 10 of the 60 remitted go back; the 40 prepaid stay as they are
+            Pay(admin, "refundment.aspx", orderId, M, "10", new Dictionary<string, string> { { M + "TextBox6", "0" }, { M + "RadioButtonList1", "0" } });
+            Assert.Contains("退款成功", admin.Html);
+            Assert.Equal(50m, new PelneLor.BLL.RemittanceInfo().GetModel(orderId).RemittanceMoney);
+            Assert.Equal(40m, new PelneLor.BLL.PrepayMoney().GetModel(orderId).PayoutMoney);
+        }
+
+        [Fact]
         public void J33_AdminShipsAnOrderAndRecordsItsReturn()
         {
             string orderId = NewOrder(NewMember(), 30m);
