@@ -52,6 +52,7 @@ namespace PelneLor.Tests
             Assert.Contains("张三", admin.Html);
             id = Assert.Single(Checked(admin.Html));
             Assert.Equal("1%成功删除1条支付！", admin.Post("Admin/PayTerrace/BankAccount_list.aspx", new Dictionary<string, string> { { "Option", "del" }, { "ID", id } }));
+            admin.Get("Admin/PayTerrace/BankAccount_list.aspx");
             admin.PostBack(new Dictionary<string, string> { { "TextBox1", bank }, { "TextBox2", "" }, { "TextBox3", "" }, { "Button1", "搜索帐号" } });
             Assert.Empty(Checked(admin.Html));
 
