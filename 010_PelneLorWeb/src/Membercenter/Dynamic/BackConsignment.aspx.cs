@@ -41,7 +41,7 @@ namespace PelneLor.Web.Membercenter.Dynamic
         protected void Page_Load(object sender, EventArgs e)
         {
             ExitMemberCenter.ExitDynamic();
-            saveInfo.Attributes.Add("onclick", "confirm('你确定录人退货信息吗？')");
+            saveInfo.Attributes.Add("onclick", "if(!confirm('你确定录人退货信息吗？')) return false;");
             if (!IsPostBack || ((Request["Event"] != null) && Request["Event"] != ""))
             {
                 if (!string.IsNullOrEmpty(Request.QueryString["OrderID"]))
