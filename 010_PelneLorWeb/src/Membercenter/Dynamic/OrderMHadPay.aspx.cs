@@ -58,7 +58,7 @@ namespace PelneLor.Web.Membercenter.Dynamic
                     Response.Redirect("../index.aspx", true);
                 }
             }
-            saveInfo.Attributes.Add("onclick", "confirm('你确定保存汇款信息吗？')");
+            saveInfo.Attributes.Add("onclick", "if(!confirm('你确定保存汇款信息吗？')) return false;");
             if (!this.IsPostBack || (Request["Event"] != null && Request["Event"] != ""))
             {
                 if (!string.IsNullOrEmpty(Request.QueryString["OrderID"]))
