@@ -74,7 +74,7 @@ namespace PelneLor.Web.Admin.Product
                 imgHtml.Append("<tr>");
                 foreach (DataRow dr1 in ds1.Tables[0].Rows)
                 {
-                    imgHtml.Append("<td algin=\"center\"><img width=\"100px\" height=\"100px\" src=\"../../" + dr1["ProG_ImageAddress"] + "\" /><br /><input type=\"text\"  style=\"width:100px\" class=\"imgTxt\" name=\"img" + dr1["ProG_ID"] + "Info\" id=\"img" + dr1["ProG_ID"] + "Info\" value=\"" + dr1["prog_title"] + "\" /><br /><span onclick=\"delProImgList(" + dr1["ProG_ID"] + "," + dr1["Pro_ID"] + ");\" style=\"cursor:hand;width:45px\">删除</span>&nbsp;&nbsp;<span onclick=\"editProImgList(" + dr1["ProG_ID"] + "," + dr1["Pro_ID"] + ",'img" + dr1["ProG_ID"] + "Info');\" style=\"cursor:hand;width:45px\">修改</span></td>");
+                    imgHtml.Append("<td algin=\"center\"><img width=\"100px\" height=\"100px\" src=\"../../" + dr1["ProG_ImageAddress"] + "\" /><br /><input type=\"text\"  style=\"width:100px\" class=\"imgTxt\" name=\"img" + dr1["ProG_ID"] + "Info\" id=\"img" + dr1["ProG_ID"] + "Info\" value=\"" + HttpUtility.HtmlEncode(Convert.ToString(dr1["prog_title"])) + "\" /><br /><span onclick=\"delProImgList(" + dr1["ProG_ID"] + "," + dr1["Pro_ID"] + ");\" style=\"cursor:hand;width:45px\">删除</span>&nbsp;&nbsp;<span onclick=\"editProImgList(" + dr1["ProG_ID"] + "," + dr1["Pro_ID"] + ",'img" + dr1["ProG_ID"] + "Info');\" style=\"cursor:hand;width:45px\">修改</span></td>");
 
                     i++;
                     if (i % 7 == 0)
