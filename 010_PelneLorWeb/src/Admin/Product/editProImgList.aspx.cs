@@ -38,6 +38,10 @@ namespace PelneLor.Web.Admin.Product
                 }
                
             }
+            catch (System.Threading.ThreadAbortException)
+            {
+                throw;
+            }
             catch
             {
                 Response.Write("fail");
