@@ -102,6 +102,10 @@ namespace PelneLor.Web.Admin.Product
         [AjaxPro.AjaxMethod]
         public string GiftDel(int id)
         {
+            if (PowerTree.PowerPass.isPass("001007000", PowerTree.PowerPanel.PowerType.view) == false)
+            {
+                return string.Empty;
+            }
             PelneLor.Model.InvoiceManage m = new PelneLor.Model.InvoiceManage();
             m.IM_ID = id;
             dataCA.Delect(m);
