@@ -92,7 +92,7 @@ namespace PelneLor.Web.Admin.Product
         /// <summary>
         /// 要编辑的字段
         /// </summary>
-        private static bool AllowComment = false, prostate = false, prodesion = false, prounit = false, promethod = false, proauto = false;
+        private bool AllowComment = false, prostate = false, prodesion = false, prounit = false, promethod = false, proauto = false;
         
         /// <summary>
         /// 会员等级价格
@@ -104,7 +104,7 @@ namespace PelneLor.Web.Admin.Product
         /// <summary>
         /// 提供一个where词句
         /// </summary>
-        public static string strWhere;
+        public string strWhere;
 
         /// <summary>
         /// 查询条件提示
@@ -127,6 +127,16 @@ namespace PelneLor.Web.Admin.Product
                 firstClass(0);
                 bindddlProU_ID();
                
+            }
+            else
+            {
+                strWhere = Convert.ToString(ViewState["strWhere"]);
+                bool[] fields = ViewState["EditFields"] as bool[];
+                if (fields != null)
+                {
+                    prounit = fields[0]; promethod = fields[1]; prostate = fields[2];
+                    proauto = fields[3]; prodesion = fields[4]; AllowComment = fields[5];
+                }
             }
             rankPriceListString();
         }
@@ -208,6 +218,7 @@ namespace PelneLor.Web.Admin.Product
             }
 
             idlist.Value = "";
+            ViewState["strWhere"] = strWhere;
             StartLoad(1);
         }
 
@@ -411,6 +422,7 @@ namespace PelneLor.Web.Admin.Product
                 }
             }
             Label3.Text = tempStr;
+            ViewState["EditFields"] = new bool[] { prounit, promethod, prostate, proauto, prodesion, AllowComment };
 
             Panel2.Visible = false;
             Panel3.Visible = true;
