@@ -112,6 +112,11 @@ namespace PelneLor.Web.Admin.Product
         /// <param name="e"></param>
         protected void btnOpreate_Click(object sender, EventArgs e)
         {
+            if (!PowerTree.PowerPass.isPass("002001006", PowerTree.PowerPanel.PowerType.Delete))
+            {
+                bp.PageError("对不起，你没有删除团购报名的权限！", "../index.aspx");
+                return;
+            }
             string cbID = Request["cbID"];
             if (string.IsNullOrEmpty(cbID) || cbID.Trim().Length == 0)
             {
