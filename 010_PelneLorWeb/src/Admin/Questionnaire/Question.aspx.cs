@@ -63,7 +63,7 @@ namespace PelneLor.Web.Admin.Questionnaire
             tbAddress.Text = model.QuestionArea != string.Empty ? fillArea(Convert.ToInt32(model.QuestionArea)) : string.Empty;
             ClassID.Value = model.QuestionArea;
 
-            rbPutout.SelectedValue = model.Result.ToString();
+            rbPutout.SelectedValue = model.Necessarily.ToString();
             rbSingleText.Checked = model.QuestionType.ToString() == "1" ? true : false ;
             rbMunitText.Checked = model.QuestionType.ToString() == "2" ? true : false;
             rbSingleOption.Checked = model.QuestionType.ToString() == "3" ? true : false;
@@ -160,6 +160,11 @@ namespace PelneLor.Web.Admin.Questionnaire
             }
             else
             {
+                if (!PowerPass.isPass("013003004", PowerPanel.PowerType.xg))
+                {
+                    b.PageError("对不起，你没有修改问卷调查的权限！", "../index.aspx");
+                    return;
+                }
                 model.ID = Convert.ToInt32(Request.QueryString["ID"]);
                 BLL.Amend(model);
                 b.PageRight("修改栏目成功!", "QuestionList.aspx?SurveyID=" + Request.QueryString["SurveyID"].ToString());
