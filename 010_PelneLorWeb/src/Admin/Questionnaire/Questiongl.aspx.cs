@@ -47,7 +47,7 @@ namespace PelneLor.Web.Admin.Questionnaire
                 }
                 //图形结果显示区设置
                 result += "<tr><td width=100 style=font-size:9pt;text-align:center>"
-                    + surveyItem
+                    + HttpUtility.HtmlEncode(surveyItem)
                     + "</td><td width=50 style= font-size: 9pt; color=red;text-align:center>"
                     + decItem + "票</td><td style=font-size:9pt><img src=../images/1_11.jpg height=10 width="
                     + strWidth + "%>"
@@ -64,12 +64,12 @@ namespace PelneLor.Web.Admin.Questionnaire
             string result = "";
             result = "<tr><td width=100 colspan=3 style=font-size:9pt;text-align:center>" +
                  "问题：" +
-                 strjj
+                 HttpUtility.HtmlEncode(strjj)
                  + "</td></tr>\n";
             foreach (string str in arList)
             {
                 result += ("<tr><td width=100 colspan=3 style=font-size:9pt;text-align:center>"
-                      + str
+                      + HttpUtility.HtmlEncode(str)
                       + "</td></tr>\n");
             }
             this.Label1.Text = result;
