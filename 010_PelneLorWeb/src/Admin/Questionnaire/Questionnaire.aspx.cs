@@ -164,6 +164,7 @@ namespace PelneLor.Web.Admin.Questionnaire
             {
                 itp.QAIP_ID = Convert.ToInt32(this.ViewState["strxg1"].ToString());
                 itpi.Amend(itp);
+                this.ViewState["strxg1"] = null;
             }
             else
             {
@@ -191,6 +192,7 @@ namespace PelneLor.Web.Admin.Questionnaire
             {
                 itp.QAIP_ID = Convert.ToInt32(this.ViewState["strxg"].ToString());
                 itpi.Amend(itp);
+                this.ViewState["strxg"] = null;
             }
             else
             {
