@@ -287,7 +287,7 @@ namespace PelneLor.Web.Admin.Shop
                 }
                 catch
                 {
-                    
+                    alert.Show(this, "店铺信息更新失败，请稍后重试！");
                 }
             }
             else     
@@ -306,7 +306,7 @@ namespace PelneLor.Web.Admin.Shop
                     }
                     catch 
                     { 
-                        
+                        alert.Show(this, "店铺创建失败或用户类型更新失败，请检查后重试！");
                     }
                     
                     
