@@ -110,6 +110,8 @@ namespace PelneLor.Web.Admin.Shop
         [AjaxMethod()]
         public void ItemDel(int id)
         {
+            if (!PowerPass.isPass("003004000", PowerTree.PowerPanel.PowerType.查看权限))
+                return;
             consBll.Delete(id);
         }
         [AjaxMethod()]
