@@ -63,14 +63,45 @@ namespace PelneLor.Web.Admin.Shop
                 this.CheckBox2.Checked = (de.D_IsSpecial > 0) ? true : false;
                 this.CheckBox3.Checked = (de.D_IsUsed > 0) ? true : false;
                 this.TextBox9.Text = de.D_Description;
+                if (!string.IsNullOrEmpty(de.D_BoundPrice))
+                {
+                    string[] rows = de.D_BoundPrice.Split(';');
+                    for (int j = 0; j < rows.Length && j < 4; j++)
+                    {
+                        string[] parts = rows[j].Split(new char[] { ',', '|' });
+                        if (parts.Length < 3) continue;
+                        setTextBoxValue(String.Format("weight{0}", 2 * j + 1), parts[0]);
+                        setTextBoxValue(String.Format("weight{0}", 2 * j + 2), parts[1]);
+                        setTextBoxValue(String.Format("price{0}", 2 * j + 1), parts[2]);
+                    }
+                }
             }
 
+        }
+
+        private void setTextBoxValue(string tbName, string value)
+        {
+            TextBox tbTemp = (TextBox)this.Page.Controls[0].Controls[3].Controls[3].FindControl(tbName);
+            if (tbTemp != null) tbTemp.Text = value;
         }
         #endregion
 
         #region 添加数据
         protected void Button1_Click(object sender, EventArgs e)
         {
+            if (ViewState["ID"] != null)
+            {
+                if (!PowerPass.isPass("005001004", PowerTree.PowerPanel.PowerType.Edit))
+                {
+                    bp.PageError("对不起，你没有编辑此项的权限！", "../index.aspx");
+                    return;
+                }
+            }
+            else if (!PowerPass.isPass("005001002", PowerTree.PowerPanel.PowerType.Add))
+            {
+                bp.PageError("对不起，你没有添加的权限！", "../index.aspx");
+                return;
+            }
             PelneLor.Model.PelneLor_Deliver Def = new PelneLor.Model.PelneLor_Deliver();
             Def.D_Name = PelneLor.Common.WebUtility.replaceStr(DeliverName.Text.Trim());
             if (!WebUtility.isDecimal(PromName1.Text)) { }
