@@ -94,8 +94,8 @@ namespace PelneLor.Web.Admin.Shop
         [AjaxMethod]
         public void ItemListDel(string str)
         {
-            str = str.Replace(",", ""); 
-            if (isNumeric(str)) ItemDel(System.Convert.ToInt32(str));
+            foreach (string s in str.Split(','))
+                if (isNumeric(s)) ItemDel(System.Convert.ToInt32(s));
         }
         [AjaxMethod]
         public bool isNumeric(string num)
