@@ -99,7 +99,7 @@ namespace PelneLor.Web.Admin.Shop
         /// <param name="str"></param>
         public void ItemListDel(string str)
         {
-            if (isNumeric(str = str.Replace(",", ""))) ItemDel(Convert.ToInt32(str));
+            foreach (string s in str.Split(',')) { if (isNumeric(s)) ItemDel(Convert.ToInt32(s)); }
         }
         [AjaxMethod()]
         public bool isNumeric(string num)
@@ -147,7 +147,7 @@ namespace PelneLor.Web.Admin.Shop
 
         protected void Button4_Click(object sender, EventArgs e)
         {
-            DateTime startDate = DateTime.Now;
+            DateTime startDate = DateTime.Today;
             int DayOfWeek = int.Parse("-" + (int)startDate.DayOfWeek + "");
             DateTime ss = startDate.AddDays(DayOfWeek).ToLocalTime();
             string where = " OrderDate >= '" + ss + "' order by OrderDate Desc";
