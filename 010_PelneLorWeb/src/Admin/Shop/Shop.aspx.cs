@@ -198,8 +198,13 @@ namespace PelneLor.Web.Admin.Shop
                     bp.PageRight("店铺信息修改成功！", "ShopManager.aspx");
 
                 }
+                catch (System.Threading.ThreadAbortException)
+                {
+                    throw;
+                }
                 catch
                 {
+                    bp.PageError("店铺信息修改失败！", "Shop.aspx?ID=" + id);
                 }
             }
             else
