@@ -38,6 +38,11 @@ namespace PelneLor.Web.Admin.Shop
                 string option = Request.Form["Option"].Trim();
                 if (option == "del")
                 {
+                    if (!PowerTree.PowerPass.isPass("014003003", PowerTree.PowerPanel.PowerType.Delete))
+                    {
+                        Response.Write("0%对不起，你没有删除店铺信息的权限！");
+                        Response.End();
+                    }
                     string ids = Request.Form["ID"].Trim();
                     del(ids);
                 } 
