@@ -48,7 +48,7 @@ public class TWODomainNameOperation : System.Web.UI.Page
     }
     protected void btnSubmit_Click(object sender, EventArgs e)
     {
-        if (B_Shop.GetListByColumn("TWODomainName", txtTWODomainName.Text).Count > 0)
+        if (B_Shop.GetListByColumn("TWODomainName", txtTWODomainName.Text).Exists(delegate(PelneLor.Model.PelneLor_Shop s) { return s.SID != Convert.ToInt32(Request.QueryString["ID"]); }))
         {
             alert.showOnly("二级域名以存在");
             return;
