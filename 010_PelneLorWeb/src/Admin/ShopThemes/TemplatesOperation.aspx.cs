@@ -71,10 +71,22 @@ namespace PelneLor.Web.Admin.ShopThemes
             string operationType = Request.QueryString["operationType"];
             if (operationType == "Edit")
             {
+                if (!PowerPass.isPass("015002004", PowerPanel.PowerType.修改))//修改模板权限
+                {
+                    bp = new BasePage();
+                    bp.PageError("对不起，你没有修改店铺模板的权限！", "../index.aspx");
+                    return;
+                }
                 update();
             }
             else
             {
+                if (!PowerPass.isPass("015002002", PowerPanel.PowerType.新增))//添加模板权限
+                {
+                    bp = new BasePage();
+                    bp.PageError("对不起，你没有添加店铺模板的权限！", "../index.aspx");
+                    return;
+                }
                 Add();
             }
         }
