@@ -55,11 +55,21 @@ namespace PelneLor.Web.Admin.ShopThemes
             string operationType = Request.QueryString["operationType"];//判断是修改 还是新增
             if (operationType == "Edit")
             {
+                if (!PowerTree.PowerPass.isPass("015001004", PowerTree.PowerPanel.PowerType.Edit))
+                {
+                    bp.PageError("对不起，你没有修改店铺风格的权限！", "../index.aspx");
+                    return;
+                }
                 update(); //修改
             }
             else
             {
                
+                if (!PowerTree.PowerPass.isPass("015001002", PowerTree.PowerPanel.PowerType.Add))
+                {
+                    bp.PageError("对不起，你没有添加店铺风格的权限！", "../index.aspx");
+                    return;
+                }
                 Add();  //新增
             }
 
