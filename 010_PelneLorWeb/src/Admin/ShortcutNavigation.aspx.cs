@@ -99,7 +99,7 @@ namespace PelneLor.Web.Admin
                     {
                         str2 = " checked='checked' ";
                     }
-                    str = str + string.Format("<dl><dt><input type='checkbox' name='power' value='{0}' {3} />{1}</dt><dd>{2}</dd></dl>", list[i].id, list[i].navName, this.GetChildStr(list[i].id, str), str2);
+                    str = str + string.Format("<dl><dt><input type='checkbox' name='power' value='{0}' {3} />{1}</dt><dd>{2}</dd></dl>", list[i].id, list[i].navName, this.GetChildStr(list[i].id, ""), str2);
                 }
             }
             else
