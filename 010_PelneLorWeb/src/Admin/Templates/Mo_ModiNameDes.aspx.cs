@@ -61,6 +61,12 @@ namespace PelneLor.Web.Admin.Templates
 
         protected void ModiBtn_Click(object sender, EventArgs e)
         {
+            if (!PowerTree.PowerPass.isPass("010001004", PowerTree.PowerPanel.PowerType.update))
+            {
+                bp = new BasePage();
+                bp.PageError("对不起，你没有修改模板方案的权限！", "../index.aspx");
+                return;
+            }
             if (!string.IsNullOrEmpty(Request.QueryString["TPID"]) && !string.IsNullOrEmpty(ProgrammeName.Text) && !string.IsNullOrEmpty(ProgrammeDes.Text))
             {
                 try
