@@ -153,8 +153,8 @@ namespace PelneLor.Tests
             site.PostBack(SiteClient.Form(P + "ImageButton1.x", "1", P + "ImageButton1.y", "1"));
             Assert.DoesNotContain("备份数据库时出错", site.Html);
             Assert.DoesNotContain("没有找到备份数据库文件", site.Html);
-            // the page sends the backup file and then its path
-            Assert.EndsWith(DateTime.Now.ToString("yyyy年MM月dd日") + "数据库备份.dat", site.Html);
+            // the page sends the backup file alone, not its server path after it
+            Assert.DoesNotContain(DateTime.Now.ToString("yyyy年MM月dd日") + "数据库备份.dat", site.Html);
             Assert.True(site.Html.Length > 10000);
         }
         #endregion

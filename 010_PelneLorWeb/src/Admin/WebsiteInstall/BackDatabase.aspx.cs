@@ -63,7 +63,6 @@ namespace PelneLor.Web.Admin.WebsiteInstall
                 Response.AppendHeader("content-disposition", "Attachment; filename=" + Server.UrlEncode(DateTime.Now.ToString("yyyy年MM月dd日") + "数据库备份.dat"));
                 Response.BinaryWrite(ay);
                 Response.Flush();
-                Response.Write(fileName); //将文件名和文件都发给客户端 
               
                 Response.End();
                 Response.End();
