@@ -86,7 +86,7 @@ namespace PelneLor.Web.Admin.WebsiteInstall
                     this.glyrz.SelectedValue = listcsz[0].CP_Glyrz.ToString();  //管理员认证
                     this.yjrz.SelectedValue = listcsz[0].CP_Yjyz.ToString();   //邮件认证
                     this.txtqz.Text = listcsz[0].CP_Fsyzyjlr;  //认证前缀
-                    this.DropDownList1.DataValueField = listcsz[0].CP_Zchssz;   //注册后的所属组
+                    if (this.DropDownList1.Items.FindByValue(listcsz[0].CP_Zchssz) != null) this.DropDownList1.SelectedValue = listcsz[0].CP_Zchssz;   //注册后的所属组
                     this.txtcesjf.Text = listcsz[0].CP_Zcsjf;   //注册送积分
                     this.mmfs.SelectedValue = listcsz[0].CP_Zhmmfs.ToString();   //账户密码分失
                     this.txtdlsjf.Text = listcsz[0].CP_Dljf.ToString();   //登录送积分
@@ -155,7 +155,7 @@ namespace PelneLor.Web.Admin.WebsiteInstall
                 csModal.CP_Yjyz = Convert.ToInt32(this.yjrz.SelectedValue);   //邮件认证
                 csModal.CP_Fsyzyjlr = this.txtqz.Text.Trim();   //认证前缀
                 //会员积分
-                csModal.CP_Zchssz = this.DropDownList1.DataValueField.ToString(); //注册后的所属组
+                csModal.CP_Zchssz = this.DropDownList1.SelectedValue.ToString(); //注册后的所属组
                 csModal.CP_Zcsjf = this.txtcesjf.Text.Trim();   //注册送积分
                 //账户密码
                 csModal.CP_Zhmmfs = Convert.ToInt32(this.mmfs.SelectedValue);  //账户密码分失
