@@ -40,6 +40,7 @@ namespace PelneLor.Web.Admin.WebsiteInstall
                     rbSiteModel.SelectedValue = model[0].WP_Ms.ToString();
                     rbWhetherSite.SelectedValue = model[0].WP_Gb.ToString();
                     txtgwms.Text = model[0].WP_Gbms;
+                    rbWhetherBBS.SelectedValue = model[0].WP_Gblt.ToString();
                     rbWhetherShop.SelectedValue = model[0].WhetherShop.ToString();
                     rbWhetherSites.SelectedValue = model[0].WhetherSites.ToString();
                     txt_Content.Value = model[0].WP_yongfuxieyi;
