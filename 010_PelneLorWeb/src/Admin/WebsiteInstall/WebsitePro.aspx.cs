@@ -50,6 +50,8 @@ namespace PelneLor.Web.Admin.WebsiteInstall
                 this.ViewState["ID"] = "";
                 PelneLor.BLL.WebsiteInfo bll = new PelneLor.BLL.WebsiteInfo();
                 List<PelneLor.Model.WebsiteInfo> model = bll.GetAll();
+                if (model != null && model.Count > 0)
+                {
                 txtqz.Text = model[0].WI_Ddhqz;
                 txtdh.Text = model[0].WI_Dh;
                 txtszd.Text = model[0].WI_Dq;
@@ -66,6 +68,7 @@ namespace PelneLor.Web.Admin.WebsiteInstall
                 tsyssy.SelectedValue = model[0].WI_Tsysy.ToString();
                 rblOrderMether.SelectedValue = model[0].WI_GeldMode.ToString();
                 this.ViewState["ID"] = model[0].WI_ID.ToString();
+                }
 
             }
 
@@ -81,7 +84,7 @@ namespace PelneLor.Web.Admin.WebsiteInstall
             PelneLor.BLL.WebsiteInfo bll = new PelneLor.BLL.WebsiteInfo();
             PelneLor.Model.WebsiteInfo model = new PelneLor.Model.WebsiteInfo();
             model.WI_Gm = Convert.ToInt32(gmsp.SelectedValue);
-            model.WI_Spyhlx = -1;
+            model.WI_Spyhlx = Convert.ToInt32(yhlx.SelectedValue);
             if (txtsz.Text == string.Empty)
             {
                 txtsz.Text = "0";
