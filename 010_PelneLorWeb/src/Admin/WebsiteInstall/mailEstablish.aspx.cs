@@ -57,7 +57,7 @@ namespace PelneLor.Web.Admin.WebsiteInstall
             }
             modelME.Ms_Port = txtPort.Text.Trim();
             modelME.Ms_pwd = txtPwd.Text.Trim();
-            bllMailEstablish.Create(modelME);
+            if (this.ViewState["ID"].ToString() == "") { bllMailEstablish.Create(modelME); }
             if (this.ViewState["ID"].ToString() != "")
             {
                 modelME.MS_ID = Convert.ToInt32(this.ViewState["ID"].ToString());
