@@ -5,7 +5,7 @@ using System;
 
 namespace AjaxPro
 {
-    public enum HttpSessionStateRequirement { ReadWrite }
+    public enum HttpSessionStateRequirement { ReadWrite, Read }
 
     [AttributeUsage(AttributeTargets.Method)]
     public class AjaxMethodAttribute : Attribute

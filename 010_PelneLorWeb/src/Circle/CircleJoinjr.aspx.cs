@@ -74,7 +74,7 @@ namespace PelneLor.Web.Circle
             for (int i = btm - 1; i < top; i++)
             {
                 sb.Append("<tr class='Tr' align='center' height='25' onmouseover='overColor(this)' onmouseout='outColor(this)'>");
-                sb.Append("<td><a href='Circlecard.aspx?qz_ID=" + g[i].ID + "'> " + g[i].Headline + "</a></td>");
+                sb.Append("<td><a href='Circlecard.aspx?qz_ID=" + g[i].ID + "'> " + HttpUtility.HtmlEncode(g[i].Headline) + "</a></td>");
                     sb.Append("<td>" + g[i].Member + "</td>");
                 sb.Append("<td>" + g[i].Sctime + "</td>");
                 sb.Append("<td>" + g[i].Number + "</td>");
@@ -114,7 +114,7 @@ namespace PelneLor.Web.Circle
         /// <summary>
         /// 判断当前会员是否已加入圈子并通过审核
         /// </summary>
-        [AjaxPro.AjaxMethod]
+        [AjaxPro.AjaxMethod(AjaxPro.HttpSessionStateRequirement.Read)]
         public string ftpd(string BIDh)
         {
             //声明加入控制方法
@@ -139,7 +139,7 @@ namespace PelneLor.Web.Circle
         /// <summary>
         /// 加入圈子
         /// </summary>
-        [AjaxPro.AjaxMethod]
+        [AjaxPro.AjaxMethod(AjaxPro.HttpSessionStateRequirement.Read)]
         public string jrpd(string BIDh)
         {
             //声明加入控制方法
