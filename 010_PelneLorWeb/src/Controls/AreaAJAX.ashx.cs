@@ -31,7 +31,7 @@ namespace PelneLor.Web.Controls
                     case 1:
                         if (ProvincesList.Count > 0)
                         {
-                            strCreate.Append(string.Format("<select id=\"{0}\" onchange=\"{1}\">", "sltArea_" + ProvincesList[0].Depth, "CreateFunction(this,1,'" + show_box + "')"));
+                            strCreate.Append(string.Format("<select id=\"{0}\" onchange=\"{1}\">", "sltArea_" + ProvincesList[0].Depth, "CreateFunction(this,1,'" + HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(show_box)) + "')"));
                             strCreate.Append("<option>");
                             strCreate.Append("--请选择--");
                             strCreate.Append("</option>");
