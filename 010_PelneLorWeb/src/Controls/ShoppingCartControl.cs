@@ -69,12 +69,14 @@ namespace PelneLor.Web.Controls
                             Info.Append("<li style=\"text-align:right;width:90%\"><a href=\"Default.aspx\">");
                             Info.Append("<img src=\"images/shop_bt2.jpg\" border=\"0\"></a>&nbsp;&nbsp;<a href=\"Membercenter/submitOrder.aspx?MeTyId=0\"><img src=\"images/shop_bt3.jpg\" border=\"0\"></a></li>");
                             Info.Append("</ul>");
+                            break;
                         }
                         //如果是按组团的分组购买的 
                         else
                         {
                             if (model.Pro_PutoutTypeId.ToString() == "0")
                             {
+                                if (MertCount > 0) continue;
                                 //首先遍历单商品的
                                 Info.Append("<div id=\"ShopInfo\">");
                                 foreach (CartItemInfo item1 in cartItems)
@@ -115,7 +117,7 @@ namespace PelneLor.Web.Controls
                                 //第二，根据商品来进行判断该分组之中是否存在购物车之中的商品的分组
                                 foreach (string s in sArray)
                                 {
-                                    if (s != model.Pro_PutoutID.ToString() && model.Pro_PutoutTypeId.ToString() == "1")
+                                    if (Array.IndexOf(sArray, model.Pro_PutoutID.ToString()) < 0 && model.Pro_PutoutTypeId.ToString() == "1")
                                     {
                                         Info.Append("<div id=\"ShopInfo\">");
                                         foreach (CartItemInfo item1 in cartItems)
@@ -151,8 +153,9 @@ namespace PelneLor.Web.Controls
                                         }
                                         else
                                         {
-                                            valuepp = "," + Pro_PutoutId.ToString();//存放产品的总量
+                                            valuepp += "," + Pro_PutoutId.ToString();//存放产品的总量
                                         }
+                                        break;
                                     }
                                 }
                             }
@@ -182,7 +185,7 @@ namespace PelneLor.Web.Controls
                     break;
             }
             HttpContext.Current.Profile.Save();
-            BindCart();
+            Response.Write(PelneLor.TemplateAction.PelneLor_TemplateReplace.GetAnalysisContent(4, 1).Replace("{$ShopInfo$}", BindCart()));
         }
     }
 }
