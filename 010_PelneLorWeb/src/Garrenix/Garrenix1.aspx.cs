@@ -43,14 +43,14 @@ namespace PelneLor.Web.Garrenix
             }
             startIndex = (pageIndex - 1) * 10 + 1;
             if (pageIndex == 1) startIndex = 1;
-            endIndex = 16 * pageIndex;
+            endIndex = 10 * pageIndex;
             if (endIndex > GetListall.Count)
             {
                 endIndex = GetListall.Count;
             }
             for (int m = startIndex - 1; m < endIndex; m++)
             {
-                Str.Append("<td> <a href='#' onclick='list(" + GetListall[m].ID + ")'> " + GetListall[m].Garrenixname + "</a> </td>");
+                Str.Append("<td> <a href='#' onclick='list(" + GetListall[m].ID + ")'> " + HttpUtility.HtmlEncode(GetListall[m].Garrenixname) + "</a> </td>");
             }
             Str.Append("</table>");
 
