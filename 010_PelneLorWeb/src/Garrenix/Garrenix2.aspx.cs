@@ -62,7 +62,7 @@ namespace PelneLor.Web.Garrenix
             begin = (currentindex - 1) * 10 + 1;
             if (currentindex == 1) begin = 1;
 
-            end = 16 * currentindex;
+            end = 10 * currentindex;
 
 
             if (end > listvb.Count)
