@@ -45,7 +45,7 @@ namespace PelneLor.Web.Garrenix
             }
             start = (page - 1) * 10 + 1;
             if (page == 1) start = 1;
-            end = 16 * page;
+            end = 10 * page;
             if (end > resultList.Count)
             {
                 end = resultList.Count;
