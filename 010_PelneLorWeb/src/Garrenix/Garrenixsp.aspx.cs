@@ -23,7 +23,7 @@ namespace PelneLor.Web.Garrenix
 
             List<PelneLor.Model.GarrenixEstablish> HuifuSqlk = Garrenixsp.GetListByColumn("ID", System.Web.HttpContext.Current.Request["qz_ID"].ToString());
 
-            string[] SPaaray = HuifuSqlk[0].Merchandise.Split(',');
+            string[] SPaaray = (HuifuSqlk[0].Merchandise ?? "").Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
             int ccsd = SPaaray.Length;
 
             StringBuilder StrTable = new StringBuilder();
@@ -41,7 +41,7 @@ namespace PelneLor.Web.Garrenix
                 List<PelneLor.Model.Product> strs = ab.GetId(Convert.ToInt32(SPaaray[i].ToString()));
 
                 StrTable.Append("<tr>");
-                StrTable.Append("<td> <a href='#' onclick='list(" + SPaaray[i].ToString() + ")'> " + strs[0].Pro_Name + "</a> </td>");
+                StrTable.Append("<td> <a href='#' onclick='list(" + SPaaray[i].ToString() + ")'> " + HttpUtility.HtmlEncode(strs[0].Pro_Name) + "</a> </td>");
                 StrTable.Append("</tr>");
 
             }
