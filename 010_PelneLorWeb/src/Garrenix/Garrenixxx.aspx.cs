@@ -34,11 +34,11 @@ namespace PelneLor.Web.Garrenix
             sb.Append("</dt>");
             sb.Append("<dd class='item_item'>");
             sb.Append("<dl>");
-            sb.Append("<dt>圈主" + turnso[0].Member + "</<dt>>");
-            sb.Append("<dt>创建人" + turnso[0].Member + "</<dt>>");
+            sb.Append("<dt>圈主" + HttpUtility.HtmlEncode(turnso[0].Member) + "</<dt>>");
+            sb.Append("<dt>创建人" + HttpUtility.HtmlEncode(turnso[0].Member) + "</<dt>>");
             sb.Append("<dd>成员：" + turnso[0].Number + "    发贴：" + turnso[0].sticksnumber + "</dd>");
-            sb.Append("<dt>关键词" + turnso[0].Garrenixnamegj + "</<dt>>");
-            sb.Append("<dd>圈子说明：" + wb.SetLenEnd(turnso[0].Briefintroduction.ToString(), 20) + "</td></dd>");
+            sb.Append("<dt>关键词" + HttpUtility.HtmlEncode(turnso[0].Garrenixnamegj) + "</<dt>>");
+            sb.Append("<dd>圈子说明：" + HttpUtility.HtmlEncode(wb.SetLenEnd(turnso[0].Briefintroduction.ToString(), 20)) + "</td></dd>");
             sb.Append("</dl></dd></dl>");
             return sb.ToString();
         }
