@@ -101,7 +101,7 @@ namespace PelneLor.Web.Garrenix
             else
             {
 
-                sb.Append("&nbsp;<a href='MessageList.aspx?page=1&TypeId=" + EncodeQueryValue(HttpContext.Current.Request["TypeId"]) + "'>首 页</a>&nbsp;&nbsp;&nbsp;<a href='MessageList.aspx?page=" + (currentindex - 1) +"&TypeId="+ EncodeQueryValue(HttpContext.Current.Request["TypeId"]) + "'>上一页</a>&nbsp;&nbsp;&nbsp;");
+                sb.Append("&nbsp;<a href='?page=1&qz_ID=" + EncodeQueryValue(HttpContext.Current.Request["qz_ID"]) + "'>首 页</a>&nbsp;&nbsp;&nbsp;<a href='?page=" + (currentindex - 1) +"&qz_ID="+ EncodeQueryValue(HttpContext.Current.Request["qz_ID"]) + "'>上一页</a>&nbsp;&nbsp;&nbsp;");
             }
             if (pagecount - currentindex < 1)
             {
@@ -109,7 +109,7 @@ namespace PelneLor.Web.Garrenix
             }
             else
             {
-                sb.Append("<a href='MessageList.aspx?page=" + (currentindex + 1) + "&TypeId=" + EncodeQueryValue(HttpContext.Current.Request["TypeId"]) + "'>下一页</a>&nbsp;&nbsp;&nbsp;<a href='MessageList.aspx?page=" + pagecount + "&TypeId=" + EncodeQueryValue(HttpContext.Current.Request["TypeId"]) + "'>尾 页</a>");
+                sb.Append("<a href='?page=" + (currentindex + 1) + "&qz_ID=" + EncodeQueryValue(HttpContext.Current.Request["qz_ID"]) + "'>下一页</a>&nbsp;&nbsp;&nbsp;<a href='?page=" + pagecount + "&qz_ID=" + EncodeQueryValue(HttpContext.Current.Request["qz_ID"]) + "'>尾 页</a>");
 
             }
             sb.Append("</td>");
