@@ -65,7 +65,7 @@ namespace PelneLor.Web.Garrenix
             {
                 i++;
                 Str.Append("<tr>");
-                Str.Append("<td> <a href='#' onclick='list(" + GetListall[m].ID + ")'> " + i + "  " + GetListall[m].Garrenixname + "</a> </td>");
+                Str.Append("<td> <a href='#' onclick='list(" + GetListall[m].ID + ")'> " + i + "  " + HttpUtility.HtmlEncode(GetListall[m].Garrenixname) + "</a> </td>");
                 Str.Append("</tr>");
             }
 
