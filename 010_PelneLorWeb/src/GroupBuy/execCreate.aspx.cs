@@ -143,9 +143,9 @@ namespace PelneLor.Web.GroupBuy
                 mode.Area = WebUtility.replaceStr(Request.Params["activityarea"]);
 
                 DateTime timeDate = DateTime.Now;
-                DateTime.TryParse(Request.Params["activitytime"],out timeDate);
+                if (!DateTime.TryParse(Request.Params["activitytime"],out timeDate)) timeDate = DateTime.Now;
                 mode.ActivityTime1 = timeDate;
-                DateTime.TryParse(Request.Params["activitytime1"], out timeDate);
+                if (!DateTime.TryParse(Request.Params["activitytime1"], out timeDate)) timeDate = DateTime.Now;
                 mode.ActivityTime2 = timeDate;
                 mode.AimNum = WebUtility.isNumeric(Request.Params["activitynum"]) ? Convert.ToInt32(Request.Params["activitynum"]) : 0;
                 mode.DescribeStr = Server.HtmlEncode( Request.Params["activityintro1"]);
