@@ -15,7 +15,7 @@ namespace PelneLor.Web.GroupBuy
 {
     public class groupBuylist : System.Web.UI.Page
     {
-        public static int typeid = 0;
+        public int typeid = 0;
         PelneLor.TemplateAction.PelneLor_Product tp = new PelneLor.TemplateAction.PelneLor_Product();
         protected void Page_Load(object sender, EventArgs e)
         {
