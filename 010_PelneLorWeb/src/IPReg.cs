@@ -16,8 +16,11 @@ namespace PelneLor.Web
     {
         PelneLor.Model.PelneLor_IPReg model = new PelneLor.Model.PelneLor_IPReg();
         PelneLor.BLL.PelneLor_IPReg BLL = new PelneLor.BLL.PelneLor_IPReg();
+        [ThreadStatic]
         public static string startTime = "";
+        [ThreadStatic]
         public static string endTime = "";
+        [ThreadStatic]
         public static string discription = "";
         public string priceLadder = "";
         protected void Page_Load(object sender, EventArgs e)
