@@ -38,7 +38,7 @@ namespace PelneLor.Web.Membercenter
             else
             {
                 List<PelneLor.Model.HailFellowGroup> hfginfo = hfg.GetListByColumn("GroupName", strid);
-                sb.Append(string.Format("<tr><td width='50%'><div align='right'>名称：</div></td><td><input type='text'  name='name' id='name' value='{0}'/></td></tr>", hfginfo[0].GroupName) ?? "");
+                sb.Append(string.Format("<tr><td width='50%'><div align='right'>名称：</div></td><td><input type='text'  name='name' id='name' value='{0}'/></td></tr>", HttpUtility.HtmlEncode(hfginfo[0].GroupName)) ?? "");
             }
             sb.Append(string.Format("<tr><td colspan='2'><div align='center'><input id='Button1' type='button' value='确定' onclick='return Button1_onclick()' class='btn' /></div></td></tr>") ?? "");
             sb.Append("</table>");
@@ -60,7 +60,7 @@ namespace PelneLor.Web.Membercenter
             {
                 if (hfg.GetListByColumn("GroupName", nameh).Count == 0)
                 {
-                    h = Convert.ToInt32(hfg.GetListByColumn("GroupName", htcid)[0].ID.ToString());
+                    h = Convert.ToInt32(hfg.GetListByColumn("GroupName", htcid).Find(g => g.MemberId == hfgss.MemberId).ID.ToString());
                     hfg.Amend(h, "GroupName", nameh);
                     return "good";
                 }
