@@ -104,7 +104,7 @@ namespace PelneLor.Web.Membercenter
                 {
                     return stryz;
                 }
-                return "";
+                return strcw;
             }
 
 
