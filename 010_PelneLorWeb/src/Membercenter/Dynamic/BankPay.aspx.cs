@@ -46,13 +46,13 @@ namespace PelneLor.Web.Membercenter.Dynamic
         PelneLor.BLL.PaymentMoney paymbll = new PelneLor.BLL.PaymentMoney();
         PelneLor.BLL.PrepayMoney prepbll = new PelneLor.BLL.PrepayMoney();
 
-        public static string orderId = "";
-        public static int userID = 0;
-        static decimal orderPrice =0;
-        static decimal remiPrice=0;
-        static decimal paymPrice = 0;
-        static decimal prepPrice = 0;
-        static string ConsiEmail="";
+        public string orderId = "";
+        public int userID = 0;
+        decimal orderPrice =0;
+        decimal remiPrice=0;
+        decimal paymPrice = 0;
+        decimal prepPrice = 0;
+        string ConsiEmail="";
 
         protected void Page_Load(object sender, EventArgs e)
         {
@@ -64,6 +64,7 @@ namespace PelneLor.Web.Membercenter.Dynamic
                 {
                     orderId = WebUtility.replaceStr(Request.QueryString["OrderID"]);
                     bindOrderInfo(orderId);
+                    SaveOrderState();
                     BindBank(DropDownList1);
                 }
                 else
@@ -72,6 +73,33 @@ namespace PelneLor.Web.Membercenter.Dynamic
                 }
 
             }
+            else
+            {
+                LoadOrderState();
+            }
+        }
+
+        private void SaveOrderState()
+        {
+            ViewState["orderId"] = orderId;
+            ViewState["userID"] = userID;
+            ViewState["orderPrice"] = orderPrice;
+            ViewState["remiPrice"] = remiPrice;
+            ViewState["paymPrice"] = paymPrice;
+            ViewState["prepPrice"] = prepPrice;
+            ViewState["ConsiEmail"] = ConsiEmail;
+        }
+
+        private void LoadOrderState()
+        {
+            if (ViewState["orderId"] == null) return;
+            orderId = (string)ViewState["orderId"];
+            userID = (int)ViewState["userID"];
+            orderPrice = (decimal)ViewState["orderPrice"];
+            remiPrice = (decimal)ViewState["remiPrice"];
+            paymPrice = (decimal)ViewState["paymPrice"];
+            prepPrice = (decimal)ViewState["prepPrice"];
+            ConsiEmail = (string)ViewState["ConsiEmail"];
         }
 
         //绑定订单信息
@@ -217,6 +245,7 @@ namespace PelneLor.Web.Membercenter.Dynamic
             uaeModel.NoteName = Session["MemberName"].ToString();
             uaeModel.incomeAndExpStatus = 1;
             uaeModel.Status = 0;//0为收入1为支出           
+            bool saved = false;
             try
             {
                 UIAEBll.Add(uaeModel);
@@ -244,6 +273,7 @@ namespace PelneLor.Web.Membercenter.Dynamic
                         membBll.addUserMoney(userID, outPrice);
                     }
                 }
+                saved = true;
             }
             catch (Exception ex)
             {
@@ -251,7 +281,10 @@ namespace PelneLor.Web.Membercenter.Dynamic
             }
             finally
             {
-                bp.PageRight("银行支付成功!", "OrdersInfo.aspx?OrderId=" + orderId);
+                if (saved)
+                {
+                    bp.PageRight("银行支付成功!", "OrdersInfo.aspx?OrderId=" + orderId);
+                }
             }
 
         }
