@@ -20,7 +20,11 @@ namespace PelneLor.Web.Membercenter.Dynamic
         protected System.Web.UI.WebControls.Button Button2;
         protected BasePage bp = new BasePage();
         PelneLor.BLL.OrderLeave bll = new PelneLor.BLL.OrderLeave();
-        public static string orderId = string.Empty;
+        public string orderId
+        {
+            get { return ViewState["OrderID"] as string ?? string.Empty; }
+            set { ViewState["OrderID"] = value; }
+        }
         protected void Page_Load(object sender, EventArgs e)
         {
             if (Session["MemberID"] == null || Session["MemberName"] == null)
