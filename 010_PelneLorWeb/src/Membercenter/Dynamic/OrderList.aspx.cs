@@ -184,6 +184,9 @@ namespace PelneLor.Web.Membercenter.Dynamic
                 {
                     try
                     {
+                        int rc, pc;
+                        List<PelneLor.Model.Orders> own = bll.GetListByColumn("OrderID", sidarr[i].Trim(), "SaleUserID", Session["MemberID"], 1, 1, out rc, out pc);
+                        if (own == null || own.Count == 0) continue;
                         bll.Delect(sidarr[i]);
                         total1++;
                     }
