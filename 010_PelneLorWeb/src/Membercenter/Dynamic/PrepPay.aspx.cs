@@ -17,13 +17,13 @@ namespace PelneLor.Web.Membercenter.Dynamic
     /// </summary>
     public partial class PrepPay : System.Web.UI.Page
     {
-        public static string orderId = "";
-        public static int userID = 0;
+        public string orderId = "";
+        public int userID = 0;
         private decimal outPrice = 0;
-        private static decimal orderPrice = 0;
-        private static decimal remiPrice = 0;
-        private static decimal paymPrice = 0;
-        private static decimal prepPrice = 0;
+        private decimal orderPrice = 0;
+        private decimal remiPrice = 0;
+        private decimal paymPrice = 0;
+        private decimal prepPrice = 0;
         PelneLor.BLL.RemittanceInfo Remibll = new PelneLor.BLL.RemittanceInfo();
         PelneLor.BLL.PaymentMoney paymbll = new PelneLor.BLL.PaymentMoney();
         PelneLor.BLL.PrepayMoney prepbll = new PelneLor.BLL.PrepayMoney();
@@ -42,11 +42,24 @@ namespace PelneLor.Web.Membercenter.Dynamic
                 if (!string.IsNullOrEmpty(Request.QueryString["OrderID"]))
                 {
                     orderId = WebUtility.replaceStr(Request.QueryString["OrderID"]);
+                    ViewState["orderId"] = orderId;
                     bindOrderInfo(orderId);
                 }
                 else
                 {
                     Response.Redirect("orderList.aspx");
+                }
+            }
+            else
+            {
+                if (ViewState["orderId"] != null) orderId = (string)ViewState["orderId"];
+                if (ViewState["userID"] != null)
+                {
+                    userID = (int)ViewState["userID"];
+                    orderPrice = (decimal)ViewState["orderPrice"];
+                    remiPrice = (decimal)ViewState["remiPrice"];
+                    paymPrice = (decimal)ViewState["paymPrice"];
+                    prepPrice = (decimal)ViewState["prepPrice"];
                 }
             }
         }
@@ -67,6 +80,11 @@ namespace PelneLor.Web.Membercenter.Dynamic
                 paymPrice = Convert.ToDecimal(paymStatus == null ? 0 : paymStatus.GatheringMoney);
                 prepPrice = Convert.ToDecimal(prepStatus == null ? 0 : prepStatus.PayoutMoney);
                 userID = int.Parse(ms[0].UserId);
+                ViewState["userID"] = userID;
+                ViewState["orderPrice"] = orderPrice;
+                ViewState["remiPrice"] = remiPrice;
+                ViewState["paymPrice"] = paymPrice;
+                ViewState["prepPrice"] = prepPrice;
                 this.Label1.Text = UserReal(userID);
                 this.myuser.Text = UserName(userID);
                 this.Label3.Text = ms[0].OrderId;
@@ -178,6 +196,7 @@ namespace PelneLor.Web.Membercenter.Dynamic
             uie.NoteName = Session["MemberName"].ToString();
             uie.incomeAndExpStatus = 1;//交易方式:充值、退款-1
             uie.Status = 0;//未审核0
+            bool saved = false;
             try
             {
                 uiaeBll.Add(uie);
@@ -199,7 +218,7 @@ namespace PelneLor.Web.Membercenter.Dynamic
                 {
                     membBll.addUserMoney(userID, outPrice); //增加多退款到用户预存款中
                 }
-
+                saved = true;
             }
             catch (Exception ex)
             {
@@ -207,7 +226,8 @@ namespace PelneLor.Web.Membercenter.Dynamic
             }
             finally
             {
-                bp.PageRight("预付款支付成功!", "OrdersInfo.aspx?OrderId=" + orderId);
+                if (saved)
+                    bp.PageRight("预付款支付成功!", "OrdersInfo.aspx?OrderId=" + orderId);
             }
         }
     }
