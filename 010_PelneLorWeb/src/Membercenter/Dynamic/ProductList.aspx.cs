@@ -124,7 +124,13 @@ namespace PelneLor.Web.Membercenter.Dynamic
                 {
                     try
                     {
-                        bpro.Delect(Convert.ToInt32(idList[i]));
+                        int proId = Convert.ToInt32(idList[i]);
+                        PelneLor.Model.Product own = bpro.GetIdModel(proId);
+                        if (Convert.ToString(own.Pro_PutoutID) != Session["MemberID"].ToString() || own.Pro_PutoutTypeId != 1)
+                        {
+                            continue;
+                        }
+                        bpro.Delect(proId);
                         Successful += 1;
                     }
                     catch
