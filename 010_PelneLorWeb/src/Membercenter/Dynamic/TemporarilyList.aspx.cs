@@ -63,10 +63,15 @@ namespace PelneLor.Web.Membercenter.Dynamic
             
         }
  
-        [AjaxMethod]
+        [AjaxMethod(HttpSessionStateRequirement.Read)]
         public int DelItem(int UserID, int ProID)
         {
             int result = 0;
+            object sessionMember = HttpContext.Current.Session == null ? null : HttpContext.Current.Session["MemberID"];
+            if (sessionMember == null || Convert.ToInt32(sessionMember) != UserID)
+            {
+                return result;
+            }
             PelneLor.Model.Temporarily model = new Model.Temporarily();
             model.UserID_tm = UserID;
             model.ProductID_tm = ProID;
