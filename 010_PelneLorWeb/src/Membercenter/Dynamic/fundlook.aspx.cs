@@ -19,7 +19,7 @@ namespace PelneLor.Web.Membercenter.Dynamic
         {
             if (!Page.IsPostBack)
             {
-                if (Request["Pro_ID"] != null)
+                if (Request["Pro_ID"] != null && Request["Pro_IDi"] != null)
                 {
                     AjaxPro.Utility.RegisterTypeForAjax(typeof(fundlook));
                     Response.Write(PelneLor.TemplateAction.TemplateDo.GetAnalysisContent(7, 17).Replace("{$InfoList$}", zjmx()));
