@@ -22,11 +22,11 @@ namespace PelneLor.Web.Membercenter.Dynamic
         private PelneLor.BLL.RemittanceInfo Remibll = new PelneLor.BLL.RemittanceInfo();
         private PelneLor.BLL.PaymentMoney paymbll = new PelneLor.BLL.PaymentMoney();
         private PelneLor.BLL.PrepayMoney prepbll = new PelneLor.BLL.PrepayMoney();
-        private static string orderId = "";
-        private static decimal remiPrice = 0;
-        private static decimal paymPrice = 0;
-        private static decimal prepPrice = 0;
-        private static int userID = 0;
+        private string orderId = "";
+        private decimal remiPrice = 0;
+        private decimal paymPrice = 0;
+        private decimal prepPrice = 0;
+        private int userID = 0;
         public PelneLor.Model.Orders model = null;
 
         protected void Page_Load(object sender, EventArgs e)
@@ -58,6 +58,10 @@ namespace PelneLor.Web.Membercenter.Dynamic
             }
             else
             {
+                if (!String.IsNullOrEmpty(Request.QueryString["OrderID"]))
+                {
+                    orderId = WebUtility.replaceStr(Request.QueryString["OrderID"]);
+                }
                 if (Request["Event"] != null && Request["Event"] != "")
                 {
                     if (!String.IsNullOrEmpty(Request.QueryString["OrderID"]))
@@ -84,7 +88,7 @@ namespace PelneLor.Web.Membercenter.Dynamic
             //总价
             decimal tolPrice = 0;
             List<PelneLor.Model.Orders> list = bll.GetListByColumn("OrderID",orderID);
-            if (list.Count == 1)
+            if (list.Count == 1 && (Convert.ToString(list[0].UserId) == Session["MemberID"].ToString() || (list[0].SaleUserType == 1 && list[0].SaleUserID.ToString() == Session["MemberID"].ToString())))
             {
                 model = list[0];
                 tolPrice = Convert.ToDecimal(list[0].TotalPrice);
@@ -94,6 +98,7 @@ namespace PelneLor.Web.Membercenter.Dynamic
             }
             else {
                 model = new PelneLor.Model.Orders();
+                Response.Redirect("myOrderList.aspx", true);
             }
             PelneLor.Model.RemittanceInfo remimodel = Remibll.GetModel(orderId);
             PelneLor.Model.PaymentMoney paymodel = paymbll.GetModel(orderId);
@@ -373,11 +378,20 @@ namespace PelneLor.Web.Membercenter.Dynamic
         {
             try
             {
-                bll.Delect(orderId);
+                if (isOwnOrder(orderId))
+                {
+                    bll.Delect(orderId);
+                }
             }
             finally {
                 Response.Redirect("myOrderList.aspx", true);
             }
+        }
+
+        private bool isOwnOrder(string orderID)
+        {
+            List<PelneLor.Model.Orders> list = bll.GetListByColumn("OrderID", orderID);
+            return list.Count == 1 && Convert.ToString(list[0].UserId) == Session["MemberID"].ToString();
         }
 
         //线下付款
