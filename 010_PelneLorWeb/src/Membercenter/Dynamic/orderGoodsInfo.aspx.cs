@@ -26,8 +26,9 @@ namespace PelneLor.Web.Membercenter.Dynamic
             {
                 if (!string.IsNullOrEmpty(Request.QueryString["OrderID"]))
                 {
-                    orderId = PelneLor.Common.WebUtility.replaceStr(Request.QueryString["OrderID"]);
-                    BindGoodsInfo(orderId);
+                    string currentOrderId = PelneLor.Common.WebUtility.replaceStr(Request.QueryString["OrderID"]);
+                    orderId = currentOrderId;
+                    BindGoodsInfo(currentOrderId);
                 }
                 else
                 {
@@ -37,7 +38,7 @@ namespace PelneLor.Web.Membercenter.Dynamic
         }
         private void BindGoodsInfo(string orderID)
         {
-            string strWhere=string.Format(" OrderID = '{0}'",orderId.Replace("'", "''"));
+            string strWhere=string.Format(" OrderID = '{0}'",orderID.Replace("'", "''"));
             List<PelneLor.Model.Consignment> list=consBll.GetList(strWhere);
             Repeater3.DataSource = list;
             Repeater3.DataBind();
