@@ -31,7 +31,7 @@ namespace PelneLor.Web.Membercenter.Dynamic
         private void BindInvoInfo(string orderID)
         {
 
-            string where = string.Format(" OrderID = '{0}'", orderId.Replace("'", "''"));
+            string where = string.Format(" OrderID = '{0}'", orderID.Replace("'", "''"));
             Repeater2.DataSource = invoBll.GetList(where);
             Repeater2.DataBind();
         }
