@@ -48,7 +48,7 @@ namespace PelneLor.Web.Membercenter
                         rbState.SelectedValue = hflinkInfo[0].SiteState.ToString ();
                         tbOnclick.Text = hflinkInfo[0].SiteOnClick.ToString();
                     }
-                    ViewState["URL"] = Request.UrlReferrer.ToString();
+                    ViewState["URL"] = Request.UrlReferrer != null ? Request.UrlReferrer.ToString() : string.Empty;
                 }
             }
         }
@@ -59,7 +59,7 @@ namespace PelneLor.Web.Membercenter
              hfinkModel.SiteName = tbSiteName.Text;
              hfinkModel.SiteUrl = tbSiteUrl.Text;
              hfinkModel.SiteLogo=tbSiteLogo.Text;
-             hfinkModel.SiteLevel=Convert.ToInt32(tbLevel.Text);
+             hfinkModel.SiteLevel = tbLevel.Text == string.Empty ? 0 : Convert.ToInt32(tbLevel.Text);
              hfinkModel.SiteContent=tbSiteSynopsis.Text;
              hfinkModel.SiteLinkType = Convert.ToInt32(rbLinkType.SelectedValue);
              hfinkModel.SiteState = Convert.ToInt32(rbState.SelectedValue);
