@@ -56,7 +56,7 @@ namespace PelneLor.Web.Membercenter
             SqlDataReader dr = bll.GetRealName(intUserID);
             if (dr.Read())
             {
-                html.Append("<tr><td width='40%'><div align='right'>充值给：</div></div></td><td>" + (dr["UserName"] != null ? dr["UserName"].ToString() : string.Empty) + "</td></tr>");
+                html.Append("<tr><td width='40%'><div align='right'>充值给：</div></div></td><td>" + HttpUtility.HtmlEncode(dr["UserName"] != null ? dr["UserName"].ToString() : string.Empty) + "</td></tr>");
                 html.Append("<tr><td><div align='right'>当前资金：</div></td><td>" + (dr["fSurplusCapital"] != null ? dr["fSurplusCapital"].ToString() : string.Empty) + "</td></tr>");
                 html.Append("<tr><td><div align='right'>积分：</div></td><td>" + (dr["fIntegral"] != null ? dr["fIntegral"].ToString() : string.Empty) + "</td></tr>");
                 html.Append("<tr><td><div align='right'>点券数：</div></td><td>" + (dr["fUsableStamps"] != null ? dr["fUsableStamps"].ToString() : string.Empty) + " </td></tr>");
