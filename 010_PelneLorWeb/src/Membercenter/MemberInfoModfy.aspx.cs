@@ -161,11 +161,11 @@ namespace PelneLor.Web.Membercenter
                 try
                 {
                     // This is wrapped in try because Convert.ToDateTime throws when the column
-                    // holds something that is not a date. A database null arrives as DBNull, which
-                    // passes the != null test and then fails to convert. When that happens the
+                    // holds something that is not a date. A database null arrives as DBNull and
+                    // renders an empty value. When conversion fails the
                     // whole birthday field is left out, and rendering continues with the ID number
                     // field.
-                    result.Append("<dl><dt>出生日期：</dt><dd><input type='text' reg='/^((19)?\\d{2}|200[1-5])(\\/| )(0?\\d|1[1,2])(\\/| )([0,1,2]?\\d|3[0,1])$/' errinfo='日期在1900－2005之间，格式如：1985/03/01' showinfoid='birthdayErr' isnull='false' id='birthday' name='birthday' value='" + (dr["pBirthday"] != null ? Convert.ToDateTime(dr["pBirthday"]).ToString("yyyy/MM/dd").Replace("-", "/") : "") + "' /><span id='birthdayErr'>*</span></dd>");
+                    result.Append("<dl><dt>出生日期：</dt><dd><input type='text' reg='/^((19)?\\d{2}|200[1-5])(\\/| )(0?\\d|1[1,2])(\\/| )([0,1,2]?\\d|3[0,1])$/' errinfo='日期在1900－2005之间，格式如：1985/03/01' showinfoid='birthdayErr' isnull='false' id='birthday' name='birthday' value='" + (dr["pBirthday"] != null && !Convert.IsDBNull(dr["pBirthday"]) ? Convert.ToDateTime(dr["pBirthday"]).ToString("yyyy/MM/dd").Replace("-", "/") : "") + "' /><span id='birthdayErr'>*</span></dd>");
                 }
                 catch { }
                 result.Append("<dt>证件号码：</dt><dd><input type='text' id='pernumber' name='pernumber' value='" + HtmlText(dr["pPapersNumber"]) + "' /></dd></dl>");
@@ -221,7 +221,7 @@ namespace PelneLor.Web.Membercenter
 
                 //学历
                 result.Append("<dl><dt>学历：</dt><dd>" + GetEB(Convert.ToString(dr["pEB"])) + "</dd>");
-                result.Append("<dt>毕业学校：</dt><dd><input type='text' value='" + HtmlText(dr["pNos"]) + "' /></dd></dl>");
+                result.Append("<dt>毕业学校：</dt><dd><input type='text' id='pnos' name='pnos' value='" + HtmlText(dr["pNos"]) + "' /></dd></dl>");
 
                 //爱好
                 result.Append("<dl><dt>生活爱好：</dt><dd><input type='text' id='plah' name='plah' reg='/^(\\w|[一-龥])+((,|，)(\\w|[一-龥])+)*$/' errinfo='多个爱好请用,号分隔！' showinfoid='lahErr' value='" + HtmlText(dr["pLaH"]) + "' /><span id='lahErr'></span></dd>");
@@ -454,6 +454,7 @@ namespace PelneLor.Web.Membercenter
                 #endregion
 
                 #region 修改数据
+                if (!string.IsNullOrEmpty(Request.Params["pnos"])) miBll.Amend(uid, "pNos", Request.Params["pnos"]);
                 try
                 {
                     miBll.Amend(uid, "pBirthday", mimene[0].pBirthday.ToString());
