@@ -34,6 +34,8 @@ namespace PelneLor.Web.Membercenter
             // 登录前作为访客放入的商品在会员第一次用购物车时转入会员的（ProfileCommon）：列出之前先用一次
             Cart memberCart = new ProfileCommon().ShoppingCart;
             PelneLor.BLL.ShoppingCart shoppingCart = new PelneLor.BLL.ShoppingCart();
+            if (Session["MemberName"] == null)
+                return string.Empty;
             List<PelneLor.Model.ShoppingCart> myList = shoppingCart.GetListByColumnProfile("Username", Session["MemberName"].ToString());
 
             int pageIndex, pageEnd, page;
@@ -47,7 +49,8 @@ namespace PelneLor.Web.Membercenter
                     pageEnd = 1;//结束数
                     pageSize = Convert.ToInt32(Math.Ceiling((ShopCart.Count) / 10.0).ToString());//总页数
                     page = 1;//当前
-                    page = 1;
+                    if (!int.TryParse(Request["page"], out page) || page < 1 || page > pageSize)
+                        page = 1;
                     pageIndex = (page - 1) * 10 + 1;//开始数
                     if (page == 1)
                         pageIndex = 1;
@@ -75,7 +78,7 @@ namespace PelneLor.Web.Membercenter
                     }
                     else
                     {
-                        stringBuilder.Append("&nbsp;<a href='MemberShopCart.aspx?page=1&TypeId=" + Request["TypeId"] + "'>首 页</a>&nbsp;&nbsp;&nbsp;<a href='MemberShopCart.aspx?page=" + (page - 1).ToString() + "&TypeId=" + Request["TypeId"] + "'>上一页</a>&nbsp;&nbsp;&nbsp;");
+                        stringBuilder.Append("&nbsp;<a href='MemberShopCart.aspx?page=1&TypeId=" + HttpUtility.UrlEncode(Request["TypeId"]) + "'>首 页</a>&nbsp;&nbsp;&nbsp;<a href='MemberShopCart.aspx?page=" + (page - 1).ToString() + "&TypeId=" + HttpUtility.UrlEncode(Request["TypeId"]) + "'>上一页</a>&nbsp;&nbsp;&nbsp;");
                     }
                     if (pageSize - page < 1)
                     {
@@ -83,7 +86,7 @@ namespace PelneLor.Web.Membercenter
                     }
                     else
                     {
-                        stringBuilder.Append("<a href='MemberShopCart.aspx?page=" + (page + 1).ToString() + "&TypeId=" + Request["TypeId"] + "'>下一页</a>&nbsp;&nbsp;&nbsp;<a href='MemberShopCart.aspx?page=" + pageSize.ToString() + "&TypeId=" + Request["TypeId"] + "'>尾 页</a>");
+                        stringBuilder.Append("<a href='MemberShopCart.aspx?page=" + (page + 1).ToString() + "&TypeId=" + HttpUtility.UrlEncode(Request["TypeId"]) + "'>下一页</a>&nbsp;&nbsp;&nbsp;<a href='MemberShopCart.aspx?page=" + pageSize.ToString() + "&TypeId=" + HttpUtility.UrlEncode(Request["TypeId"]) + "'>尾 页</a>");
                     }
                     stringBuilder.Append("</td>");
                     stringBuilder.Append("</tr>");
