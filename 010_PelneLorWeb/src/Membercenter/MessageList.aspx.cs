@@ -178,9 +178,24 @@ namespace PelneLor.Web.Membercenter
             return Str;
         }
 
-        [AjaxPro.AjaxMethod]
+        private bool OwnsMessage(int id)
+        {
+            object mid = System.Web.HttpContext.Current.Session["MemberID"];
+            object name = System.Web.HttpContext.Current.Session["MemberName"];
+            if (mid == null || string.IsNullOrEmpty(mid.ToString())) return false;
+            PelneLor.BLL.Shortnews bll = new PelneLor.BLL.Shortnews();
+            for (int t = 0; t <= 3; t++)
+            {
+                if (bll.GetAll(t, Convert.ToInt32(mid)).Any(m => m.NM_ID == id)) return true;
+                if (name != null && bll.GetListByColumns("NM_Addresser", name.ToString(), "NM_Appearance", t.ToString()).Any(m => m.NM_ID == id)) return true;
+            }
+            return false;
+        }
+
+        [AjaxPro.AjaxMethod(AjaxPro.HttpSessionStateRequirement.Read)]
         public string GiftDel(int id)
         {
+            if (!OwnsMessage(id)) return string.Empty;
             PelneLor.BLL.Shortnews Shortnews = new PelneLor.BLL.Shortnews();
             PelneLor.Model.Shortnews Shortnews1 = new PelneLor.Model.Shortnews();
             Shortnews1.NM_ID = id;
@@ -190,9 +205,10 @@ namespace PelneLor.Web.Membercenter
             return string.Empty;
         }
 
-        [AjaxPro.AjaxMethod]
+        [AjaxPro.AjaxMethod(AjaxPro.HttpSessionStateRequirement.Read)]
         public string Del(int id)
         {
+            if (!OwnsMessage(id)) return string.Empty;
             PelneLor.BLL.Shortnews Shortnews = new PelneLor.BLL.Shortnews();
             PelneLor.Model.Shortnews Shortnews1 = new PelneLor.Model.Shortnews();
             Shortnews1.NM_ID = id;
