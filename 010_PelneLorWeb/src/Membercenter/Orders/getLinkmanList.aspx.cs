@@ -32,14 +32,12 @@ namespace PelneLor.Web.Membercenter.Orders
             int _LinkmanID = 0;
             if (WebUtility.isNumeric(linkmanID)) _LinkmanID = Convert.ToInt32(linkmanID);
 
-            Session["MemeberID"] = "2";//临时
-
-            if (Session["MemeberID"] != null)
+            if (Session["MemberID"] != null)
             {
                 BLL.PelneLor_Linkman linkmanBll = new BLL.PelneLor_Linkman();                
                 Model.PelneLor_Linkman linkmanModel = linkmanBll.GetModel(_LinkmanID);
 
-                if (linkmanModel != null)
+                if (linkmanModel != null && linkmanModel.uUserID.ToString() == Session["MemberID"].ToString())
                 {
                     returnHtml = string.Format("<table  name='linkmanInfo' id='linkmanInfo' value='{0}'>", HtmlText(linkmanModel.cConnectId));//增加表格name的属性值，用来记录联系人ID
                     returnHtml += string.Format("<tr align='left' class='title'><th colspan='2'>收货人信息</th></tr>");
