@@ -154,7 +154,7 @@ namespace PelneLor.Web.Membercenter.Orders
                     ||string.IsNullOrEmpty(ordModel.ConsigneeZip)||string.IsNullOrEmpty(ordModel.ConsigneeTel)||string.IsNullOrEmpty(ordModel.ConsigneeFax)
                     ||string.IsNullOrEmpty( ordModel.Payment)||string.IsNullOrEmpty(ordModel.Courier))
                 {
-
+                    lineItemBll.Delect(lineItemModel);//删除产品信息
                     return;
                 }
                 ordInvoice.OrderId = ordModel.OrderId;
