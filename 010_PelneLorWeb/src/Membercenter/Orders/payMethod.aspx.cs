@@ -16,6 +16,7 @@ namespace PelneLor.Web.Membercenter.Orders
 
             if (Session["MemberID"] == null)
             { 
+                Response.Redirect("../../login.aspx");
             }
             else
             {
