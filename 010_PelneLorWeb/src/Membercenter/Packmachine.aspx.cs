@@ -55,9 +55,9 @@ namespace PelneLor.Web.Membercenter
 
             int minnum = 1;
             int maxnum = 1;
-            // Pages hold 10 entries, so 23 categories give Math.Ceiling(2.3) = 3 pages; an empty
+            // Pages hold 16 entries, so 23 categories give Math.Ceiling(1.4375) = 2 pages; an empty
             // list gives 0 pages.
-            int maxpage = System.Convert.ToInt32(Math.Ceiling(lstpro.Count / 10.0).ToString());
+            int maxpage = System.Convert.ToInt32(Math.Ceiling(lstpro.Count / 16.0).ToString());
             int pagein = 1;
             if (HttpContext.Current.Request["page"] != null && HttpContext.Current.Request["page"] != "")
             {
@@ -71,7 +71,7 @@ namespace PelneLor.Web.Membercenter
             }
 
             //总数大于10的分页
-            minnum = (pagein - 1) * 10 + 1;
+            minnum = (pagein - 1) * 16 + 1;
             if (pagein == 1)
                 minnum = 1;
             maxnum = 16 * pagein;
