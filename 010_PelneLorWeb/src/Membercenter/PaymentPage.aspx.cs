@@ -57,7 +57,7 @@ namespace PelneLor.Web.Membercenter
                 }
 
                 HtmlStr = HtmlStr.Replace("{$orderNum$}", OrdersID);
-                HtmlStr = HtmlStr.Replace("{$totolFee$}", (Convert.ToDecimal(OModel.TotalPrice).ToString("####.##")));
+                HtmlStr = HtmlStr.Replace("{$totolFee$}", (OModel != null ? Convert.ToDecimal(OModel.TotalPrice).ToString("####.##") : ""));
                 HtmlStr = HtmlStr.Replace("{$payMethod$}", str);
 
                 Response.Write(HtmlStr);
