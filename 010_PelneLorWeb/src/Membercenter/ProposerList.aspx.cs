@@ -13,7 +13,7 @@ namespace PelneLor.Web.Membercenter
 {
     public partial class ProposerList : System.Web.UI.Page
     {
-        public static int gbid = 0;
+        public int gbid = 0;
         PelneLor.BLL.PelneLor_ProposerList plBll = new BLL.PelneLor_ProposerList();
         PelneLor.BLL.PelneLor_GroupBuy1 gbBll = new BLL.PelneLor_GroupBuy1();
         PelneLor.BLL.Pro_intePurchase ipBll = new BLL.Pro_intePurchase();
@@ -65,6 +65,7 @@ namespace PelneLor.Web.Membercenter
                     if (WebUtility.isNumeric(id[i]))
                     Review(Convert.ToInt32(id[i]));
                 }
+                Response.End();
             }
             if (!this.Page.IsPostBack)
             {
@@ -154,7 +155,6 @@ namespace PelneLor.Web.Membercenter
                 str = "没有数据被修改";
             }
             Response.Write(str);
-            Response.End();
         }
         public string IsReview(object statestr,object id)
         {
