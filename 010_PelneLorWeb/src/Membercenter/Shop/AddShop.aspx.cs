@@ -246,6 +246,12 @@ namespace PelneLor.Web.Membercenter.Shop
         {  
            string root = System.Configuration.ConfigurationManager.AppSettings["ShopRoot"].ToString();   
            root = root.StartsWith("/") ?  root: "/" + root; 
+           string shopDir = TextBox1.Text.Trim();
+           if ((shopDir.Length > 0 && shopDir.Trim('.').Length == 0) || shopDir.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0)
+           {
+               alert.Show(this, "店铺名称包含非法字符");
+               return;
+           }
            root = root.EndsWith("/") ?  root + TextBox1.Text.Trim() : root + "/" + TextBox1.Text.Trim();
            string root2 = System.Web.HttpContext.Current.Server.MapPath("~") + root;
            if (!System.IO.Directory.Exists(root2))  System.IO.Directory.CreateDirectory(root2);
@@ -324,10 +330,10 @@ namespace PelneLor.Web.Membercenter.Shop
             sInfo.StartDate =addTime;
             sInfo.EndDate =Convert.ToDateTime(sInfo.StartDate).AddDays(day);
             sInfo.State = ViewState["State"]!=null? Convert.ToInt32(ViewState["State"]):0;
-            sInfo.ShopSign = string.IsNullOrEmpty(imgUrlHid1.Value) ? fileUrl1 : imgUrlHid1.Value; 
+            sInfo.ShopSign = !string.IsNullOrEmpty(fileUrl1) ? fileUrl1 : imgUrlHid1.Value; 
             sInfo.ShopStyle =WebUtility.isNumeric(TextBox4.Text)? Convert.ToInt32(TextBox4.Text):0;               //店铺风格
             sInfo.TWODomainName = TextBox2.Text;
-            sInfo.AttestationPic = string.IsNullOrEmpty(imgUrlHid2.Value) ? fileUrl2 : imgUrlHid2.Value;
+            sInfo.AttestationPic = !string.IsNullOrEmpty(fileUrl2) ? fileUrl2 : imgUrlHid2.Value;
             sInfo.AttestationState = 0;
             sInfo.PrestigeRank = 0;                                     
             sInfo.VisitNo = 0;  
@@ -342,6 +348,14 @@ namespace PelneLor.Web.Membercenter.Shop
                 try
                 {  
                      sInfo.SID = id;
+                    List<PelneLor.Model.PelneLor_Shop> oldList = sBll.GetListByColumn("sid", id);
+                    if (oldList.Count == 1)
+                    {
+                        sInfo.StartDate = oldList[0].StartDate;
+                        sInfo.EndDate = oldList[0].EndDate;
+                        sInfo.ShopState = oldList[0].ShopState;
+                        if (string.IsNullOrEmpty(fileUrl2)) sInfo.AttestationState = oldList[0].AttestationState;
+                    }
                     sBll.Amend(sInfo);
                     bp.PageRight("店铺信息已经更新!<font color=\"red\">现在就跳转到用户首页！</font></a></li>", "../index.aspx");
                 }
