@@ -37,9 +37,12 @@ namespace PelneLor.Web.Membercenter
                 {
 
                     List<PelneLor.Model.Shortnews> listif = gi.GetId(Convert.ToInt32(Request["Pro_ID"]));
-                    strsjr = listif[0].NM_Consignee;
-                    strxxzt = listif[0].NM_Headline;
-                    strxxrl = listif[0].NM_Text;
+                    if (listif.Count > 0 && (listif[0].NM_MemberID == Convert.ToInt32(Session["MemberID"]) || listif[0].NM_Addresser == Convert.ToString(Session["MemberName"])))
+                    {
+                        strsjr = listif[0].NM_Consignee;
+                        strxxzt = listif[0].NM_Headline;
+                        strxxrl = listif[0].NM_Text;
+                    }
 
                 }
                 if (Request["type"] == "hf")
