@@ -60,7 +60,7 @@ namespace PelneLor.Web.Membercenter {
                 }
                 foreach (PelneLor.Model.Provinces ModelItem in proinfo) {
                     if (cun == ModelItem.ID) {
-                        ss.Append("<option value=" + ModelItem.ID + " checked>" + ModelItem.Province_city + "</option> ");
+                        ss.Append("<option value=" + ModelItem.ID + " selected>" + ModelItem.Province_city + "</option> ");
                     }
                     else {
                         ss.Append("<option value=" + ModelItem.ID + ">" + ModelItem.Province_city + "</option> ");
