@@ -42,7 +42,6 @@ namespace PelneLor.Web.Membercenter
             }
             Session["Cookies"] = checkCode;
 
-            Response.Cookies.Add(new HttpCookie("CheckCode", checkCode));
             return checkCode;
         }
 
