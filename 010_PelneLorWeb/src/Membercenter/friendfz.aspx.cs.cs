@@ -78,7 +78,7 @@ namespace PelneLor.Web.Membercenter
                 model.AddTime = Convert.ToDateTime(DateTime.Now.ToShortDateString());
                 PelneLor.BLL.MemberInfo memberInfobll = new PelneLor.BLL.MemberInfo();
                 List<PelneLor.Model.Friend> Fri = bll.GetListByColumn("FriendName", htcid);
-                if (Fri.Count > 0)
+                if (Fri.Exists(delegate(PelneLor.Model.Friend f) { return f.UserName == model.UserName; }))
                 {
                     return "cf";
                 }
