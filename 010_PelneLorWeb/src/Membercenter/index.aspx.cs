@@ -61,7 +61,7 @@ namespace PelneLor.Web.Membercenter
                             str.Append("</label>");
                             str.Append("</div>");
                             str.Append("<div id='buyerInfo'>");
-                            str.Append("<dl><dt>" + PelneLor_Common.AngloChinese("[$欢迎您$]") + "：</dt><dd><font>" + Convert.ToString(sdr["UserName"]) + "</font></dd></dl>");
+                            str.Append("<dl><dt>" + PelneLor_Common.AngloChinese("[$欢迎您$]") + "：</dt><dd><font>" + HttpUtility.HtmlEncode(Convert.ToString(sdr["UserName"])) + "</font></dd></dl>");
                             str.Append("<dl><dt>" +PelneLor_Common.AngloChinese("[$等级$]")+ "：</dt><dd>" + GetMemberRank(sdr["uGroupId"]) + "</dd></dl>");
                             str.Append("<dl><dt>" + PelneLor_Common.AngloChinese("[$积分$]") + "：</dt><dd>" + Convert.ToString(sdr["fIntegral"]) + "</dd></dl>");
                             str.Append("<ul><li><a href='index.aspx'>" + PelneLor_Common.AngloChinese("[$进入我的主页$]") + "</a></li>");
@@ -71,7 +71,7 @@ namespace PelneLor.Web.Membercenter
                         case 2:
                             str.Append("<div><label id='simple' class='simple1'>" +PelneLor_Common.AngloChinese("[$我是买家$]") + "</label><label id='shopm' class='shopm1'>我是卖家</label></div>");
                             str.Append("<div id='buyerInfo'>");
-                            str.Append("<dl><dt>" + PelneLor_Common.AngloChinese("[$欢迎您$]") + "：</dt><dd><font>" + Convert.ToString(sdr["UserName"]) + "</font></dd></dl>");
+                            str.Append("<dl><dt>" + PelneLor_Common.AngloChinese("[$欢迎您$]") + "：</dt><dd><font>" + HttpUtility.HtmlEncode(Convert.ToString(sdr["UserName"])) + "</font></dd></dl>");
                             str.Append("<dl><dt>" +PelneLor_Common.AngloChinese("[$等级$]")+ "：</dt><dd>" + GetMemberRank(sdr["uGroupId"]) + "</dd></dl>");
                             str.Append("<dl><dt>" + PelneLor_Common.AngloChinese("[$积分$]") + "：</dt><dd>" + Convert.ToString(sdr["fIntegral"]) + "</dd></dl>");
                             str.Append("<ul><li><a href='index.aspx'>" + PelneLor_Common.AngloChinese("[$进入我的主页$]") + "</a></li>");
@@ -79,7 +79,7 @@ namespace PelneLor.Web.Membercenter
                             PelneLor.Model.PelneLor_Shop shopInfo = getUserShopInfo(Convert.ToInt32(sdr["UID"]));
                             if (shopInfo != null)
                             {
-                                str.Append("<div id='salerInfo'><dl><dt>欢迎您：</dt><dd><font>" + Convert.ToString(sdr["UserName"]) + "</font></dd></dl>");
+                                str.Append("<div id='salerInfo'><dl><dt>欢迎您：</dt><dd><font>" + HttpUtility.HtmlEncode(Convert.ToString(sdr["UserName"])) + "</font></dd></dl>");
                                 str.Append("<dl><dt>店铺名称：</dt><dd>" + shopInfo.ShopName + "</dd></dl>");
                                 str.Append("<dl><dt>店铺等级：</dt><dd>" + shopInfo.ShopRank + "</dd></dl>");
                                 str.Append("<dl><dt>信誉度：</dt><dd>" + shopInfo.PrestigeRank + "</dd></dl>");
@@ -121,7 +121,7 @@ namespace PelneLor.Web.Membercenter
             string str = "";
             if (Session["MemberName"] != null)
             {
-                str = "<ul class=\"logo2-1\">欢迎你,<span style=\"color:#FF6600\">" + Session["MemberName"].ToString() + "</span></ul>";
+                str = "<ul class=\"logo2-1\">欢迎你,<span style=\"color:#FF6600\">" + HttpUtility.HtmlEncode(Session["MemberName"].ToString()) + "</span></ul>";
             }
             return str;
         }
