@@ -108,12 +108,12 @@ namespace PelneLor.Web.Membercenter
                         if (page < 2)
                             html.Append("&nbsp;首 页&nbsp;&nbsp;上一页&nbsp;&nbsp;&nbsp;");
                         else
-                            html.Append("&nbsp;<a href='MessageList.aspx?page=1&TypeId=" + HttpUtility.UrlEncode(Request["TypeId"]) + "'>首 页</a>&nbsp;&nbsp;&nbsp;<a href='MessageList.aspx?page=" + (page - 1) + "&TypeId=" + HttpUtility.UrlEncode(Request["TypeId"]) + "'>上一页</a>&nbsp;&nbsp;&nbsp;");
+                            html.Append("&nbsp;<a href='?page=1&TypeId=" + HttpUtility.UrlEncode(Request["TypeId"]) + "'>首 页</a>&nbsp;&nbsp;&nbsp;<a href='?page=" + (page - 1) + "&TypeId=" + HttpUtility.UrlEncode(Request["TypeId"]) + "'>上一页</a>&nbsp;&nbsp;&nbsp;");
 
                         if ((pagges - page) < 1)
                             html.Append("下一页&nbsp;&nbsp;尾 页");
                         else
-                            html.Append("<a href='MessageList.aspx?page=" + (page + 1) + "&TypeId=" + HttpUtility.UrlEncode(Request["TypeId"]) + "'>下一页</a>&nbsp;&nbsp;&nbsp;<a href='MessageList.aspx?page=" + pagges + "&TypeId=" + HttpUtility.UrlEncode(Request["TypeId"]) + "'>尾 页</a>");
+                            html.Append("<a href='?page=" + (page + 1) + "&TypeId=" + HttpUtility.UrlEncode(Request["TypeId"]) + "'>下一页</a>&nbsp;&nbsp;&nbsp;<a href='?page=" + pagges + "&TypeId=" + HttpUtility.UrlEncode(Request["TypeId"]) + "'>尾 页</a>");
 
                         html.Append("</td>");
                         html.Append("</tr>");
@@ -136,9 +136,19 @@ namespace PelneLor.Web.Membercenter
         /// 批量删除
         /// </summary>
         /// <returns>T/F</returns>
-        [AjaxPro.AjaxMethod]
+        [AjaxPro.AjaxMethod(AjaxPro.HttpSessionStateRequirement.Read)]
         public string BetchDel(string id)
         {
+            object member = HttpContext.Current.Session == null ? null : HttpContext.Current.Session["MemberID"];
+            if (member == null || string.IsNullOrEmpty(member.ToString()))
+            {
+                return string.Empty;
+            }
+            List<string> ownIds = new List<string>();
+            foreach (PelneLor.Model.Favorite f in new PelneLor.BLL.Favorite().GetListByColumn("CollectionType", 2, "CollectionUserID", member.ToString()))
+            {
+                ownIds.Add(f.ID.ToString());
+            }
             string ids = "";
             if (id.IndexOf(",") > 0)
             {
@@ -152,7 +162,7 @@ namespace PelneLor.Web.Membercenter
             foreach (string part in ids.Split(','))
             {
                 int number;
-                if (int.TryParse(part.Trim(), out number))
+                if (int.TryParse(part.Trim(), out number) && ownIds.Contains(number.ToString()))
                 {
                     validIds.Add(number.ToString());
                 }
