@@ -61,7 +61,7 @@ namespace PelneLor.Web.Membercenter
                     System.Text.Encoding utf8_encode = System.Text.Encoding.UTF8;//utf-8ʽ
                     System.Text.Encoding gb2312_encode = System.Text.Encoding.GetEncoding("GB2312");//GB2312ʽ
                     byte[] t = gb2312_encode.GetBytes(uid);//ֽ
-                    byte[] b = System.Text.Encoding.Convert(utf8_encode, gb2312_encode, t);
+                    byte[] b = System.Text.Encoding.Convert(gb2312_encode, gb2312_encode, t);
                     string n = gb2312_encode.GetString(b);
                     #endregion
                     PelneLor.Model.UserCommon model = common.UserLogin(n, passWrod);
