@@ -83,7 +83,7 @@ namespace PelneLor.Web.Membercenter
                     parriage = "离异";
                 }
                 html.Append("<tr><td>性别：</td><td>" + ((myReader["pSex"] != null) ? sex : string.Empty) + "</td><td>婚姻状况：</td><td>" + ((myReader["pMarriage"] != null) ? parriage : string.Empty) + "</td></tr>");
-                string EB = "";
+                string EB = HtmlText(myReader["pEB"].ToString());
                 if (myReader["pEB"].ToString() == "请选择")
                 {
                     EB = "";
