@@ -132,7 +132,7 @@ namespace PelneLor.Web
                       AucModel.State =0;
                       if (AucBll.Create(AucModel) > 0)
                       {
-                          if (MemberBll.Amend(Convert.ToInt32(Session["MemberID"]), "fSurplusCapital", fSurplusCapital - Convert.ToInt32(Deposit)) > 0)
+                          if (MemberBll.Amend(Convert.ToInt32(Session["MemberID"]), "fSurplusCapital", fSurplusCapital - Convert.ToDecimal(Deposit)) > 0)
                           { //缴纳保证金，会员资金账户中的预付款自动减少相应的数量。
                               bll.Add(model);
                               Response.Write("出价成功。");//会员资金账户中增加一条缴纳保证金记录。
