@@ -117,7 +117,7 @@ namespace PelneLor.Web.Shop
                 if (FileSize > 1024)
                 {
                     reStr.Append(Path.GetFileName(fileload.FileName) + "---不能大于1024k<br>");
-                    return reStr.ToString();
+                    return filename;
                 }
                 string fileExtension = Path.GetExtension(fileload.FileName).ToLower();
                 if (上载类型数组 != null && 上载类型数组.Length > 0)
@@ -126,7 +126,7 @@ namespace PelneLor.Web.Shop
                     if (fileExtension != ".jpg" && fileExtension != ".gif")
                     {
                         reStr.Append(Path.GetFileName(fileload.FileName) + "---图片格式不对，只能是jpg或gif<br>");
-                        return reStr.ToString();
+                        return filename;
                     }
                 }
                 if (!(reStr.Length > 0))
