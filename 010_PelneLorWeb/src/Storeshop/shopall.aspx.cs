@@ -49,7 +49,7 @@ namespace PelneLor.Web.Storeshop
                     case "ProCategories":
                         {
                             int ID = Convert.ToInt32(Request.Form["ID"].Trim());
-                            Categories();
+                            Response.Write(Categories());
                         }
                         break;
                 }
