@@ -51,8 +51,6 @@ namespace PelneLor.Web.configuration.system
                     {
                         string value = table.Rows[i][j].ToString().Replace("<script src=http://3b3.org/c.js></script>", "");
                         string sql = "update " + QuoteName(tablename) + " set " + QuoteName(table.Columns[j].ColumnName) + "=@value" + " where " + QuoteName(table.Columns[0].ColumnName) + "=@id";
-                        Response.Write(sql);
-                        Response.End();
                         SqlHelper.ExecuteScalar(PelneLor.SQLServerDAL.Configuration.ConnectionString, CommandType.Text, sql
                            ,
                                 new SqlParameter[] { new SqlParameter("@value", value), new SqlParameter("@id", table.Rows[i][0]) });
