@@ -60,9 +60,9 @@ namespace PelneLor.Web.configuration.system
             }
             //返回字符串-------------------------------------------------
             if (returnStr != string.Empty)
-                returnStr = "Succee|||" + parentID + "|||" + returnStr;
+                returnStr = "Succee|||" + HttpUtility.HtmlEncode(parentID) + "|||" + returnStr;
             else
-                returnStr = "Fail|||" + parentID + "|||";
+                returnStr = "Fail|||" + HttpUtility.HtmlEncode(parentID) + "|||";
             return returnStr;
         }
 
