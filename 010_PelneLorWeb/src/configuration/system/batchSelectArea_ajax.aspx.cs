@@ -51,9 +51,9 @@ namespace PelneLor.Web.configuration.system
                 }
             }
             if (result != string.Empty)
-                result = "Succee|||" + strId + "|||" + result;
+                result = "Succee|||" + HttpUtility.HtmlEncode(strId) + "|||" + result;
             else
-                result = "Fail|||" + strId + "|||";
+                result = "Fail|||" + HttpUtility.HtmlEncode(strId) + "|||";
 
             return result;            
         }
