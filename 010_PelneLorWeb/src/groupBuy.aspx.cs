@@ -171,7 +171,11 @@ namespace PelneLor.Web
             string y, hdparmName = Request["hdparmName"];
             try
             {
-                if (hdparmName.Length > 0 && hdparmName.IndexOf(",") != -1)
+                if (hdparmName == null)
+                {
+                    Cmt_ContentList = "0,0|";
+                }
+                else if (hdparmName.Length > 0 && hdparmName.IndexOf(",") != -1)
                 {
                     string[] arr = hdparmName.Split(',');
                     foreach (string i in arr)
