@@ -14,7 +14,7 @@ namespace PelneLor.Web
         public static string Pro_Name;
         PelneLor.BLL.Pro_Brand pb = new PelneLor.BLL.Pro_Brand();
         public string classID = "";
-        public static int proID = Convert.ToInt32(System.Web.HttpContext.Current.Request.QueryString["ID"]);
+        public static int proID;
         PelneLor.BLL.PelneLor_Comment BLLC = new PelneLor.BLL.PelneLor_Comment();
         #region 页面加载
 
@@ -23,7 +23,8 @@ namespace PelneLor.Web
 
 
             StringBuilder strPro = new StringBuilder();
-            strPro.Append(TemplateAction.TemplateDo.GetAnalysisContent(3, 5).Replace("{$ID$}", Request.QueryString["ID"]));
+            int.TryParse(Request.QueryString["ID"], out proID);
+            strPro.Append(TemplateAction.TemplateDo.GetAnalysisContent(3, 5).Replace("{$ID$}", Server.HtmlEncode(Request.QueryString["ID"])));
 
 
 
