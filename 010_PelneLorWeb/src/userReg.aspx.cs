@@ -143,7 +143,10 @@ namespace PelneLor.Web
             }
             else
             {
-                cks = true;
+                //验证码不是必填项（Admin/XML/Region.xml）时注册表单里没有它
+                System.Xml.XmlDocument regXml = new System.Xml.XmlDocument();
+                regXml.Load(Server.MapPath("~/Admin/XML/Region.xml"));
+                cks = regXml.SelectSingleNode("/UserRegParams/Param[@name='Regverify' and @isnull='1']") == null;
             }
 
             if (cks)
@@ -220,7 +223,7 @@ namespace PelneLor.Web
                             model.UState = 3;
                             model.UIP = sip;
                         }
-                        if (glyrz == "1")
+                        else if (glyrz == "1")
                         {
                             model.UState = 0;
                         }
@@ -255,7 +258,7 @@ namespace PelneLor.Web
                         if (yjrz == "1")
                         {
                             String ppath = SystemicParameter.DummyList == null ? "/" : SystemicParameter.DummyList;
-                            string url_path = "http://" + Request.UrlReferrer.Authority + ppath + "login.aspx?cnum=" + sip;
+                            string url_path = "http://" + (Request.UrlReferrer ?? Request.Url).Authority + ppath + "login.aspx?cnum=" + sip;
 
                             SendTEmail(model.UEmail, "注册成功,激活帐号", GetHtmlCode(url_path));
                         }
