@@ -71,6 +71,10 @@ namespace PelneLor.Web.Admin.Product
         [AjaxPro.AjaxMethod()]
         public string UnitDel(int id)
         {
+            if (!PowerPass.isPass("001004003", PowerPanel.PowerType.删除))
+            {
+                return string.Empty;
+            }
             PelneLor.Model.Pro_Unit dd = new PelneLor.Model.Pro_Unit();
             dd.ProU_ID = id;
             dataCA.Delect(dd);
