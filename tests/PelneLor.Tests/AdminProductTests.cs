@@ -297,6 +297,16 @@ namespace PelneLor.Tests
             Assert.Contains("批量编辑操作成功", site.Html);
             Assert.Equal(77, new BLL.Product().GetIdModel(first).Pro_Stock);
             Assert.Equal(10, new BLL.Product().GetIdModel(second).Pro_Stock);
+
+            // the searched products are edited even when another administrator opens the page meanwhile
+            site.Get("Admin/Product/probat.aspx");
+            site.Submit(new Dictionary<string, string> { { "TextBox2", "批量一" + Tick }, { "Button2", "查询" } });
+            SiteClient.Admin().Get("Admin/Product/probat.aspx");
+            site.PostBack(new Dictionary<string, string> { { "Button1", "下一步" } });
+            site.PostBack(new Dictionary<string, string> { { "CheckBoxList3$9", "11" }, { "Button3", "下一步" } });
+            site.PostBack(new Dictionary<string, string> { { "TextBox3", "55" }, { "Button4", "提交修改" } });
+            Assert.Equal(55, new BLL.Product().GetIdModel(first).Pro_Stock);
+            Assert.Equal(10, new BLL.Product().GetIdModel(second).Pro_Stock);
         }
 
         [Fact]

@@ -257,6 +257,7 @@ namespace PelneLor.Tests
             site.Get("Admin/Shop/DeliverAdd.aspx?ID=" + added.D_ID);
             site.PostBack(SiteClient.Form(P + "PromName0", "15", P + "CheckBox3", "on", P + "Button1", "保存"));
             Assert.Contains("送货方式修改成功", site.Html);
+            Assert.Equal("0,1000|12;2000,5000|30", new PelneLor.BLL.PelneLor_Deliver().GetModel(added.D_ID).D_BoundPrice);
             site.Get("Admin/Shop/DeliverList.aspx");
             site.PostBack(SiteClient.Form("TextBox3", name, "TextBox4", "", "DropDownList1", "-1", "Button2", "搜索"));
             Assert.Contains("<td>" + name + "</td><td>1000</td><td>15</td>", site.Html);
