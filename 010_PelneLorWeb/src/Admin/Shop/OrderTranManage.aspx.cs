@@ -88,12 +88,12 @@ namespace PelneLor.Web.Admin.Shop
         }
         private void ItemListDel(string str)
         {
-            str = str.Replace(",", "");
-            if (isNumeric(str))
-            {
-                ItemDel(Convert.ToInt32(str));
-                Response.Write("删除成功!");
-            }
+            foreach (string s in str.Split(','))
+                if (isNumeric(s))
+                {
+                    ItemDel(Convert.ToInt32(s));
+                    Response.Write("删除成功!");
+                }
         }
         [AjaxPro.AjaxMethod]
         public bool isNumeric(string num)
