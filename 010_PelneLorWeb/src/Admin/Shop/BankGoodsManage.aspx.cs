@@ -117,9 +117,9 @@ namespace PelneLor.Web.Admin.Shop
         [AjaxMethod()]
         public void ItemListDel(string str)
         {
-            str = str.Replace(",", "");
-            if (isNumeric(str))
-                ItemDel(Convert.ToInt32(str));
+            foreach (string s in str.Split(','))
+                if (isNumeric(s))
+                    ItemDel(Convert.ToInt32(s));
         }
         ///<summary>
         /// 判断是否是正整数
