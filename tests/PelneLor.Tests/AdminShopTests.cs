@@ -190,6 +190,11 @@ namespace PelneLor.Tests
             admin.Get("Admin/Shop/TWODomainName.aspx");
             admin.PostBack(new Dictionary<string, string> { { "__EVENTTARGET", Target(admin.Html, name, "LBTUse") } });
             Assert.Equal("0,0,0,0,0,0", new PelneLor.BLL.PelneLor_Shop().GetListByColumn("SID", sid)[0].Attribute);
+            // the status alone is changed, the shop keeping its own domain
+            admin.Get("Admin/Shop/TWODomainNameOperation.aspx?ID=" + sid + "&page=1");
+            admin.PostBack(new Dictionary<string, string> { { "txtTWODomainName", "n" + taken }, { "rbtUse", "1" }, { "btnSubmit", "保存" } });
+            Assert.Equal("0,0,0,0,0,1", new PelneLor.BLL.PelneLor_Shop().GetListByColumn("SID", sid)[0].Attribute);
+            admin.Get("Admin/Shop/TWODomainName.aspx");
             admin.PostBack(new Dictionary<string, string> { { "__EVENTTARGET", Target(admin.Html, name, "LBT") } });
             Assert.True(string.IsNullOrEmpty(new PelneLor.BLL.PelneLor_Shop().GetListByColumn("SID", sid)[0].TWODomainName));
         }
