@@ -196,6 +196,13 @@ namespace PelneLor.Tests
             admin.PostBack(new Dictionary<string, string> { { box, "on" }, { "Button1", "删除选中" } });
             Assert.DoesNotContain(">B" + orderId + "<", admin.Html);
             Assert.Equal("A" + orderId, Assert.Single(new PelneLor.BLL.InvoiceItem().GetListByColumn("OrderID", orderId)).InvoiceNumber);
+
+            // several items at once, their numbers comma-separated
+            PelneLor.BLL.InvoiceItem items = new PelneLor.BLL.InvoiceItem();
+            PelneLor.Model.InvoiceItem a = items.GetListByColumn("OrderID", orderId)[0];
+            int c = items.Add(a);
+            admin.Ajax("PelneLor.Web.Admin.Shop.InvoiManage", "ItemListDel", "{\"str\":\"" + a.ID + "," + c + "\"}");
+            Assert.Empty(items.GetListByColumn("OrderID", orderId));
         }
 
         [Fact]
