@@ -36,7 +36,7 @@ namespace PelneLor.Web.Controls
 
                         if (models.Count > 0)
                         {
-                            sb.Append(string.Format("<select id=\"{0}\" onchange=\"{1}\">", "sltArea_" + models[0].Depth, string.Format("CreateFunction(this,1,'{0}')", showBox)));
+                            sb.Append(string.Format("<select id=\"{0}\" onchange=\"{1}\">", "sltArea_" + models[0].Depth, string.Format("CreateFunction(this,1,'{0}')", HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(showBox)))));
                             sb.Append("<option>");
                             sb.Append("--请选择--");
                             sb.Append("</option>");
