@@ -68,7 +68,7 @@ namespace PelneLor.Web.Circle {
 
             for (int i = pageStart - 1; i < pageEnd; i++) {
                 ktoh.Append("<tr class='Tr' align='center' height='25' onmouseover='overColor(this)' onmouseout='outColor(this)'>");
-                ktoh.Append("<td><a href='Circlecard.aspx?qz_ID=" + LX[i].ID + "'> " + LX[i].Headline + "</a></td>");
+                ktoh.Append("<td><a href='Circlecard.aspx?qz_ID=" + LX[i].ID + "'> " + HttpUtility.HtmlEncode(LX[i].Headline) + "</a></td>");
                 ktoh.Append("<td>" + LX[i].Member + "</td>");
                 ktoh.Append("<td>" + LX[i].Sctime + "</td>");
                 ktoh.Append("<td>" + LX[i].Number + "</td>");
@@ -100,7 +100,7 @@ namespace PelneLor.Web.Circle {
 
         //加入圈判断是否加入开始
 
-        [AjaxPro.AjaxMethod]
+        [AjaxPro.AjaxMethod(AjaxPro.HttpSessionStateRequirement.Read)]
         public string ftpd(string BIDh) {
 
             PelneLor.BLL.GarrenixHy TYN = new PelneLor.BLL.GarrenixHy();
@@ -126,7 +126,7 @@ namespace PelneLor.Web.Circle {
 
 
 
-        [AjaxPro.AjaxMethod]
+        [AjaxPro.AjaxMethod(AjaxPro.HttpSessionStateRequirement.Read)]
         public string jrpd(string BIDh) {
 
             PelneLor.BLL.GarrenixHy TYN = new PelneLor.BLL.GarrenixHy();
