@@ -99,7 +99,7 @@ namespace PelneLor.Web.Circle
             {
                 sb.Append(@"<tr class=""Tr"" align=""center"" height=""25"" onmouseover=""overColor(this)"" onmouseout=""outColor(this)"">");
                 sb.Append(@"<td><input id=""chkItem"" name=""chkItem"" type=""checkbox"" value=""" + tr_list[k].ID + @""" /></td>");
-                sb.Append("<td><a href='MemberInfo.aspx?tz_ID=" + tr_list[k].ID + "'> " + tr_list[k].Headline + "</a></td>");
+                sb.Append("<td><a href='MemberInfo.aspx?tz_ID=" + tr_list[k].ID + "'> " + HttpUtility.HtmlEncode(tr_list[k].Headline) + "</a></td>");
                 sb.Append("<td>" + tr_list[k].Member + "</td>");
                 sb.Append("<td>" + tr_list[k].Sctime + "</td>");
                 sb.Append("<td>" + tr_list[k].Number + "</td>");
