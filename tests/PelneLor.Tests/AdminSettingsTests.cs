@@ -75,11 +75,15 @@ namespace PelneLor.Tests
             site.Get("Admin/WebsiteInstall/Website.aspx");
             string old = InputValue(site.Html, P + "txtmms");
             string text = "描述" + DateTime.Now.Ticks;
-            site.Submit(SiteClient.Form(P + "txtmms", text, P + "Button1", "保存设置"));
+            site.Submit(SiteClient.Form(P + "txtmms", text, P + "rbWhetherBBS", "1", P + "Button1", "保存设置"));
             Assert.Contains("修改成功", site.Html);
             site.Get("Admin/WebsiteInstall/Website.aspx");
             Assert.Equal(text, InputValue(site.Html, P + "txtmms"));
             site.Submit(SiteClient.Form(P + "txtmms", old, P + "Button1", "保存设置"));
+            // the closed forum is shown as stored, so saving the other settings keeps it closed
+            Assert.Equal(1, new PelneLor.BLL.Websitepz().GetAll()[0].WP_Gblt);
+            site.Get("Admin/WebsiteInstall/Website.aspx");
+            site.Submit(SiteClient.Form(P + "rbWhetherBBS", "0", P + "Button1", "保存设置"));
         }
 
         [Fact]
@@ -134,9 +138,13 @@ namespace PelneLor.Tests
             Assert.Contains("<input type=\"text\" name=\"RegPhone\"", site.Html);
 
             site.Get("Admin/WebsiteInstall/Customercsz.aspx");
-            site.Submit(SiteClient.Form("lbbx", "Regverify", "lbxt", "RegName,RegPhone", "Button1", "保存设置"));
+            site.Submit(SiteClient.Form("lbbx", "Regverify", "lbxt", "RegName,RegPhone", "DropDownList1", "2", "Button1", "保存设置"));
             site.Get("Admin/XML/Region.xml");
             Assert.Contains("isnull=\"0\" name=\"RegPhone\"", site.Html);
+            // the default group chosen for new members is saved and shown chosen again
+            Assert.Equal("2", new PelneLor.BLL.Customercsz().GetAll()[0].CP_Zchssz);
+            Assert.Contains("<option selected=\"selected\" value=\"2\">", site.Get("Admin/WebsiteInstall/Customercsz.aspx"));
+            site.Submit(SiteClient.Form("lbbx", "Regverify", "lbxt", "RegName,RegPhone", "DropDownList1", "1", "Button1", "保存设置"));
         }
         #endregion
 
