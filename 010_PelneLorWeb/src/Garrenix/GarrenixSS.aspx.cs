@@ -80,12 +80,12 @@ namespace PelneLor.Web.Garrenix
             {
                 Str.Append("<tr height='22px'>");
                 Str.Append("<td><img src=\"" + PelneLor.Common.SystemicParameter.DummyList + GetListall[i].Picture + "\"></td>");
-                Str.Append("<td><a href='Garrenixxx.aspx?qz_ID=" + GetListall[i].ID + "'> " + GetListall[i].Garrenixname + "</a></td>");
-                Str.Append("<td>" + GetListall[i].Member + "</td>");
+                Str.Append("<td><a href='Garrenixxx.aspx?qz_ID=" + GetListall[i].ID + "'> " + HttpUtility.HtmlEncode(GetListall[i].Garrenixname) + "</a></td>");
+                Str.Append("<td>" + HttpUtility.HtmlEncode(GetListall[i].Member) + "</td>");
                 Str.Append("<td>" + GetListall[i].Datetime + "</td>");
                 Str.Append("<td>" + GetListall[i].Number + "</td>");
                 Str.Append("<td>" + GetListall[i].sticksnumber + "</td>");
-                Str.Append("<td>" + GetListall[i].Briefintroduction + "</td>");
+                Str.Append("<td>" + HttpUtility.HtmlEncode(GetListall[i].Briefintroduction) + "</td>");
                 Str.Append("</tr>");
             }
 
