@@ -65,12 +65,12 @@ namespace PelneLor.Web.Circle
             {
                 sb.Append("<tr class='Tr' align='center' height='25' onmouseover='overColor(this)' onmouseout='outColor(this)'>");
                 sb.Append("<td><img src=\"" + PelneLor.Common.SystemicParameter.DummyList + dt[i].Picture + "\"></td>");
-                sb.Append("<td><a href='CircleJoinjr.aspx?qz_ID=" + dt[i].ID + "'> " + dt[i].Garrenixname + "</a></td>");
-                sb.Append("<td>" + dt[i].Member + "</td>");
+                sb.Append("<td><a href='CircleJoinjr.aspx?qz_ID=" + dt[i].ID + "'> " + System.Web.HttpUtility.HtmlEncode(dt[i].Garrenixname) + "</a></td>");
+                sb.Append("<td>" + System.Web.HttpUtility.HtmlEncode(dt[i].Member) + "</td>");
                 sb.Append("<td>" + dt[i].Datetime + "</td>");
                 sb.Append("<td>" + dt[i].Number + "</td>");
                 sb.Append("<td>" + dt[i].sticksnumber + "</td>");
-                sb.Append("<td>" + dt[i].Briefintroduction + "</td>");
+                sb.Append("<td>" + System.Web.HttpUtility.HtmlEncode(dt[i].Briefintroduction) + "</td>");
 
                 sb.Append("</tr>");
             }
