@@ -32,9 +32,9 @@ namespace PelneLor.Web.Circle {
             ktoh.Append("<table width=\"100%\" border=\"0\" cellspacing=\"1\" cellpadding=\"1\">");
             ktoh.Append("<tr bgcolor='#ffffff'><td height='26' colspan='9' bgcolor='#EEEEEE' class='MYJD_right_02_solid2'>圈子信息</td></tr>");
             ktoh.Append("<tr><td width='30%' rowspan='3'><div align='center'><img src=\"" + SystemicParameter.DummyList + QZ[0].Picture + "\"></div></td>");
-            ktoh.Append("<td>圈主：" + QZ[0].Member + "</tr>");
+            ktoh.Append("<td>圈主：" + HttpUtility.HtmlEncode(QZ[0].Member) + "</tr>");
             ktoh.Append("<tr><td>成员：" + QZ[0].Number + "发贴：" + QZ[0].sticksnumber + "</td></tr>");
-            ktoh.Append("<tr><td>圈子说明：" + QZ[0].Briefintroduction + "</td></tr>");
+            ktoh.Append("<tr><td>圈子说明：" + HttpUtility.HtmlEncode(QZ[0].Briefintroduction) + "</td></tr>");
             ktoh.Append("<tr><td colspan='2'><div align='center'><input id='Button1' style='background:#f6f6f6;border:0;border-bottom:1px solid silver;border-right:1px solid silver;' type='button' value='发表帖子' onclick='fbtz(" + QZ[0].ID + ")'/></div></td></tr>");
             ktoh.Append("</table>");
 
