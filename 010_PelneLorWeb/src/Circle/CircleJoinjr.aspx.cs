@@ -36,9 +36,9 @@ namespace PelneLor.Web.Circle
             sb.Append("<table width=\"100%\" border=\"0\" cellspacing=\"1\" cellpadding=\"1\">");
             sb.Append("<tr class='TrTitle' height='25'><td height='26' colspan='9' bgcolor='#EEEEEE' >圈子信息</td></tr>");
             sb.Append("<tr><td width='30%' rowspan='3'><div align='center'><img src=\"" + PelneLor.Common.SystemicParameter.DummyList + g1[0].Picture + "\"></div></td>");
-            sb.Append("<td>圈主：" + g1[0].Member + "</tr>");
+            sb.Append("<td>圈主：" + HttpUtility.HtmlEncode(g1[0].Member) + "</tr>");
             sb.Append("<tr><td>成员：" + g1[0].Number + "发贴：" + g1[0].sticksnumber + "</td></tr>");
-            sb.Append("<tr><td>圈子说明：" + g1[0].Briefintroduction + "</td></tr>");
+            sb.Append("<tr><td>圈子说明：" + HttpUtility.HtmlEncode(g1[0].Briefintroduction) + "</td></tr>");
             sb.Append("<tr><td colspan='2'><div align='center'><input id='Button123' style='background:#f6f6f6;border:0;border-bottom:1px solid silver;border-right:1px solid silver;' type='button' value='加入圈子' onclick='jrqz(" + g1[0].ID + ")'/> <input id='Button1' style='background:#f6f6f6;border:0;border-bottom:1px solid silver;border-right:1px solid silver;' type='button' value='发表帖子' onclick='fbtz(" + g1[0].ID + ")'/></div></td></tr>");
                     sb.Append("</table>");
             
