@@ -7,7 +7,7 @@ namespace PelneLor.Web
     public partial class TeamShopping : System.Web.UI.Page
     {
         PelneLor.TemplateAction.PelneLor_Product tp = new PelneLor.TemplateAction.PelneLor_Product();
-        public static int typeid = 0;
+        public int typeid = 0;
         protected void Page_Load(object sender, EventArgs e)
         {
 
@@ -54,7 +54,7 @@ namespace PelneLor.Web
         private void MainContent(string OrderFiled, string PageIndex, string ClassId)
         {
          
-             Response.Write(PelneLor.TemplateAction.PelneLor_Product.GroupBuy(OrderFiled, Convert.ToInt32(PageIndex), ClassId, TeamShopping.typeid));
+             Response.Write(PelneLor.TemplateAction.PelneLor_Product.GroupBuy(OrderFiled, Convert.ToInt32(PageIndex), ClassId, typeid));
          }
 
 
