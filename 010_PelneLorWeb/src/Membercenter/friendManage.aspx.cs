@@ -65,7 +65,7 @@ namespace PelneLor.Web.Membercenter
 
                 sb.Append("<tr class='Tr' align='center' height='25' onmouseover='overColor(this)' onmouseout='outColor(this)'>");
                 sb.Append("<td>" + Convert.ToDateTime(lst[j].CreateDate.ToString()) + "</td>");
-                sb.Append("<td>" + lst[j].GroupName + "</td>");
+                sb.Append("<td>" + HttpUtility.HtmlEncode(lst[j].GroupName) + "</td>");
                 sb.Append("<td>" + lst[j].MemberId.ToString() + "</td>");
                 sb.Append("<td> <a href= \"Addfriend.aspx?bid=" + lst[j].GroupName + "\"> 修改</a> <a href='#' onclick='Mdelete(\"" + lst[j].GroupName + "\")'> 删除</a><a href= \"friendlist.aspx?Pro_ID=" + lst[j].GroupName + "\"> 列出成员名单</a> </td>");
                 sb.Append("</tr>");
