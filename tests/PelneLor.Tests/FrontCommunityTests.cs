@@ -91,6 +91,8 @@ namespace PelneLor.Tests
             Assert.Equal(1, new GarrenixRelease().GetListByColumn("ID", post)[0].Number);
             site.Get("Garrenix/Garrenixxx2.aspx?qz_ID=" + category);
             Assert.Contains("Chess" + Tick, site.Html);
+            site.Get("Garrenix/Garrenixsp.aspx?qz_ID=" + first.ID); // a circle with no products yet
+            Assert.Contains("<td>推荐商品</td>", site.Html);
 
             // a circle the admin recommends, with products it recommends
             int product = new Product().Create(new PelneLor.Model.Product { Pro_Name = "Pot" + Tick, Pro_ShopPrice = 5m, Pro_MarketPrice = 5m, Pro_Weight = 1, Pro_WeightUnit = 0 });
