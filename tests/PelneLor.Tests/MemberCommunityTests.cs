@@ -102,7 +102,7 @@ namespace PelneLor.Tests
         public void J80_MemberKeepsFriendGroupsAndFriends()
         {
             SiteClient alice = Member("alice");
-            Member("bob");
+            SiteClient bob = Member("bob");
             const string Group = "PelneLor.Web.Membercenter.Addfriend", Friend = "PelneLor.Web.Membercenter.friendfz";
 
             alice.Get("Membercenter/Addfriend.aspx");
@@ -112,6 +112,7 @@ namespace PelneLor.Tests
             Assert.Contains("\"good\"", alice.Ajax(Group, "ExInfoasd", "{\"nameh\":\"Work" + tick + "\",\"htcid\":null}"));
             Assert.Contains("\"over\"", alice.Ajax(Group, "ExInfoasd", "{\"nameh\":\"Mates" + tick + "\",\"htcid\":null}"));
             Assert.Contains("\"good\"", alice.Ajax(Group, "ExInfoasd", "{\"nameh\":\"Team" + tick + "\",\"htcid\":\"Work" + tick + "\"}"));
+            Assert.DoesNotContain("\"good\"", bob.Ajax(Group, "ExInfoasd", "{\"nameh\":\"Bobs" + tick + "\",\"htcid\":\"Team" + tick + "\"}"));
 
             alice.Get("Membercenter/friendfz.aspx");
             string group = Regex.Match(alice.Html, "<option value=(\\d+)>Mates" + tick + "</option>").Groups[1].Value;
