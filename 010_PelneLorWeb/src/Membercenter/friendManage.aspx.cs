@@ -103,7 +103,7 @@ namespace PelneLor.Web.Membercenter
 
             PelneLor.BLL.Friend bll2 = new PelneLor.BLL.Friend();
             PelneLor.Model.Friend model2 = new PelneLor.Model.Friend();
-            int ids = Convert.ToInt32((bll.GetListByColumn("GroupName", sid)[0].ID.ToString()));
+            int ids = Convert.ToInt32((bll.GetListByColumn("GroupName", sid).Find(g => g.MemberId == Convert.ToInt32(Session["MemberID"])).ID.ToString()));
             model.ID = ids;
             bll.Delect(model);
 
