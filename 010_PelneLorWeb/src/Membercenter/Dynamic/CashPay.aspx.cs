@@ -16,10 +16,10 @@ namespace PelneLor.Web.Membercenter.Dynamic
 {
     public partial class CashPay : System.Web.UI.Page     
     {
-        public static string orderId = "";
-        public static int userID = 0;
+        public string orderId = "";
+        public int userID = 0;
         private decimal outPrice = new decimal(0);
-        private static decimal orderPrice = new decimal(0), remiPrice = new decimal(0), paymPrice = new decimal(0), prepPrice = new decimal(0);
+        private decimal orderPrice = new decimal(0), remiPrice = new decimal(0), paymPrice = new decimal(0), prepPrice = new decimal(0);
         PelneLor.BLL.RemittanceInfo Remibll = new PelneLor.BLL.RemittanceInfo();
         PelneLor.BLL.PaymentMoney paymbll = new PelneLor.BLL.PaymentMoney();
         PelneLor.BLL.PrepayMoney prepbll = new PelneLor.BLL.PrepayMoney();
@@ -36,12 +36,22 @@ namespace PelneLor.Web.Membercenter.Dynamic
                 if (!string.IsNullOrEmpty(Request.QueryString["OrderID"]))
                 {
                     orderId = WebUtility.replaceStr(Request.QueryString["OrderID"]);
+                    ViewState["orderId"] = orderId;
                     bindOrderInfo(orderId);
                 }
                 else
                 {
                     Response.Redirect("orderList.aspx");
                 }
+            }
+            else
+            {
+                orderId = Convert.ToString(ViewState["orderId"]);
+                userID = Convert.ToInt32(ViewState["userID"]);
+                orderPrice = Convert.ToDecimal(ViewState["orderPrice"]);
+                remiPrice = Convert.ToDecimal(ViewState["remiPrice"]);
+                paymPrice = Convert.ToDecimal(ViewState["paymPrice"]);
+                prepPrice = Convert.ToDecimal(ViewState["prepPrice"]);
             }
         }
 
@@ -62,6 +72,11 @@ namespace PelneLor.Web.Membercenter.Dynamic
                 paymPrice = Convert.ToDecimal(paymModel == null ? 0 : paymModel.GatheringMoney);
                 prepPrice = Convert.ToDecimal(prepModel == null ? 0 : prepModel.PayoutMoney);
                 userID = int.Parse(list[0].UserId);
+                ViewState["userID"] = userID;
+                ViewState["orderPrice"] = orderPrice;
+                ViewState["remiPrice"] = remiPrice;
+                ViewState["paymPrice"] = paymPrice;
+                ViewState["prepPrice"] = prepPrice;
                 Label1.Text = UserReal(userID);
                 myuser.Text = UserName(userID);
                 myuser.NavigateUrl = "~/Admin/Consumer/MemberInfo.aspx?Pro_ID=" + list[0].UserId;
@@ -149,7 +164,7 @@ namespace PelneLor.Web.Membercenter.Dynamic
             uiaeMode.UserID = userID;
             uiaeMode.AdsumMoneyDate = getMoneyDate.Date;
             uiaeMode.AdsumMoney = Convert.ToDecimal(TextBox4.Text);
-            uiaeMode.PresentTicket = TextBox1.Text != string.Empty ? Convert.ToDecimal(TextBox1.Text) : 0;
+            uiaeMode.PresentTicket = CheckBox2.Checked && TextBox1.Text != string.Empty ? Convert.ToDecimal(TextBox1.Text) : 0;
             uiaeMode.RemitJoinMode = 3;
             uiaeMode.RemitJoinBank = "";
             uiaeMode.Remark = WebUtility.replaceStr(TextBox2.Text.Trim()) == string.Empty ? "支付订单费用。订单号：" + orderId : WebUtility.replaceStr(TextBox2.Text.Trim());
@@ -159,6 +174,7 @@ namespace PelneLor.Web.Membercenter.Dynamic
             uiaeMode.NoteName = Session["MemberName"].ToString();
             uiaeMode.incomeAndExpStatus = 1;
             uiaeMode.Status = 0;//状态 1:审核通过,0:未审核,-1:已驳回
+            bool saved = false;
             try
             {
                     uiaeBll.Add(uiaeMode);
@@ -179,6 +195,7 @@ namespace PelneLor.Web.Membercenter.Dynamic
                     {
                         membBll.addUserMoney(userID, outPrice);
                     }
+                    saved = true;
             }
             catch (Exception ex)
             {
@@ -186,7 +203,10 @@ namespace PelneLor.Web.Membercenter.Dynamic
             }
             finally
             {
-                bp.PageRight("現金支付成功!", "OrdersInfo.aspx?OrderId=" + orderId);
+                if (saved)
+                {
+                    bp.PageRight("現金支付成功!", "OrdersInfo.aspx?OrderId=" + orderId);
+                }
             }
         }
 
