@@ -20,11 +20,11 @@ namespace PelneLor.Web.Membercenter.Dynamic
         PelneLor.BLL.InvoiceItem invoBll = new PelneLor.BLL.InvoiceItem();
         PelneLor.BLL.InvoiceManage invoMBll = new PelneLor.BLL.InvoiceManage();
         BasePage bp = new BasePage();
-        public static string orderId = "";
-        static decimal orderPrice = 0;//订单总金额
-        static decimal remiPrice = 0;//已汇款金额
-        static decimal paymPrice = 0;//已收款金额
-        static decimal prepPrice = 0;//已付款金额
+        public string orderId = "";
+        decimal orderPrice = 0;//订单总金额
+        decimal remiPrice = 0;//已汇款金额
+        decimal paymPrice = 0;//已收款金额
+        decimal prepPrice = 0;//已付款金额
         PelneLor.BLL.RemittanceInfo Remibll = new PelneLor.BLL.RemittanceInfo();
         PelneLor.BLL.PaymentMoney paymbll = new PelneLor.BLL.PaymentMoney();
         PelneLor.BLL.PrepayMoney prepbll = new PelneLor.BLL.PrepayMoney();
@@ -96,18 +96,23 @@ namespace PelneLor.Web.Membercenter.Dynamic
             invoMod.InformMode = GetInforMode(CheckBoxList1)["txt"];//知会方式
             invoMod.NoteDate = DateTime.Now;
             invoMod.NoteName = Session["MemberName"].ToString();
+            bool saved = false;
             try
             {
                 invoBll.Add(invoMod);
+                saved = true;
             }
             catch (Exception er)
             {
-                bp.PageError(er.Message, "OrdersInfo.aspx?OrderId=" + orderId);
+                bp.PageError(er.Message, "OrdersInfo.aspx?OrderId=" + Label3.Text);
                 Response.End();
             }
             finally
             {
-                bp.PageRight("发票成功!", "OrdersInfo.aspx?OrderId=" + orderId);
+                if (saved)
+                {
+                    bp.PageRight("发票成功!", "OrdersInfo.aspx?OrderId=" + Label3.Text);
+                }
             }
         }
         private Dictionary<string, string> GetInforMode(CheckBoxList CbList)
