@@ -31,13 +31,13 @@ namespace PelneLor.Web.Membercenter.Dynamic
         protected System.Web.UI.WebControls.CheckBox CheckBox1;
         protected System.Web.UI.WebControls.Button saveInfo;
         protected System.Web.UI.WebControls.Button Button1;
-        public static string orderId = "";
-        public static int userID = 0;
+        public string orderId = "";
+        public int userID = 0;
         private decimal outPrice = 0;
-        private static decimal orderPrice = 0;
-        private static decimal remiPrice = 0;
-        private static decimal paymPrice = 0;
-        private static decimal prepPrice = 0;
+        private decimal orderPrice = 0;
+        private decimal remiPrice = 0;
+        private decimal paymPrice = 0;
+        private decimal prepPrice = 0;
         PelneLor.BLL.Orders bll = new PelneLor.BLL.Orders();
         PelneLor.BLL.BankAccount bankBll = new PelneLor.BLL.BankAccount();
         PelneLor.BLL.MemberInfo membBll = new PelneLor.BLL.MemberInfo();
@@ -59,6 +59,15 @@ namespace PelneLor.Web.Membercenter.Dynamic
                 }
             }
             saveInfo.Attributes.Add("onclick", "if(!confirm('你确定保存汇款信息吗？')) return false;");
+            if (this.IsPostBack && ViewState["orderId"] != null)
+            {
+                orderId = (string)ViewState["orderId"];
+                userID = (int)ViewState["userID"];
+                orderPrice = (decimal)ViewState["orderPrice"];
+                remiPrice = (decimal)ViewState["remiPrice"];
+                paymPrice = (decimal)ViewState["paymPrice"];
+                prepPrice = (decimal)ViewState["prepPrice"];
+            }
             if (!this.IsPostBack || (Request["Event"] != null && Request["Event"] != ""))
             {
                 if (!string.IsNullOrEmpty(Request.QueryString["OrderID"]))
@@ -81,11 +90,21 @@ namespace PelneLor.Web.Membercenter.Dynamic
             PelneLor.Model.PrepayMoney prep = prepbll.GetModel(orderId);
             if (lst.Count == 1)
             {
+                if (lst[0].UserId != Session["MemberID"].ToString())
+                {
+                    Response.Redirect("myOrderList.aspx", true);
+                }
                 orderPrice = Convert.ToDecimal(lst[0].FactPrice);
                 remiPrice = Convert.ToDecimal(remi != null ? remi.RemittanceMoney : 0);
                 paymPrice = Convert.ToDecimal(paym != null ? paym.GatheringMoney : 0);
                 prepPrice = Convert.ToDecimal(prep != null ? prep.PayoutMoney : 0);
                 userID = int.Parse(lst[0].UserId);
+                ViewState["orderId"] = orderId;
+                ViewState["userID"] = userID;
+                ViewState["orderPrice"] = orderPrice;
+                ViewState["remiPrice"] = remiPrice;
+                ViewState["paymPrice"] = paymPrice;
+                ViewState["prepPrice"] = prepPrice;
                 Label1.Text = lst[0].ConsigneeName;
                 myuser.Text = lst[0].ConsigneeRealName;
                 myuser.NavigateUrl = "~/Admin/Consumer/MemberInfo.aspx?Pro_ID=" + lst[0].UserId;
