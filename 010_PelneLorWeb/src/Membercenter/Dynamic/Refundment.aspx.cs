@@ -24,12 +24,12 @@ namespace PelneLor.Web.Membercenter.Dynamic
         PelneLor.BLL.PaymentMoney paymbll = new PelneLor.BLL.PaymentMoney();
         PelneLor.BLL.PrepayMoney prepbll = new PelneLor.BLL.PrepayMoney();
 
-        public static string orderId = "";
-        public static int userID = 0;
-        static decimal orderPrice = 0;
-        static decimal remiPrice = 0;
-        static decimal paymPrice = 0;
-        static decimal prepPrice = 0;
+        public string orderId { get { return ViewState["orderId"] as string ?? ""; } set { ViewState["orderId"] = value; } }
+        public int userID { get { return ViewState["userID"] == null ? 0 : (int)ViewState["userID"]; } set { ViewState["userID"] = value; } }
+        decimal orderPrice { get { return ViewState["orderPrice"] == null ? 0 : (decimal)ViewState["orderPrice"]; } set { ViewState["orderPrice"] = value; } }
+        decimal remiPrice { get { return ViewState["remiPrice"] == null ? 0 : (decimal)ViewState["remiPrice"]; } set { ViewState["remiPrice"] = value; } }
+        decimal paymPrice { get { return ViewState["paymPrice"] == null ? 0 : (decimal)ViewState["paymPrice"]; } set { ViewState["paymPrice"] = value; } }
+        decimal prepPrice { get { return ViewState["prepPrice"] == null ? 0 : (decimal)ViewState["prepPrice"]; } set { ViewState["prepPrice"] = value; } }
 
         #endregion
 
@@ -165,6 +165,7 @@ namespace PelneLor.Web.Membercenter.Dynamic
                 uinEpModel.incomeAndExpStatus = 0;
                 uinEpModel.Status = 0;
 
+                bool saved = false;
                 try
                 {
                     //更新 汇款，预付款，现金信息
@@ -188,7 +189,7 @@ namespace PelneLor.Web.Membercenter.Dynamic
                                 Remibll.UpdateMoney(remiList);
                             }
                         }
-                        if (prepPrice > 0)
+                        if (prepPrice > 0 && refunPrice > remiPrice)
                         {
                             if (prepPrice <= refunPrice - remiPrice)
                             {
@@ -200,7 +201,7 @@ namespace PelneLor.Web.Membercenter.Dynamic
                                 prepbll.UpdateMoney(prepList);
                             }
                         }
-                        if (paymPrice > 0)
+                        if (paymPrice > 0 && refunPrice > remiPrice + prepPrice)
                         {
                             if (paymPrice == (refunPrice - remiPrice - prepPrice))
                             {
@@ -227,7 +228,7 @@ namespace PelneLor.Web.Membercenter.Dynamic
                     }
 
                     bll.UpdateOrders("OrderStatus", ((int)StatuEnum.OrderStatu.订单已取消), orderId);
-
+                    saved = true;
                 }
                 catch (Exception ex)
                 {
@@ -235,7 +236,10 @@ namespace PelneLor.Web.Membercenter.Dynamic
                 }
                 finally
                 {
-                    bp.PageRight("退款成功!", "OrdersInfo.aspx?OrderId="+orderId);
+                    if (saved)
+                    {
+                        bp.PageRight("退款成功!", "OrdersInfo.aspx?OrderId="+orderId);
+                    }
                 }
 
             }
