@@ -248,6 +248,35 @@ namespace PelneLor.Tests
             Assert.Null(orders.GetId(orderId));
         }
 
+        [Fact]
+        public void J86_PaymentsAndPartialRefundsStayWithTheirOwnOrder()
+        {
+            int id, buyer;
+            PelneLor.Model.PelneLor_Shop shop;
+            SiteClient site = Owner(out id, out shop), other = new SiteClient();
+            other.SignInMember(shop.ShopName, "pw1");
+            string buyerName = "sb" + DateTime.Now.Ticks;
+            Member(buyerName, out buyer);
+            new PelneLor.BLL.BankAccount().Create(new PelneLor.Model.BankAccount
+            {
+                BC_Name = shop.ShopName, BC_Bankac = "店铺开户行", BC_Account = "", BC_Number = "6222", BC_Diagram = "", BC_Icon = "",
+                BC_Putout = 1, BC_PutoutID = id, BC_PutoutTypeID = 1, BC_OrderNum = 1
+            });
+            string orderId = NewOrder(buyer, buyerName, id, 100m), otherOrder = NewOrder(buyer, buyerName, id, 30m);
+            Record(site, "BankPay", orderId, "TextBox4", "60");
+
+            // the cash page of another order opened in between does not take this order's payment
+            site.Get("Membercenter/Dynamic/CashPay.aspx?OrderID=" + orderId);
+            other.Get("Membercenter/Dynamic/CashPay.aspx?OrderID=" + otherOrder);
+            site.Submit(SiteClient.Form("getMoneyDate", "2030-01-01", "saveInfo", "保存", "TextBox4", "40"));
+            Assert.Equal(40m, new PelneLor.BLL.PaymentMoney().GetModel(orderId).GatheringMoney);
+
+            // 10 back of the 60 remitted: the remittance shrinks, the cash stays
+            Assert.Contains("退款成功", Record(site, "Refundment", orderId, "TextBox4", "10"));
+            Assert.Equal(50m, new PelneLor.BLL.RemittanceInfo().GetModel(orderId).RemittanceMoney);
+            Assert.Equal(40m, new PelneLor.BLL.PaymentMoney().GetModel(orderId).GatheringMoney);
+        }
+
         /// <summary>收款方式 of Admin/WebsiteInstall/WebsitePro.aspx: "1" the platform takes the payments (seeded), "0" each shop.</summary>
         private static void PaymentsTakenBy(string mode)
         {
