@@ -33,11 +33,15 @@ namespace PelneLor.Web.Membercenter.Dynamic
         PelneLor.BLL.RemittanceInfo Remibll = new PelneLor.BLL.RemittanceInfo();
         PelneLor.BLL.PaymentMoney paymbll = new PelneLor.BLL.PaymentMoney();
         PelneLor.BLL.PrepayMoney prepbll = new PelneLor.BLL.PrepayMoney();
-        public static string orderId = "";
-        static decimal orderPrice = 0;           //订单金额
-        static decimal remiPrice = 0;            //转账金额
-        static decimal paymPrice = 0;            //收款金额
-        static decimal prepPrice = 0;            //付款金额
+        public string orderId
+        {
+            get { return ViewState["OrderID"] as string ?? string.Empty; }
+            set { ViewState["OrderID"] = value; }
+        }
+        decimal orderPrice = 0;           //订单金额
+        decimal remiPrice = 0;            //转账金额
+        decimal paymPrice = 0;            //收款金额
+        decimal prepPrice = 0;            //付款金额
         protected void Page_Load(object sender, EventArgs e)
         {
             ExitMemberCenter.ExitDynamic();
@@ -145,11 +149,13 @@ namespace PelneLor.Web.Membercenter.Dynamic
             model.ExpressOddNumbers = "";
             model.BosomNote = WebUtility.replaceStr(TextBox5.Text);
             model.InformMode = "";
+            bool saved = false;
             try
             {
                 ///添加退货记录，把订单状态改为“退货”
                 consBll.Add(model);
                 bll.UpdateOrders("OgisticsStatus", (int)StatuEnum.OgisticsStatus.已退货, orderId);
+                saved = true;
             }
             catch (Exception ex)
             {
@@ -157,7 +163,10 @@ namespace PelneLor.Web.Membercenter.Dynamic
             }
             finally
             {
-                bp.PageRight("退货成功!", "OrdersInfo.aspx?OrderId=" + orderId);  //退货成功
+                if (saved)
+                {
+                    bp.PageRight("退货成功!", "OrdersInfo.aspx?OrderId=" + orderId);  //退货成功
+                }
             }
         }
     }
