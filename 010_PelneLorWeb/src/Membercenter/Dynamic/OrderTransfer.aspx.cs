@@ -28,7 +28,11 @@ namespace PelneLor.Web.Membercenter.Dynamic
         protected System.Web.UI.WebControls.TextBox TextBox3;
         protected System.Web.UI.WebControls.Button okBtn;
 
-        public static string orderId = "";
+        public string orderId
+        {
+            get { return ViewState["OrderID"] as string ?? string.Empty; }
+            set { ViewState["OrderID"] = value; }
+        }
         /// <summary>
         /// 订单业务逻辑层
         /// </summary>
@@ -137,6 +141,7 @@ namespace PelneLor.Web.Membercenter.Dynamic
                     }
                     else
                     {
+                        bool saved = false;
                         try
                         {
                             int uid = Convert.ToInt32(memberinfoList[0].Uid);
@@ -171,6 +176,7 @@ namespace PelneLor.Web.Membercenter.Dynamic
                                 membBll.Amend(uid.ToString(), "fSurplusCapital", fSurplusCapital, "fCostFund", fCostFund);
                             }
                             tranBll.Add(tran);
+                            saved = true;
                         }
                         catch (Exception ex)
                         {
@@ -178,7 +184,10 @@ namespace PelneLor.Web.Membercenter.Dynamic
                         }
                         finally
                         {
-                            bp.PageRight("订单过户成功!", "OrdersInfo.aspx?OrderId=" + orderId);
+                            if (saved)
+                            {
+                                bp.PageRight("订单过户成功!", "OrdersInfo.aspx?OrderId=" + orderId);
+                            }
                         }
                     }
 
