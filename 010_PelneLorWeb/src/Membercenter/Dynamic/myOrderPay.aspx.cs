@@ -10,12 +10,12 @@ namespace PelneLor.Web.Membercenter.Dynamic
     {
         global::Shop.Web.UI.BasePage bp = new global::Shop.Web.UI.BasePage();
         decimal outPrice = 0;
-        public static string orderId = "";
-        public static int userID = 0;
-        static decimal orderPrice = 0;
-        static decimal remiPrice = 0;
-        static decimal paymPrice = 0;
-        static decimal prepPrice = 0;
+        public string orderId = "";
+        public int userID = 0;
+        decimal orderPrice = 0;
+        decimal remiPrice = 0;
+        decimal paymPrice = 0;
+        decimal prepPrice = 0;
 
         BLL.RemittanceInfo Remibll = new BLL.RemittanceInfo();
         BLL.PaymentMoney paymbll = new BLL.PaymentMoney();
@@ -43,12 +43,22 @@ namespace PelneLor.Web.Membercenter.Dynamic
                 if (!string.IsNullOrEmpty(Request.QueryString["OrderID"]))
                 {
                     orderId = WebUtility.replaceStr(Request.QueryString["OrderID"]);
+                    ViewState["orderId"] = orderId;
                     bindOrderInfo(orderId);
                 }
                 else
                 {
                     Response.Redirect("../Sueeccd.aspx?key=银行支付&url=Dynamic/myOrderList.aspx", true);
                 }
+            }
+            else
+            {
+                orderId = Convert.ToString(ViewState["orderId"]);
+                userID = Convert.ToInt32(ViewState["userID"]);
+                orderPrice = Convert.ToDecimal(ViewState["orderPrice"]);
+                remiPrice = Convert.ToDecimal(ViewState["remiPrice"]);
+                paymPrice = Convert.ToDecimal(ViewState["paymPrice"]);
+                prepPrice = Convert.ToDecimal(ViewState["prepPrice"]);
             }
         }
         private void bindOrderInfo(string orderID)
@@ -65,6 +75,11 @@ namespace PelneLor.Web.Membercenter.Dynamic
                 prepPrice = Convert.ToDecimal(prepMoney == null ? 0 : prepMoney.PayoutMoney);
 
                 userID = int.Parse(order[0].UserId);
+                ViewState["userID"] = userID;
+                ViewState["orderPrice"] = orderPrice;
+                ViewState["remiPrice"] = remiPrice;
+                ViewState["paymPrice"] = paymPrice;
+                ViewState["prepPrice"] = prepPrice;
                 
                 Label1.Text = order[0].ConsigneeName;
                 myuser.Text = order[0].ConsigneeRealName;
