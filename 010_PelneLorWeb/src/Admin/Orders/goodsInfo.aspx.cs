@@ -56,7 +56,7 @@ namespace PelneLor.Web.Admin.Orders
         /// <param name="orderID"></param>
         private void BindGoodsInfo(string orderID)
         {
-            string strWhere = string.Format(" OrderID = '{0}'", orderId);
+            string strWhere = string.Format(" OrderID = '{0}'", orderID);
             Repeater3.DataSource = consBll.GetList(strWhere); 
             Repeater3.DataBind();
         }
