@@ -77,7 +77,7 @@ namespace PelneLor.Web.Admin.Orders
         /// <param name="orderID"></param>
         private void BindInvoInfo(string orderID)
         {
-            string strWhere = string.Format(" OrderID = '{0}'", orderId);
+            string strWhere = string.Format(" OrderID = '{0}'", orderID);
             Repeater2.DataSource = invoBll.GetList(strWhere); ;
             Repeater2.DataBind();
         }
@@ -88,7 +88,7 @@ namespace PelneLor.Web.Admin.Orders
         /// <param name="orderID"></param>
         private void BindGoodsInfo(string orderID)
         {
-            string strWhere = string.Format(" OrderID = '{0}'", orderId);
+            string strWhere = string.Format(" OrderID = '{0}'", orderID);
             Repeater3.DataSource = consBll.GetList(strWhere); ;
             Repeater3.DataBind();
         }
@@ -99,7 +99,7 @@ namespace PelneLor.Web.Admin.Orders
         /// <param name="orderID"></param>
         private void BindTransferInfo(string orderID)
         {
-            string strWhere = string.Format(" OrderID = '{0}'", orderId);
+            string strWhere = string.Format(" OrderID = '{0}'", orderID);
             Repeater4.DataSource = tranBll.GetList(strWhere); ;
             Repeater4.DataBind();
         }
