@@ -42,7 +42,7 @@ namespace PelneLor.Web.Admin.Shop
         }
         private void BindInvoInfo(string orderID)
         {
-            string wherestr = string.Format(" OrderID = '{0}'", orderId == null ? orderId : orderId.Replace("'", "''"));
+            string wherestr = string.Format(" OrderID = '{0}'", orderID == null ? orderID : orderID.Replace("'", "''"));
             Repeater2.DataSource = invoBll.GetList(wherestr);
             Repeater2.DataBind();
         }
