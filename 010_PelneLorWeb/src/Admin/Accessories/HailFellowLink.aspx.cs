@@ -49,7 +49,7 @@ namespace PelneLor.Web.Admin.Accessories
             hfinkModel.SiteName = tbSiteName.Text;
             hfinkModel.SiteUrl = tbSiteUrl.Text;
             hfinkModel.SiteLogo = tbSiteLogo.Text;
-            hfinkModel.SiteLevel = Convert.ToInt32(tbLevel.Text);
+            hfinkModel.SiteLevel = tbLevel.Text == string.Empty ? 0 : Convert.ToInt32(tbLevel.Text);
             hfinkModel.SiteContent = tbSiteSynopsis.Text;
             hfinkModel.SiteLinkType = Convert.ToInt32(rbLinkType.SelectedValue);
             hfinkModel.SiteState = Convert.ToInt32(rbState.SelectedValue);
