@@ -177,10 +177,11 @@ namespace PelneLor.Web.Membercenter
         /// </summary>
         /// <param name="id"></param>
         /// <returns></returns>
-        [AjaxPro.AjaxMethod]
+        [AjaxPro.AjaxMethod(AjaxPro.HttpSessionStateRequirement.Read)]
         public string GiftDel(int id)
         {
             //消息删除 
+            if (!dataCA.GetAll(0, Convert.ToInt32(HttpContext.Current.Session["MemberID"])).Exists(m => m.NM_ID == id)) return string.Empty;
             PelneLor.Model.Shortnews modelCA = new PelneLor.Model.Shortnews();
             modelCA.NM_ID = id;
             dataCA.Delect(modelCA);
