@@ -52,6 +52,10 @@ namespace PelneLor.Tests
             site.Get("Membercenter/showMemberInfo.aspx");
             Assert.Contains("真实姓名：</td><td>张三", site.Html);
             Assert.Contains("<td>人民路1号</td>", site.Html);
+            // with no birthday stored the birthday field is shown; the graduation school is saved
+            Assert.Contains("id='birthday'", site.Get("Membercenter/MemberInfoModfy.aspx"));
+            site.Post("Membercenter/MemberInfoModfy.aspx?type=memperinfo", SiteClient.Form("pnos", "第一中学"));
+            Assert.Equal("第一中学", new PelneLor.BLL.MemberInfo().GetListByColumn("UID", id)[0].pNos);
 
             Assert.Contains("旧密码不正确", site.Ajax("PelneLor.Web.Membercenter.PassModify", "ModPass", "{\"old\":\"wrong\",\"News\":\"pw2\"}"));
             Assert.Contains("修改成功", site.Ajax("PelneLor.Web.Membercenter.PassModify", "ModPass", "{\"old\":\"pw1\",\"News\":\"pw2\"}"));
