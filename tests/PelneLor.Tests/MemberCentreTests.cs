@@ -95,6 +95,8 @@ namespace PelneLor.Tests
             Assert.Contains("myOrderInfo.aspx?OrderID=" + second, site.Html);
             site.Get("Membercenter/Dynamic/myOrderInfo.aspx?OrderID=" + first);
             Assert.Contains("测试商品" + first, site.Html);
+            // an order number of no order goes back to the list
+            Assert.Contains("myOrderInfo.aspx?OrderID=" + first, site.Get("Membercenter/Dynamic/myOrderInfo.aspx?OrderID=none" + first));
 
             site.Get("Membercenter/Dynamic/myOrderPay1.aspx?OrderID=" + first);
             site.PostBack(SiteClient.Form("TextBox4", "30", "saveInfo", "支付"));
