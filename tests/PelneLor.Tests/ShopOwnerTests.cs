@@ -127,6 +127,7 @@ namespace PelneLor.Tests
             Assert.Contains("店铺信息已经更新", site.Html);
             shop = shops.GetListByColumn("UID", id)[0];
             Assert.Equal("新的简介", shop.Discription);
+            Assert.Equal(new DateTime(2100, 1, 1), shop.EndDate); // the edit keeps the paid term
             Assert.Equal(name, shop.ShopName);
 
             // the style chooser lists the shop styles of the active themes
