@@ -133,6 +133,14 @@ namespace PelneLor.Tests
             alice.Get("Membercenter/friendManage.aspx");
             Assert.DoesNotContain("Mates" + tick, alice.Html);
             Assert.Empty(new PelneLor.BLL.Friend().GetListByColumn("FriendName", "bob" + tick));
+
+            // bob as a friend of alice does not stop carol from adding him too
+            SiteClient carol = Member("carol");
+            Assert.Contains("\"good\"", carol.Ajax(Group, "ExInfoasd", "{\"nameh\":\"Pals" + tick + "\",\"htcid\":null}"));
+            string team = Regex.Match(alice.Get("Membercenter/friendfz.aspx"), "<option value=(\\d+)>Team" + tick + "</option>").Groups[1].Value;
+            Assert.Contains("\"good\"", alice.Ajax(Friend, "ExInfoasd", "{\"Gid\":\"" + team + "\",\"htcid\":\"bob" + tick + "\"}"));
+            string pals = Regex.Match(carol.Get("Membercenter/friendfz.aspx"), "<option value=(\\d+)>Pals" + tick + "</option>").Groups[1].Value;
+            Assert.Contains("\"good\"", carol.Ajax(Friend, "ExInfoasd", "{\"Gid\":\"" + pals + "\",\"htcid\":\"bob" + tick + "\"}"));
         }
 
         [Fact]
