@@ -45,7 +45,7 @@ namespace PelneLor.Web
                 if (SEOString == "ProCategories")
                 { 
                 int id = Convert.ToInt32(Request.Form["ID"].Trim());
-                Categories();
+                Response.Write(Categories());
                 }
                 Response.End();
             }
