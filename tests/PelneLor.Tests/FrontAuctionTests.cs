@@ -111,6 +111,9 @@ namespace PelneLor.Tests
             site.Get("Membercenter/Dynamic/AuctionPriceManage.aspx");
             Assert.DoesNotContain("<td>140.00</td>", site.Html);
             Assert.Contains("<td>130.00</td>", site.Html);
+            // a deposit with decimals is taken from the balance
+            Assert.Equal("出价成功。", site.Post("ProductBid.aspx", SiteClient.Form("Option", "bid", "Count", "1", "Price", "150", "Deposit", "0.5", "ProId", data.AuctionProID.ToString())));
+            Assert.Equal(29.5m, Balance(id));
         }
 
         [Fact]
@@ -128,6 +131,8 @@ namespace PelneLor.Tests
             visitor.Get("groupBuy.aspx?ID=" + data.GroupProID);
             Assert.Contains("团购售价：<span style=\"font-weight:700; color:#F00\">￥90.00</span>", visitor.Html);
             Assert.Contains("<a href=\"IPReg.aspx?ID=" + data.GroupProID + "&Pur_ID=" + data.PurID + "\">", visitor.Html);
+            // a review of a product whose class has no extra review fields is saved
+            Assert.Contains("评论成功", visitor.Post("groupBuy.aspx?ID=" + data.GroupProID + "&act=coment&proID=" + data.GroupProID, SiteClient.Form("Title", "Fine" + data.Tick, "comtent", "Boils fast", "tag", "", "hiddenName", "1")));
 
             visitor.Get("IPReg.aspx?ID=" + data.GroupProID + "&Pur_ID=" + data.PurID);
             Assert.Contains("数量满<span class=\"IPnum\">50</span>,价格为：<span class=\"IPPirce\">80元</span>", visitor.Html);
