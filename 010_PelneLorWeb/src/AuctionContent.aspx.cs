@@ -36,7 +36,7 @@ namespace PelneLor.Web
             return PelneLor.TemplateAction.PelneLor_Product.AuctionContent(Shtml, ProId, 1);
         }
 
-        [AjaxPro.AjaxMethod]
+        [AjaxPro.AjaxMethod(AjaxPro.HttpSessionStateRequirement.Read)]
         public string Collection(string strId)
         {
             string reuslt = "";
