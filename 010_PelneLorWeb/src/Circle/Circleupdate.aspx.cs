@@ -353,7 +353,7 @@ namespace PelneLor.Web.Circle
 
 
 
-        [AjaxMethod]
+        [AjaxMethod(HttpSessionStateRequirement.Read)]
         public string tj(string nameh, string gjzh, string qzflh, string dqh, string sfh, string kfdjh, string jrfsh, string qzsmh, string idih, string qzggh)
         {
             StringBuilder sb = new StringBuilder();
