@@ -46,7 +46,7 @@ namespace PelneLor.Web.Membercenter
 
            
         }
-        [AjaxPro.AjaxMethod]
+        [AjaxPro.AjaxMethod(AjaxPro.HttpSessionStateRequirement.Read)]
         public string ExInfoasd(string nameh,string htcid)
         {
 
