@@ -41,7 +41,7 @@ namespace PelneLor.Web.Membercenter
         /// <param name="Password"></param>
         /// <param name="yzm"></param>
         /// <returns></returns>
-        [AjaxPro.AjaxMethod]
+        [AjaxPro.AjaxMethod(AjaxPro.HttpSessionStateRequirement.ReadWrite)]
         public string Login(string UserName, string Password, string yzm)
         {
             WebPublic web = new WebPublic();
