@@ -22,7 +22,7 @@ namespace PelneLor.Web.Membercenter
             Response.Write(TemplateDo.GetAnalysisContent(7,15));
         }
 
-        [AjaxPro.AjaxMethod()]
+        [AjaxPro.AjaxMethod(AjaxPro.HttpSessionStateRequirement.Read)]
         public string ModPass(string old,string News)
         { 
             string result ="";
