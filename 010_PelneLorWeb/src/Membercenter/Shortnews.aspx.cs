@@ -83,7 +83,7 @@ namespace PelneLor.Web.Membercenter
         /// </summary>
         /// 
 
-        [AjaxPro.AjaxMethod]
+        [AjaxPro.AjaxMethod(AjaxPro.HttpSessionStateRequirement.ReadWrite)]
         public string fs(string strsjrh, string strxxzth, string strxxrlh)
         {
             BLL.MemberInfo bll = new BLL.MemberInfo();
@@ -184,7 +184,7 @@ namespace PelneLor.Web.Membercenter
         /// 保存按钮
         /// </summary>
         /// 
-        [AjaxPro.AjaxMethod]
+        [AjaxPro.AjaxMethod(AjaxPro.HttpSessionStateRequirement.Read)]
         public string bc(string strsjrh, string strxxzth, string strxxrlh)
         {
 
