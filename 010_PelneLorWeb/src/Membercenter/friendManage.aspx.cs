@@ -26,7 +26,7 @@ namespace PelneLor.Web.Membercenter
         }
         /// <summary>获取列表</summary>
         /// <returns></returns>
-        [AjaxPro.AjaxMethod]
+        [AjaxPro.AjaxMethod(AjaxPro.HttpSessionStateRequirement.Read)]
         public string ManagesInfo()
         {
             string hdd = Request.QueryString["hdd"];
@@ -95,7 +95,7 @@ namespace PelneLor.Web.Membercenter
             return sb.ToString();
         }
         //好友删除
-        [AjaxPro.AjaxMethod]
+        [AjaxPro.AjaxMethod(AjaxPro.HttpSessionStateRequirement.Read)]
         public string GiftDel(string sid)
         {
             PelneLor.BLL.HailFellowGroup bll = new PelneLor.BLL.HailFellowGroup();
