@@ -25,7 +25,7 @@ namespace PelneLor.Web.Membercenter
             AjaxPro.Utility.RegisterTypeForAjax(typeof(friendfz));
             Response.Write(PelneLor.TemplateAction.TemplateDo.GetAnalysisContent(7, 26).Replace("{$ExInfo$}", ExInfo()));
         }
-        [AjaxPro.AjaxMethod]
+        [AjaxPro.AjaxMethod(AjaxPro.HttpSessionStateRequirement.Read)]
         public string ExInfo()
         {
             PelneLor.BLL.Friend bll = new PelneLor.BLL.Friend();
@@ -61,7 +61,7 @@ namespace PelneLor.Web.Membercenter
 
             return htStr.ToString();
         }
-        [AjaxPro.AjaxMethod]//添加朋友会员
+        [AjaxPro.AjaxMethod(AjaxPro.HttpSessionStateRequirement.Read)]//添加朋友会员
         public string ExInfoasd(string Gid, string htcid)
         {
             PelneLor.BLL.Friend bll = new PelneLor.BLL.Friend();
