@@ -266,7 +266,7 @@ namespace PelneLor.Web
             return null;
         }
 
-        [AjaxMethod]
+        [AjaxMethod(HttpSessionStateRequirement.Read)]
         public string Collection(string strId)
         {
             string s = "";
@@ -296,7 +296,7 @@ namespace PelneLor.Web
             return s.ToString();
         }
 
-        [AjaxMethod]
+        [AjaxMethod(HttpSessionStateRequirement.Read)]
         public string Temporar(int ProId)
         {
             string s = "";
