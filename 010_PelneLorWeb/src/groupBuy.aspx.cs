@@ -112,7 +112,7 @@ namespace PelneLor.Web
         /// <summary>
         /// 插入评论信息
         /// </summary>
-        [AjaxPro.AjaxMethod()]
+        [AjaxPro.AjaxMethod(AjaxPro.HttpSessionStateRequirement.Read)]
         public void addComment()
         {
             PelneLor.Model.PelneLor_Comment cont = new PelneLor.Model.PelneLor_Comment();
@@ -256,7 +256,7 @@ namespace PelneLor.Web
         /// </summary>
         /// <param name="strId"></param>
         /// <returns></returns>
-        [AjaxPro.AjaxMethod()]
+        [AjaxPro.AjaxMethod(AjaxPro.HttpSessionStateRequirement.Read)]
         public string Collection(string strId)
         {
             string str = "";
@@ -292,7 +292,7 @@ namespace PelneLor.Web
         /// </summary>
         /// <param name="ProId"></param>
         /// <returns></returns>
-        [AjaxPro.AjaxMethod()]
+        [AjaxPro.AjaxMethod(AjaxPro.HttpSessionStateRequirement.Read)]
         public string Temporar(int ProId)
         {
             string str = "";
