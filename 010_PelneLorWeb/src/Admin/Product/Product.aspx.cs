@@ -2347,7 +2347,7 @@ namespace PelneLor.Web.Admin.Product
                 sb_Options.Append("<tr>");
                 foreach (DataRow drPro in dsPro.Tables[0].Rows)
                 {
-                    sb_Options.Append("<td algin=\"center\"><img width=\"100px\" height=\"100px\" src=\"../../" + drPro["ProG_ImageAddress"] + "\" /><br /><input type=\"text\" style=\"width:100px\" class=\"imgTxt\" name=\"img" + drPro["ProG_ID"] + "Info\" id=\"img" + drPro["ProG_ID"] + "Info\" value=\"" + drPro["prog_title"] + "\" /><br /><span onclick=\"delProImgList(" + drPro["ProG_ID"] + "," + drPro["Pro_ID"] + ");\"  style=\"cursor:hand;width:45px\" >删除</span>&nbsp;&nbsp;<span onclick=\"editProImgList(" + drPro["ProG_ID"] + "," + drPro["Pro_ID"] + ",'img" + drPro["ProG_ID"] + "Info');\" style=\"cursor:hand;width:45px\">修改描述</span></td>");
+                    sb_Options.Append("<td algin=\"center\"><img width=\"100px\" height=\"100px\" src=\"../../" + drPro["ProG_ImageAddress"] + "\" /><br /><input type=\"text\" style=\"width:100px\" class=\"imgTxt\" name=\"img" + drPro["ProG_ID"] + "Info\" id=\"img" + drPro["ProG_ID"] + "Info\" value=\"" + HttpUtility.HtmlEncode(Convert.ToString(drPro["prog_title"])) + "\" /><br /><span onclick=\"delProImgList(" + drPro["ProG_ID"] + "," + drPro["Pro_ID"] + ");\"  style=\"cursor:hand;width:45px\" >删除</span>&nbsp;&nbsp;<span onclick=\"editProImgList(" + drPro["ProG_ID"] + "," + drPro["Pro_ID"] + ",'img" + drPro["ProG_ID"] + "Info');\" style=\"cursor:hand;width:45px\">修改描述</span></td>");
                     num++;
                     // Every seventh picture starts a new table row.
                     if (num % 7 == 0)
