@@ -1844,7 +1844,7 @@ namespace PelneLor.Web.Membercenter.Dynamic
                 sb.Append("<tr>");
                 foreach (DataRow dr in dt.Tables[0].Rows)
                 {
-                    sb.Append("<td algin=\"center\"><img width=\"100px\" height=\"100px\" src=\"../../" + dr["ProG_ImageAddress"] + "\" /><br /><input type=\"text\" style=\"width:100px\" class=\"imgTxt\" name=\"img" + dr["ProG_ID"] + "Info\" id=\"img" + dr["ProG_ID"] + "Info\" value=\"" + dr["prog_title"] + "\" /><br /><span onclick=\"delProImgList(" + dr["ProG_ID"] + "," + dr["Pro_ID"] + ");\"  style=\"cursor:hand;width:45px\" >删除</span>&nbsp;&nbsp;<span onclick=\"editProImgList(" + dr["ProG_ID"] + "," + dr["Pro_ID"] + ",'" + "img" + dr["ProG_ID"] + "Info');\" style=\"cursor:hand;width:45px\">修改描述</span></td>");
+                    sb.Append("<td algin=\"center\"><img width=\"100px\" height=\"100px\" src=\"../../" + dr["ProG_ImageAddress"] + "\" /><br /><input type=\"text\" style=\"width:100px\" class=\"imgTxt\" name=\"img" + dr["ProG_ID"] + "Info\" id=\"img" + dr["ProG_ID"] + "Info\" value=\"" + HttpUtility.HtmlEncode(Convert.ToString(dr["prog_title"])) + "\" /><br /><span onclick=\"delProImgList(" + dr["ProG_ID"] + "," + dr["Pro_ID"] + ");\"  style=\"cursor:hand;width:45px\" >删除</span>&nbsp;&nbsp;<span onclick=\"editProImgList(" + dr["ProG_ID"] + "," + dr["Pro_ID"] + ",'" + "img" + dr["ProG_ID"] + "Info');\" style=\"cursor:hand;width:45px\">修改描述</span></td>");
                     i++;
                     if (i % 7 == 0)
                     {
