@@ -32,7 +32,7 @@ namespace PelneLor.Web
                     //将utf-8字符编码转化为GB2312编码
                     System.Text.Encoding GB2312 = System.Text.Encoding.GetEncoding("GB2312");
                     byte[] utf8Bytes = GB2312.GetBytes(Condition);
-                    byte[] ascIIBytes = System.Text.Encoding.Convert(utf8, GB2312, utf8Bytes);
+                    byte[] ascIIBytes = System.Text.Encoding.Convert(GB2312, GB2312, utf8Bytes);
                     string asciiStr = GB2312.GetString(ascIIBytes);
 
                     if (ShowMode == "Gls")
