@@ -24,14 +24,14 @@ namespace PelneLor.Web.Admin.Orders
         private PelneLor.BLL.RemittanceInfo Remibll = new PelneLor.BLL.RemittanceInfo();
         private PelneLor.BLL.PaymentMoney paymbll = new PelneLor.BLL.PaymentMoney();
         private PelneLor.BLL.PrepayMoney prepbll = new PelneLor.BLL.PrepayMoney();
-        public static string orderId = "";
-        public static int userID = 0;
+        public string orderId { get { return ViewState["orderId"] as string ?? ""; } set { ViewState["orderId"] = value; } }
+        public int userID { get { return ViewState["userID"] == null ? 0 : (int)ViewState["userID"]; } set { ViewState["userID"] = value; } }
         private decimal outPrice = 0;
-        private static decimal orderPrice = 0;
-        private static decimal remiPrice = 0;
-        private static decimal paymPrice = 0;
-        private static decimal prepPrice = 0;
-        private static string ConsiEmail = "";//收货人email
+        private decimal orderPrice { get { return ViewState["orderPrice"] == null ? 0 : (decimal)ViewState["orderPrice"]; } set { ViewState["orderPrice"] = value; } }
+        private decimal remiPrice { get { return ViewState["remiPrice"] == null ? 0 : (decimal)ViewState["remiPrice"]; } set { ViewState["remiPrice"] = value; } }
+        private decimal paymPrice { get { return ViewState["paymPrice"] == null ? 0 : (decimal)ViewState["paymPrice"]; } set { ViewState["paymPrice"] = value; } }
+        private decimal prepPrice { get { return ViewState["prepPrice"] == null ? 0 : (decimal)ViewState["prepPrice"]; } set { ViewState["prepPrice"] = value; } }
+        private string ConsiEmail = "";//收货人email
         BasePage bp = new BasePage();
         protected void Page_Load(object sender, EventArgs e)
         {
