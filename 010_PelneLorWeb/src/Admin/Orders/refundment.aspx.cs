@@ -23,12 +23,12 @@ namespace PelneLor.Web.Admin.Orders
         PelneLor.BLL.PaymentMoney paymbll = new PelneLor.BLL.PaymentMoney();
         PelneLor.BLL.PrepayMoney prepbll = new PelneLor.BLL.PrepayMoney();
         BasePage bp = new BasePage();
-        public static string orderId = "";
-        public static int userID = 0;
-        private static decimal orderPrice = 0;
-        private static decimal remiPrice = 0;
-        private static decimal paymPrice = 0;
-        private static decimal prepPrice = 0;
+        public string orderId { get { return ViewState["orderId"] as string ?? ""; } set { ViewState["orderId"] = value; } }
+        public int userID { get { return ViewState["userID"] == null ? 0 : (int)ViewState["userID"]; } set { ViewState["userID"] = value; } }
+        private decimal orderPrice { get { return ViewState["orderPrice"] == null ? 0 : (decimal)ViewState["orderPrice"]; } set { ViewState["orderPrice"] = value; } }
+        private decimal remiPrice { get { return ViewState["remiPrice"] == null ? 0 : (decimal)ViewState["remiPrice"]; } set { ViewState["remiPrice"] = value; } }
+        private decimal paymPrice { get { return ViewState["paymPrice"] == null ? 0 : (decimal)ViewState["paymPrice"]; } set { ViewState["paymPrice"] = value; } }
+        private decimal prepPrice { get { return ViewState["prepPrice"] == null ? 0 : (decimal)ViewState["prepPrice"]; } set { ViewState["prepPrice"] = value; } }
         protected void Page_Load(object sender, EventArgs e)
         {
             if (!PowerPass.isPass("006002009", PowerPanel.PowerType.退货))
