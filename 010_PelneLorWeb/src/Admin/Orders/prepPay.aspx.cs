@@ -13,13 +13,13 @@ namespace PelneLor.Web.Admin.Orders
 {
     public class prepPay : System.Web.UI.Page
     {
-        public static string orderId = "";//定义是静态的目的保存页面的状态
-        public static int userID = 0;//定义是静态的目的保存页面的状态
+        public string orderId { get { return ViewState["orderId"] as string ?? ""; } set { ViewState["orderId"] = value; } }//存在ViewState中以保存页面的状态
+        public int userID { get { return ViewState["userID"] == null ? 0 : (int)ViewState["userID"]; } set { ViewState["userID"] = value; } }//存在ViewState中以保存页面的状态
         private decimal outPrice = 0;
-        private static decimal orderPrice = 0;
-        private static decimal remiPrice = 0;
-        private static decimal paymPrice = 0;
-        private static decimal prepPrice = 0;
+        private decimal orderPrice { get { return ViewState["orderPrice"] == null ? 0 : (decimal)ViewState["orderPrice"]; } set { ViewState["orderPrice"] = value; } }
+        private decimal remiPrice { get { return ViewState["remiPrice"] == null ? 0 : (decimal)ViewState["remiPrice"]; } set { ViewState["remiPrice"] = value; } }
+        private decimal paymPrice { get { return ViewState["paymPrice"] == null ? 0 : (decimal)ViewState["paymPrice"]; } set { ViewState["paymPrice"] = value; } }
+        private decimal prepPrice { get { return ViewState["prepPrice"] == null ? 0 : (decimal)ViewState["prepPrice"]; } set { ViewState["prepPrice"] = value; } }
         protected System.Web.UI.WebControls.Label Label2;
         protected System.Web.UI.WebControls.Label Label1;
         protected System.Web.UI.WebControls.HyperLink myuser;
