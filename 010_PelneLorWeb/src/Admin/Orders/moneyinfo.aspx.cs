@@ -21,7 +21,7 @@ namespace PelneLor.Web.Admin.Orders
         private PelneLor.BLL.RemittanceInfo remiBll = new PelneLor.BLL.RemittanceInfo();
         private PelneLor.BLL.PrepayMoney prepBll = new PelneLor.BLL.PrepayMoney();
         private PelneLor.BLL.PaymentMoney paymBll = new PelneLor.BLL.PaymentMoney();
-        public static string orderID = "";
+        public string orderID = "";
         protected void Page_Load(object sender, EventArgs e)
         {
             if (string.IsNullOrEmpty(AdministrorManager.Get().AdminName))
