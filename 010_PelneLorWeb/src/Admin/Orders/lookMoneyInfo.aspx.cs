@@ -11,7 +11,7 @@ namespace PelneLor.Web.Admin.Orders
 {
     public partial class lookMoneyInfo : System.Web.UI.Page
     {
-        public static int IDS = 0;
+        public int IDS = 0;
         protected void Page_Load(object sender, EventArgs e)
         {
             if (string.IsNullOrEmpty(PowerTree.AdministrorManager.Get().AdminName))
