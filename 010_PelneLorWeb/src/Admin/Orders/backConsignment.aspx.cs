@@ -23,7 +23,7 @@ namespace PelneLor.Web.Admin.Orders
         private PelneLor.BLL.RemittanceInfo Remibll = new PelneLor.BLL.RemittanceInfo();
         private PelneLor.BLL.PaymentMoney paymbll = new PelneLor.BLL.PaymentMoney();
         private PelneLor.BLL.PrepayMoney prepbll = new PelneLor.BLL.PrepayMoney();
-        public static string orderId = "";
+        public string orderId { get { return ViewState["orderId"] as string ?? ""; } set { ViewState["orderId"] = value; } }
         private decimal orderPrice = 0;
         private decimal remiPrice = 0;
         private decimal paymPrice = 0;
