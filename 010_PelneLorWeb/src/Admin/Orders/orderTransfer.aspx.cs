@@ -28,7 +28,7 @@ namespace PelneLor.Web.Admin.Orders
         protected TextBox TextBox3;
         protected Button okBtn;
 
-        public static string orderId = "";
+        public string orderId { get { return ViewState["orderId"] as string ?? ""; } set { ViewState["orderId"] = value; } }
 
         PelneLor.BLL.Orders bll = new PelneLor.BLL.Orders();
         PelneLor.BLL.OrderTransfer tranBll = new PelneLor.BLL.OrderTransfer();
