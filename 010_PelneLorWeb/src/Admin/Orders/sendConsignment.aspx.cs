@@ -44,12 +44,12 @@ namespace PelneLor.Web.Admin.Orders
         PelneLor.BLL.PrepayMoney prepbll = new PelneLor.BLL.PrepayMoney();
         global::Shop.Web.UI.BasePage bp = null;
 
-        public static string orderId = "";
+        public string orderId { get { return ViewState["orderId"] as string ?? ""; } set { ViewState["orderId"] = value; } }
 
-        static decimal orderPrice = 0M;
-        static decimal remiPrice = 0M;
-        static decimal paymPrice = 0M;
-        static decimal prepPrice = 0M;
+        decimal orderPrice = 0M;
+        decimal remiPrice = 0M;
+        decimal paymPrice = 0M;
+        decimal prepPrice = 0M;
           
 
         protected void Page_Load(object sender, EventArgs e)
