@@ -248,9 +248,9 @@ namespace PelneLor.Web.Admin.Orders
         #region StaticX
         private string orderId = "";
         public PelneLor.Model.Orders model = null;
-        private static decimal remiPrice = 0;
-        private static decimal paymPrice = 0;
-        private static decimal prepPrice = 0;
+        private decimal remiPrice = 0;
+        private decimal paymPrice = 0;
+        private decimal prepPrice = 0;
         #endregion
         protected void Button2_Click(object sender, EventArgs e)
         {
