@@ -39,10 +39,10 @@ namespace PelneLor.Web.Admin.Orders
         /// </summary>
         public decimal Price = 0;
         string orderId = "";
-        static decimal remiPrice = 0;
-        static decimal paymPrice = 0;
-        static decimal prepPrice = 0;
-        public static decimal outPrice = 0;//总收入
+        decimal remiPrice = 0;
+        decimal paymPrice = 0;
+        decimal prepPrice = 0;
+        public decimal outPrice { get { return ViewState["outPrice"] == null ? 0 : (decimal)ViewState["outPrice"]; } set { ViewState["outPrice"] = value; } }//总收入
         protected void Page_Load(object sender, EventArgs e)
         {
             if (PowerPass.isPass("006001004", PowerPanel.PowerType.Edit) == false)
