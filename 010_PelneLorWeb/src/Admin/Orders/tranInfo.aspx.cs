@@ -18,7 +18,7 @@ namespace PelneLor.Web.Admin.Orders
         protected System.Web.UI.WebControls.Repeater Repeater4;
 
         PelneLor.BLL.OrderTransfer tranBll = new PelneLor.BLL.OrderTransfer();
-        public static string orderId = "";
+        public string orderId = "";
         protected void Page_Load(object sender, EventArgs e)
         {
 
