@@ -26,8 +26,8 @@ namespace PelneLor.Web.Admin.Orders
         protected Button Button2;
 
         private PelneLor.BLL.OrderLeave bll = new PelneLor.BLL.OrderLeave();
-        public static  string orderId="";
-        public static int IDS = 0;
+        public string orderId { get { return ViewState["orderId"] as string ?? ""; } set { ViewState["orderId"] = value; } }
+        public int IDS = 0;
         protected void Page_Load(object sender, EventArgs e)
         {
             if (string.IsNullOrEmpty(PowerTree.AdministrorManager.Get().AdminName))
