@@ -15,7 +15,7 @@ namespace PelneLor.Web.Admin.Orders
     public partial class reLeave : System.Web.UI.Page
     {
         private PelneLor.BLL.OrderLeave bll = new PelneLor.BLL.OrderLeave();
-        public static string orderId = "";
+        public string orderId { get { return ViewState["OrderID"] as string ?? ""; } set { ViewState["OrderID"] = value; } }
 
         protected void Page_Load(object sender, EventArgs e)
         {
