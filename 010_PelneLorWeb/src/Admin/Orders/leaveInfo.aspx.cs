@@ -19,8 +19,8 @@ namespace PelneLor.Web.Admin.Orders
     public partial class leaveInfo : System.Web.UI.Page
     {
         PelneLor.BLL.OrderLeave leavBll = new PelneLor.BLL.OrderLeave();
-        public static string orderId = "";
-        public static int dataNum = 0;
+        public string orderId = "";
+        public int dataNum = 0;
 
         protected void Page_Load(object sender, EventArgs e)
         {
