@@ -18,7 +18,7 @@ namespace PelneLor.Web.Membercenter.Dynamic
 	{
 		protected HtmlForm form1;
 		protected Repeater Repeater4;
-		public static string orderId = "";
+		public string orderId = "";
 		PelneLor.BLL.OrderTransfer tranBll = new PelneLor.BLL.OrderTransfer();
 
 		protected void Page_Load(object sender, EventArgs e)
