@@ -8,7 +8,7 @@ namespace PelneLor.Web.Membercenter.Dynamic
 {
     public partial class LookMoneyInfo :System.Web.UI.Page
     {
-        public static int IDS = 0;
+        public int IDS = 0;
 
         protected void Page_Load(object sender, EventArgs e)
         {
