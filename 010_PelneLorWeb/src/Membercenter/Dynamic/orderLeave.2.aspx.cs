@@ -22,8 +22,8 @@ namespace PelneLor.Web.Membercenter.Dynamic
     {
         protected System.Web.UI.HtmlControls.HtmlForm form1;
         protected System.Web.UI.WebControls.Repeater Repeater2;
-        public static string orderId = "";
-        public static int dataNum = 0;
+        public string orderId = "";
+        public int dataNum = 0;
         OrderLeave leavBll = new OrderLeave();
         protected void Page_Load(object sender, EventArgs e)
         {
