@@ -14,7 +14,7 @@ namespace PelneLor.Web.Membercenter.Dynamic
         RemittanceInfo remiBll = new RemittanceInfo();
         PrepayMoney prepBll = new PrepayMoney();
         PaymentMoney paymBll = new PaymentMoney();
-        public static string orderID = "";
+        public string orderID = "";
         protected void Page_Load(object sender, EventArgs e)
         {
             ExitMemberCenter.Exit();
