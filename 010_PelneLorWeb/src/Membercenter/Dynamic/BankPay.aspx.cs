@@ -46,13 +46,13 @@ namespace PelneLor.Web.Membercenter.Dynamic
         PelneLor.BLL.PaymentMoney paymbll = new PelneLor.BLL.PaymentMoney();
         PelneLor.BLL.PrepayMoney prepbll = new PelneLor.BLL.PrepayMoney();
 
-        public string orderId = "";
-        public int userID = 0;
-        decimal orderPrice =0;
-        decimal remiPrice=0;
-        decimal paymPrice = 0;
-        decimal prepPrice = 0;
-        string ConsiEmail="";
+        public string orderId { get { return ViewState["orderId"] as string ?? ""; } set { ViewState["orderId"] = value; } }
+        public int userID { get { return ViewState["userID"] == null ? 0 : (int)ViewState["userID"]; } set { ViewState["userID"] = value; } }
+        decimal orderPrice { get { return ViewState["orderPrice"] == null ? 0 : (decimal)ViewState["orderPrice"]; } set { ViewState["orderPrice"] = value; } }
+        decimal remiPrice { get { return ViewState["remiPrice"] == null ? 0 : (decimal)ViewState["remiPrice"]; } set { ViewState["remiPrice"] = value; } }
+        decimal paymPrice { get { return ViewState["paymPrice"] == null ? 0 : (decimal)ViewState["paymPrice"]; } set { ViewState["paymPrice"] = value; } }
+        decimal prepPrice { get { return ViewState["prepPrice"] == null ? 0 : (decimal)ViewState["prepPrice"]; } set { ViewState["prepPrice"] = value; } }
+        string ConsiEmail { get { return ViewState["ConsiEmail"] as string ?? ""; } set { ViewState["ConsiEmail"] = value; } }
 
         protected void Page_Load(object sender, EventArgs e)
         {
@@ -64,7 +64,6 @@ namespace PelneLor.Web.Membercenter.Dynamic
                 {
                     orderId = WebUtility.replaceStr(Request.QueryString["OrderID"]);
                     bindOrderInfo(orderId);
-                    SaveOrderState();
                     BindBank(DropDownList1);
                 }
                 else
@@ -73,33 +72,6 @@ namespace PelneLor.Web.Membercenter.Dynamic
                 }
 
             }
-            else
-            {
-                LoadOrderState();
-            }
-        }
-
-        private void SaveOrderState()
-        {
-            ViewState["orderId"] = orderId;
-            ViewState["userID"] = userID;
-            ViewState["orderPrice"] = orderPrice;
-            ViewState["remiPrice"] = remiPrice;
-            ViewState["paymPrice"] = paymPrice;
-            ViewState["prepPrice"] = prepPrice;
-            ViewState["ConsiEmail"] = ConsiEmail;
-        }
-
-        private void LoadOrderState()
-        {
-            if (ViewState["orderId"] == null) return;
-            orderId = (string)ViewState["orderId"];
-            userID = (int)ViewState["userID"];
-            orderPrice = (decimal)ViewState["orderPrice"];
-            remiPrice = (decimal)ViewState["remiPrice"];
-            paymPrice = (decimal)ViewState["paymPrice"];
-            prepPrice = (decimal)ViewState["prepPrice"];
-            ConsiEmail = (string)ViewState["ConsiEmail"];
         }
 
         //绑定订单信息

@@ -16,10 +16,13 @@ namespace PelneLor.Web.Membercenter.Dynamic
 {
     public partial class CashPay : System.Web.UI.Page     
     {
-        public string orderId = "";
-        public int userID = 0;
+        public string orderId { get { return ViewState["orderId"] as string ?? ""; } set { ViewState["orderId"] = value; } }
+        public int userID { get { return ViewState["userID"] == null ? 0 : (int)ViewState["userID"]; } set { ViewState["userID"] = value; } }
         private decimal outPrice = new decimal(0);
-        private decimal orderPrice = new decimal(0), remiPrice = new decimal(0), paymPrice = new decimal(0), prepPrice = new decimal(0);
+        private decimal orderPrice { get { return ViewState["orderPrice"] == null ? 0 : (decimal)ViewState["orderPrice"]; } set { ViewState["orderPrice"] = value; } }
+        private decimal remiPrice { get { return ViewState["remiPrice"] == null ? 0 : (decimal)ViewState["remiPrice"]; } set { ViewState["remiPrice"] = value; } }
+        private decimal paymPrice { get { return ViewState["paymPrice"] == null ? 0 : (decimal)ViewState["paymPrice"]; } set { ViewState["paymPrice"] = value; } }
+        private decimal prepPrice { get { return ViewState["prepPrice"] == null ? 0 : (decimal)ViewState["prepPrice"]; } set { ViewState["prepPrice"] = value; } }
         PelneLor.BLL.RemittanceInfo Remibll = new PelneLor.BLL.RemittanceInfo();
         PelneLor.BLL.PaymentMoney paymbll = new PelneLor.BLL.PaymentMoney();
         PelneLor.BLL.PrepayMoney prepbll = new PelneLor.BLL.PrepayMoney();
@@ -36,22 +39,12 @@ namespace PelneLor.Web.Membercenter.Dynamic
                 if (!string.IsNullOrEmpty(Request.QueryString["OrderID"]))
                 {
                     orderId = WebUtility.replaceStr(Request.QueryString["OrderID"]);
-                    ViewState["orderId"] = orderId;
                     bindOrderInfo(orderId);
                 }
                 else
                 {
                     Response.Redirect("orderList.aspx");
                 }
-            }
-            else
-            {
-                orderId = Convert.ToString(ViewState["orderId"]);
-                userID = Convert.ToInt32(ViewState["userID"]);
-                orderPrice = Convert.ToDecimal(ViewState["orderPrice"]);
-                remiPrice = Convert.ToDecimal(ViewState["remiPrice"]);
-                paymPrice = Convert.ToDecimal(ViewState["paymPrice"]);
-                prepPrice = Convert.ToDecimal(ViewState["prepPrice"]);
             }
         }
 
@@ -72,11 +65,6 @@ namespace PelneLor.Web.Membercenter.Dynamic
                 paymPrice = Convert.ToDecimal(paymModel == null ? 0 : paymModel.GatheringMoney);
                 prepPrice = Convert.ToDecimal(prepModel == null ? 0 : prepModel.PayoutMoney);
                 userID = int.Parse(list[0].UserId);
-                ViewState["userID"] = userID;
-                ViewState["orderPrice"] = orderPrice;
-                ViewState["remiPrice"] = remiPrice;
-                ViewState["paymPrice"] = paymPrice;
-                ViewState["prepPrice"] = prepPrice;
                 Label1.Text = UserReal(userID);
                 myuser.Text = UserName(userID);
                 myuser.NavigateUrl = "~/Admin/Consumer/MemberInfo.aspx?Pro_ID=" + list[0].UserId;

@@ -31,13 +31,13 @@ namespace PelneLor.Web.Membercenter.Dynamic
         protected System.Web.UI.WebControls.CheckBox CheckBox1;
         protected System.Web.UI.WebControls.Button saveInfo;
         protected System.Web.UI.WebControls.Button Button1;
-        public string orderId = "";
-        public int userID = 0;
+        public string orderId { get { return ViewState["orderId"] as string ?? ""; } set { ViewState["orderId"] = value; } }
+        public int userID { get { return ViewState["userID"] == null ? 0 : (int)ViewState["userID"]; } set { ViewState["userID"] = value; } }
         private decimal outPrice = 0;
-        private decimal orderPrice = 0;
-        private decimal remiPrice = 0;
-        private decimal paymPrice = 0;
-        private decimal prepPrice = 0;
+        private decimal orderPrice { get { return ViewState["orderPrice"] == null ? 0 : (decimal)ViewState["orderPrice"]; } set { ViewState["orderPrice"] = value; } }
+        private decimal remiPrice { get { return ViewState["remiPrice"] == null ? 0 : (decimal)ViewState["remiPrice"]; } set { ViewState["remiPrice"] = value; } }
+        private decimal paymPrice { get { return ViewState["paymPrice"] == null ? 0 : (decimal)ViewState["paymPrice"]; } set { ViewState["paymPrice"] = value; } }
+        private decimal prepPrice { get { return ViewState["prepPrice"] == null ? 0 : (decimal)ViewState["prepPrice"]; } set { ViewState["prepPrice"] = value; } }
         PelneLor.BLL.Orders bll = new PelneLor.BLL.Orders();
         PelneLor.BLL.BankAccount bankBll = new PelneLor.BLL.BankAccount();
         PelneLor.BLL.MemberInfo membBll = new PelneLor.BLL.MemberInfo();
@@ -59,15 +59,6 @@ namespace PelneLor.Web.Membercenter.Dynamic
                 }
             }
             saveInfo.Attributes.Add("onclick", "if(!confirm('你确定保存汇款信息吗？')) return false;");
-            if (this.IsPostBack && ViewState["orderId"] != null)
-            {
-                orderId = (string)ViewState["orderId"];
-                userID = (int)ViewState["userID"];
-                orderPrice = (decimal)ViewState["orderPrice"];
-                remiPrice = (decimal)ViewState["remiPrice"];
-                paymPrice = (decimal)ViewState["paymPrice"];
-                prepPrice = (decimal)ViewState["prepPrice"];
-            }
             if (!this.IsPostBack || (Request["Event"] != null && Request["Event"] != ""))
             {
                 if (!string.IsNullOrEmpty(Request.QueryString["OrderID"]))
@@ -99,12 +90,6 @@ namespace PelneLor.Web.Membercenter.Dynamic
                 paymPrice = Convert.ToDecimal(paym != null ? paym.GatheringMoney : 0);
                 prepPrice = Convert.ToDecimal(prep != null ? prep.PayoutMoney : 0);
                 userID = int.Parse(lst[0].UserId);
-                ViewState["orderId"] = orderId;
-                ViewState["userID"] = userID;
-                ViewState["orderPrice"] = orderPrice;
-                ViewState["remiPrice"] = remiPrice;
-                ViewState["paymPrice"] = paymPrice;
-                ViewState["prepPrice"] = prepPrice;
                 Label1.Text = lst[0].ConsigneeName;
                 myuser.Text = lst[0].ConsigneeRealName;
                 myuser.NavigateUrl = "~/Admin/Consumer/MemberInfo.aspx?Pro_ID=" + lst[0].UserId;

@@ -17,13 +17,13 @@ namespace PelneLor.Web.Membercenter.Dynamic
     /// </summary>
     public partial class PrepPay : System.Web.UI.Page
     {
-        public string orderId = "";
-        public int userID = 0;
+        public string orderId { get { return ViewState["orderId"] as string ?? ""; } set { ViewState["orderId"] = value; } }
+        public int userID { get { return ViewState["userID"] == null ? 0 : (int)ViewState["userID"]; } set { ViewState["userID"] = value; } }
         private decimal outPrice = 0;
-        private decimal orderPrice = 0;
-        private decimal remiPrice = 0;
-        private decimal paymPrice = 0;
-        private decimal prepPrice = 0;
+        private decimal orderPrice { get { return ViewState["orderPrice"] == null ? 0 : (decimal)ViewState["orderPrice"]; } set { ViewState["orderPrice"] = value; } }
+        private decimal remiPrice { get { return ViewState["remiPrice"] == null ? 0 : (decimal)ViewState["remiPrice"]; } set { ViewState["remiPrice"] = value; } }
+        private decimal paymPrice { get { return ViewState["paymPrice"] == null ? 0 : (decimal)ViewState["paymPrice"]; } set { ViewState["paymPrice"] = value; } }
+        private decimal prepPrice { get { return ViewState["prepPrice"] == null ? 0 : (decimal)ViewState["prepPrice"]; } set { ViewState["prepPrice"] = value; } }
         PelneLor.BLL.RemittanceInfo Remibll = new PelneLor.BLL.RemittanceInfo();
         PelneLor.BLL.PaymentMoney paymbll = new PelneLor.BLL.PaymentMoney();
         PelneLor.BLL.PrepayMoney prepbll = new PelneLor.BLL.PrepayMoney();
@@ -42,24 +42,11 @@ namespace PelneLor.Web.Membercenter.Dynamic
                 if (!string.IsNullOrEmpty(Request.QueryString["OrderID"]))
                 {
                     orderId = WebUtility.replaceStr(Request.QueryString["OrderID"]);
-                    ViewState["orderId"] = orderId;
                     bindOrderInfo(orderId);
                 }
                 else
                 {
                     Response.Redirect("orderList.aspx");
-                }
-            }
-            else
-            {
-                if (ViewState["orderId"] != null) orderId = (string)ViewState["orderId"];
-                if (ViewState["userID"] != null)
-                {
-                    userID = (int)ViewState["userID"];
-                    orderPrice = (decimal)ViewState["orderPrice"];
-                    remiPrice = (decimal)ViewState["remiPrice"];
-                    paymPrice = (decimal)ViewState["paymPrice"];
-                    prepPrice = (decimal)ViewState["prepPrice"];
                 }
             }
         }
@@ -80,11 +67,6 @@ namespace PelneLor.Web.Membercenter.Dynamic
                 paymPrice = Convert.ToDecimal(paymStatus == null ? 0 : paymStatus.GatheringMoney);
                 prepPrice = Convert.ToDecimal(prepStatus == null ? 0 : prepStatus.PayoutMoney);
                 userID = int.Parse(ms[0].UserId);
-                ViewState["userID"] = userID;
-                ViewState["orderPrice"] = orderPrice;
-                ViewState["remiPrice"] = remiPrice;
-                ViewState["paymPrice"] = paymPrice;
-                ViewState["prepPrice"] = prepPrice;
                 this.Label1.Text = UserReal(userID);
                 this.myuser.Text = UserName(userID);
                 this.Label3.Text = ms[0].OrderId;

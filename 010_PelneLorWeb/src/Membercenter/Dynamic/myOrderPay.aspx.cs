@@ -10,12 +10,12 @@ namespace PelneLor.Web.Membercenter.Dynamic
     {
         global::Shop.Web.UI.BasePage bp = new global::Shop.Web.UI.BasePage();
         decimal outPrice = 0;
-        public string orderId = "";
-        public int userID = 0;
-        decimal orderPrice = 0;
-        decimal remiPrice = 0;
-        decimal paymPrice = 0;
-        decimal prepPrice = 0;
+        public string orderId { get { return ViewState["orderId"] as string ?? ""; } set { ViewState["orderId"] = value; } }
+        public int userID { get { return ViewState["userID"] == null ? 0 : (int)ViewState["userID"]; } set { ViewState["userID"] = value; } }
+        decimal orderPrice { get { return ViewState["orderPrice"] == null ? 0 : (decimal)ViewState["orderPrice"]; } set { ViewState["orderPrice"] = value; } }
+        decimal remiPrice { get { return ViewState["remiPrice"] == null ? 0 : (decimal)ViewState["remiPrice"]; } set { ViewState["remiPrice"] = value; } }
+        decimal paymPrice { get { return ViewState["paymPrice"] == null ? 0 : (decimal)ViewState["paymPrice"]; } set { ViewState["paymPrice"] = value; } }
+        decimal prepPrice { get { return ViewState["prepPrice"] == null ? 0 : (decimal)ViewState["prepPrice"]; } set { ViewState["prepPrice"] = value; } }
 
         BLL.RemittanceInfo Remibll = new BLL.RemittanceInfo();
         BLL.PaymentMoney paymbll = new BLL.PaymentMoney();
@@ -43,22 +43,12 @@ namespace PelneLor.Web.Membercenter.Dynamic
                 if (!string.IsNullOrEmpty(Request.QueryString["OrderID"]))
                 {
                     orderId = WebUtility.replaceStr(Request.QueryString["OrderID"]);
-                    ViewState["orderId"] = orderId;
                     bindOrderInfo(orderId);
                 }
                 else
                 {
                     Response.Redirect("../Sueeccd.aspx?key=银行支付&url=Dynamic/myOrderList.aspx", true);
                 }
-            }
-            else
-            {
-                orderId = Convert.ToString(ViewState["orderId"]);
-                userID = Convert.ToInt32(ViewState["userID"]);
-                orderPrice = Convert.ToDecimal(ViewState["orderPrice"]);
-                remiPrice = Convert.ToDecimal(ViewState["remiPrice"]);
-                paymPrice = Convert.ToDecimal(ViewState["paymPrice"]);
-                prepPrice = Convert.ToDecimal(ViewState["prepPrice"]);
             }
         }
         private void bindOrderInfo(string orderID)
@@ -75,11 +65,6 @@ namespace PelneLor.Web.Membercenter.Dynamic
                 prepPrice = Convert.ToDecimal(prepMoney == null ? 0 : prepMoney.PayoutMoney);
 
                 userID = int.Parse(order[0].UserId);
-                ViewState["userID"] = userID;
-                ViewState["orderPrice"] = orderPrice;
-                ViewState["remiPrice"] = remiPrice;
-                ViewState["paymPrice"] = paymPrice;
-                ViewState["prepPrice"] = prepPrice;
                 
                 Label1.Text = order[0].ConsigneeName;
                 myuser.Text = order[0].ConsigneeRealName;
