@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Starts the site: builds what changed, then the SQL Server stand-in (127.0.0.1:1433), fastcgi-mono-server4
-# (127.0.0.1:9000) serving 010_PelneLorWeb/src and nginx (127.0.0.1:8080). Logs and pid files go to .data/.
+# (127.0.0.1:9000) serving PelneLor.Web/src and nginx (127.0.0.1:8080). Logs and pid files go to .data/.
 set -eu
 cd "$(dirname "$0")"
 root=$(pwd)
@@ -23,19 +23,19 @@ build_if_changed() {
         dotnet build "$2" -nologo -v q
     fi
 }
-build_if_changed 010_PelneLorWeb/src/bin/PelneLor.Web.dll 010_PelneLorWeb/PelneLorWeb.csproj .
+build_if_changed PelneLor.Web/src/bin/PelneLor.Web.dll PelneLor.Web/PelneLorWeb.csproj .
 sql_dll=$(dotnet msbuild stubs/SqlServer/SqlServer.csproj -nologo -getProperty:TargetPath)
 build_if_changed "$sql_dll" stubs/SqlServer/SqlServer.csproj stubs/SqlServer
 
 echo "Starting the SQL Server stand-in on 127.0.0.1:1433 ..."
-nohup dotnet "$sql_dll" --port 1433 --data .data/pelnelor.db --init 011_PelneLorDatabase > .data/sqlserver.log 2>&1 &
+nohup dotnet "$sql_dll" --port 1433 --data .data/pelnelor.db --init PelneLor.Database > .data/sqlserver.log 2>&1 &
 echo $! > .data/sqlserver.pid
 wait_port 1433 120 sqlserver
 
 echo "Starting fastcgi-mono-server4 on 127.0.0.1:9000 ..."
 # no file watching (MONO_MANAGED_WATCHER=disabled): Mono's System.Web deadlocks when a change to a compiled page's file
 # (a channel folder deleted on ChannelManage) arrives while another page compiles, and then answers no request
-MONO_IOMAP=all MONO_MANAGED_WATCHER=disabled nohup fastcgi-mono-server4 "/applications=/:$root/010_PelneLorWeb/src/" /socket=tcp:127.0.0.1:9000 > .data/fastcgi.log 2>&1 &
+MONO_IOMAP=all MONO_MANAGED_WATCHER=disabled nohup fastcgi-mono-server4 "/applications=/:$root/PelneLor.Web/src/" /socket=tcp:127.0.0.1:9000 > .data/fastcgi.log 2>&1 &
 echo $! > .data/fastcgi.pid
 wait_port 9000 60 fastcgi
 

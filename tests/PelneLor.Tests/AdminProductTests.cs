@@ -479,13 +479,13 @@ namespace PelneLor.Tests
             Assert.DoesNotContain("shop" + Tick, site.Html);
         }
 
-        /// <summary>The site's root folder (010_PelneLorWeb/src), for the uploaded files.</summary>
+        /// <summary>The site's root folder (PelneLor.Web/src), for the uploaded files.</summary>
         private static string SiteRoot()
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(dir, "010_PelneLorWeb")))
+            while (!Directory.Exists(Path.Combine(dir, "PelneLor.Web")))
                 dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
-            return Path.Combine(dir, "010_PelneLorWeb", "src");
+            return Path.Combine(dir, "PelneLor.Web", "src");
         }
     }
 }
