@@ -17,7 +17,7 @@ namespace PelneLor.Tests
         private const string S = "ctl00$ContentPlaceHolderSearch$";
 
         [Fact]
-        public void J54_AdminBuildsASurveyReadsItsVotesAndDeletesIt()
+        public void AdminBuildsASurveyReadsItsVotesAndDeletesIt()
         {
             string name = "满意度调查" + Tick();
             SiteClient admin = SiteClient.Admin();
@@ -60,7 +60,7 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J55_AdminUploadsAnImageAndAddsEditsAndDeletesAnAdvertisement()
+        public void AdminUploadsAnImageAndAddsEditsAndDeletesAnAdvertisement()
         {
             string name = "首页横幅" + Tick();
             byte[] jpeg = new WebClient().DownloadData(new Uri(SiteClient.Root, "Admin/images/1_11.jpg"));
@@ -100,7 +100,7 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J56_AdminFindsFriendshipLinksByNameAndPublisherAndDeletesThem()
+        public void AdminFindsFriendshipLinksByNameAndPublisherAndDeletesThem()
         {
             string member = "hf" + Tick();
             new SiteClient().SignInMember(member, "pw123456");
@@ -127,7 +127,7 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J56_AdminApprovesAMembersFriendshipLinkOnItsEditPage()
+        public void AdminApprovesAMembersFriendshipLinkOnItsEditPage()
         {
             string member = "hl" + Tick();
             SiteClient site = new SiteClient();
@@ -153,7 +153,7 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J57_AdminAuditsFiltersAndDeletesGuestbookMessages()
+        public void AdminAuditsFiltersAndDeletesGuestbookMessages()
         {
             string name = "guest" + Tick();
             PelneLor.BLL.PelneLor_LeaveWord words = new PelneLor.BLL.PelneLor_LeaveWord();
@@ -181,7 +181,7 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J58_AdminKeepsAtMostEightHotSearchKeywords()
+        public void AdminKeepsAtMostEightHotSearchKeywords()
         {
             string word = "热搜" + Tick();
             SiteClient admin = SiteClient.Admin();
@@ -214,7 +214,7 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J59_AdminManagesCircleCategoriesCirclesAndTheirPosts()
+        public void AdminManagesCircleCategoriesCirclesAndTheirPosts()
         {
             string name = "圈子" + Tick();
             SiteClient admin = SiteClient.Admin();

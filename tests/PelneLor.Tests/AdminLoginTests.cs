@@ -76,7 +76,7 @@ namespace PelneLor.Tests
 
         /// <summary>J7: the shared result pages show the message they are sent with (the error page HTML-encoded) and the way on.</summary>
         [Fact]
-        public void J7_ResultPagesShowTheirMessage()
+        public void ResultPagesShowTheirMessage()
         {
             SiteClient site = new SiteClient();
             Assert.Contains("<div>库存&amp;不足</div>", site.Get("Admin/Succeed/Error.aspx?Key=" + Uri.EscapeDataString("库存&不足")));

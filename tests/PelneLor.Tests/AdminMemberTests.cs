@@ -56,7 +56,7 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J8_AdminAddsEditsLocksAndDeletesAMember()
+        public void AdminAddsEditsLocksAndDeletesAMember()
         {
             SiteClient site = Admin();
             string name = "ma" + DateTime.Now.Ticks;
@@ -108,7 +108,7 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J9_AdminAddsEditsAndDeletesAMemberGrade()
+        public void AdminAddsEditsAndDeletesAMemberGrade()
         {
             SiteClient site = Admin();
             string grade = "g" + DateTime.Now.Ticks;
@@ -132,7 +132,7 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J10_SingleMemberFundsCouponsAndValidity()
+        public void SingleMemberFundsCouponsAndValidity()
         {
             SiteClient site = Admin();
             int uid = NewMember("mf" + DateTime.Now.Ticks);
@@ -175,7 +175,7 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J10_BulkAwardsReachTheNamedMembersOnly()
+        public void BulkAwardsReachTheNamedMembersOnly()
         {
             SiteClient site = Admin();
             string a = "mb" + DateTime.Now.Ticks, b = a + "b";
@@ -197,7 +197,7 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J10_BulkDeductTakesFundsFromTheChosenMembersAndRefusesOneWithTooLittle()
+        public void BulkDeductTakesFundsFromTheChosenMembersAndRefusesOneWithTooLittle()
         {
             SiteClient site = Admin();
             string a = "mr" + DateTime.Now.Ticks, b = a + "b", c = a + "c";
@@ -220,7 +220,7 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J10_BulkMoveTakesTheChosenMembersToAnotherGrade()
+        public void BulkMoveTakesTheChosenMembersToAnotherGrade()
         {
             SiteClient site = Admin();
             string a = "mv" + DateTime.Now.Ticks, b = a + "b";
@@ -236,7 +236,7 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J11_AdminAddsEditsAndDeletesRechargeCards()
+        public void AdminAddsEditsAndDeletesRechargeCards()
         {
             SiteClient site = Admin();
             string number = "C" + DateTime.Now.Ticks;
@@ -298,7 +298,7 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J12_AdminMailsAnAddressAndTheChosenMembers()
+        public void AdminMailsAnAddressAndTheChosenMembers()
         {
             string a = "me" + DateTime.Now.Ticks, b = a + "b";
             int ua = NewMember(a), ub = NewMember(b);
@@ -329,7 +329,7 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J13_MessagesBetweenMembersAppearOnNewsManage()
+        public void MessagesBetweenMembersAppearOnNewsManage()
         {
             string alice = "na" + DateTime.Now.Ticks, bob = alice + "b", subject = "Hi " + alice;
             SiteClient member = new SiteClient(), other = new SiteClient();
@@ -359,7 +359,7 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J14_AdminStepsAReturnRequestThroughItsStatesAndDeletesIt()
+        public void AdminStepsAReturnRequestThroughItsStatesAndDeletesIt()
         {
             string order = "O" + DateTime.Now.Ticks;
             PelneLor.BLL.Backtradingpro bll = new PelneLor.BLL.Backtradingpro();
@@ -384,7 +384,7 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J15_AdminReviewsAGroupBuyAndMessagesItsMember()
+        public void AdminReviewsAGroupBuyAndMessagesItsMember()
         {
             string title = "gb" + DateTime.Now.Ticks;
             SqlHelper.ExecuteNonQuery(SqlHelper.ConnectionStringLocalTransaction, CommandType.Text,
@@ -413,7 +413,7 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J16_AdminViewsAndClearsFavouritesAndCarts()
+        public void AdminViewsAndClearsFavouritesAndCarts()
         {
             string name = "mc" + DateTime.Now.Ticks;
             SiteClient member = new SiteClient();

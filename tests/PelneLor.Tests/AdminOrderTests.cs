@@ -16,7 +16,7 @@ namespace PelneLor.Tests
         private const string M = "ctl00$ContentPlaceHolderMain$";
 
         [Fact]
-        public void J31_AdminAddsAnOrderAndEditsItsItems()
+        public void AdminAddsAnOrderAndEditsItsItems()
         {
             int uid = NewMember();
             int productId = NewProduct(40m);
@@ -70,7 +70,7 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J31_OperListShowsTheMoneyRecordsOfTheOrdersMember()
+        public void OperListShowsTheMoneyRecordsOfTheOrdersMember()
         {
             string name = "m" + DateTime.Now.Ticks;
             string orderId = NewOrder(NewMember(name), 20m);
@@ -90,7 +90,7 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J32_BankTransferAndPrepaymentSettleTheOrderAndARefundIsRecorded()
+        public void BankTransferAndPrepaymentSettleTheOrderAndARefundIsRecorded()
         {
             int uid = NewMember();
             new PelneLor.BLL.MemberInfo().addUserMoney(uid, 50m);
@@ -122,7 +122,7 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J32_APartialRefundComesOffTheRemittanceFirst()
+        public void APartialRefundComesOffTheRemittanceFirst()
         {
             int uid = NewMember();
             new PelneLor.BLL.MemberInfo().addUserMoney(uid, 50m);
@@ -140,7 +140,7 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J33_AdminShipsAnOrderAndRecordsItsReturn()
+        public void AdminShipsAnOrderAndRecordsItsReturn()
         {
             string orderId = NewOrder(NewMember(), 30m);
             SiteClient admin = SiteClient.Admin();
@@ -170,7 +170,7 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J34_AdminIssuesInvoicesListsAndDeletesOne()
+        public void AdminIssuesInvoicesListsAndDeletesOne()
         {
             string orderId = NewOrder(NewMember(), 60m);
             SiteClient admin = SiteClient.Admin();
@@ -206,7 +206,7 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J34_AnOrdersInvoiceRequestIsStoredAndAmended()
+        public void AnOrdersInvoiceRequestIsStoredAndAmended()
         {
             string orderId = NewOrder(NewMember(), 60m);
             PelneLor.BLL.OrderInvoice invoices = new PelneLor.BLL.OrderInvoice();
@@ -220,7 +220,7 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J35_AdminTransfersAnOrderAndTheReceiverPaysTheFee()
+        public void AdminTransfersAnOrderAndTheReceiverPaysTheFee()
         {
             string receiver = "to" + DateTime.Now.Ticks;
             int receiverId = NewMember(receiver);
@@ -241,7 +241,7 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J36_AdminAnswersAMembersOrderFeedback()
+        public void AdminAnswersAMembersOrderFeedback()
         {
             int uid = NewMember();
             string orderId = NewOrder(uid, 20m);
@@ -268,7 +268,7 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J37_AdminEditsAnOrdersConsigneeAddress()
+        public void AdminEditsAnOrdersConsigneeAddress()
         {
             string orderId = NewOrder(NewMember(), 20m);
             SiteClient admin = SiteClient.Admin();
@@ -286,7 +286,7 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J38_SalesOverviewListsTodaysOrderLines()
+        public void SalesOverviewListsTodaysOrderLines()
         {
             string orderId = NewOrder(NewMember(), 20m);
             PelneLor.Model.LineItem item = new PelneLor.Model.LineItem();

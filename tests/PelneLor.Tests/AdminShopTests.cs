@@ -15,7 +15,7 @@ namespace PelneLor.Tests
         private const string M = "ctl00$ContentPlaceHolderMain$";
 
         [Fact]
-        public void J39_AdminAddsFindsAndDeletesPaymentPlatformsAndBankAccounts()
+        public void AdminAddsFindsAndDeletesPaymentPlatformsAndBankAccounts()
         {
             string name = "pay" + DateTime.Now.Ticks;
             SiteClient admin = SiteClient.Admin();
@@ -65,7 +65,7 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J40_AdminCreatesAShopForAMemberAuditsAndDeletesIt()
+        public void AdminCreatesAShopForAMemberAuditsAndDeletesIt()
         {
             SiteClient admin = SiteClient.Admin();
             string name = "店" + DateTime.Now.Ticks;
@@ -105,7 +105,7 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J41_AdminAddsRenamesSwitchesOffAndDeletesAShopCategory()
+        public void AdminAddsRenamesSwitchesOffAndDeletesAShopCategory()
         {
             string name = "cat" + DateTime.Now.Ticks;
             SiteClient admin = SiteClient.Admin();
@@ -129,7 +129,7 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J42_AdminAddsEditsAndDeletesShopTypesAndNamesAreUnique()
+        public void AdminAddsEditsAndDeletesShopTypesAndNamesAreUnique()
         {
             string name = "type" + DateTime.Now.Ticks;
             SiteClient admin = SiteClient.Admin();
@@ -153,7 +153,7 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J43_AdminEditsAndDeletesAShopAnnouncement()
+        public void AdminEditsAndDeletesAShopAnnouncement()
         {
             SiteClient admin = SiteClient.Admin();
             string name = "店" + DateTime.Now.Ticks;
@@ -171,7 +171,7 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J44_AdminChangesAuditsAndDeletesASecondLevelDomainAndDomainsAreUnique()
+        public void AdminChangesAuditsAndDeletesASecondLevelDomainAndDomainsAreUnique()
         {
             SiteClient admin = SiteClient.Admin();
             string name = "店" + DateTime.Now.Ticks, taken = "t" + DateTime.Now.Ticks;
@@ -200,7 +200,7 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J45_AdminAddsAThemeWithAPageTemplateAndAStyleSheetThatIsWrittenWhereShopsReadIt()
+        public void AdminAddsAThemeWithAPageTemplateAndAStyleSheetThatIsWrittenWhereShopsReadIt()
         {
             string dec = "t" + DateTime.Now.Ticks;
             SiteClient admin = SiteClient.Admin();

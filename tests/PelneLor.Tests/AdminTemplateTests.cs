@@ -26,7 +26,7 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J46_AdminAddsASchemeAndAPageTemplateThenEditsAndPreviewsIt()
+        public void AdminAddsASchemeAndAPageTemplateThenEditsAndPreviewsIt()
         {
             SiteClient site = SiteClient.Admin();
             string name = "方案" + DateTime.Now.Ticks;
@@ -86,7 +86,7 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J47_AdminAddsEditsAndDeletesADynamicPage()
+        public void AdminAddsEditsAndDeletesADynamicPage()
         {
             SiteClient site = SiteClient.Admin();
             string name = "dy" + DateTime.Now.Ticks;
@@ -106,7 +106,7 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J48_AdminAddsEditsAndDeletesAStyleFileUnderSkins()
+        public void AdminAddsEditsAndDeletesAStyleFileUnderSkins()
         {
             SiteClient site = SiteClient.Admin();
             string file = "t" + DateTime.Now.Ticks;
@@ -132,7 +132,7 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J49_AdminAddsALabelKindAndACustomLabelRefusingDuplicateNames()
+        public void AdminAddsALabelKindAndACustomLabelRefusingDuplicateNames()
         {
             SiteClient site = SiteClient.Admin();
             string kind = "kind" + DateTime.Now.Ticks;
@@ -180,7 +180,7 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J50_AdminAddsAChannelWhosePagesShowTheTemplateInUse()
+        public void AdminAddsAChannelWhosePagesShowTheTemplateInUse()
         {
             SiteClient site = SiteClient.Admin();
             string folder = "ch" + DateTime.Now.Ticks;
@@ -223,7 +223,7 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J51_AdminAddsEditsMovesAndDeletesArticleCategories()
+        public void AdminAddsEditsMovesAndDeletesArticleCategories()
         {
             SiteClient site = SiteClient.Admin();
             string name = "类" + DateTime.Now.Ticks;
@@ -265,7 +265,7 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J52_AdminEditsAnArticleThenRecommendsAndDeletesIt()
+        public void AdminEditsAnArticleThenRecommendsAndDeletesIt()
         {
             PelneLor.BLL.VelvilixArticle articles = new PelneLor.BLL.VelvilixArticle();
             string title = "文" + DateTime.Now.Ticks;
@@ -303,7 +303,7 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J51_CategoryListShowsTheChannelsCategoriesWithTheirLinks()
+        public void CategoryListShowsTheChannelsCategoriesWithTheirLinks()
         {
             SiteClient site = SiteClient.Admin();
             string name = "类" + DateTime.Now.Ticks;
@@ -320,7 +320,7 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J51_AnAdministratorWhoMayOnlyViewCannotDragCategories()
+        public void AnAdministratorWhoMayOnlyViewCannotDragCategories()
         {
             // moving a category needs the right that Channel_Class_Change.aspx checks; the viewing role lacks it
             string name = "cv" + DateTime.Now.Ticks;
@@ -334,7 +334,7 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J52_AnAdministratorWhoMayOnlyAddGetsTheCategoriesOfAddArticle()
+        public void AnAdministratorWhoMayOnlyAddGetsTheCategoriesOfAddArticle()
         {
             // the form's script fills the category list from a page that the add right of Add_Article must open
             string role = "加" + DateTime.Now.Ticks, name = "ca" + DateTime.Now.Ticks;
@@ -349,7 +349,7 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J52_AdminAddsAnArticleAuditsItAndTheNewsChannelListsIt()
+        public void AdminAddsAnArticleAuditsItAndTheNewsChannelListsIt()
         {
             SiteClient site = SiteClient.Admin();
             string title = "文" + DateTime.Now.Ticks;
@@ -381,7 +381,7 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J52_ArticleManagePagesTheChannelsArticles()
+        public void ArticleManagePagesTheChannelsArticles()
         {
             PelneLor.BLL.VelvilixArticle articles = new PelneLor.BLL.VelvilixArticle();
             string title = "文" + DateTime.Now.Ticks;
@@ -409,7 +409,7 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J53_AdminAddsAndEditsAHealthSelfTest()
+        public void AdminAddsAndEditsAHealthSelfTest()
         {
             SiteClient site = SiteClient.Admin();
             string title = "测" + DateTime.Now.Ticks;

@@ -49,7 +49,7 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J79_MembersSendReadAnswerAndDeleteMessages()
+        public void MembersSendReadAnswerAndDeleteMessages()
         {
             SiteClient alice = Member("alice"), bob = Member("bob");
             string subject = "Hello " + tick;
@@ -99,7 +99,7 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J80_MemberKeepsFriendGroupsAndFriends()
+        public void MemberKeepsFriendGroupsAndFriends()
         {
             SiteClient alice = Member("alice");
             SiteClient bob = Member("bob");
@@ -144,7 +144,7 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J81_MemberKeepsFavouritesSavedProductsReviewsTagsAndCart()
+        public void MemberKeepsFavouritesSavedProductsReviewsTagsAndCart()
         {
             SiteClient site = Member("fan");
             int cup = Product("Cup" + tick, 0, 12m), pot = Product("Pot" + tick, 0, 30m);
@@ -192,7 +192,7 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J82_MemberSubmitsFriendshipLinks()
+        public void MemberSubmitsFriendshipLinks()
         {
             SiteClient site = Member("link");
             site.Get("Membercenter/HailFellowLink.aspx");
@@ -209,7 +209,7 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J83_MemberBuildsBundleFromCategory74()
+        public void MemberBuildsBundleFromCategory74()
         {
             int group = Category("Set" + tick, 74), kind = Category("Kind" + tick, group), leaf = Category("Leaf" + tick, kind);
             int bowl = Product("Bowl" + tick, leaf, 8m);

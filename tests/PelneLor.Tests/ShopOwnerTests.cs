@@ -75,7 +75,7 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J84_MemberAppliesForOpensRenewsAndEditsTheShop()
+        public void MemberAppliesForOpensRenewsAndEditsTheShop()
         {
             string name = "so" + DateTime.Now.Ticks;
             int id;
@@ -136,7 +136,7 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J85_OwnerPublishesEditsCopiesAuctionsAndDeletesShopProducts()
+        public void OwnerPublishesEditsCopiesAuctionsAndDeletesShopProducts()
         {
             int id;
             PelneLor.Model.PelneLor_Shop shop;
@@ -183,7 +183,7 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J86_OwnerTakesPaymentsRefundsTakesBackInvoicesAndTransfersShopOrders()
+        public void OwnerTakesPaymentsRefundsTakesBackInvoicesAndTransfersShopOrders()
         {
             int id, buyer, receiver;
             PelneLor.Model.PelneLor_Shop shop;
@@ -250,7 +250,7 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J86_PaymentsAndPartialRefundsStayWithTheirOwnOrder()
+        public void PaymentsAndPartialRefundsStayWithTheirOwnOrder()
         {
             int id, buyer;
             PelneLor.Model.PelneLor_Shop shop;
@@ -287,7 +287,7 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J86_AShopProductCheckedOutThroughTheCartIsAnOrderOfTheShop()
+        public void AShopProductCheckedOutThroughTheCartIsAnOrderOfTheShop()
         {
             int id, buyer;
             PelneLor.Model.PelneLor_Shop shop;
@@ -334,7 +334,7 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J87_OwnerAnswersAndClearsTheShopGuestbook()
+        public void OwnerAnswersAndClearsTheShopGuestbook()
         {
             int id;
             PelneLor.Model.PelneLor_Shop shop;
@@ -362,7 +362,7 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J88_PickersHostTheirListsAndTheAjaxHelpersAnswerChildren()
+        public void PickersHostTheirListsAndTheAjaxHelpersAnswerChildren()
         {
             SiteClient site = new SiteClient();
             Assert.Contains("src=\"../../configuration/system/selectArea.aspx\"", site.Get("configuration/system/iframe.aspx?FileType=newsclass|tbAddress|ClassID&heights=260"));
@@ -392,7 +392,7 @@ namespace PelneLor.Tests
         }
 
         [Fact]
-        public void J89_LeftoverPagesRun()
+        public void LeftoverPagesRun()
         {
             int id;
             SiteClient site = Member("lp" + DateTime.Now.Ticks, out id);
