@@ -7,7 +7,7 @@ using Xunit;
 namespace PelneLor.Tests
 {
     /// <summary>
-    /// J54-J59: the administrator runs surveys, advertisements, friendship links, the guestbook, the hot-search
+    /// The administrator runs surveys, advertisements, friendship links, the guestbook, the hot-search
     /// keywords and the circles. Votes come from the front page's AjaxPro vote method; links, messages, circles and
     /// circle posts (made by members on the front) from the BLL.
     /// </summary>

@@ -5,7 +5,7 @@ using Xunit;
 namespace PelneLor.Tests
 {
     /// <summary>
-    /// J1: an administrator signs in at Admin/Default.aspx (name, password, check code), works in the
+    /// An administrator signs in at Admin/Default.aspx (name, password, check code), works in the
     /// back-office shell Admin/index.aspx, changes the own password and signs out.
     /// </summary>
     public class AdminLoginTests
@@ -74,7 +74,7 @@ namespace PelneLor.Tests
             });
         }
 
-        /// <summary>J7: the shared result pages show the message they are sent with (the error page HTML-encoded) and the way on.</summary>
+        /// <summary>The shared result pages show the message they are sent with (the error page HTML-encoded) and the way on.</summary>
         [Fact]
         public void ResultPagesShowTheirMessage()
         {

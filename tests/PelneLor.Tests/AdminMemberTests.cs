@@ -14,7 +14,7 @@ using Xunit;
 namespace PelneLor.Tests
 {
     /// <summary>
-    /// J8-J16 over HTTP as the administrator: members (list, add, edit, lock, delete), member grades,
+    /// Over HTTP as the administrator: members (list, add, edit, lock, delete), member grades,
     /// funds / point coupons / validity (single and bulk), recharge cards, e-mail to members, members'
     /// short messages, return/exchange requests, member group-buys, favourites and shopping carts.
     /// </summary>

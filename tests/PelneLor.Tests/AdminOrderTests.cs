@@ -6,7 +6,7 @@ using Xunit;
 namespace PelneLor.Tests
 {
     /// <summary>
-    /// J31-J38: the administrator works on orders in Admin/Orders and Admin/Shop — adds and edits orders,
+    /// The administrator works on orders in Admin/Orders and Admin/Shop — adds and edits orders,
     /// records payments and refunds, ships and takes back goods, issues invoices, transfers orders between
     /// members, answers order feedback, edits consignee addresses and reviews the sales overview.
     /// Members come from the quick registration, orders and products from the BLL.

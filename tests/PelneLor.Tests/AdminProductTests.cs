@@ -11,7 +11,7 @@ using Xunit;
 namespace PelneLor.Tests
 {
     /// <summary>
-    /// J17-J23: the administrator manages product categories, brands, products, extended properties, units,
+    /// The administrator manages product categories, brands, products, extended properties, units,
     /// reviews and out-of-stock registrations in Admin/Product, over HTTP against the started site.
     /// </summary>
     public class AdminProductTests

@@ -5,9 +5,9 @@ using Xunit;
 namespace PelneLor.Tests
 {
     /// <summary>
-    /// Issue 11 over HTTP, signed in as the administrator: auctions (J24), group-buys and their sign-ups (J25),
-    /// wholesale price tiers (J26), gifts (J27), promotions (J28), invoice types (J29), delivery methods and
-    /// courier companies (J30). Products, gifts and sign-ups are made through the BLL.
+    /// Over HTTP, signed in as the administrator: auctions, group-buys and their sign-ups,
+    /// wholesale price tiers, gifts, promotions, invoice types, delivery methods and
+    /// courier companies. Products, gifts and sign-ups are made through the BLL.
     /// </summary>
     public class AdminPromotionTests
     {

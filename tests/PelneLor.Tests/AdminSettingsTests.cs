@@ -7,8 +7,8 @@ using Xunit;
 namespace PelneLor.Tests
 {
     /// <summary>
-    /// Issue 8, the administrator's settings: the shortcut menu (J2), the site parameters (J3), the
-    /// database backup (J4), regions and the city switch (J5), administrator roles and their rights (J6).
+    /// The administrator's settings: the shortcut menu, the site parameters, the
+    /// database backup, regions and the city switch, administrator roles and their rights.
     /// </summary>
     public class AdminSettingsTests
     {
@@ -19,7 +19,7 @@ namespace PelneLor.Tests
             return Regex.Match(html, "value=\"([^\"]*)\" name=\"" + Regex.Escape(name) + "\"").Groups[1].Value;
         }
 
-        #region J2 shortcut menu
+        #region shortcut menu
         [Fact]
         public void ShortcutEntriesAreAddedEditedShownAndDeletedWithTheirChildren()
         {
@@ -67,7 +67,7 @@ namespace PelneLor.Tests
         }
         #endregion
 
-        #region J3 site parameters
+        #region site parameters
         [Fact]
         public void SiteConfigurationIsSavedAndShownAgain()
         {
@@ -148,7 +148,7 @@ namespace PelneLor.Tests
         }
         #endregion
 
-        #region J4 database backup
+        #region database backup
         [Fact]
         public void DatabaseBackupIsWrittenAndDownloaded()
         {
@@ -167,7 +167,7 @@ namespace PelneLor.Tests
         }
         #endregion
 
-        #region J5 regions
+        #region regions
         [Fact]
         public void RegionsAreAddedEditedSwitchedAndDeleted()
         {
@@ -252,7 +252,7 @@ namespace PelneLor.Tests
         }
         #endregion
 
-        #region J6 roles
+        #region roles
         [Fact]
         public void RolesAreAddedGivenMembersAndDeleted()
         {

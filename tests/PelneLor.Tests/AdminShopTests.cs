@@ -6,7 +6,7 @@ using Xunit;
 namespace PelneLor.Tests
 {
     /// <summary>
-    /// J39-J45: the administrator keeps payment platforms and bank accounts, creates and edits shops, their
+    /// The administrator keeps payment platforms and bank accounts, creates and edits shops, their
     /// categories and types, moderates shop announcements and second-level domains, and keeps the shop themes with
     /// their page templates and style sheets. Members come from the quick registration, shops from Admin/Shop/AddShop.
     /// </summary>

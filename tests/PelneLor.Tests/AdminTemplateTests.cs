@@ -6,7 +6,7 @@ using Xunit;
 namespace PelneLor.Tests
 {
     /// <summary>
-    /// J46–J53: the administrator's template schemes and page templates, dynamic pages, CSS files, custom labels,
+    /// The administrator's template schemes and page templates, dynamic pages, CSS files, custom labels,
     /// information channels with their templates, article categories, articles and health self-test questions.
     /// </summary>
     public class AdminTemplateTests

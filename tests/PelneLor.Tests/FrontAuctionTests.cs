@@ -48,7 +48,7 @@ namespace PelneLor.Tests
     }
 
     /// <summary>
-    /// J67–J69 over HTTP: visitors and members take part in auctions, join platform group-buys, and a member starts
+    /// Over HTTP: visitors and members take part in auctions, join platform group-buys, and a member starts
     /// and runs a group-buy of his own.
     /// </summary>
     public class FrontAuctionTests : IClassFixture<AuctionFixture>

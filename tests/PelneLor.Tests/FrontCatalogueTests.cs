@@ -61,7 +61,7 @@ namespace PelneLor.Tests
     }
 
     /// <summary>
-    /// J60–J62: the visitor's home page, listings, search and product pages over HTTP against the started site.
+    /// The visitor's home page, listings, search and product pages over HTTP against the started site.
     /// </summary>
     public class FrontCatalogueTests : IClassFixture<CatalogueFixture>
     {

@@ -7,7 +7,7 @@ using Xunit;
 namespace PelneLor.Tests
 {
     /// <summary>
-    /// J70–J74 over HTTP: visitors browse the circles, take the health self-test, find shops and browse a shop's
+    /// Over HTTP: visitors browse the circles, take the health self-test, find shops and browse a shop's
     /// storefront; members create, join and manage circles. Circle categories, circles, posts, health tests, shops
     /// and shop products are made through the business layer as the admin and shop-owner pages make them.
     /// </summary>
@@ -302,7 +302,7 @@ namespace PelneLor.Tests
         }
     }
 
-    /// <summary>J73, J74: visitors find the shops of ShopsFixture and browse their storefronts.</summary>
+    /// <summary>Visitors find the shops of ShopsFixture and browse their storefronts.</summary>
     public class FrontShopTests : IClassFixture<ShopsFixture>
     {
         private readonly ShopsFixture shops;

@@ -9,13 +9,13 @@ using Xunit;
 namespace PelneLor.Tests
 {
     /// <summary>
-    /// J63 a visitor registers (registration form, quick, enterprise); J64 a member signs in on the login
-    /// page, signs out and recovers a forgotten password; J65 a visitor fills the cart and checks out to an
-    /// unpaid order; J66 a visitor looks an order up.
+    /// A visitor registers (registration form, quick, enterprise); a member signs in on the login
+    /// page, signs out and recovers a forgotten password; a visitor fills the cart and checks out to an
+    /// unpaid order; a visitor looks an order up.
     /// </summary>
     public class FrontMemberTests
     {
-        #region J63 registration
+        #region registration
         [Fact]
         public void VisitorRegistersThroughTheRegistrationFormAndSignsIn()
         {
@@ -79,7 +79,7 @@ namespace PelneLor.Tests
         }
         #endregion
 
-        #region J64 login and password recovery
+        #region login and password recovery
         [Fact]
         public void MemberSignsInOnTheLoginPageAndTheSiteKnowsIt()
         {
@@ -133,7 +133,7 @@ namespace PelneLor.Tests
         }
         #endregion
 
-        #region J65 cart and checkout
+        #region cart and checkout
         [Fact]
         public void VisitorFillsTheCartAndChecksOutToAnUnpaidOrder()
         {
@@ -233,7 +233,7 @@ namespace PelneLor.Tests
         }
         #endregion
 
-        #region J66 order lookup
+        #region order lookup
         [Fact]
         public void VisitorLooksAnOrderUp()
         {

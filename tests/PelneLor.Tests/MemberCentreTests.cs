@@ -5,7 +5,7 @@ using Xunit;
 namespace PelneLor.Tests
 {
     /// <summary>
-    /// J75–J78 over HTTP: a signed-in member uses the member-centre home, profile and password; tracks, pays and
+    /// Over HTTP: a signed-in member uses the member-centre home, profile and password; tracks, pays and
     /// comments own orders; recharges the account with a card and reads the funds, coupon and validity history;
     /// keeps the address book. Orders, cards and history rows are made through the BLL as checkout and back office do.
     /// </summary>

@@ -6,7 +6,7 @@ using Xunit;
 namespace PelneLor.Tests
 {
     /// <summary>
-    /// J79–J83 over HTTP: signed-in members send and read short messages, keep friend groups and friends, look after
+    /// Over HTTP: signed-in members send and read short messages, keep friend groups and friends, look after
     /// favourites, saved products, own reviews and tags and cart records, submit friendship links and build a bundle
     /// from the categories under category 74. Products and categories are made through the BLL as the back office
     /// makes them.

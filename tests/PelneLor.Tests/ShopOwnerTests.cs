@@ -7,7 +7,7 @@ using Xunit;
 namespace PelneLor.Tests
 {
     /// <summary>
-    /// J84–J89 over HTTP: a member applies for a shop, has it opened and renewed and edits it; manages the shop's
+    /// Over HTTP: a member applies for a shop, has it opened and renewed and edits it; manages the shop's
     /// products and auctions; receives a buyer's checkout through the cart and processes the shop's orders (payments,
     /// refund, return, invoice, transfer); answers the shop guestbook; the shared area / category pickers and their AJAX
     /// helpers; the leftover test pages. The administrator's approval, the processed orders and guestbook entries are
