@@ -92,25 +92,25 @@ namespace PelneLor.Web.Admin.Consumer
             if (ViewState["M"].ToString() == "1")
             {
 
-                DataTable dagsd = memberInfo.GetAll();
+                DataTable allMembers = memberInfo.GetAll();
                 if (ViewState["nx"].ToString() == "4")
                 {
-                    for (int j = 0; j < dagsd.Rows.Count; j++)
+                    for (int j = 0; j < allMembers.Rows.Count; j++)
                     {
-                        if (!(Convert.ToDateTime(dpDate.Date) < Convert.ToDateTime(dagsd.Rows[j]["PeriodOfValidity"].ToString())))
+                        if (!(Convert.ToDateTime(dpDate.Date) < Convert.ToDateTime(allMembers.Rows[j]["PeriodOfValidity"].ToString())))
                         {
                             Response.Redirect("../Succeed/Error.aspx?Key=有效期小于系统记录的有效期！");
                             return;
                         }
                     }
                 }
-                for (int i = 0; i < dagsd.Rows.Count; i++)
+                for (int i = 0; i < allMembers.Rows.Count; i++)
                 {
                     if (ViewState["nx"].ToString() == "4")
                     {
-                        if (Convert.ToDateTime(dpDate.Date) < Convert.ToDateTime(dagsd.Rows[i]["PeriodOfValidity"].ToString()))
+                        if (Convert.ToDateTime(dpDate.Date) < Convert.ToDateTime(allMembers.Rows[i]["PeriodOfValidity"].ToString()))
                         {
-                            mlei.Amend(Convert.ToInt32(dagsd.Rows[i]["UID"].ToString()), "PeriodOfValidity", Convert.ToDateTime(dpDate.Date));
+                            mlei.Amend(Convert.ToInt32(allMembers.Rows[i]["UID"].ToString()), "PeriodOfValidity", Convert.ToDateTime(dpDate.Date));
                         }
                         else
                         {
@@ -120,13 +120,13 @@ namespace PelneLor.Web.Admin.Consumer
                     }
                     else
                     {
-                        mlei.Amend(Convert.ToInt32(dagsd.Rows[i]["UID"].ToString()), "PeriodOfValidity", Convert.ToDateTime(DateTime.Now.ToShortDateString()));
+                        mlei.Amend(Convert.ToInt32(allMembers.Rows[i]["UID"].ToString()), "PeriodOfValidity", Convert.ToDateTime(DateTime.Now.ToShortDateString()));
                     }
-                    TimeSpan ts1 = new TimeSpan(Convert.ToDateTime(dagsd.Rows[i]["PeriodOfValidity"].ToString()).Ticks);
+                    TimeSpan ts1 = new TimeSpan(Convert.ToDateTime(allMembers.Rows[i]["PeriodOfValidity"].ToString()).Ticks);
                     TimeSpan ts2 = new TimeSpan((ViewState["nx"].ToString() == "4" ? Convert.ToDateTime(dpDate.Date) : Convert.ToDateTime(DateTime.Now.ToShortDateString())).Ticks);
                     TimeSpan ts = ts1.Subtract(ts2).Duration();
                     uif.TicketCount = Convert.ToDecimal(ts.Days);
-                    uif.UserID = Convert.ToInt32(dagsd.Rows[i]["UID"].ToString());
+                    uif.UserID = Convert.ToInt32(allMembers.Rows[i]["UID"].ToString());
                     userInfoNote.Create(uif);
                 }
             }

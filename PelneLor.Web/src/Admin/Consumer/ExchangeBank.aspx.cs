@@ -44,15 +44,15 @@ namespace PelneLor.Web.Admin.Consumer
                     Label4.Text = commonBLL[0].fUsableStamps.ToString();
                     Label5.Text = commonBLL[0].fIntegral.ToString();
 
-                    string xim = "0";
+                    string daysLeft = "0";
                     if (Convert.ToDateTime(commonBLL[0].PeriodOfValidity) > DateTime.Now)
                     {
                         TimeSpan span = new TimeSpan(Convert.ToDateTime(commonBLL[0].PeriodOfValidity).Ticks);
                         TimeSpan span1 = new TimeSpan(DateTime.Now.Ticks);
                         TimeSpan res = span.Subtract(span1).Duration();
-                        xim = res.Days.ToString();
+                        daysLeft = res.Days.ToString();
                     }
-                    Label6.Text = xim;
+                    Label6.Text = daysLeft;
                 }
 
                 PelneLor.BLL.BankAccount BankAccount = new PelneLor.BLL.BankAccount();

@@ -31,8 +31,8 @@ namespace PelneLor.Web.Admin.Consumer
                 if ((Request["Pro_ID"]) != null)
                 {
                     PelneLor.BLL.UserInAndExp iy=new PelneLor.BLL.UserInAndExp();
-                    string secht = "ID=" + Convert.ToInt32(Request["Pro_IDi"]);
-                    List<PelneLor.Model.UserInAndExp> rr = iy.GetList(secht);
+                    string strWhere = "ID=" + Convert.ToInt32(Request["Pro_IDi"]);
+                    List<PelneLor.Model.UserInAndExp> rr = iy.GetList(strWhere);
                     Label1.Text = "";
                     int br = Convert.ToInt32(Request["Pro_ID"].ToString());
                     string stry = "";

@@ -83,7 +83,7 @@ namespace PelneLor.Web.Admin.Consumer
             PelneLor.BLL.MemberInfo mc = new PelneLor.BLL.MemberInfo();
             PelneLor.BLL.MemberInfo mc1 = new PelneLor.BLL.MemberInfo();
             PelneLor.Model.MemberInfo mcs = new PelneLor.Model.MemberInfo();
-            PelneLor.BLL.UserInfoNote Aaan = new PelneLor.BLL.UserInfoNote();
+            PelneLor.BLL.UserInfoNote noteBll = new PelneLor.BLL.UserInfoNote();
             PelneLor.Model.UserInfoNote li = new PelneLor.Model.UserInfoNote();
             li.BuckleOrAdd = 0;
             li.NoteType = 0;
@@ -101,7 +101,7 @@ namespace PelneLor.Web.Admin.Consumer
                     mcs.Uid = Convert.ToInt32(dt.Rows[i]["UID"].ToString());
                     mc.Amenddj(mcs);
                     li.UserID = Convert.ToInt32(dt.Rows[i]["UID"].ToString());
-                    Aaan.Create(li);
+                    noteBll.Create(li);
                 }
             }
             if (this.ViewState["m"].ToString() == "3")
@@ -120,7 +120,7 @@ namespace PelneLor.Web.Admin.Consumer
                         mcs.Uid = ucList[0].UID;
                         mc.Amenddj(mcs);
                         li.UserID = ucList[0].UID;
-                        Aaan.Create(li);
+                        noteBll.Create(li);
 
                         int shu = i - 1;
                         string dd = strUsername[i].ToString();
@@ -206,7 +206,7 @@ namespace PelneLor.Web.Admin.Consumer
                                 mcs.Uid = l.Uid;
                                 mc.Amenddj(mcs);
                                 li.UserID = l.Uid;
-                                Aaan.Create(li);
+                                noteBll.Create(li);
                             }
                         }
                     }

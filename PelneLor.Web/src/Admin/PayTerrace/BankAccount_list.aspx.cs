@@ -148,10 +148,10 @@ namespace PelneLor.Web.Admin.PayTerrace
                 }
                 else
                 {
-                    System.Data.DataTable mrddd = datab.GetId(id.ToString());
-                    if (mrddd.Rows.Count > 0)
+                    System.Data.DataTable dtMember = datab.GetId(id.ToString());
+                    if (dtMember.Rows.Count > 0)
                     {
-                        PutoutName = string.Format("<a href='../Consumer/MemberInfo.aspx?Pro_ID={0}'>{1}</a>", id, Server.HtmlEncode(Convert.ToString(mrddd.Rows[0]["UserName"])));
+                        PutoutName = string.Format("<a href='../Consumer/MemberInfo.aspx?Pro_ID={0}'>{1}</a>", id, Server.HtmlEncode(Convert.ToString(dtMember.Rows[0]["UserName"])));
                     }
                 }
             }

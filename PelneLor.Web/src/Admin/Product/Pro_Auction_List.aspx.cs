@@ -48,11 +48,11 @@ namespace PelneLor.Web.Admin.Product
             int pageIndex = Request["pageIndex"] == null ? 1 : int.Parse(Request["pageIndex"]);
             if (pageIndex < 1) { pageIndex = 0; }
             if (Request["Event"] == null || Request["Event"] == "") { pageIndex = 1; }
-            int dog = 0;
-            int allco = 0;
-            DataTable dtold = dataCA.GetPages(wherestr, pageIndex, PageSet.PageSize, out dog, out allco, "");
+            int recordCount = 0;
+            int pageCount = 0;
+            DataTable dtold = dataCA.GetPages(wherestr, pageIndex, PageSet.PageSize, out recordCount, out pageCount, "");
             this.dg1.DataSource = dtold;
-            ps = new PageSet(dog, PageSet.PageSize, pageIndex);
+            ps = new PageSet(recordCount, PageSet.PageSize, pageIndex);
             if (ps.PageCount <= (pageIndex + 1))
             {
                 pageIndex = ps.PageCount - 1;

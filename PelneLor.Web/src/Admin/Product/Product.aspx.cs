@@ -954,13 +954,13 @@ namespace PelneLor.Web.Admin.Product
                             string strfileName = "";
                             string fname1 = System.IO.Path.GetFileName(hpost.FileName);
                             int ccount = Random.Next(100, 100000000);
-                            string anwn = ccount.ToString() + intt.ToString();
+                            string nameSuffix = ccount.ToString() + intt.ToString();
 
 
                             // The name is built from the timestamp, the milliseconds, a random
                             // number from 100 to 99,999,999 and the loop counter. Files saved
                             // within the same request therefore do not collide on name.
-                            string time = DateTime.Now.ToString("yyyyMMddhhmmss") + DateTime.Now.Millisecond.ToString() + "Shop" + anwn;
+                            string time = DateTime.Now.ToString("yyyyMMddhhmmss") + DateTime.Now.Millisecond.ToString() + "Shop" + nameSuffix;
 
 
                             // An empty file input yields an empty name and is skipped. Only names
