@@ -112,7 +112,7 @@ namespace PelneLor.Web.Admin.Consumer
                     {
                         modelmeminfo.fUsableStamps = Convert.ToDecimal(Convert.ToDouble(meminfobll.GetListByColumn("UID", uclist[0].UID)[0].fUsableStamps.ToString()))
                             - Convert.ToDecimal(txtdj.Text.Trim());
-                        modelmeminfo.Uid = (int)uclist[0].UID;
+                        modelmeminfo.Uid = uclist[0].UID;
                         mibll.Amenddj(modelmeminfo);
                         UInfoNoteModel.UserID = uclist[0].UID;
                         UInfoNotebll.Create(UInfoNoteModel);

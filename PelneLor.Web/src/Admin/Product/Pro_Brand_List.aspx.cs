@@ -170,7 +170,7 @@ namespace PelneLor.Web.Admin.Product
 
             if (C.Count != 0)
             {
-                int _NodeId2 = (int)C[0].Brand_ID;
+                int _NodeId2 = C[0].Brand_ID;
                 int _sort2 = Convert.ToInt32(C[0].Brand_px);
                 _difference = _SortId1 - _sort2;
 
@@ -211,7 +211,7 @@ namespace PelneLor.Web.Admin.Product
 
             if (C.Count != 0)
             {
-                int _NodeId2 = (int)C[0].Brand_ID;
+                int _NodeId2 = C[0].Brand_ID;
                 int _sort2 = Convert.ToInt32(C[0].Brand_px);
                 _difference = _sort2 - _SortId1;
 

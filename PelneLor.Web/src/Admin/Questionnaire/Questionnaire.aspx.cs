@@ -223,7 +223,7 @@ namespace PelneLor.Web.Admin.Questionnaire
         {
             PelneLor.BLL.QuestionnaireIp abn = new PelneLor.BLL.QuestionnaireIp();
             PelneLor.Model.QuestionnaireIp ji = new PelneLor.Model.QuestionnaireIp();
-            ji.QAIP_ID = Convert.ToInt32(dg1.DataKeys[e.RowIndex].Values[0].ToString().ToString());
+            ji.QAIP_ID = Convert.ToInt32(dg1.DataKeys[e.RowIndex].Values[0].ToString());
             abn.Delect(ji);
             grid();
         }
@@ -245,7 +245,7 @@ namespace PelneLor.Web.Admin.Questionnaire
         {
             PelneLor.BLL.QuestionnaireIp abn = new PelneLor.BLL.QuestionnaireIp();
             PelneLor.Model.QuestionnaireIp ji = new PelneLor.Model.QuestionnaireIp();
-            ji.QAIP_ID = Convert.ToInt32(dg2.DataKeys[e.RowIndex].Values[0].ToString().ToString());
+            ji.QAIP_ID = Convert.ToInt32(dg2.DataKeys[e.RowIndex].Values[0].ToString());
             abn.Delect(ji);
             grid1();
         }
