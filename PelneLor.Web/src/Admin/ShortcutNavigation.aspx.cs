@@ -66,8 +66,7 @@ namespace PelneLor.Web.Admin
         }
         private List<PelneLor.Model.ShortcutNav> BindLeveal(int depth)
         {
-            List<PelneLor.Model.ShortcutNav> list = snBll.GetList("depth=" + depth);
-            return list;
+            return snBll.GetList("depth=" + depth);
         }
         private string GetString()
         {

@@ -96,8 +96,7 @@ namespace PelneLor.Web.Admin.Questionnaire
             {
                 decNumAll++;
             }
-            decimal result = decItem / decNumAll;
-            return result;
+            return decItem / decNumAll;
 
         }
         protected void submitButton_Click(object sender, EventArgs e)
