@@ -168,7 +168,7 @@ namespace PelneLor.Tests
             site.Get("Membercenter/Dynamic/myOrderLeave.aspx?OrderID=" + order);
             site.PostBack(SiteClient.Form("TextBox1", "请尽快发货", "Button1", "提交留言"));
             Assert.Contains("反馈成功", site.Html);
-            site.Get("Membercenter/Dynamic/orderLeave.2.aspx?OrderID=" + order);
+            site.Get("Membercenter/Dynamic/LeaveInfo.aspx?OrderID=" + order);
             Assert.Contains("请尽快发货", site.Html);
 
             PelneLor.BLL.TerraceManage terraces = new PelneLor.BLL.TerraceManage();

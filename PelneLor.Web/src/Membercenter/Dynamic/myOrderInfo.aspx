@@ -30,7 +30,7 @@
             <a href="orderGoodsInfo.aspx?OrderID=<%: model.OrderId %>">发货记录</a> |
             <a href="showInvoInfo.aspx?OrderID=<%: model.OrderId %>">发票记录</a> |
             <a href="TranInfo.aspx?OrderID=<%: model.OrderId %>">转款记录</a> |
-            <a href="orderLeave.2.aspx?OrderID=<%: model.OrderId %>">订单留言</a>
+            <a href="LeaveInfo.aspx?OrderID=<%: model.OrderId %>">订单留言</a>
             <% if (model.PaymentType == 2) { %> | <a href="myOrderPay3.aspx?OrdersID=<%: model.OrderId %>&amp;payMethod=<%: model.Payment %>" target="_blank">在线支付</a><% } %>
         </p>
         <p>
