@@ -70,7 +70,7 @@ namespace PelneLor.Web.Membercenter.Dynamic
                     LeavStatu = "管理员回复";
                 }
             }
-            return LeavStatu.ToString();
+            return LeavStatu;
         }
         #endregion
         #region 动态标签按钮添加

@@ -81,11 +81,11 @@ namespace PelneLor.Web.Membercenter.Dynamic
                 PelneLor.Model.Pro_Auction dataM = new PelneLor.Model.Pro_Auction();
                 dataM.Auc_ActName = txtpmc.Text.Trim();
                 dataM.AUc_ActDescription = txtpmms.Text.Trim();
-                dataM.Auc_StartTime = System.Convert.ToDateTime(dpStart.ChsDate.ToString());
-                dataM.Auc_EndTime = System.Convert.ToDateTime(dpEnd.ChsDate.ToString());
-                dataM.Auc_Price = System.Convert.ToDecimal(txtqpj.Text.ToString());
-                dataM.Auc_PriceRange = System.Convert.ToDecimal(txtjjfd.Text.ToString());
-                dataM.Auc_Deposit = txtbzj.Text == string.Empty ? 0 : System.Convert.ToDecimal(txtbzj.Text.ToString());
+                dataM.Auc_StartTime = System.Convert.ToDateTime(dpStart.ChsDate);
+                dataM.Auc_EndTime = System.Convert.ToDateTime(dpEnd.ChsDate);
+                dataM.Auc_Price = System.Convert.ToDecimal(txtqpj.Text);
+                dataM.Auc_PriceRange = System.Convert.ToDecimal(txtjjfd.Text);
+                dataM.Auc_Deposit = txtbzj.Text == string.Empty ? 0 : System.Convert.ToDecimal(txtbzj.Text);
                 dataM.Pro_ID = System.Convert.ToInt32(SelectProduct1.PID.ToString());
                 dataM.PutoutID = System.Convert.ToInt32("0" + Session["MemberID"]);
                 dataM.PutouttyID = 1;
