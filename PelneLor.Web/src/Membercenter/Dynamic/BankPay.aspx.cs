@@ -208,7 +208,7 @@ namespace PelneLor.Web.Membercenter.Dynamic
             uaeModel.AdsumMoneyDate = getMoneyDate.Date;
             uaeModel.AdsumMoney = Convert.ToDecimal(TextBox4.Text);
             uaeModel.PresentTicket = TextBox1.Text != string.Empty ? Convert.ToDecimal(TextBox1.Text) : 0;
-            uaeModel.RemitJoinMode = 1;
+            uaeModel.RemitJoinMode = (int)StatuEnum.RemitJoinMode.Bank;
             uaeModel.RemitJoinBank = DropDownList1.SelectedItem.Text;
             uaeModel.Remark = WebUtility.replaceStr(TextBox2.Text.Trim()) == string.Empty ? "支付订单费用。订单号：" + orderId : WebUtility.replaceStr(TextBox2.Text.Trim());
             uaeModel.InformMode = GetInforMode(CheckBoxList1)["txt"];

@@ -153,7 +153,7 @@ namespace PelneLor.Web.Membercenter.Dynamic
             uiaeMode.AdsumMoneyDate = getMoneyDate.Date;
             uiaeMode.AdsumMoney = Convert.ToDecimal(TextBox4.Text);
             uiaeMode.PresentTicket = CheckBox2.Checked && TextBox1.Text != string.Empty ? Convert.ToDecimal(TextBox1.Text) : 0;
-            uiaeMode.RemitJoinMode = 3;
+            uiaeMode.RemitJoinMode = (int)StatuEnum.RemitJoinMode.现金;
             uiaeMode.RemitJoinBank = "";
             uiaeMode.Remark = WebUtility.replaceStr(TextBox2.Text.Trim()) == string.Empty ? "支付订单费用。订单号：" + orderId : WebUtility.replaceStr(TextBox2.Text.Trim());
             uiaeMode.InformMode = "";
