@@ -1,5 +1,5 @@
 -- Stored procedures: members' short messages (PelneLor_Manage, model Shortnews).
--- Callers: PelneLor.SQLServerDAL TerraceManage.cs (class Shortnews), MemberRand.cs (ts).
+-- Callers: PelneLor.SQLServerDAL Shortnews.cs, MemberRand.cs (ts).
 -- NM_MemberID is the member whose box holds the message; NM_Appearance is the box: 0 drafts, 1 inbox
 -- (sent by the administrator or to a group), 2 sent between members (the recipient's inbox and the sender's
 -- outbox), 3 deleted. A member's inbox therefore lists boxes 1 and 2 addressed to him.
