@@ -24,7 +24,7 @@ FROM [PelneLor_HailFellowGroup] g
 GO
 
 /* Product units under their old names (08 Pro_Unit.GetListByColumn("Unit_Name", ...) loads
-   Model.Pro_Unit from it; 08 Product.6.cs reads Unit_Name by Unit_ID). */
+   Model.Pro_Unit from it; 08 Product.Lists.cs reads Unit_Name by Unit_ID). */
 CREATE VIEW [PelneLor_Unit]
 AS
 SELECT [ProU_ID] AS [Unit_ID], [ProU_Name] AS [Unit_Name], [ProU_ID], [ProU_Name], [ProU_Order],

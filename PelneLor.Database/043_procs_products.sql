@@ -1,6 +1,6 @@
 -- Stored procedures: products, brands, categories, pictures, gifts, extended properties, units, promotions and
 -- wholesale prices.
--- Callers: PelneLor.SQLServerDAL Product.cs / Product.7.cs, Pro_Brand.cs, Pro_Categories.cs, PelneLor_ProGallery.cs,
+-- Callers: PelneLor.SQLServerDAL Product.cs / Product.Parameters.cs, Pro_Brand.cs, Pro_Categories.cs, PelneLor_ProGallery.cs,
 -- Pro_Gift.cs, PelneLor_ProProperty.cs, Pro_Unit.cs, Promotion.cs, Wholesale.cs.
 -- Brand, category, gift and unit creation return no scalar: the admin pages take 0 (Convert.ToInt32 of no result)
 -- as success (Pro_Brand_Add, Pro_Categories_Add, Pro_Gift_Add, Pro_Unit_Add); Brand_Edit takes 0 from
