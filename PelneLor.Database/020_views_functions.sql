@@ -2,7 +2,7 @@
  * 020_views_functions.sql: the views and scalar functions the PelneLor SQL names.
  */
 
-/* Friend list with the friend's group and contact data (08 Friend.SelectSequelhy). */
+/* Friend list with the friend's group and contact data (PelneLor.SQLServerDAL Friend.SelectSequelhy). */
 CREATE VIEW [VIW_Hycx]
 AS
 SELECT f.[ID], f.[UserName], f.[FriendName], f.[AddTime], f.[GrouuID], g.[GroupName],
@@ -14,7 +14,7 @@ FROM [PelneLor_Friend] f
 GO
 
 /* Friend groups per member: owner's UserName and sl = number of friends in the group
-   (08 HailFellowGroup.SelectSequela, shown as the member count on Membercenter/friendManage). */
+   (PelneLor.SQLServerDAL HailFellowGroup.SelectSequela, shown as the member count on Membercenter/friendManage). */
 CREATE VIEW [VIW_HailFellowGroup]
 AS
 SELECT g.[ID], g.[MemberId], u.[UserName], g.[GroupName], g.[CreateDate], g.[State],
@@ -23,8 +23,8 @@ FROM [PelneLor_HailFellowGroup] g
 	LEFT JOIN [PelneLor_UserCommon] u ON u.[UID] = g.[MemberId]
 GO
 
-/* Product units under their old names (08 Pro_Unit.GetListByColumn("Unit_Name", ...) loads
-   Model.Pro_Unit from it; 08 Product.Lists.cs reads Unit_Name by Unit_ID). */
+/* Product units under their old names (PelneLor.SQLServerDAL Pro_Unit.GetListByColumn("Unit_Name", ...) loads
+   Model.Pro_Unit from it; Product.Lists.cs reads Unit_Name by Unit_ID). */
 CREATE VIEW [PelneLor_Unit]
 AS
 SELECT [ProU_ID] AS [Unit_ID], [ProU_Name] AS [Unit_Name], [ProU_ID], [ProU_Name], [ProU_Order],
