@@ -83,15 +83,15 @@ namespace PelneLor.SQLServerDAL
         {
 
             object condition = Condition;
-            string ccc = "[ID],[Member],[GarrenixID],[Datetime],[Garrenixname],[Garrenixnamegj],[Province],[City],[Opengrade],[Joinaway],[Picture],[Briefintroduction],[Area],[Number],[sticksnumber],[Recommend],[Merchandise], 1 PersistStatus";
-            string bbb = "ID";
-            string aaa = "order by Datetime Desc";
+            string fields = "[ID],[Member],[GarrenixID],[Datetime],[Garrenixname],[Garrenixnamegj],[Province],[City],[Opengrade],[Joinaway],[Picture],[Briefintroduction],[Area],[Number],[sticksnumber],[Recommend],[Merchandise], 1 PersistStatus";
+            string primaryKey = "ID";
+            string orderBy = "order by Datetime Desc";
 
             SqlParameter[] paras =
 				{
 					new SqlParameter("@Value",condition)
 				};
-            DataTable dt = DbHelper.ExecutePage(ccc, Condition, bbb, aaa, PageIndex, PageSize, out RecordCount, out PageCount, paras);
+            DataTable dt = DbHelper.ExecutePage(fields, Condition, primaryKey, orderBy, PageIndex, PageSize, out RecordCount, out PageCount, paras);
             return LoadListFromDataTable(dt.DefaultView);
         }
 
@@ -177,11 +177,11 @@ namespace PelneLor.SQLServerDAL
 
         public List<PelneLor.Model.GarrenixEstablish> GetAll(int PageIndex, int PageSize, out int RecordCount, out int PageCount)
         {
-            string ccc = "[ID],[Member],[GarrenixID],[Datetime],[Garrenixname],[Garrenixnamegj],[Province],[City],[Opengrade],[Joinaway],[Picture],[Briefintroduction],[Area],[Number],[sticksnumber],[Recommend],[Merchandise],[Announce], 1 PersistStatus";
-            string bbb = "PelneLor_GarrenixEstablish";
-            string aaa = "ID";
-            string aa1 = "order by ID Desc";
-            DataTable dt = DbHelper.ExecutePage(ccc, bbb, aaa, aa1, PageIndex, PageSize, out RecordCount, out PageCount, null);
+            string fields = "[ID],[Member],[GarrenixID],[Datetime],[Garrenixname],[Garrenixnamegj],[Province],[City],[Opengrade],[Joinaway],[Picture],[Briefintroduction],[Area],[Number],[sticksnumber],[Recommend],[Merchandise],[Announce], 1 PersistStatus";
+            string tables = "PelneLor_GarrenixEstablish";
+            string primaryKey = "ID";
+            string orderBy = "order by ID Desc";
+            DataTable dt = DbHelper.ExecutePage(fields, tables, primaryKey, orderBy, PageIndex, PageSize, out RecordCount, out PageCount, null);
             return LoadListFromDataTable(dt.DefaultView);
         }
 
