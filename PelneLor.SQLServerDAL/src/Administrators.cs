@@ -94,7 +94,7 @@ namespace PelneLor.SQLServerDAL
 				new SqlParameter("@Value",value)
 			};
 
-            DataSet ds = SqlHelper.ExecuteDataSet(Configuration.ConnectionString, CommandType.Text, cmdText, (SqlParameter[])parameters);
+            DataSet ds = SqlHelper.ExecuteDataSet(Configuration.ConnectionString, CommandType.Text, cmdText, parameters);
             DataTable dt = ds.Tables[0];
 
             return this.LoadListFromDataTable(dt.DefaultView);
@@ -108,7 +108,7 @@ namespace PelneLor.SQLServerDAL
 				new SqlParameter("@Value",value)
 			};
 
-            DataSet ds = SqlHelper.ExecuteDataSet(Configuration.ConnectionString, CommandType.Text, cmdText, (SqlParameter[])parameters);
+            DataSet ds = SqlHelper.ExecuteDataSet(Configuration.ConnectionString, CommandType.Text, cmdText, parameters);
             DataTable dt = ds.Tables[0];
 
             return this.LoadListFromDataTable(dt.DefaultView);
@@ -255,7 +255,7 @@ namespace PelneLor.SQLServerDAL
 				new SqlParameter("@Value",value)
 			};
 
-            DataSet ds = SqlHelper.ExecuteDataSet(Configuration.ConnectionString, CommandType.Text, cmdText, (SqlParameter[])parameters);
+            DataSet ds = SqlHelper.ExecuteDataSet(Configuration.ConnectionString, CommandType.Text, cmdText, parameters);
             DataTable dt = ds.Tables[0];
 
             return this.LoadListFromDataTable(dt.DefaultView);

@@ -86,8 +86,8 @@ namespace PelneLor.SQLServerDAL
                                               new SqlParameter("@Parent_ID",SqlDbType.Int),
                                               new SqlParameter("@Channel_ID",SqlDbType.Int)
                                           };
-                parameters[0].Value = Convert.ToInt32(_parentID);
-                parameters[1].Value = Convert.ToInt32(_channelID);
+                parameters[0].Value = _parentID;
+                parameters[1].Value = _channelID;
 
                dr= SqlHelper.ExecuteReader(Configuration.ConnectionString, CommandType.StoredProcedure, "sp_ClassChannel_Select", parameters);
 
