@@ -187,7 +187,7 @@ namespace PelneLor.SQLServerDAL
             strSql = "select ID,OrderID,UserName,InvoiceDate,InvoiceContent,InvoiceMoney,InvoiceName,InvoiceType,InvoiceNumber,InvoiceRise,BosomNote,InformMode,NoteDate,NoteName  FROM PelneLor_InvoiceItem";
             if (strWhere.Trim() != "")
             {
-                strSql = strSql + " where " + strWhere.ToString();
+                strSql = strSql + " where " + strWhere;
             }
             DataSet ds = SqlHelper.ExecuteDataSet(Configuration.ConnectionString, CommandType.Text, strSql);
             if (ds.Tables[0].Rows.Count > 0)
@@ -206,7 +206,7 @@ namespace PelneLor.SQLServerDAL
             string strSql = "select ID,OrderID,UserName,InvoiceDate,InvoiceContent,InvoiceMoney,InvoiceName,InvoiceType,InvoiceNumber,InvoiceRise,BosomNote,InformMode,NoteDate,NoteName  FROM PelneLor_InvoiceItem where [" + (columnName ?? "").Replace("]", "]]") + "]=@Value";
             SqlParameter[] parameters = {
 					new SqlParameter("@Value", value)};
-            DataTable dt = SqlHelper.ExecuteDataSet(Configuration.ConnectionString, CommandType.Text, strSql.ToString(), parameters).Tables[0];
+            DataTable dt = SqlHelper.ExecuteDataSet(Configuration.ConnectionString, CommandType.Text, strSql, parameters).Tables[0];
             return LoadListFromDataTable(dt.DefaultView);
         }
         #endregion  BasicMethod

@@ -282,7 +282,7 @@ namespace PelneLor.SQLServerDAL
             {
                 strSql = "update PelneLor_GroupBuy1 set ActiviPers=ActiviPers-@num where id=@id";
             }
-            int n = SqlHelper.ExecuteNonQuery(Configuration.ConnectionString, CommandType.Text, strSql.ToString(), parameters);
+            int n = SqlHelper.ExecuteNonQuery(Configuration.ConnectionString, CommandType.Text, strSql, parameters);
             if (n > 0) return true;
             return false;
         }
@@ -309,7 +309,7 @@ namespace PelneLor.SQLServerDAL
             {
                 strSql += " and " + strWhere;
             }
-            int n = SqlHelper.ExecuteNonQuery(Configuration.ConnectionString, CommandType.Text, strSql.ToString(), (SqlParameter[])null);
+            int n = SqlHelper.ExecuteNonQuery(Configuration.ConnectionString, CommandType.Text, strSql, (SqlParameter[])null);
             if (n > 0) return true;
             return false;
         }
