@@ -13,10 +13,10 @@ namespace PelneLor.SQLServerDAL
     {
         public DataTable GetProductInfoBase(string indexField, string showField, int minNum, int maxNum, string whereStr, string orderStr)
         {
-            DataTable VS = new DataTable();
+            DataTable dt = new DataTable();
             StringBuilder strSql = new StringBuilder();
             string tmpStr = "";
-            DataSet VP;
+            DataSet ds;
             if (string.IsNullOrEmpty(whereStr))
                 whereStr = " where 1=1 ";
             if (string.IsNullOrEmpty(orderStr))
@@ -43,10 +43,10 @@ namespace PelneLor.SQLServerDAL
                         .ToString();
                 }
             }
-            VP = SqlHelper.ExecuteDataSet(Configuration.ConnectionString, CommandType.Text, tmpStr);
-            if (VP.Tables.Count > 0)
-                VS = VP.Tables[0];
-            return VS;
+            ds = SqlHelper.ExecuteDataSet(Configuration.ConnectionString, CommandType.Text, tmpStr);
+            if (ds.Tables.Count > 0)
+                dt = ds.Tables[0];
+            return dt;
         }
         /// <summary>
         /// 执行 作为分页存储过程
