@@ -123,15 +123,14 @@ namespace PelneLor.TemplateAction
                     string LxdLike ="";
                     foreach (PelneLor.Model.Pro_Categories pro_Categories in MoldeListID)
                     {
-                        string aaa =" Brand_ProCategoriesID =";
-                        string rrrr = aaa + pro_Categories.ProC_ID;
+                        string categoryCondition = " Brand_ProCategoriesID =" + pro_Categories.ProC_ID;
                         if (LxdLike == "")
                         {
-                            LxdLike = rrrr;
+                            LxdLike = categoryCondition;
                         }
                         else
                         {
-                            LxdLike += " or " + rrrr;
+                            LxdLike += " or " + categoryCondition;
                         }
                     }
                     if (MoldeList[0].ProC_ParentPath == "0")
