@@ -89,14 +89,14 @@ namespace PelneLor.TemplateAction
                 ShopTemplate DACTION = new ShopTemplate();
                 string str0 = "";
                 str0 = m.ToString();
-                int bodyStart = str0.ToString().IndexOf("{#") + 2;//{#商品搜索*26#}
-                int bodyEnd = str0.ToString().IndexOf("#}");
+                int bodyStart = str0.IndexOf("{#") + 2;//{#商品搜索*26#}
+                int bodyEnd = str0.IndexOf("#}");
                 //判断是否没有参数传进来是否为空-----又传进来就 取最后一个参数不然就设默认值
-                if (str0.ToString().Substring(bodyStart, bodyEnd - bodyStart).ToString() != null && str0.ToString().IndexOf("*") != -1)
+                if (str0.Substring(bodyStart, bodyEnd - bodyStart) != null && str0.IndexOf("*") != -1)
                 {
 
                     //主要的加载
-                    string jzzy = str0.ToString().Substring(bodyStart, bodyEnd - bodyStart);   //取得整个传进来刷新节点的属性的标记---有传过来的参数就一定有{#[名字]*参数#}
+                    string jzzy = str0.Substring(bodyStart, bodyEnd - bodyStart);   //取得整个传进来刷新节点的属性的标记---有传过来的参数就一定有{#[名字]*参数#}
                     string[] zyzs = jzzy.Split('*');
                     string jmz = zyzs[0].ToString();
                     string tagid = zyzs[1].ToString();     //用于分割接下来数据对应的参数
