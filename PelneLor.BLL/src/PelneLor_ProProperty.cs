@@ -59,8 +59,6 @@ namespace PelneLor.BLL
         }
         public List<PelneLor.Model.PelneLor_ProProperty> GetModelByCache(int ProP_ID)
         {
-
-            string CacheKey = "PelneLor_ProPropertyModel-" + ProP_ID;
             return null;
         }
 
