@@ -103,8 +103,7 @@ namespace PelneLor.Web
         {
             try
             {
-                string BrandName = pb.GetId(Convert.ToInt32(pd.GetId(Convert.ToInt32(proID))[0].Brand_ID))[0].Brand_Name;
-                return BrandName;
+                return pb.GetId(Convert.ToInt32(pd.GetId(Convert.ToInt32(proID))[0].Brand_ID))[0].Brand_Name;
             }
             catch
             {

@@ -81,8 +81,7 @@ namespace PelneLor.Web
             try
             {
                 string bID =System.Convert.ToString( pd.GetId(proID)[0].Brand_ID);
-                string brandName = pb.GetId(System.Convert.ToInt32(bID))[0].Brand_Name;
-                return brandName;
+                return pb.GetId(System.Convert.ToInt32(bID))[0].Brand_Name;
             }
             catch
             {

@@ -344,9 +344,7 @@ namespace PelneLor.Web
 
             string port = SystemicParameter.sys_emailSmptPort;
 
-            bool boo = sendTheMail(mailserver, port, loginname, password, strfrom, strto, subj, bodys);
-
-            return boo;
+            return sendTheMail(mailserver, port, loginname, password, strfrom, strto, subj, bodys);
         }
 
         private string GetHtmlCode(string url)

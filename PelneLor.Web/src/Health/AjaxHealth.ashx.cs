@@ -92,9 +92,7 @@ namespace PelneLor.Web.Health
         private List<Model.PelneLor_Health> getList(HttpContext context)
         {
             //业务层
-            List<Model.PelneLor_Health> comments = B_Health.GetListByColumn("hid", int.Parse(context.Request["ID"]));
-
-            return comments;
+            return B_Health.GetListByColumn("hid", int.Parse(context.Request["ID"]));
         }
 
         public bool IsReusable

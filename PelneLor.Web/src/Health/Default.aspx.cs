@@ -47,8 +47,7 @@ namespace PelneLor.Web.Health
                 List<PelneLor.Model.PelneLor_Health> listHealth = B_Health.GetListByColumn("hid", int.Parse(Request.QueryString["ID"]));
                 Cache["listHealth"] = listHealth;
             }
-            List<PelneLor.Model.PelneLor_Health> listHealthNew = (List<PelneLor.Model.PelneLor_Health>)Cache["listHealth"];
-            return listHealthNew;
+            return (List<PelneLor.Model.PelneLor_Health>)Cache["listHealth"];
         }
         /// <summary>
         /// div开始结束

@@ -33,8 +33,7 @@ namespace PelneLor.Web.configuration.system
         protected DataTable GetListByColumn(string table)
         {
             string selectSql = "Select *, 1 PersistStatus from " + QuoteName(table);
-            DataTable dt = SqlHelper.ExecuteDataSet(PelneLor.SQLServerDAL.Configuration.ConnectionString, CommandType.Text, selectSql).Tables[0];
-            return dt;
+            return SqlHelper.ExecuteDataSet(PelneLor.SQLServerDAL.Configuration.ConnectionString, CommandType.Text, selectSql).Tables[0];
 
         }
         protected void Button1_Click(object sender, EventArgs e)
