@@ -63,7 +63,7 @@ namespace PelneLor.Web
             {
                 reuslt = "您还没登陆，不能收藏此商品。";
             }
-            return reuslt.ToString();
+            return reuslt;
         }
     }
 }

@@ -49,7 +49,7 @@ namespace PelneLor.Web
                 str = "您还没登陆，不能收藏此商品。";
             }
 
-            return str.ToString();
+            return str;
         }
     }
 

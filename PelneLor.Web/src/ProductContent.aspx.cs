@@ -92,7 +92,7 @@ namespace PelneLor.Web
                         Temp = Temp.Replace("{$seo_title$}", pc.Pro_MetaTitle);
                         Temp = Temp.Replace("{$PelneLor_newComment$}", PelneLor_commentForm());
                         Temp = Temp.Replace("{$ip$}", PelneLor_IntePurchase());
-                        Temp = Temp.Replace("{$proprtry$}", bindPro_PValues(Convert.ToString(pc.ProC_ID), Convert.ToString(pc.Pro_PValues)));
+                        Temp = Temp.Replace("{$proprtry$}", bindPro_PValues(Convert.ToString(pc.ProC_ID), pc.Pro_PValues));
                     }
                     Response.Write(Temp);
                 }
@@ -292,7 +292,7 @@ namespace PelneLor.Web
             {
                 s = "您还没登陆，不能收藏此商品。";
             }
-            return s.ToString();
+            return s;
         }
 
         [AjaxMethod(HttpSessionStateRequirement.Read)]

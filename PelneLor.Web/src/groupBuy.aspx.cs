@@ -63,7 +63,7 @@ namespace PelneLor.Web
 
                     content = content.Replace("{$PelneLor_newComment$}", PelneLor_commentForm());
                     content = content.Replace("{$ip$}", PelneLor_IntePurchase());
-                    content = content.Replace("{$proprtry$}", bindPro_PValues(System.Convert.ToString(product.ProC_ID), System.Convert.ToString(product.Pro_PValues)));
+                    content = content.Replace("{$proprtry$}", bindPro_PValues(System.Convert.ToString(product.ProC_ID), product.Pro_PValues));
                 }
                
                    
@@ -283,7 +283,7 @@ namespace PelneLor.Web
                 str = "您还没登陆，不能收藏此商品。";
             }
 
-            return str.ToString();
+            return str;
         }
 
         /// <summary>

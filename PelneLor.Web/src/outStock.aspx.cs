@@ -28,7 +28,7 @@ namespace PelneLor.Web
         {
             var prodMod = new PelneLor.BLL.PelneLor_OutOfStock();
             var model = new PelneLor.Model.PelneLor_OutOfStock();
-            model.OOS_AddIP = Convert.ToString(Request.UserHostAddress);
+            model.OOS_AddIP = Request.UserHostAddress;
             model.OOS_ClassAndName = Request["ID"] + "|" + Request["proName"];
             model.OOS_Name = Request["usrName"];
             model.OOS_IsRegUser = 0;

@@ -52,7 +52,7 @@ namespace PelneLor.Web.Garrenix
             }
             for (int i = start - 1; i < end; i++)
             {
-                strHTML.Append("<ul class='pro-content '><li>成员名称：<a href='#'> " + HttpUtility.HtmlEncode(Convert.ToString(resultList[i].Member)) + "</a></li></ul>");
+                strHTML.Append("<ul class='pro-content '><li>成员名称：<a href='#'> " + HttpUtility.HtmlEncode(resultList[i].Member) + "</a></li></ul>");
             }
             strHTML.Append("</div>");
             return strHTML.ToString();

@@ -22,7 +22,7 @@ namespace PelneLor.Web.Garrenix
             garrenix = new PelneLor.BLL.GarrenixEstablish();
             List<PelneLor.Model.GarrenixEstablish> list = garrenix.GetListByColumn("ID",HttpContext.Current.Request["qz_ID"].ToString());
             StringBuilder strb = new StringBuilder();
-            strb.Append("<tr><td><textarea rows=''cols='50' id='txtgg' dir='ltr'>"+ HttpUtility.HtmlEncode(Convert.ToString(list[0].Announce)) +"</textarea></td></tr>");
+            strb.Append("<tr><td><textarea rows=''cols='50' id='txtgg' dir='ltr'>"+ HttpUtility.HtmlEncode(list[0].Announce) +"</textarea></td></tr>");
 
             return strb.ToString();
 

@@ -63,7 +63,7 @@ namespace PelneLor.Web.Garrenix
                 j = j + 1;
                 strHTML.Append("<tr>");
                 strHTML.Append("<td>" + j + "</td>");
-                strHTML.Append("<td> <a href='#' onclick='list(" + resultList[i].ID + ")'> " + HttpUtility.HtmlEncode(Convert.ToString(resultList[i].Garrenixname)) + "</a> </td>");
+                strHTML.Append("<td> <a href='#' onclick='list(" + resultList[i].ID + ")'> " + HttpUtility.HtmlEncode(resultList[i].Garrenixname) + "</a> </td>");
                 strHTML.Append("</tr>");
             }
             strHTML.Append("</table>");

@@ -58,7 +58,7 @@ namespace PelneLor.Web.Garrenix
             for (int i = start - 1; i < end; i++)
             {
                 strHTML.Append("<tr>");
-                strHTML.Append("<td><a href='Circlecard.aspx?qz_ID=" + resultList[i].ID + "'> " + HttpUtility.HtmlEncode(Convert.ToString(resultList[i].Headline)) + "</a></td>");
+                strHTML.Append("<td><a href='Circlecard.aspx?qz_ID=" + resultList[i].ID + "'> " + HttpUtility.HtmlEncode(resultList[i].Headline) + "</a></td>");
                 strHTML.Append("</tr>");
             }
             strHTML.Append("</table>");

@@ -44,11 +44,11 @@ namespace PelneLor.Web.Garrenix
             {
                 strb.Append("<dl id='item'>");
                 strb.Append("<dt class='item_img'>");
-                strb.Append("<td><img src=\"" + PelneLor.Common.SystemicParameter.DummyList + HttpUtility.HtmlAttributeEncode(Convert.ToString(list[i].Picture))+ "\"></td>");
+                strb.Append("<td><img src=\"" + PelneLor.Common.SystemicParameter.DummyList + HttpUtility.HtmlAttributeEncode(list[i].Picture)+ "\"></td>");
                 strb.Append("</dt>");
                 strb.Append("<dd class='item_item'>");
                 strb.Append("<dl>");
-                strb.Append("<dt>" + HttpUtility.HtmlEncode(Convert.ToString(list[i].Garrenixname)) + "</dt>");
+                strb.Append("<dt>" + HttpUtility.HtmlEncode(list[i].Garrenixname) + "</dt>");
                 strb.Append("<dd>" + HttpUtility.HtmlEncode(comP.SetLenEnd(list[i].Briefintroduction.ToString(), 20)) + "</dd>");
              
                 strb.Append("</dl></dd></dl>");

@@ -29,8 +29,8 @@ namespace PelneLor.Web.Garrenix
 
 
             strb.Append("<div id='pro-top'>");
-            strb.Append("<ul class='pro-title'><li>" +"帖子标题："+ HttpUtility.HtmlEncode(Convert.ToString(list[0].Headline)) + "</li></ul>");
-            strb.Append("<ul class='pro-content '><li>" +"内容："+ HttpUtility.HtmlEncode(Convert.ToString(list[0].Contents)) + "</li></ul>");
+            strb.Append("<ul class='pro-title'><li>" +"帖子标题："+ HttpUtility.HtmlEncode(list[0].Headline) + "</li></ul>");
+            strb.Append("<ul class='pro-content '><li>" +"内容："+ HttpUtility.HtmlEncode(list[0].Contents) + "</li></ul>");
 
             strb.Append("</div>");
 

@@ -33,7 +33,7 @@ namespace PelneLor.Web.GroupBuy
         PelneLor.Model.PelneLor_GroupBuy1 CreateMode()
         {
             int proid = string.IsNullOrEmpty(Request.Params["proid"]) ? 0 : Convert.ToInt32(Request.Params["proid"]);
-            string proname = string.IsNullOrEmpty(Request.Params["proname"]) ? "" : Convert.ToString(Request.Params["proname"]);
+            string proname = string.IsNullOrEmpty(Request.Params["proname"]) ? "" : Request.Params["proname"];
             
             PelneLor.Model.PelneLor_GroupBuy1 mode = new PelneLor.Model.PelneLor_GroupBuy1();
             if(proid == 0 || string.IsNullOrEmpty(proname))
@@ -168,7 +168,7 @@ namespace PelneLor.Web.GroupBuy
             int proid = 0;
             string proname = string.Empty;            
             proid = string.IsNullOrEmpty(HttpContext.Current.Request["proid"]) ? 0 : Convert.ToInt32(HttpContext.Current.Request["proid"]);
-            proname = string.IsNullOrEmpty(HttpContext.Current.Request["pronmae"]) ? "" : Convert.ToString(HttpContext.Current.Request["proname"]);
+            proname = string.IsNullOrEmpty(HttpContext.Current.Request["pronmae"]) ? "" : HttpContext.Current.Request["proname"];
 
             int memid = Session["MemberID"] != null ? Convert.ToInt32(Session["MemberID"]) : 0;
             if(memid == 0)

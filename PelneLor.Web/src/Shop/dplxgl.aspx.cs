@@ -21,7 +21,7 @@ namespace PelneLor.Web.Shop
         protected void Page_Load(object sender, EventArgs e)
         {
             AjaxPro.Utility.RegisterTypeForAjax(typeof(dplxgl));
-            Response.Write(PelneLor.TemplateAction.TemplateDo.GetAnalysisContent(7, 33).Replace("{$InfoList$}", xxlist()).ToString());
+            Response.Write(PelneLor.TemplateAction.TemplateDo.GetAnalysisContent(7, 33).Replace("{$InfoList$}", xxlist()));
         }
 
         public string xxlist()
