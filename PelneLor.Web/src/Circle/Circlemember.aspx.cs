@@ -29,13 +29,13 @@ namespace PelneLor.Web.Circle
             if(Request["qz_ID"]!=null)
             {
                  str = Request["qz_ID"].ToString();
-                 string asd = "GarrenixID = " + Convert.ToInt32(str);
-                 tycommopnlist = tycommon.GetListtj(asd);
+                 string strWhere = "GarrenixID = " + Convert.ToInt32(str);
+                 tycommopnlist = tycommon.GetListtj(strWhere);
             }
             else
             {
-                string asd = " Member= '" + Session["MemberName"].ToString().Replace("'", "''") + "'";
-                tycommopnlist = tycommon.GetListtj(asd);
+                string strWhere = " Member= '" + Session["MemberName"].ToString().Replace("'", "''") + "'";
+                tycommopnlist = tycommon.GetListtj(strWhere);
             }
           StringBuilder sb = new StringBuilder();
             sb.Append(" <form name='form'>");
@@ -166,9 +166,9 @@ namespace PelneLor.Web.Circle
 
                 PelneLor.BLL.GarrenixEstablish tyesta = new PelneLor.BLL.GarrenixEstablish();
                 List<PelneLor.Model.GarrenixEstablish> tyn = tyesta.GetListByColumn("ID", asdh);
-                int asd = Convert.ToInt32(tyn[0].Number) - (_List.Length - 1);
+                int number = Convert.ToInt32(tyn[0].Number) - (_List.Length - 1);
 
-                tyesta.Amend(Convert.ToInt32(asdh), "Number", asd);
+                tyesta.Amend(Convert.ToInt32(asdh), "Number", number);
 
             return "";
         }

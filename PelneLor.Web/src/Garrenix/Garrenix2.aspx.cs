@@ -42,8 +42,8 @@ namespace PelneLor.Web.Garrenix
 
             str.Append("<table width=\"100%\" border=\"0\" cellspacing=\"1\" cellpadding=\"1\">");
             
-            string aa = " ORDER BY sticksnumber desc ";
-            List<PelneLor.Model.GarrenixEstablish> listvb = tebll.GetListpx(aa);
+            string strWhere = " ORDER BY sticksnumber desc ";
+            List<PelneLor.Model.GarrenixEstablish> listvb = tebll.GetListpx(strWhere);
 
             int begin = 1;
             int end = 1;

@@ -37,8 +37,8 @@ namespace PelneLor.Web.Garrenix
 
             for (int i = 0; i < ccsd; i++)
             {
-                PelneLor.BLL.Product ab = new PelneLor.BLL.Product();
-                List<PelneLor.Model.Product> strs = ab.GetId(Convert.ToInt32(SPaaray[i].ToString()));
+                PelneLor.BLL.Product bll = new PelneLor.BLL.Product();
+                List<PelneLor.Model.Product> strs = bll.GetId(Convert.ToInt32(SPaaray[i].ToString()));
 
                 StrTable.Append("<tr>");
                 StrTable.Append("<td> <a href='#' onclick='list(" + SPaaray[i].ToString() + ")'> " + HttpUtility.HtmlEncode(strs[0].Pro_Name) + "</a> </td>");
