@@ -17,7 +17,7 @@ namespace PelneLor.Web.Garrenix
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            Response.Write(PelneLor_TemplateReplace.GetAnalysisContent(8, 3).Replace("{$ExInfo$}", ExInfo()));
+            Response.Write(PelneLor_TemplateReplace.GetAnalysisContent(FunctionActionXml.Garrenix, 3).Replace("{$ExInfo$}", ExInfo()));
         }
 
         public string ExInfo()

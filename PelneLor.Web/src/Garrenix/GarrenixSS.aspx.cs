@@ -17,7 +17,7 @@ namespace PelneLor.Web.Garrenix
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            Response.Write(TemplateDo.GetAnalysisContent(8, 5).Replace("{$ExInfolb$}", xxlist()));
+            Response.Write(TemplateDo.GetAnalysisContent(FunctionActionXml.Garrenix, 5).Replace("{$ExInfolb$}", xxlist()));
         }
 
         public string xxlist()

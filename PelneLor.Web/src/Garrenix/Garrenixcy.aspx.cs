@@ -16,7 +16,7 @@ namespace PelneLor.Web.Garrenix
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-            Response.Write(PelneLor_TemplateReplace.GetAnalysisContent(8, 6).Replace("{$ExInfo$}", xxlist()));
+            Response.Write(PelneLor_TemplateReplace.GetAnalysisContent(FunctionActionXml.Garrenix, 6).Replace("{$ExInfo$}", xxlist()));
         }
         /// <summary>
         /// 显示信息列表

@@ -14,7 +14,7 @@ namespace PelneLor.Web.Garrenix
         protected void Page_Load(object sender, EventArgs e)
         {
             
-            Response.Write(PelneLor.TemplateAction.PelneLor_TemplateReplace.GetAnalysisContent(8, 6).Replace("{$ExInfo$}", xxlist()));    
+            Response.Write(PelneLor.TemplateAction.PelneLor_TemplateReplace.GetAnalysisContent(PelneLor.TemplateAction.FunctionActionXml.Garrenix, 6).Replace("{$ExInfo$}", xxlist()));    
     
  }
 
