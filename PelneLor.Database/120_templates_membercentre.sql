@@ -5,13 +5,13 @@
  *        frame memberMain the menu opens the pages in;
  *   7,2  showMemberInfo.aspx ({$MemberInfo$}: four tables, the first shown);
  *   7,3  MemberInfoModfy.aspx ({$MemberInfo$}: four tabbed forms; region pickers through AjaxPro);
- *   7,6  MemberCenter.aspx, reached as rechargeable.aspx ({$MemberSInfo$}: rows of a table; the card form);
- *   7,7  User_ModifyPassword.aspx, reached as DefaultLinkman.aspx (address book: [$MemberID$], {$Prvoinces$});
+ *   7,6  rechargeable.aspx ({$MemberSInfo$}: rows of a table; the card form);
+ *   7,7  DefaultLinkman.aspx (address book: [$MemberID$], {$Prvoinces$});
  *   7,8  linkmanUpdate.aspx ([$MemberID$], [$LinkmanID$]; [$lkAddr$] is written by the data label, after the
  *        system labels, so that the page can put the region pickers in its place);
  *   7,15 PassModify.aspx (AjaxPro ModPass);
  *   7,16 Dynamic/Fundsdetail.aspx, DateDetail.aspx, OrderDetail.aspx ({$InfoList$}: a history table);
- *   7,17 Dynamic/fundlook.aspx, Datelook.aspx (DateDetaillook.aspx) and 7,19 Dynamic/OrderDetaillook.aspx ({$InfoList$}).
+ *   7,17 Dynamic/fundlook.aspx, DateDetaillook.aspx and 7,19 Dynamic/OrderDetaillook.aspx ({$InfoList$}).
  */
 
 INSERT INTO [YX_Templates] ([Mo_Tp], [Mo_Channel], [Mo_Type], [Mo_IsDefault], [Mo_Name], [Mo_Content]) VALUES (1, 7, 1, 1, N'会员中心首页', N'<html><head><meta http-equiv="Content-Type" content="text/html; charset=utf-8" /><link rel="stylesheet" type="text/css" href="[$DummyList$][$WebSkins$]/style.css" /><title>会员中心 - [$WebName$]</title></head>
