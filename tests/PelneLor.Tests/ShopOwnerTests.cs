@@ -342,7 +342,7 @@ namespace PelneLor.Tests
             string t = "留言" + DateTime.Now.Ticks;
             int sid = shop.SID.Value;
             int first = NewMessage(sid, t + "a"), second = NewMessage(sid, t + "b"), third = NewMessage(sid, t + "c");
-            NewMessage(sid + 100000, t + "x");
+            int other = NewMessage(sid + 100000, t + "x");
 
             Assert.Contains(t + "a", site.Get("Shop/dplxgl.aspx"));
             Assert.DoesNotContain(t + "x", site.Html);
@@ -359,6 +359,11 @@ namespace PelneLor.Tests
             site.Ajax("PelneLor.Web.Shop.dplxgl", "GiftDel", "{\"id\":" + first + "}");
             site.Ajax("PelneLor.Web.Shop.dplxgl", "dels", "{\"plid\":\"" + second + " " + third + " \",\"asdh\":\"\"}");
             Assert.DoesNotContain(t, site.Get("Shop/dplxgl.aspx"));
+
+            // another shop's entry stays, whether a visitor or this owner names it
+            new SiteClient().Ajax("PelneLor.Web.Shop.dplxgl", "GiftDel", "{\"id\":" + other + "}");
+            site.Ajax("PelneLor.Web.Shop.dplxgl", "dels", "{\"plid\":\"" + other + " \",\"asdh\":\"\"}");
+            Assert.NotNull(new PelneLor.BLL.PelneLor_LeaveWord().GetModel(other));
         }
 
         [Fact]

@@ -116,15 +116,25 @@ namespace PelneLor.Web.Shop
         }
 
 
-        [AjaxPro.AjaxMethod()]
+        /// <summary>
+        /// 留言是否属于当前会员的店铺
+        /// </summary>
+        private bool IsShopWord(int id)
+        {
+            List<PelneLor.Model.PelneLor_Shop> shops = new PelneLor.BLL.PelneLor_Shop().GetListByColumn("UID", Convert.ToInt32("0" + Session["MemberID"]));
+            return shops.Count > 0 && new PelneLor.BLL.PelneLor_LeaveWord().GetListtj(" LW_StoreID = " + shops[0].SID).Exists(w => w.LW_ID == id);
+        }
+
+        [AjaxPro.AjaxMethod(AjaxPro.HttpSessionStateRequirement.Read)]
         public string GiftDel(int id)
         {
+            if (!IsShopWord(id)) return string.Empty;
             PelneLor.BLL.PelneLor_LeaveWord wzd = new PelneLor.BLL.PelneLor_LeaveWord();
             wzd.Delete(id); 
             return string.Empty;
         }
       
-        [AjaxPro.AjaxMethod()]
+        [AjaxPro.AjaxMethod(AjaxPro.HttpSessionStateRequirement.Read)]
         public string dels(string plid, string asdh)
         {
             PelneLor.BLL.PelneLor_LeaveWord dels = new PelneLor.BLL.PelneLor_LeaveWord();
@@ -137,11 +147,13 @@ namespace PelneLor.Web.Shop
                 string[] plidc = plid.Split(' ');
                 for (int i = 0; i < plidc.Length - 1; i++)
                 {
+                    if (!IsShopWord(Convert.ToInt32(plidc[i].ToString()))) continue;
                     dels.Delete(Convert.ToInt32(plidc[i].ToString()));
                 }
             }
             for (int i = 0; i < checkItems.Length - 1; i++)
             {               
+                if (!IsShopWord(Convert.ToInt32(checkItems[i].ToString()))) continue;
                 dels.Delete(Convert.ToInt32(checkItems[i].ToString()));
             }
             return string.Empty;
