@@ -375,6 +375,10 @@ namespace PelneLor.TemplateAction
                         string ordersid = PageRequest.GetQueryString("OrderId");
                         PelneLor.BLL.Order.Orders ods = new PelneLor.BLL.Order.Orders();
                         PelneLor.Model.Order.Orders odsmodel = ods.GetModel(ordersid);
+                        if (odsmodel != null && !string.IsNullOrEmpty(odsmodel.UserId) && (HttpContext.Current.Session["MemberName"] == null || HttpContext.Current.Session["MemberName"].ToString() != odsmodel.UserId))
+                        {
+                            odsmodel = null;
+                        }
                         System.Text.StringBuilder sb_bd = new System.Text.StringBuilder();
                         if (odsmodel != null)
                         {
