@@ -178,6 +178,11 @@ namespace PelneLor.Tests
             Assert.Equal(name + "改", new PelneLor.BLL.Product().GetIdModel(products[1].Pro_ID).Pro_Name);
             Assert.StartsWith("1%", site.Post("Membercenter/Dynamic/ProductList.aspx", SiteClient.Form("Option", "del", "ID", products[1].Pro_ID + ",")));
             site.Get("Membercenter/Shop/ProductList.aspx");
+            // neither a visitor nor another member deletes the owner's product
+            int other;
+            new SiteClient().Ajax("PelneLor.Web.Membercenter.Shop.ProductList", "BetchDel", "{\"id\":\"" + products[0].Pro_ID + ",\"}");
+            Member("sx" + DateTime.Now.Ticks, out other).Ajax("PelneLor.Web.Membercenter.Shop.ProductList", "BetchDel", "{\"id\":\"" + products[0].Pro_ID + ",\"}");
+            Assert.Single(new PelneLor.BLL.Product().getcolumn("Pro_PutoutID", id));
             site.Ajax("PelneLor.Web.Membercenter.Shop.ProductList", "BetchDel", "{\"id\":\"" + products[0].Pro_ID + ",\"}");
             Assert.Empty(new PelneLor.BLL.Product().getcolumn("Pro_PutoutID", id));
         }

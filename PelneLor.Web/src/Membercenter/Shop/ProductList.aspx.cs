@@ -92,7 +92,7 @@ namespace PelneLor.Web.Membercenter.Shop
         /// </summary>
         /// <param name="id"></param>
         /// <returns></returns>
-        [AjaxMethod]
+        [AjaxMethod(HttpSessionStateRequirement.Read)]
         public string BetchDel(string id)
         {
             string str = "";
@@ -108,6 +108,14 @@ namespace PelneLor.Web.Membercenter.Shop
             if (!Regex.IsMatch(str, @"^\d+(,\d+)*$"))
             {
                 return string.Empty;
+            }
+            foreach (string proId in str.Split(','))
+            {
+                PelneLor.Model.Product own = BLL.GetIdModel(Convert.ToInt32(proId));
+                if (HttpContext.Current.Session["MemberID"] == null || Convert.ToString(own.Pro_PutoutID) != HttpContext.Current.Session["MemberID"].ToString() || own.Pro_PutoutTypeId != 1)
+                {
+                    return string.Empty;
+                }
             }
             Communal comm = new Communal();
             comm.BatchDelect("PelneLor_Product", "Pro_ID", str);
