@@ -256,6 +256,10 @@ namespace PelneLor.Tests
             Assert.Contains("value=\"解放路2号\"", site.Html);
             Assert.Contains("<option value=4 selected='selected'>", site.Html);
             site.Post("Membercenter/linkmanalter.aspx?LinkmanID=" + wang, SiteClient.Form("linkman", "王五", "addr", "解放路3号", "phone", "010-1234567", "email", "w@example.com", "state", "1", "City", "5"));
+            // another member cannot delete the contact
+            string other; int otherId;
+            SignedIn(out other, out otherId).Get("Membercenter/linkmanDel.aspx?LinkmanID=" + wang);
+            Assert.NotNull(new PelneLor.BLL.PelneLor_Linkman().GetModel(wang));
             site.Get("Membercenter/linkmanDel.aspx?LinkmanID=" + zhao);
 
             Assert.Contains("<td>解放路3号</td>", site.Html);

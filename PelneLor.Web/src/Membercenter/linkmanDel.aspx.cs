@@ -42,6 +42,11 @@ namespace PelneLor.Web.Membercenter
                     return;
                 }
                 BLL.PelneLor_Linkman bll = new BLL.PelneLor_Linkman();
+                Model.PelneLor_Linkman model = bll.GetModel(Convert.ToInt32(LinkManId));
+                if (model == null || model.uUserID != MemberId)
+                {
+                    return;
+                }
                 bll.Delete(Convert.ToInt32(LinkManId));
                 Response.Redirect("DefaultLinkman.aspx", true);
             }
