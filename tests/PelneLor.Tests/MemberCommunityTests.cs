@@ -173,6 +173,11 @@ namespace PelneLor.Tests
             site.Get("Membercenter/myComment.aspx");
             string comment = Regex.Match(site.Html, "cmtID=(\\d+)&ID=" + cup + "\" target=\"_black\">Nice" + tick).Groups[1].Value;
             Assert.NotEqual("", comment);
+            // neither a visitor nor another member deletes the review
+            SiteClient stranger = Member("stranger");
+            new SiteClient().Get("Membercenter/myComment.aspx?act=del&cmtID=" + comment);
+            stranger.Get("Membercenter/myComment.aspx?act=del&cmtID=" + comment);
+            Assert.Contains("Nice" + tick, site.Get("Membercenter/myComment.aspx"));
             site.Get("Membercenter/myComment.aspx?act=del&cmtID=" + comment);
             Assert.Contains("删除成功", site.Html);
             Assert.DoesNotContain("Nice" + tick, site.Get("Membercenter/myComment.aspx"));
