@@ -173,7 +173,7 @@ namespace PelneLor.Tests
             site.Get("Membercenter/myComment.aspx");
             string comment = Regex.Match(site.Html, "cmtID=(\\d+)&ID=" + cup + "\" target=\"_black\">Nice" + tick).Groups[1].Value;
             Assert.NotEqual("", comment);
-            // neither a visitor nor another member deletes the review
+            // neither a visitor nor another member deletes the review or its tags
             SiteClient stranger = Member("stranger");
             new SiteClient().Get("Membercenter/myComment.aspx?act=del&cmtID=" + comment);
             stranger.Get("Membercenter/myComment.aspx?act=del&cmtID=" + comment);
@@ -185,6 +185,9 @@ namespace PelneLor.Tests
             Assert.Contains(">blue" + tick + "</a>", site.Html);
             MatchCollection tags = Regex.Matches(site.Html, "tagID=(\\d+)&act=del");
             Assert.Equal(2, tags.Count);
+            new SiteClient().Get("Membercenter/myTag.aspx?act=del&tagID=" + tags[0].Groups[1].Value);
+            stranger.Get("Membercenter/myTag.aspx?act=del&tagID=" + tags[0].Groups[1].Value);
+            Assert.Equal(2, Regex.Matches(site.Get("Membercenter/myTag.aspx"), "tagID=(\\d+)&act=del").Count);
             site.Get("Membercenter/myTag.aspx?act=del&tagID=" + tags[0].Groups[1].Value);
             Assert.Single(Regex.Matches(site.Get("Membercenter/myTag.aspx"), "tagID=(\\d+)&act=del"));
 

@@ -14,13 +14,25 @@ namespace PelneLor.Web.Membercenter
     {
         protected void Page_Load(object sender, EventArgs e)
         {
+            if (Session["MemberID"] == null || string.IsNullOrEmpty(Session["MemberID"].ToString()))
+            {
+                Response.Redirect("../login.aspx");
+            }
             if (Request.QueryString["act"] == "del")
             {
                 PelneLor_Tag yt = new PelneLor_Tag();
                 try
                 {
-                    yt.Delete(Convert.ToInt32(Request.QueryString["tagID"]));
-                    alert.showAndGo("删除成功！","myTag.aspx");
+                    PelneLor.Model.PelneLor_Tag own = yt.GetModel(Convert.ToInt32(Request.QueryString["tagID"]));
+                    if (own != null && own.Tag_UserName == Convert.ToString(Session["MemberName"]))
+                    {
+                        yt.Delete(Convert.ToInt32(Request.QueryString["tagID"]));
+                        alert.showAndGo("删除成功！","myTag.aspx");
+                    }
+                    else
+                    {
+                        alert.show("对不起，删除失败，请重试！");
+                    }
                 }
                 catch
                 {
