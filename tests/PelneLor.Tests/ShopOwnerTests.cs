@@ -188,6 +188,22 @@ namespace PelneLor.Tests
         }
 
         [Fact]
+        public void MemberDeletesOnlyHisOwnPaymentPlatforms()
+        {
+            int id, other;
+            SiteClient site = Member("tm" + DateTime.Now.Ticks, out id);
+            Member("tn" + DateTime.Now.Ticks, out other);
+            PelneLor.BLL.TerraceManage terraces = new PelneLor.BLL.TerraceManage();
+            int mine = terraces.Create(new PelneLor.Model.TerraceManage { TM_name = "tm" + id, TM_Payment = 2, TM_Seller = "p", TM_key = "k", TM_Account = "a", TM_PutoutID = id, TM_PutoutTypeID = 1 });
+            int theirs = terraces.Create(new PelneLor.Model.TerraceManage { TM_name = "tm" + other, TM_Payment = 2, TM_Seller = "p", TM_key = "k", TM_Account = "a", TM_PutoutID = other, TM_PutoutTypeID = 1 });
+            Assert.Contains("name=\"cbID\" value=\"" + mine + "\"", site.Get("Membercenter/Dynamic/TerraceManagelist.aspx"));
+            Assert.StartsWith("0%", site.Post("Membercenter/Dynamic/TerraceManagelist.aspx", SiteClient.Form("Option", "del", "ID", theirs + ",")));
+            Assert.Equal("tm" + other, terraces.GetId(theirs).TM_name);
+            Assert.StartsWith("1%", site.Post("Membercenter/Dynamic/TerraceManagelist.aspx", SiteClient.Form("Option", "del", "ID", mine + ",")));
+            Assert.Null(terraces.GetId(mine).TM_name);
+        }
+
+        [Fact]
         public void OwnerTakesPaymentsRefundsTakesBackInvoicesAndTransfersShopOrders()
         {
             int id, buyer, receiver;

@@ -21,6 +21,10 @@ namespace PelneLor.Web.Membercenter.Dynamic
 
         protected void Page_Load(object sender, EventArgs e)
         {
+            if (Session["MemberID"] == null || string.IsNullOrEmpty(Session["MemberID"].ToString()))
+            {
+                Response.Redirect("../../login.aspx");
+            }
             Utility.RegisterTypeForAjax(typeof(PelneLor.Web.Admin.PayTerrace.TerraceManagelist));
 
             if (!IsPostBack)
@@ -84,6 +88,10 @@ namespace PelneLor.Web.Membercenter.Dynamic
                 {
                     try
                     {
+                        if (datat.GetId(Convert.ToInt32(arrsid[i])).TM_PutoutID.ToString() != Session["MemberID"].ToString())
+                        {
+                            continue;
+                        }
                         datat.Delect(Convert.ToInt32(arrsid[i]));
                         flag++;
                     }
