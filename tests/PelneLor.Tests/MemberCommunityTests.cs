@@ -70,6 +70,10 @@ namespace PelneLor.Tests
 
             bob.Get("Membercenter/MessageList.aspx?TypeId=1");
             string id = Regex.Match(bob.Html, "xxid=(\\d+)'>" + subject + "<").Groups[1].Value;
+            // neither a visitor nor another member reads it
+            Assert.DoesNotContain("Body of " + tick, new SiteClient().Get("Membercenter/MessageLook.aspx?xxid=" + id));
+            Assert.DoesNotContain("Body of " + tick, Member("carol").Get("Membercenter/MessageLook.aspx?xxid=" + id));
+            Assert.Equal((int?)0, new PelneLor.BLL.Shortnews().GetId(Convert.ToInt32(id))[0].NM_Read);
             Assert.Contains("<td>未读</td><td><a href=\"#\" onclick=\"Mdelete(" + id + ")\">", bob.Html);
             Assert.DoesNotContain("Draft " + tick, bob.Html);
             bob.Get("Membercenter/MessageLook.aspx?xxid=" + id);

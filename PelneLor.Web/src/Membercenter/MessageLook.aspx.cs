@@ -22,9 +22,18 @@ namespace PelneLor.Web.Membercenter
         #region Page_Load
         protected void Page_Load(object sender, EventArgs e)
         {
+            if (Session["MemberID"] == null || string.IsNullOrEmpty(Session["MemberID"].ToString()))
+            {
+                Response.Redirect("../login.aspx");
+            }
             PelneLor.BLL.Shortnews gi = new PelneLor.BLL.Shortnews();
             PelneLor.Model.Shortnews news = new PelneLor.Model.Shortnews();
             news.NM_ID = Convert.ToInt32(Request.QueryString["xxid"].ToString());
+            List<PelneLor.Model.Shortnews> own = gi.GetId(news.NM_ID);
+            if (own.Count == 0 || (own[0].NM_MemberID != Convert.ToInt32(Session["MemberID"]) && own[0].NM_Addresser != Convert.ToString(Session["MemberName"])))
+            {
+                Response.Redirect("MessageList.aspx?TypeId=1");
+            }
             Session["idxd"] = Request.QueryString["xxid"].ToString();
 
             news.NM_Read = 1;
