@@ -169,6 +169,12 @@ namespace PelneLor.Tests
             Assert.Matches("购物投诉</td>\\s*<td>" + name + "投诉", admin.Get("Admin/Accessories/LeaveManann.aspx"));
             Assert.Contains("&lt;i&gt;发货太慢", admin.Html);
 
+            // a visitor who is not signed in neither audits nor deletes them
+            SiteClient visitor = new SiteClient();
+            visitor.Post("Admin/Accessories/LeaveManann.aspx", SiteClient.Form("Option", "Auditing", "ID", complaint));
+            visitor.Post("Admin/Accessories/LeaveManann.aspx", SiteClient.Form("Option", "del", "ID", advice + ","));
+            Assert.Equal(2, words.GetList("LW_UserName='" + name + "' and LW_IsAuditing=0").Tables[0].Rows.Count);
+
             Assert.Equal("1%审核成功，将会在前台显示。", admin.Post("Admin/Accessories/LeaveManann.aspx", SiteClient.Form("Option", "Auditing", "ID", complaint)));
             admin.Get("Admin/LeaveWord/leaveList.aspx");
             admin.PostBack(SiteClient.Form(S + "Button3", "未审核留言"));

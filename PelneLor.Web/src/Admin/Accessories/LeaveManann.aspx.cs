@@ -27,12 +27,12 @@ namespace PelneLor.Web.Admin.Accessories
             if (Request.Form["Option"] != null && !Request.Form["Option"].Trim().Equals("") && Request.Form["ID"] != null && !Request.Form["ID"].Trim().Equals(""))
             {
                 string people = Request.Form["Option"].Trim();
-                if (people == "del")
+                if (people == "del" && PowerPass.isPass("013003003", PowerPanel.PowerType.Delete))
                 {
                     string id = Request.Form["ID"].Trim();
                     del(id);
                 }
-                else if (people == "Auditing")
+                else if (people == "Auditing" && PowerPass.isPass("013003006", PowerPanel.PowerType.Audit))
                 {
                     string id = Request.Form["ID"].Trim();
                     Auditing(id);
