@@ -173,6 +173,8 @@ namespace PelneLor.Tests
             SiteClient visitor = new SiteClient();
             visitor.Post("Admin/Accessories/LeaveManann.aspx", SiteClient.Form("Option", "Auditing", "ID", complaint));
             visitor.Post("Admin/Accessories/LeaveManann.aspx", SiteClient.Form("Option", "del", "ID", advice + ","));
+            visitor.Ajax("PelneLor.Web.Admin.LeaveWord.leaveList", "delLeaveword", "{\"lwid\":\"" + complaint + "\"}");
+            visitor.Ajax("PelneLor.Web.Admin.LeaveWord.leaveList", "ItemListDel", "{\"idList\":\"" + advice + "\"}");
             Assert.Equal(2, words.GetList("LW_UserName='" + name + "' and LW_IsAuditing=0").Tables[0].Rows.Count);
 
             Assert.Equal("1%审核成功，将会在前台显示。", admin.Post("Admin/Accessories/LeaveManann.aspx", SiteClient.Form("Option", "Auditing", "ID", complaint)));

@@ -81,10 +81,10 @@ namespace PelneLor.Web.Admin.LeaveWord
         /// <summary>
         /// 删除留言
         /// </summary>
-        [AjaxMethod]
+        [AjaxMethod(HttpSessionStateRequirement.Read)]
         public void delLeaveword(string lwid)
         {
-            if (PelneLor.Common.WebUtility.isNumeric(lwid))
+            if (PelneLor.Common.WebUtility.isNumeric(lwid) && PowerTree.PowerPass.isPass("013003003", PowerTree.PowerPanel.PowerType.Delete))
             {
                 try
                 {
@@ -101,7 +101,7 @@ namespace PelneLor.Web.Admin.LeaveWord
         /// <summary>
         /// 删除选中的留言
         /// </summary>
-        [AjaxMethod]
+        [AjaxMethod(HttpSessionStateRequirement.Read)]
         public void ItemListDel(string idList)
         {
             string[] ids = idList.Split(',');
