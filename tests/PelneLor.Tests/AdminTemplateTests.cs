@@ -298,6 +298,11 @@ namespace PelneLor.Tests
             Assert.True(articles.GetSingleArticleInfo(id.ToString()).elite);
             site.Get("Admin/Article/" + Find(row, "href=\"(Article_Action.ashx[^\"]*typeId=onTop)\""));
             Assert.True(articles.GetSingleArticleInfo(id.ToString()).onTop);
+            // a visitor who is not signed in neither withdraws the recommendation nor deletes it, whatever ispower says
+            SiteClient visitor = new SiteClient();
+            visitor.Get("Admin/Article/Article_Action.ashx?ispower=2&articleId=" + id + "&action=0&typeId=TJ");
+            visitor.Get("Admin/Article/Article_Action.ashx?actionDel=del&articleId=" + id);
+            Assert.True(articles.GetSingleArticleInfo(id.ToString()).elite);
             site.Get("Admin/Article/Article_Action.ashx?ispower=2&actionDel=del&articleId=" + id);
             Assert.Equal(0, articles.GetSingleArticleInfo(id.ToString()).articleID);
         }

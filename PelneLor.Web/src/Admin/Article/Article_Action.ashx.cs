@@ -17,7 +17,7 @@ namespace PelneLor.Web.Admin.Article
     /// </summary>
     [WebService(Namespace = "http://tempuri.org/")]
     [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-    public class Article_Action : System.Web.IHttpHandler
+    public class Article_Action : System.Web.IHttpHandler, System.Web.SessionState.IReadOnlySessionState
     {
         global::Shop.Web.UI.BasePage bp = null;
         public void ProcessRequest(System.Web.HttpContext context)
@@ -25,13 +25,10 @@ namespace PelneLor.Web.Admin.Article
             context.Response.ContentType = "text/html";
             if (context.Request["actionDel"] == "del")
             {
-                if (WebUtility.isNumeric(context.Request.QueryString["ispower"]))
+                if (!PowerTree.PowerPass.isPass("012001003", PowerTree.PowerPanel.PowerType.Delete))
                 {
-                    if (Convert.ToInt32(context.Request.QueryString["ispower"]) == 0)
-                    {
-                        bp = new global::Shop.Web.UI.BasePage();
-                        bp.PageError("对不起，你没有删除文章的权限！", "../index.aspx");
-                    }
+                    bp = new global::Shop.Web.UI.BasePage();
+                    bp.PageError("对不起，你没有删除文章的权限！", "../index.aspx");
                 }
                 if (context.Request["articleId"] != "")
                 {
@@ -40,13 +37,10 @@ namespace PelneLor.Web.Admin.Article
             }
             else
             {
-                if (WebUtility.isNumeric(context.Request.QueryString["ispower"]))
+                if (!PowerTree.PowerPass.isPass("012001006", PowerTree.PowerPanel.PowerType.Audit))
                 {
-                    if (Convert.ToInt32(context.Request.QueryString["ispower"]) == 1)
-                    {
-                        bp = new global::Shop.Web.UI.BasePage();
-                        bp.PageError("对不起，你没有审核/置顶/推荐的权限！", "../index.aspx");
-                    }
+                    bp = new global::Shop.Web.UI.BasePage();
+                    bp.PageError("对不起，你没有审核/置顶/推荐的权限！", "../index.aspx");
                 }
                 if (context.Request["articleId"] != "" && context.Request["action"] != "" && context.Request["typeId"] != "")
                 {

@@ -96,7 +96,7 @@ namespace PelneLor.Web.Admin.Article
         }
 
         /// <summary>
-        /// Article_Action.ashx 的权限参数 ispower：删除时 0 表示无删除权限，审核/固顶/推荐时 1 表示无此权限
+        /// Article_Action.ashx 链接的权限参数 ispower：删除时 0 表示无删除权限，审核/固顶/推荐时 1 表示无此权限（Article_Action.ashx 自己再按同样的权限检查，不凭此参数）
         /// </summary>
         public string GetPowerStr(string powertype)
         {
