@@ -318,6 +318,9 @@ namespace PelneLor.Tests
             string id = Find(site.Html, "draggable=\"true\" classid=\"(\\d+)\"[^>]*>┝" + name + "<");
             Assert.Contains("Channel_Class_Modify.aspx?Class_ID=" + id + "\"", site.Html);
             Assert.Contains("Channel_Class_Change.aspx?Class_ID=" + id + "&channelID=1\"", site.Html);
+            // a visitor who is not signed in does not delete it, whatever ispower says
+            new SiteClient().Get("Admin/Article/Channel_Class_Del.ashx?ispower=1&action=del&Class_ID=" + id);
+            Assert.Contains(name, site.Get("Admin/Article/Channel_Class_Manage.aspx?channelID=1"));
 
             site.Get("Admin/Article/" + Find(site.Html, "href=\"(Channel_Class_Del.ashx[^\"]*Class_ID=" + id + ")\""));
             site.Get("Admin/Article/Channel_Class_Manage.aspx?channelID=1");

@@ -10,7 +10,7 @@ namespace PelneLor.Web.Admin.Article
     /// </summary>
     [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
     [WebService(Namespace = "http://tempuri.org/")]
-    public class Channel_Class_Del : IHttpHandler
+    public class Channel_Class_Del : IHttpHandler, System.Web.SessionState.IReadOnlySessionState
     {
         private BasePage bp = null;
 
@@ -19,7 +19,7 @@ namespace PelneLor.Web.Admin.Article
             context.Response.ContentType = "text/html";
 
             #region 是否有删除权限
-            if (context.Request["ispower"].ToString() == "0")
+            if (!PowerTree.PowerPass.isPass("012002003", PowerTree.PowerPanel.PowerType.Delete))
             {
                 bp = new BasePage();
                 bp.PageError("对不起，你没有删除分类的权限！", "Channel_Class_Manage.aspx?channelID=" + context.Request["Class_ID"]);

@@ -71,7 +71,7 @@ namespace PelneLor.Web.Admin.Article
         }
 
         /// <summary>
-        /// Channel_Class_Del.ashx 的权限参数 ispower：0 表示无删除权限
+        /// Channel_Class_Del.ashx 链接的权限参数 ispower：0 表示无删除权限（Channel_Class_Del.ashx 自己再按同样的权限检查，不凭此参数）
         /// </summary>
         public string GetPowerStr()
         {
