@@ -251,10 +251,13 @@ namespace PelneLor.Tests
             leave.Content = "何时发货" + orderId;
             leave.CreateDate = DateTime.Now;
             leave.State = 1;
-            new PelneLor.BLL.OrderLeave().Add(leave);
+            int leaveId = new PelneLor.BLL.OrderLeave().Add(leave);
             SiteClient admin = SiteClient.Admin();
 
             Assert.Contains("用户提交", admin.Get("Admin/Orders/leaveInfo.aspx?OrderID=" + orderId));
+            // a visitor who is not signed in cannot delete it through the page's ajax method
+            new SiteClient().Ajax("PelneLor.Web.Admin.Orders.leaveInfo", "ItemDel", "{\"ID\":" + leaveId + "}");
+            Assert.NotNull(new PelneLor.BLL.OrderLeave().GetModel(leaveId));
             admin.Get("Admin/Orders/reLeave.aspx?OrderID=" + orderId);
             Assert.Contains("何时发货", admin.Html);
             admin.PostBack(new Dictionary<string, string> { { M + "TextBox1", "今天发货" }, { M + "Button1", "回复" } });
@@ -265,6 +268,8 @@ namespace PelneLor.Tests
 
             admin.Get("Admin/Orders/leaveInfo.aspx");
             Assert.EndsWith("/Admin/Orders/orderList.aspx", admin.Url.AbsolutePath);
+            admin.Ajax("PelneLor.Web.Admin.Orders.leaveInfo", "ItemDel", "{\"ID\":" + leaveId + "}");
+            Assert.Null(new PelneLor.BLL.OrderLeave().GetModel(leaveId));
         }
 
         [Fact]

@@ -170,6 +170,9 @@ namespace PelneLor.Tests
             Assert.Contains("反馈成功", site.Html);
             site.Get("Membercenter/Dynamic/LeaveInfo.aspx?OrderID=" + order);
             Assert.Contains("请尽快发货", site.Html);
+            // the member deletes the message there, through the order messages' page method that the page calls
+            site.Ajax("PelneLor.Web.Admin.Orders.leaveInfo", "ItemDel", "{\"ID\":" + new PelneLor.BLL.OrderLeave().GetList("OrderID='" + order + "'")[0].ID + "}");
+            Assert.DoesNotContain("请尽快发货", site.Get("Membercenter/Dynamic/LeaveInfo.aspx?OrderID=" + order));
 
             PelneLor.BLL.TerraceManage terraces = new PelneLor.BLL.TerraceManage();
             terraces.Create(new PelneLor.Model.TerraceManage { TM_name = "gw" + order, TM_Payment = 2, TM_Seller = "p1", TM_key = "k1", TM_Account = "acc" });

@@ -120,10 +120,14 @@ namespace PelneLor.Web.Admin.Orders
         /// <summary>
         /// 删除选中的快递方式
         /// </summary>
-        [AjaxMethod]
+        [AjaxMethod(HttpSessionStateRequirement.Read)]
         public void ItemDel(int ID)
         {
-            leavBll.Delete(ID);
+            PelneLor.Model.OrderLeave leave = leavBll.GetModel(ID);
+            if (PowerTree.PowerPass.isPass("006001003", PowerTree.PowerPanel.PowerType.Delete) || (leave != null && Session["MemberID"] != null && leave.MemberID.ToString() == Session["MemberID"].ToString()))
+            {
+                leavBll.Delete(ID);
+            }
         }
         #endregion
 
