@@ -45,6 +45,17 @@ namespace PelneLor.Tests
             string result = Regex.Replace(admin.Get("Admin/Questionnaire/Questiongl.aspx?ID=" + choice + "&SurveyID=3"), "<[^>]+>", " ");
             Assert.Matches("服装\\s+0票", result);
             Assert.Matches("数码\\s+2票", result);
+            // an administrator of the viewing role reads the result but does not clear it; one without rights does not read it
+            string viewer = "qv" + Tick(), none = "qn" + Tick();
+            AdminSettingsTests.CreateAdministrator(viewer, "," + new PelneLor.BLL.Role().GetListByColumn("RoleName", "查看员")[0].RoleID);
+            AdminSettingsTests.CreateAdministrator(none, "");
+            SiteClient other = new SiteClient();
+            other.SignInAdmin(viewer, "a");
+            Assert.Contains("2票", other.Get("Admin/Questionnaire/Questiongl.aspx?ID=" + choice + "&SurveyID=3"));
+            Assert.Contains("没有修改问卷调查的权限", other.PostBack(SiteClient.Form(M + "submitButton", "清空结果")));
+            other = new SiteClient();
+            other.SignInAdmin(none, "a");
+            Assert.DoesNotContain("2票", other.Get("Admin/Questionnaire/Questiongl.aspx?ID=" + choice + "&SurveyID=3"));
             admin.PostBack(SiteClient.Form(M + "submitButton", "清空结果"));
             Assert.DoesNotContain("2票", admin.Html);
 

@@ -10,6 +10,10 @@ namespace PelneLor.Web.Admin.Questionnaire
     {
         protected void Page_Load(object sender, EventArgs e)
         {
+            if (!PowerTree.PowerPass.isPass("013003000", PowerTree.PowerPanel.PowerType.View))
+            {
+                new global::Shop.Web.UI.BasePage().PageError("对不起，你没有查看该页面的权限！", "../index.aspx");
+            }
             string strID = Request.QueryString["ID"];
             PelneLor.BLL.QuestionList q = new PelneLor.BLL.QuestionList();
             string s = q.GetId(Convert.ToInt32(strID)).QuestionDiscription;
@@ -101,6 +105,10 @@ namespace PelneLor.Web.Admin.Questionnaire
         }
         protected void submitButton_Click(object sender, EventArgs e)
         {
+            if (!PowerTree.PowerPass.isPass("013003004", PowerTree.PowerPanel.PowerType.Modify))
+            {
+                new global::Shop.Web.UI.BasePage().PageError("对不起，你没有修改问卷调查的权限！", "../index.aspx");
+            }
             string strID = Request.QueryString["ID"];
             string sid = Request.QueryString["SurveyID"];
             PelneLor.BLL.QuestionList q = new PelneLor.BLL.QuestionList();
