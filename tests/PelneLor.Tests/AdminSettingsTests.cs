@@ -46,6 +46,9 @@ namespace PelneLor.Tests
             site.Get("Admin/index.aspx");
             Assert.Contains(">" + name + "</a>", site.Html);
             Assert.DoesNotContain(name + "d", site.Html);
+            // a visitor who is not signed in does not change the choice
+            new SiteClient().Get("Admin/ShortcutNavigation.aspx?pv=1,");
+            Assert.Contains(">" + name + "</a>", site.Get("Admin/index.aspx"));
 
             site.Post("Admin/ShortcutNavList.aspx", SiteClient.Form("Option", "del", "ID", parent + ","));
             Assert.StartsWith("2%", site.Html);

@@ -27,6 +27,10 @@ namespace PelneLor.Web.Admin
                 bool isSuccess = false;
                 if (!string.IsNullOrEmpty(Request.Params["pv"]))
                 {
+                    if (!PowerTree.PowerPass.isPass("009001007", PowerTree.PowerPanel.PowerType.修改))
+                    {
+                        bp.PageError("对不起，你没有设置此项的权限！", "index.aspx");
+                    }
                     string powers = Request.Params["pv"];
                     powers = powers.Trim(',');
                     if (!string.IsNullOrEmpty(powers))
