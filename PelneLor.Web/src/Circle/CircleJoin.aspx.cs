@@ -84,7 +84,7 @@ namespace PelneLor.Web.Circle
             }
             else
             {
-                sb.Append("&nbsp;<a href='CircleJoin.aspx?page=1&TypeId=" + System.Web.HttpContext.Current.Request["TypeId"] + "'>首 页</a>&nbsp;&nbsp;&nbsp;<a href='CircleJoin.aspx?page=" + (PageNow - 1).ToString() + "&TypeId=" + System.Web.HttpContext.Current.Request["TypeId"] + "'>上一页</a>&nbsp;&nbsp;&nbsp;");
+                sb.Append("&nbsp;<a href='CircleJoin.aspx?page=1&TypeId=" + System.Web.HttpUtility.UrlEncode(System.Web.HttpContext.Current.Request["TypeId"]) + "'>首 页</a>&nbsp;&nbsp;&nbsp;<a href='CircleJoin.aspx?page=" + (PageNow - 1).ToString() + "&TypeId=" + System.Web.HttpUtility.UrlEncode(System.Web.HttpContext.Current.Request["TypeId"]) + "'>上一页</a>&nbsp;&nbsp;&nbsp;");
             }
             if (PageCount - PageNow < 1)
             {
@@ -92,7 +92,7 @@ namespace PelneLor.Web.Circle
             }
             else
             {
-                sb.Append("<a href='CircleJoin.aspx?page=" + (PageNow + 1).ToString() + "&TypeId=" + System.Web.HttpContext.Current.Request["TypeId"] + "'>下一页</a>&nbsp;&nbsp;&nbsp;<a href='CircleJoin.aspx?page=" + (PageCount).ToString() + "&TypeId=" + System.Web.HttpContext.Current.Request["TypeId"] + "'>尾 页</a>");
+                sb.Append("<a href='CircleJoin.aspx?page=" + (PageNow + 1).ToString() + "&TypeId=" + System.Web.HttpUtility.UrlEncode(System.Web.HttpContext.Current.Request["TypeId"]) + "'>下一页</a>&nbsp;&nbsp;&nbsp;<a href='CircleJoin.aspx?page=" + (PageCount).ToString() + "&TypeId=" + System.Web.HttpUtility.UrlEncode(System.Web.HttpContext.Current.Request["TypeId"]) + "'>尾 页</a>");
             }
             sb.Append("</td>");
             sb.Append("</tr>");
