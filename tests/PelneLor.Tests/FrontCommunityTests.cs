@@ -233,6 +233,10 @@ namespace PelneLor.Tests
 
             site.Get("Circle/Circlecard.aspx?qz_ID=" + a);
             Assert.Contains("Text of PostA" + Tick, site.Html);
+            // another member deletes none of them
+            SiteClient other = Member("pother" + Tick);
+            other.Ajax("PelneLor.Web.Circle.Circleinvitation", "GiftDel", "{\"id\":" + a + "}");
+            Assert.Equal(3, new GarrenixRelease().GetListByColumn("GarrenixID", circle.ID).Count);
             site.Get("Circle/Circleinvitation.aspx?qz_ID=" + circle.ID);
             Assert.Contains("value=\"" + b + "\"", site.Html);
             site.Ajax("PelneLor.Web.Circle.Circleinvitation", "dels", "{\"plid\":\"" + a + " " + b + " \",\"asdh\":\"" + circle.ID + "\"}");

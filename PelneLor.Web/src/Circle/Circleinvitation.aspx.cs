@@ -141,9 +141,10 @@ namespace PelneLor.Web.Circle
         /// </summary>
         /// <param name="id"></param>
         /// <returns></returns>
-        [AjaxMethod]
+        [AjaxMethod(HttpSessionStateRequirement.Read)]
         public string GiftDel(int id)
         {
+            if (!IsAuthor(id)) return string.Empty;
             PelneLor.BLL.GarrenixRelease bll = new PelneLor.BLL.GarrenixRelease();
             bll.Delect(id);
             return string.Empty;
@@ -154,12 +155,16 @@ namespace PelneLor.Web.Circle
         /// <param name="plid"></param>
         /// <param name="asdh"></param>
         /// <returns></returns>
-        [AjaxMethod]
+        [AjaxMethod(HttpSessionStateRequirement.Read)]
         public string dels(string plid,string asdh)
         {
             PelneLor.BLL.GarrenixRelease bll = new PelneLor.BLL.GarrenixRelease();
             PelneLor.Model.GarrenixRelease model = new PelneLor.Model.GarrenixRelease();
             string[] plids = plid.Split(' ');
+            for (int i = 0; i < plids.Length - 1; i++)
+            {
+                if (!IsAuthor(Convert.ToInt32(plids[i]))) return string.Empty;
+            }
             if (plids.Length == 1)
             {
                 string[] join = plid.Split(' ');
@@ -179,6 +184,16 @@ namespace PelneLor.Web.Circle
             int QZtzsl=Convert.ToInt32(TElist[0].sticksnumber)-(plids.Length-1);
             TE.Amend(Convert.ToInt32(asdh), "sticksnumber", QZtzsl);
             return string.Empty;
+        }
+        /// <summary>
+        /// 帖子是否为登录会员所发
+        /// </summary>
+        /// <param name="id"></param>
+        /// <returns></returns>
+        private bool IsAuthor(int id)
+        {
+            object name = Session["MemberName"];
+            return name != null && new PelneLor.BLL.GarrenixRelease().GetId(id).Member == name.ToString();
         }
     }
 }
