@@ -236,6 +236,7 @@ namespace PelneLor.Tests
             // another member deletes none of them
             SiteClient other = Member("pother" + Tick);
             other.Ajax("PelneLor.Web.Circle.Circleinvitation", "GiftDel", "{\"id\":" + a + "}");
+            other.Ajax("PelneLor.Web.Circle.Circlegl", "sch", "{\"id\":" + c + "}");
             Assert.Equal(3, new GarrenixRelease().GetListByColumn("GarrenixID", circle.ID).Count);
             site.Get("Circle/Circleinvitation.aspx?qz_ID=" + circle.ID);
             Assert.Contains("value=\"" + b + "\"", site.Html);

@@ -181,9 +181,14 @@ namespace PelneLor.Web.Circle {
             }
         }
         //加入圈判断是否加入结束
-        [AjaxPro.AjaxMethod]
+        [AjaxPro.AjaxMethod(AjaxPro.HttpSessionStateRequirement.Read)]
         public string sch(int id) {
             PelneLor.BLL.GarrenixRelease TR = new PelneLor.BLL.GarrenixRelease();
+            object name = Session["MemberName"];
+            int qzId = Convert.ToInt32(TR.GetId(id).GarrenixID);
+            if (name == null || (new PelneLor.BLL.GarrenixEstablish().GetId(qzId).Member != name.ToString()
+                && !new PelneLor.BLL.GarrenixHy().GetListByColumn("GarrenixID", qzId).Exists(h => h.Member == name.ToString() && h.Legalpower == 1)))
+                return "";
             TR.Delect(id);
 
 
