@@ -182,13 +182,17 @@ namespace PelneLor.Tests
             site.Get("Circle/Circlelist.aspx");
             Assert.Contains("Renamed" + Tick, site.Html);
 
-            // the member leaves the first circle: its member count goes down, its category stays
+            // the member leaves the first circle (no one else takes them out): its member count goes down, its category stays
             int membership = new GarrenixHy().GetListtj("GarrenixID = " + first.ID + " and Member = 'join" + Tick + "'")[0].ID;
+            site.Ajax("PelneLor.Web.Circle.Circlelist", "GiftDel1", "{\"id\":" + membership + ",\"slh\":" + first.ID + "}");
+            Assert.NotEmpty(new GarrenixHy().GetListByColumn("ID", membership));
             joiner.Ajax("PelneLor.Web.Circle.Circlelist", "GiftDel1", "{\"id\":" + membership + ",\"slh\":" + first.ID + "}");
             Assert.Equal(0, circles.GetId(first.ID).Number);
             Assert.Equal(category, circles.GetId(first.ID).GarrenixID);
 
-            // the owner deletes the second circle with its join requests
+            // the owner deletes the second circle with its join requests; the member cannot
+            joiner.Ajax("PelneLor.Web.Circle.Circlelist", "GiftDel", "{\"id\":" + second + "}");
+            Assert.NotEmpty(circles.GetListByColumn("ID", second));
             site.Ajax("PelneLor.Web.Circle.Circlelist", "GiftDel", "{\"id\":" + second + "}");
             Assert.Empty(circles.GetListByColumn("ID", second));
             Assert.Empty(new GarrenixHy().GetListByColumn("GarrenixID", second));

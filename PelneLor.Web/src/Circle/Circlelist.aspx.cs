@@ -188,10 +188,11 @@ namespace PelneLor.Web.Circle
 
             return sb.ToString();
         }
-        [AjaxPro.AjaxMethod]
+        [AjaxPro.AjaxMethod(AjaxPro.HttpSessionStateRequirement.Read)]
         public string GiftDel(int id)
         {
             PelneLor.BLL.GarrenixEstablish Yxsh = new BLL.GarrenixEstablish();
+            if (Session["MemberName"] == null || Yxsh.GetId(id).Member != Session["MemberName"].ToString()) return string.Empty;
             Yxsh.Delect(id);
             PelneLor.BLL.GarrenixHy yx = new BLL.GarrenixHy();
             yx.Delectq(id);
@@ -201,11 +202,12 @@ namespace PelneLor.Web.Circle
 
         }
 
-        [AjaxPro.AjaxMethod]
+        [AjaxPro.AjaxMethod(AjaxPro.HttpSessionStateRequirement.Read)]
         public string GiftDel1(int id,int slh)
         {
            
                 PelneLor.BLL.GarrenixHy Yxsh = new BLL.GarrenixHy();
+                if (Session["MemberName"] == null || Yxsh.GetId(id).Member != Session["MemberName"].ToString()) return string.Empty;
                 Yxsh.Delect(id);
 
                 PelneLor.BLL.GarrenixEstablish yx = new BLL.GarrenixEstablish();
