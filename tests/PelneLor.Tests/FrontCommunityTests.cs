@@ -206,6 +206,11 @@ namespace PelneLor.Tests
             SiteClient member = Member(name);
             member.Ajax("PelneLor.Web.Circle.CircleJoinjr", "jrpd", "{\"BIDh\":\"" + circle.ID + "\"}");
             int membership = new GarrenixHy().GetListByColumn("GarrenixID", circle.ID)[0].ID;
+            // the member can neither approve themselves nor make themselves an administrator
+            member.Ajax("PelneLor.Web.Circle.Circlemember", "xg", "{\"plid\":\"" + membership + " \"}");
+            member.Ajax("PelneLor.Web.Circle.Circlemember", "hyglh", "{\"id\":" + membership + "}");
+            Assert.Equal("0", new GarrenixHy().GetId(membership).Pass);
+            Assert.Equal(0, new GarrenixHy().GetId(membership).Legalpower);
 
             SiteClient site = Member(owner);
             site.Get("Circle/Circlemember.aspx?qz_ID=" + circle.ID);

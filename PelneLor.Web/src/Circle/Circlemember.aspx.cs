@@ -129,29 +129,32 @@ namespace PelneLor.Web.Circle
             sb.Append(" </form>");
             return sb.ToString();
         }
-        [AjaxPro.AjaxMethod]
+        [AjaxPro.AjaxMethod(AjaxPro.HttpSessionStateRequirement.Read)]
         public string GiftDel(int id)
         {
+            if (!IsOwner(id)) return "";
             PelneLor.BLL.GarrenixHy tycommon = new PelneLor.BLL.GarrenixHy();
             tycommon.Delect(id);
             return "";
         }
         
-        [AjaxPro.AjaxMethod]
+        [AjaxPro.AjaxMethod(AjaxPro.HttpSessionStateRequirement.Read)]
         public string hyglh(int id)
         {
+            if (!IsOwner(id)) return "";
             PelneLor.BLL.GarrenixHy tycommon = new PelneLor.BLL.GarrenixHy();
             tycommon.Amend(id, "Legalpower", 1);
             return "OK";
         }
-        [AjaxPro.AjaxMethod]
+        [AjaxPro.AjaxMethod(AjaxPro.HttpSessionStateRequirement.Read)]
         public string hyqxh(int id)
         {
+            if (!IsOwner(id)) return "";
             PelneLor.BLL.GarrenixHy tycommon = new PelneLor.BLL.GarrenixHy();
             tycommon.Amend(id, "Legalpower", 0);
             return "OK";
         }
-        [AjaxPro.AjaxMethod]
+        [AjaxPro.AjaxMethod(AjaxPro.HttpSessionStateRequirement.Read)]
         public string dels(string plid,string asdh)
         {
             PelneLor.BLL.GarrenixHy tycommon = new PelneLor.BLL.GarrenixHy();
@@ -159,6 +162,10 @@ namespace PelneLor.Web.Circle
            
                 string alllistprize = plid;
                 string[] _List = alllistprize.Split(' ');
+                for (int i = 0; i < _List.Length - 1; i++)
+                {
+                    if (!IsOwner(Convert.ToInt32(_List[i].ToString()))) return "";
+                }
                 for (int i = 0; i < _List.Length - 1; i++)
                 {
                     tycommon.Delect(Convert.ToInt32(_List[i].ToString()));
@@ -173,7 +180,7 @@ namespace PelneLor.Web.Circle
             return "";
         }
         
-        [AjaxPro.AjaxMethod]
+        [AjaxPro.AjaxMethod(AjaxPro.HttpSessionStateRequirement.Read)]
         public string xg(string plid)
         {
             PelneLor.BLL.GarrenixHy tycommon = new PelneLor.BLL.GarrenixHy();
@@ -181,9 +188,21 @@ namespace PelneLor.Web.Circle
             string[] _List = alllistprize.Split(' ');
             for (int i = 0; i < _List.Length - 1; i++)
             {
+                if (!IsOwner(Convert.ToInt32(_List[i].ToString()))) return "";
+            }
+            for (int i = 0; i < _List.Length - 1; i++)
+            {
                 tycommon.Amend(Convert.ToInt32(_List[i].ToString()), "Pass", 1);
             }
             return "";
+        }
+        /// <summary>
+        /// 成员记录所在的圈子是否为登录会员所建
+        /// </summary>
+        private bool IsOwner(int id)
+        {
+            object name = Session["MemberName"];
+            return name != null && new PelneLor.BLL.GarrenixEstablish().GetId(new PelneLor.BLL.GarrenixHy().GetId(id).GarrenixID).Member == name.ToString();
         }
        
 
