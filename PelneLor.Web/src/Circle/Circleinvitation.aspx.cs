@@ -115,9 +115,9 @@ namespace PelneLor.Web.Circle
             }
             else
             {
-                sb.Append("&nbsp;<a href='MessageList.aspx?page=1&TypeId=" + HttpContext.Current.Request["TypeId"] +
+                sb.Append("&nbsp;<a href='MessageList.aspx?page=1&TypeId=" + HttpUtility.UrlEncode(HttpContext.Current.Request["TypeId"]) +
                     "'>首 页</a>&nbsp;&nbsp;&nbsp;<a href='MessageList.aspx?page=" + (pageNum - 1).ToString()
-                    + "&TypeId=" + HttpContext.Current.Request["TypeId"] + "'>上一页</a>&nbsp;&nbsp;&nbsp;");
+                    + "&TypeId=" + HttpUtility.UrlEncode(HttpContext.Current.Request["TypeId"]) + "'>上一页</a>&nbsp;&nbsp;&nbsp;");
             }
             if (count - pageNum < 1)
             {
@@ -126,8 +126,8 @@ namespace PelneLor.Web.Circle
             else
             {
                 sb.Append("<a href='MessageList.aspx?page=" + (pageNum + 1).ToString() + "&TypeId=" +
-                    HttpContext.Current.Request["TypeId"] + "'>下一页</a>&nbsp;&nbsp;&nbsp;<a href='MessageList.aspx?page="
-                    + count.ToString() + "&TypeId=" + HttpContext.Current.Request["TypeId"] + "'>尾 页</a>");
+                    HttpUtility.UrlEncode(HttpContext.Current.Request["TypeId"]) + "'>下一页</a>&nbsp;&nbsp;&nbsp;<a href='MessageList.aspx?page="
+                    + count.ToString() + "&TypeId=" + HttpUtility.UrlEncode(HttpContext.Current.Request["TypeId"]) + "'>尾 页</a>");
             }
             sb.Append("</td>");
             sb.Append("</tr>");

@@ -110,7 +110,7 @@ namespace PelneLor.Web.Circle
             }
             else
             {
-                sb.Append("&nbsp;<a href='Circlemember.aspx?page=1&TypeId=" + System.Web.HttpContext.Current.Request["TypeId"] + "'>首 页</a>&nbsp;&nbsp;&nbsp;<a href='Circlemember.aspx?page=" + (intCurrPage - 1).ToString() + "&TypeId=" + System.Web.HttpContext.Current.Request["TypeId"] + "'>上一页</a>&nbsp;&nbsp;&nbsp;");
+                sb.Append("&nbsp;<a href='Circlemember.aspx?page=1&TypeId=" + System.Web.HttpUtility.UrlEncode(System.Web.HttpContext.Current.Request["TypeId"]) + "'>首 页</a>&nbsp;&nbsp;&nbsp;<a href='Circlemember.aspx?page=" + (intCurrPage - 1).ToString() + "&TypeId=" + System.Web.HttpUtility.UrlEncode(System.Web.HttpContext.Current.Request["TypeId"]) + "'>上一页</a>&nbsp;&nbsp;&nbsp;");
             }
             //尾页设置
             if ((intListCount - intCurrPage) < 1)
@@ -119,7 +119,7 @@ namespace PelneLor.Web.Circle
             }
             else
             {
-                sb.Append("<a href='Circlemember.aspx?page=" + (intCurrPage + 1).ToString() + "&TypeId=" + System.Web.HttpContext.Current.Request["TypeId"] + "'>下一页</a>&nbsp;&nbsp;&nbsp;<a href='Circlemember.aspx?page=" + intListCount + "&TypeId=" + System.Web.HttpContext.Current.Request["TypeId"] + "'>尾 页</a>");
+                sb.Append("<a href='Circlemember.aspx?page=" + (intCurrPage + 1).ToString() + "&TypeId=" + System.Web.HttpUtility.UrlEncode(System.Web.HttpContext.Current.Request["TypeId"]) + "'>下一页</a>&nbsp;&nbsp;&nbsp;<a href='Circlemember.aspx?page=" + intListCount + "&TypeId=" + System.Web.HttpUtility.UrlEncode(System.Web.HttpContext.Current.Request["TypeId"]) + "'>尾 页</a>");
             }
 
             sb.Append("</td>");
