@@ -24,8 +24,9 @@ namespace PelneLor.Web
                 {  
                     string Count = Request.Form["Count"].Trim();  
                     string Price = Request.Form["Price"].Trim(); 
-                    string Deposit = Request.Form["Deposit"].Trim(); 
                     string ProId = Request.Form["ProId"].Trim();
+                    //保证金取该拍卖商品自身的保证金(出价页所显示的),不取提交的值
+                    string Deposit = Convert.ToString(SqlHelper.ExecuteScalar(SqlHelper.ConnectionStringLocalTransaction, CommandType.Text, "select top 1 Auc_Deposit from PelneLor_Auction where Pro_ID=@Pro_ID order by Auc_EndTime desc", new System.Data.SqlClient.SqlParameter("@Pro_ID", ProId)));
                     Bid(Count, Price, Deposit, ProId);
                 } 
                 Response.End(); 

@@ -92,15 +92,15 @@ namespace PelneLor.Tests
             Assert.Equal("请登陆,再进行出价!", visitor.Post("ProductBid.aspx", SiteClient.Form("Option", "bid", "Count", "1", "Price", "120", "Deposit", "50", "ProId", data.AuctionProID.ToString())));
 
             int id; string name;
-            SiteClient site = Member("bid", 80m, out id, out name);
+            SiteClient site = Member("bid", 130m, out id, out name);
             site.Get("ProductBid.aspx?ID=" + data.AuctionProID);
             Assert.Contains("onClick=\"javascript:Bid(Count.value,Price.value,Deposit.value,ProId.value)\"", site.Html);
             Assert.Contains("value=\"" + data.AuctionProID + "\"", site.Html);
-            Assert.Equal("您的余额不足以缴纳保证金！", site.Post("ProductBid.aspx", SiteClient.Form("Option", "bid", "Count", "1", "Price", "120", "Deposit", "90", "ProId", data.AuctionProID.ToString())));
-            Assert.Equal("保证金额不正确！", site.Post("ProductBid.aspx", SiteClient.Form("Option", "bid", "Count", "1", "Price", "120", "Deposit", "-1", "ProId", data.AuctionProID.ToString())));
-            Assert.Equal("出价成功。", site.Post("ProductBid.aspx", SiteClient.Form("Option", "bid", "Count", "2", "Price", "130", "Deposit", "50", "ProId", data.AuctionProID.ToString())));
+            // the auction's own deposit (50) is taken from the balance, whatever deposit is posted
+            Assert.Equal("出价成功。", site.Post("ProductBid.aspx", SiteClient.Form("Option", "bid", "Count", "2", "Price", "130", "Deposit", "0", "ProId", data.AuctionProID.ToString())));
+            Assert.Equal(80m, Balance(id));
+            Assert.Equal("出价成功。", site.Post("ProductBid.aspx", SiteClient.Form("Option", "bid", "Count", "1", "Price", "140", "Deposit", "-1", "ProId", data.AuctionProID.ToString())));
             Assert.Equal(30m, Balance(id));
-            Assert.Equal("出价成功。", site.Post("ProductBid.aspx", SiteClient.Form("Option", "bid", "Count", "1", "Price", "140", "Deposit", "0", "ProId", data.AuctionProID.ToString())));
 
             site.Get("Membercenter/Dynamic/AuctionPriceManage.aspx");
             Assert.Contains(">Vase" + data.Tick + "</a>", site.Html);
@@ -111,9 +111,9 @@ namespace PelneLor.Tests
             site.Get("Membercenter/Dynamic/AuctionPriceManage.aspx");
             Assert.DoesNotContain("<td>140.00</td>", site.Html);
             Assert.Contains("<td>130.00</td>", site.Html);
-            // a deposit with decimals is taken from the balance
-            Assert.Equal("出价成功。", site.Post("ProductBid.aspx", SiteClient.Form("Option", "bid", "Count", "1", "Price", "150", "Deposit", "0.5", "ProId", data.AuctionProID.ToString())));
-            Assert.Equal(29.5m, Balance(id));
+            // a balance below the auction's deposit takes no bid, whatever deposit is posted
+            Assert.Equal("您的余额不足以缴纳保证金！", site.Post("ProductBid.aspx", SiteClient.Form("Option", "bid", "Count", "1", "Price", "150", "Deposit", "0.5", "ProId", data.AuctionProID.ToString())));
+            Assert.Equal(30m, Balance(id));
         }
 
         [Fact]
