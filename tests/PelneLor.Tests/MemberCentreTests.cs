@@ -112,6 +112,21 @@ namespace PelneLor.Tests
             site.PostBack(SiteClient.Form("TextBox4", "45", "saveInfo", "支付"));
             Assert.Contains("用户余额不足", site.Html);
             Assert.Equal(0, orders.GetId(second).PaymentStatus);
+            // a negative or zero amount is refused: the balance does not grow and the order stays unpaid
+            foreach (string amount in new[] { "-100", "0" })
+            {
+                site.Get("Membercenter/Dynamic/myOrderPay1.aspx?OrderID=" + second);
+                site.PostBack(SiteClient.Form("TextBox4", amount, "saveInfo", "支付"));
+                Assert.Contains("支付金额应为大于0的数", site.Html);
+                Assert.Equal(0, orders.GetId(second).PaymentStatus);
+            }
+            Assert.Equal(20m, new PelneLor.BLL.MemberInfo().GetListByColumn("UID", id)[0].fSurplusCapital);
+            // more than the order's amount pays it and the excess stays in the balance
+            string third = NewOrder(id, name, 5m);
+            site.Get("Membercenter/Dynamic/myOrderPay1.aspx?OrderID=" + third);
+            site.PostBack(SiteClient.Form("TextBox4", "8", "saveInfo", "支付"));
+            Assert.Equal(2, orders.GetId(third).PaymentStatus);
+            Assert.Equal(15m, new PelneLor.BLL.MemberInfo().GetListByColumn("UID", id)[0].fSurplusCapital);
         }
 
         [Fact]

@@ -13,7 +13,7 @@
             <tr><td>支付日期：</td><td><cc1:DatePicker ID="getMoneyDate" runat="server" /></td></tr>
             <tr><td>本次支付：</td><td><asp:TextBox ID="TextBox4" runat="server" />
                 <asp:RequiredFieldValidator ID="RequiredFieldValidator2" runat="server" ControlToValidate="TextBox4" ErrorMessage="请输入支付金额" Display="Dynamic" />
-                <asp:RangeValidator ID="RangeValidator2" runat="server" ControlToValidate="TextBox4" Type="Currency" MinimumValue="0" MaximumValue="99999999" ErrorMessage="支付金额应为不小于0的数" Display="Dynamic" /></td></tr>
+                <asp:RangeValidator ID="RangeValidator2" runat="server" ControlToValidate="TextBox4" Type="Currency" MinimumValue="0.01" MaximumValue="99999999" ErrorMessage="支付金额应为大于0的数" Display="Dynamic" /></td></tr>
             <tr><td>备注：</td><td><asp:TextBox ID="TextBox2" runat="server" /></td></tr>
             <tr><td>内部记录：</td><td><asp:TextBox ID="TextBox5" runat="server" /></td></tr>
             <tr><td></td><td><asp:Button ID="saveInfo" runat="server" Text="支付" OnClick="saveInfo_Click" />

@@ -82,6 +82,7 @@ namespace PelneLor.Web.Membercenter.Dynamic
         }
         protected void saveInfo_Click(object sender, EventArgs e)
         {
+            if (!Page.IsValid) return;//本次支付须为大于0的数(页面的验证控件在服务器端同样检查)
             PelneLor.Model.UserInAndExp model = null;
             PelneLor.Model.PrepayMoney ppmodel = new PelneLor.Model.PrepayMoney();
             BLL.MemberInfo bllShop = new BLL.MemberInfo();
@@ -157,11 +158,11 @@ namespace PelneLor.Web.Membercenter.Dynamic
                     bll.UpdateOrders("PaymentStatus", StatuEnum.PaymentStatu.部分付款.GetHashCode(), orderId);
                     bll.UpdateOrders("OrderStatus", StatuEnum.OrderStatu.已确定.GetHashCode(), orderId);
                 }
+                bllShop.Amend(Convert.ToInt32(theUser[0].UID.ToString()), "fSurplusCapital", surAmount);
                 if (outPrice > 0)
                 {
                     membBll.addUserMoney(userID, outPrice);
                 }
-                bllShop.Amend(Convert.ToInt32(theUser[0].UID.ToString()), "fSurplusCapital", surAmount);
                 bp.PageRight("预付款支付成功！", "myOrderList.aspx?OrderID=" + orderId);
                 Response.End();
             }
