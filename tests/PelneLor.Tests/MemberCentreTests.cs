@@ -252,6 +252,11 @@ namespace PelneLor.Tests
             Assert.Contains("DateDetaillook.aspx?Pro_ID=" + id + "&Pro_IDi=" + validity, site.Html);
             site.Get("Membercenter/Dynamic/DateDetaillook.aspx?Pro_ID=" + id + "&Pro_IDi=" + validity);
             Assert.Contains("日期： 增加30", site.Html);
+            // neither a visitor nor another member reads the member's notes
+            string other; int otherId;
+            SiteClient stranger = SignedIn(out other, out otherId);
+            foreach (SiteClient client in new[] { new SiteClient(), stranger })
+                Assert.DoesNotContain("延长有效期", client.Get("Membercenter/Dynamic/DateDetaillook.aspx?Pro_ID=" + id + "&Pro_IDi=" + validity));
         }
 
         [Fact]

@@ -19,6 +19,7 @@ namespace PelneLor.Web.Membercenter.Dynamic
 
         protected void Page_Load(object sender, EventArgs e)
         {
+            PelneLor.DBUtility.ExitMemberCenter.ExitDynamic();
             if (Request["Pro_ID"] != null)
             {
 
@@ -30,12 +31,16 @@ namespace PelneLor.Web.Membercenter.Dynamic
         protected string zjmx()
         {
             PelneLor.BLL.UserInfoNote usernew = new PelneLor.BLL.UserInfoNote();
-            string StrTO = "ID=" + Convert.ToInt32(Request["Pro_IDi"]) + " and NoteType = 2";
+            string StrTO = "ID=" + Convert.ToInt32(Request["Pro_IDi"]) + " and UserID=" + Convert.ToInt32(Session["MemberID"]) + " and NoteType = 2";
             List<PelneLor.Model.UserInfoNote> usernewListInfo = usernew.GetList(StrTO);
+            if (usernewListInfo.Count == 0)
+            {
+                Response.Redirect("DateDetail.aspx", true);
+            }
 
             PelneLor.BLL.MemberInfo member = new PelneLor.BLL.MemberInfo();
             PelneLor.BLL.UserCommon ucommon = new PelneLor.BLL.UserCommon();
-            List<PelneLor.Model.UserCommon> ucommonInfo = ucommon.GetListByColumn("UID", Request["Pro_ID"]);
+            List<PelneLor.Model.UserCommon> ucommonInfo = ucommon.GetListByColumn("UID", Session["MemberID"]);
             string username = "";
             if (ucommonInfo.Count == 1)
             {
