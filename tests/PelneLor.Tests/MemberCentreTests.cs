@@ -252,11 +252,16 @@ namespace PelneLor.Tests
             Assert.Contains("DateDetaillook.aspx?Pro_ID=" + id + "&Pro_IDi=" + validity, site.Html);
             site.Get("Membercenter/Dynamic/DateDetaillook.aspx?Pro_ID=" + id + "&Pro_IDi=" + validity);
             Assert.Contains("日期： 增加30", site.Html);
+            int coupon = notes.GetList("UserID=" + id + " and NoteType = 0")[0].ID;
+            Assert.Contains("赠送点券", site.Get("Membercenter/Dynamic/OrderDetaillook.aspx?Pro_ID=" + id + "&Pro_IDi=" + coupon));
             // neither a visitor nor another member reads the member's notes
             string other; int otherId;
             SiteClient stranger = SignedIn(out other, out otherId);
             foreach (SiteClient client in new[] { new SiteClient(), stranger })
+            {
                 Assert.DoesNotContain("延长有效期", client.Get("Membercenter/Dynamic/DateDetaillook.aspx?Pro_ID=" + id + "&Pro_IDi=" + validity));
+                Assert.DoesNotContain("赠送点券", client.Get("Membercenter/Dynamic/OrderDetaillook.aspx?Pro_ID=" + id + "&Pro_IDi=" + coupon));
+            }
         }
 
         [Fact]

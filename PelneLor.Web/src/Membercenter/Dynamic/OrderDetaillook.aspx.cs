@@ -13,7 +13,7 @@ namespace PelneLor.Web.Membercenter.Dynamic
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-            
+            PelneLor.DBUtility.ExitMemberCenter.ExitDynamic();
            if (!this.Page.IsPostBack)
             {
                 if (Request["Pro_ID"] != null)
@@ -34,8 +34,12 @@ namespace PelneLor.Web.Membercenter.Dynamic
             BLL.UserInfoNote Cpay = new BLL.UserInfoNote();
             int noteId;
             int.TryParse(Request["Pro_IDi"], out noteId);
-            string ord = "ID=" + noteId + " and NoteType = 0";
+            string ord = "ID=" + noteId + " and UserID=" + Convert.ToInt32(Session["MemberID"]) + " and NoteType = 0";
             List<PelneLor.Model.UserInfoNote> PS = Cpay.GetList(ord);
+            if (PS.Count == 0)
+            {
+                Response.Redirect("OrderDetail.aspx", true);
+            }
             BLL.MemberInfo EXA = new BLL.MemberInfo();
             BLL.UserCommon ACO = new BLL.UserCommon();
             string TicketCount = ""; 
@@ -54,7 +58,7 @@ namespace PelneLor.Web.Membercenter.Dynamic
            
             sb.Append("<table id='tablist' border='0' bordercolor='#EEEEEE' bgcolor='#d1d1d1'  cellpadding='2' cellspacing='1' width='100%' align='center' style='border: solid 1px #BEBEBE' class='table90' >");
             sb.Append("<tr class='TrTitle' height='25'><td height='26' colspan='9' bgcolor='#EEEEEE' >详细记录</td></tr>");
-            sb.Append(string.Format("<tr><td>用户名：" + EXA.GetId(Request["Pro_ID"]).Rows[0]["cTrueName"].ToString() + "</td></tr>"));
+            sb.Append(string.Format("<tr><td>用户名：" + EXA.GetId(Session["MemberID"].ToString()).Rows[0]["cTrueName"].ToString() + "</td></tr>"));
             sb.Append(string.Format("<tr><td >点券数： "+ TicketCount + "</td></tr>"));
             sb.Append(string.Format("<tr><td width='100'> 录入者： " + PS[0].NoteName+ "</td></tr>"));
             sb.Append(string.Format("<tr><td width='100'>  录入时间： " + PS[0].NoteDate + "</td></tr>"));
