@@ -255,6 +255,12 @@ namespace PelneLor.Tests
             Assert.Contains("退货成功", Record(site, "BackConsignment", orderId, "TextBox8", "尺码不合"));
             Assert.Equal(6, orders.GetId(orderId).OgisticsStatus);
             Assert.Single(new PelneLor.BLL.Consignment().GetList("OrderID='" + orderId + "'"));
+            // the buyer and the shop read it on the order's 发货记录 page, neither a visitor nor another member
+            int other;
+            Assert.Contains("<td>退货</td>", buyerSite.Get("Membercenter/Dynamic/orderGoodsInfo.aspx?OrderID=" + orderId));
+            Assert.Contains("<td>退货</td>", site.Get("Membercenter/Dynamic/orderGoodsInfo.aspx?OrderID=" + orderId));
+            Assert.DoesNotContain("<td>退货</td>", new SiteClient().Get("Membercenter/Dynamic/orderGoodsInfo.aspx?OrderID=" + orderId));
+            Assert.DoesNotContain("<td>退货</td>", Member("sx" + DateTime.Now.Ticks, out other).Get("Membercenter/Dynamic/orderGoodsInfo.aspx?OrderID=" + orderId));
             Assert.Contains("发票成功", Record(site, "Invoice", orderId, "TextBox6", "NO1", "TextBox7", "个人", "TextBox9", "100"));
             Assert.Equal("NO1", Assert.Single(new PelneLor.BLL.InvoiceItem().GetListByColumn("OrderID", orderId)).InvoiceNumber);
 

@@ -22,6 +22,7 @@ namespace PelneLor.Web.Membercenter.Dynamic
         public static string orderId = "";
         protected void Page_Load(object sender, EventArgs e)
         {
+            PelneLor.DBUtility.ExitMemberCenter.ExitDynamic();
             if (!this.IsPostBack || (Request["Event"] != null && Request["Event"] != ""))
             {
                 if (!string.IsNullOrEmpty(Request.QueryString["OrderID"]))
@@ -38,6 +39,11 @@ namespace PelneLor.Web.Membercenter.Dynamic
         }
         private void BindGoodsInfo(string orderID)
         {
+            List<PelneLor.Model.Orders> own = new PelneLor.BLL.Orders().GetListByColumn("OrderID", orderID);
+            if (own.Count != 1 || (own[0].UserId != Session["MemberID"].ToString() && !(own[0].SaleUserType == 1 && own[0].SaleUserID.ToString() == Session["MemberID"].ToString())))
+            {
+                Response.Redirect("myOrderList.aspx", true);
+            }
             string strWhere=string.Format(" OrderID = '{0}'",orderID.Replace("'", "''"));
             List<PelneLor.Model.Consignment> list=consBll.GetList(strWhere);
             Repeater3.DataSource = list;
