@@ -221,10 +221,17 @@ namespace PelneLor.Tests
             string orderId = NewOrder(buyer, buyerName, id, 100m), mallOrder = NewOrder(buyer, buyerName, 0, 5m);
             PelneLor.BLL.Orders orders = new PelneLor.BLL.Orders();
 
-            // the shop's own orders; the mall's order list of the shop pages lists every order
+            // the shop's own orders on both order lists of the shop pages, not the mall's; a member without a shop sees none
             Assert.Contains(orderId, site.Get("Membercenter/Dynamic/OrderList.aspx"));
             Assert.DoesNotContain(mallOrder, site.Html);
             Assert.Contains(orderId, site.Get("Membercenter/Shop/OrderList.aspx"));
+            Assert.DoesNotContain(mallOrder, site.Html);
+            Assert.DoesNotContain(orderId, buyerSite.Get("Membercenter/Shop/OrderList.aspx"));
+            // the owner deletes a shop order there
+            string spare = NewOrder(buyer, buyerName, id, 1m);
+            string row = Array.Find(site.Get("Membercenter/Shop/OrderList.aspx").Split(new[] { "<tr" }, StringSplitOptions.None), r => r.Contains(spare));
+            site.PostBack(SiteClient.Form(Regex.Match(row, "name=\"(GridView1\\$ctl\\d+\\$chkItem)\"").Groups[1].Value, "on", "DelBtn", "删除选中"));
+            Assert.Null(orders.GetId(spare));
 
             // 60 by bank transfer to the shop's account, 20 from the buyer's prepayment, 20 in cash settle the order
             Assert.Contains("店铺开户行", site.Get("Membercenter/Dynamic/BankPay.aspx?OrderID=" + orderId));

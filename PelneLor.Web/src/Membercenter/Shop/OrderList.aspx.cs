@@ -22,6 +22,7 @@ namespace PelneLor.Web.Membercenter.Shop
         PelneLor.BLL.OrderInvoice bllInv = new PelneLor.BLL.OrderInvoice();
         protected void Page_Load(object sender, EventArgs e)
         {
+         PelneLor.DBUtility.ExitMemberCenter.Exit();
          AjaxPro.Utility.RegisterTypeForAjax(typeof(orderList));
 
             if (!IsPostBack || Request["Event"] != null && Request["Event"] != "")
@@ -49,7 +50,7 @@ namespace PelneLor.Web.Membercenter.Shop
             {
                 pageIndex = 0; 
             }
-            List<PelneLor.Model.Orders> list = bll.GetAll();
+            List<PelneLor.Model.Orders> list = bll.GetListByColumn("SaleUserID", Session["MemberID"]).FindAll(o => o.SaleUserType == 1);
             GridView1.DataSource = list;
             int orderCount = 0;
             if (list != null) orderCount = list.Count;
@@ -220,6 +221,8 @@ namespace PelneLor.Web.Membercenter.Shop
                     if (cb.Checked == true)
                     {
                         string id = GridView1.DataKeys[i].Value.ToString();
+                        PelneLor.Model.Orders own = bll.GetId(id);
+                        if (own == null || own.SaleUserType != 1 || own.SaleUserID.ToString() != Session["MemberID"].ToString()) continue;
                         //在这里执行删除操作
                         bll.Delect(id);
 
