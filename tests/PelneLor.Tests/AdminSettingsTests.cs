@@ -229,6 +229,14 @@ namespace PelneLor.Tests
 
             site.Get("Admin/Area/Area_List.aspx?FID=" + province);
             Assert.Contains("aspNetDisabled", Regex.Match(site.Html, "<a[^>]*ctl01_lbtUp[^>]*>").Value);
+            // an administrator who may only view does not move it
+            string viewer = "av" + DateTime.Now.Ticks;
+            CreateAdministrator(viewer, "," + new PelneLor.BLL.Role().GetListByColumn("RoleName", "查看员")[0].RoleID);
+            SiteClient view = new SiteClient();
+            view.SignInAdmin(viewer, "a");
+            Assert.Contains(name + "乙", view.Get("Admin/Area/Area_List.aspx?FID=" + province));
+            view.PostBack(SiteClient.Form("__EVENTTARGET", P + "rptArea$ctl02$lbtUp"));
+            Assert.True(Region(first).OrderID < Region(second).OrderID);
             site.PostBack(SiteClient.Form("__EVENTTARGET", P + "rptArea$ctl02$lbtUp"));
             Assert.True(Region(second).OrderID < Region(first).OrderID);
             foreach (int id in new[] { first, second, province })

@@ -101,13 +101,29 @@ namespace PelneLor.Web.Admin.Area
                     }
                     break;
                 case "Up":
+                    if (PowerPass.isPass("009006004", PowerType.Edit))
+                    {
                     Move("Up", Convert.ToInt32(id));
                     BindData(Convert.ToInt32(this.ViewState["FID"]));
+                    }
+                    else
+                    {
+                        bp = new global::Shop.Web.UI.BasePage();
+                        bp.PageError("对不起，你没有移动分站的权限！", "../index.aspx");
+                    }
                     break;
                 case "Down":
 
+                    if (PowerPass.isPass("009006004", PowerType.Edit))
+                    {
                     Move("Down", Convert.ToInt32(id));
                     BindData(Convert.ToInt32(this.ViewState["FID"]));
+                    }
+                    else
+                    {
+                        bp = new global::Shop.Web.UI.BasePage();
+                        bp.PageError("对不起，你没有移动分站的权限！", "../index.aspx");
+                    }
                     break;
                 default:
                     break;
