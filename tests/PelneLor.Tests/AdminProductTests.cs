@@ -331,6 +331,9 @@ namespace PelneLor.Tests
             Assert.Contains("value=\"侧面\"", site.Html);
             Assert.StartsWith("success", site.Post("Admin/Product/editProImgList.aspx", new Dictionary<string, string> { { "proImg_ID", picture["ProG_ID"].ToString() }, { "proID", id.ToString() }, { "ProG_ImageDescription", "背面" } }));
             Assert.Equal("背面", new BLL.PelneLor_ProGallery().GetList(" Pro_ID=" + id).Tables[0].Rows[0]["ProG_Title"].ToString());
+            // a visitor who is not signed in does not delete it
+            Assert.Equal("fail", new SiteClient().Post("Admin/Product/delProImgList.aspx", new Dictionary<string, string> { { "proImg_ID", picture["ProG_ID"].ToString() }, { "proID", id.ToString() }, { "ProG_ImageAddress", Path.GetFileName(file) } }));
+            Assert.True(File.Exists(file));
             Assert.Contains("该商品暂无相册", site.Post("Admin/Product/delProImgList.aspx", new Dictionary<string, string> { { "proImg_ID", picture["ProG_ID"].ToString() }, { "proID", id.ToString() }, { "ProG_ImageAddress", Path.GetFileName(file) } }));
             Assert.False(File.Exists(file));
             // a picture outside the gallery folder is not deleted

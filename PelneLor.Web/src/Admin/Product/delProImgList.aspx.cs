@@ -30,6 +30,15 @@ namespace PelneLor.Web.Admin.Product
 
                 string proImgAdd = Request["ProG_ImageAddress"];
 
+                //管理员要有删除商品的权限，会员只删自己商品的相册图片
+                PelneLor.Model.PelneLor_ProGallery gallery = bll.GetModel(editID);
+                PelneLor.Model.Product product = new PelneLor.BLL.Product().GetIdModel(gallery == null ? 0 : Convert.ToInt32(gallery.Pro_ID));
+                if (!PowerPass.isPass("001008003", PowerPanel.PowerType.D) && (Session["MemberID"] == null || Convert.ToString(product.Pro_PutoutID) != Session["MemberID"].ToString() || product.Pro_PutoutTypeId != 1))
+                {
+                    Response.Write("fail");
+                    return;
+                }
+
                 string listFolder = Path.GetFullPath(Server.MapPath("../../YXUploadFile/YXProduct/List/"));
                 if (!listFolder.EndsWith(Path.DirectorySeparatorChar.ToString()))
                 {
