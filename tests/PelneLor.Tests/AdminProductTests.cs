@@ -329,6 +329,8 @@ namespace PelneLor.Tests
 
             site.Get("Admin/Product/Product.aspx?ID=" + id);
             Assert.Contains("value=\"侧面\"", site.Html);
+            // a visitor who is not signed in does not describe it
+            Assert.Equal("fail", new SiteClient().Post("Admin/Product/editProImgList.aspx", new Dictionary<string, string> { { "proImg_ID", picture["ProG_ID"].ToString() }, { "proID", id.ToString() }, { "ProG_ImageDescription", "正面" } }));
             Assert.StartsWith("success", site.Post("Admin/Product/editProImgList.aspx", new Dictionary<string, string> { { "proImg_ID", picture["ProG_ID"].ToString() }, { "proID", id.ToString() }, { "ProG_ImageDescription", "背面" } }));
             Assert.Equal("背面", new BLL.PelneLor_ProGallery().GetList(" Pro_ID=" + id).Tables[0].Rows[0]["ProG_Title"].ToString());
             // a visitor who is not signed in does not delete it

@@ -158,10 +158,12 @@ namespace PelneLor.Tests
             Assert.Equal(2, products.Count);
             Assert.Contains(name, site.Get("Membercenter/Dynamic/ProductList.aspx"));
 
-            // the owner deletes a gallery picture of his product through the page that Product.aspx calls; another member does not
+            // the owner describes and deletes a gallery picture of his product through the pages that Product.aspx calls; another member does not
             new PelneLor.BLL.PelneLor_ProGallery().Add(new PelneLor.Model.PelneLor_ProGallery { Pro_ID = products[0].Pro_ID, ProG_Title = "侧面", ProG_ImageAddress = "YXUploadFile/YXProduct/List/none.png" });
             string picture = new PelneLor.BLL.PelneLor_ProGallery().GetList(" Pro_ID=" + products[0].Pro_ID).Tables[0].Rows[0]["ProG_ID"].ToString();
             int stranger;
+            Assert.Equal("fail", Member("sd" + DateTime.Now.Ticks, out stranger).Post("Admin/Product/editProImgList.aspx", SiteClient.Form("proImg_ID", picture, "proID", products[0].Pro_ID.ToString(), "ProG_ImageDescription", "正面")));
+            Assert.StartsWith("success", site.Post("Admin/Product/editProImgList.aspx", SiteClient.Form("proImg_ID", picture, "proID", products[0].Pro_ID.ToString(), "ProG_ImageDescription", "背面")));
             Assert.Equal("fail", Member("sg" + DateTime.Now.Ticks, out stranger).Post("Admin/Product/delProImgList.aspx", SiteClient.Form("proImg_ID", picture, "proID", products[0].Pro_ID.ToString(), "ProG_ImageAddress", "none.png")));
             Assert.Contains("该商品暂无相册", site.Post("Admin/Product/delProImgList.aspx", SiteClient.Form("proImg_ID", picture, "proID", products[0].Pro_ID.ToString(), "ProG_ImageAddress", "none.png")));
 

@@ -25,6 +25,14 @@ namespace PelneLor.Web.Admin.Product
                 int proID = Convert.ToInt32(Request["proID"]);
 
 
+                //管理员要有修改商品的权限，会员只改自己商品的相册描述
+                PelneLor.Model.PelneLor_ProGallery gallery = bll.GetModel(editID);
+                PelneLor.Model.Product product = new PelneLor.BLL.Product().GetIdModel(gallery == null ? 0 : Convert.ToInt32(gallery.Pro_ID));
+                if (!PowerPass.isPass("001008004", PowerPanel.PowerType.update) && (Session["MemberID"] == null || Convert.ToString(product.Pro_PutoutID) != Session["MemberID"].ToString() || product.Pro_PutoutTypeId != 1))
+                {
+                    Response.Write("fail");
+                    Response.End();
+                }
                 string ProG_ImageDescription = Request["ProG_ImageDescription"];
                 if (bll.Amend(editID, ProG_ImageDescription) == 1)
                 {
