@@ -190,6 +190,13 @@ namespace PelneLor.Tests
             site.Get("Admin/Article/InforChannel/ChannelAnd.aspx");
             site.PostBack(SiteClient.Form(Main + "txtName", "x", Main + "txtFolder", "Admin", Main + "rblType", "0", Main + "submit", "提交"));
             Assert.Contains("文件夹名称已经存在", site.Html);
+            // the folder is a single new one in the site's folder: an empty or nested one is refused, an existing one in other letters too
+            foreach (string bad in new[] { "", folder + "/x", "admin" })
+            {
+                site.Get("Admin/Article/InforChannel/ChannelAnd.aspx");
+                site.PostBack(SiteClient.Form(Main + "txtName", "x", Main + "txtFolder", bad, Main + "rblType", "0", Main + "submit", "提交"));
+                Assert.Matches("目录名称不正确|文件夹名称已经存在", site.Html);
+            }
 
             site.Get("Admin/Article/InforChannel/ChannelManage.aspx");
             string id = Find(site.Html, @"<td>(\d+)</td>\s*<td><a href=""/" + folder + "/");

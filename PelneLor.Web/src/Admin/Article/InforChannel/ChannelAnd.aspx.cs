@@ -105,12 +105,18 @@ namespace PelneLor.Web.Admin.Article.InforChannel
                 try
                 {
                     //新建的时候生成文件夹
+                    //目录名称只能是网站根目录下的一层文件夹
+                    if (folder.Trim().Trim('.') == "" || folder.IndexOfAny(new char[] { '/', '\\' }) >= 0)
+                    {
+                        ClientScript.RegisterStartupScript(this.GetType(), "error", "alert('目录名称不正确！');", true);
+                        return;
+                    }
                     //插入目录生成文件夹
                     DirectoryInfo mydir = new DirectoryInfo(System.Web.HttpContext.Current.Server.MapPath("~/"));
                     DirectoryInfo[] mydirArray = mydir.GetDirectories();
                     foreach (DirectoryInfo g in mydirArray)
                     {
-                        if (folder == g.Name)
+                        if (string.Equals(folder, g.Name, StringComparison.OrdinalIgnoreCase))
                         {
                             ClientScript.RegisterStartupScript(this.GetType(), "error", "alert('文件夹名称已经存在！');", true);
                             return;
