@@ -390,6 +390,10 @@ namespace PelneLor.Tests
             Assert.Contains(t + "a", site.Get("Shop/dplxgl.aspx"));
             Assert.DoesNotContain(t + "x", site.Html);
             Assert.Contains("dplxgls.aspx?WZ_ID=" + first, site.Html);
+            // a title with markup shows as text, in the list and on the answer page
+            int bold = NewMessage(sid, "<b>" + id + "</b>");
+            Assert.Contains("> &lt;b&gt;" + id + "&lt;/b&gt;</a>", site.Get("Shop/dplxgl.aspx"));
+            Assert.Contains(">&lt;b&gt;" + id + "&lt;/b&gt;</span>", site.Get("Shop/dplxgls.aspx?WZ_ID=" + bold));
 
             Assert.Contains(t + "a的内容", site.Get("Shop/dplxgls.aspx?WZ_ID=" + first));
             site.Submit(SiteClient.Form("TextBox1", "谢谢光临", "Button1", "回复"));

@@ -74,8 +74,8 @@ namespace PelneLor.Web.Shop
             {
                 zcfb.Append("<tr class='Tr' align='center' height='25' onmouseover='overColor(this)' onmouseout='outColor(this)'>");
                 zcfb.Append("<td><input id='chkItem' name='chkItem' type='checkbox' value=\"" + list[i].LW_ID + "\" /></td>");
-                zcfb.Append("<td><a href='dplxgls.aspx?WZ_ID=" + list[i].LW_ID + "'> " + list[i].LW_Title + "</a></td>");
-                zcfb.Append("<td>" + list[i].LW_UserName + "</td>");
+                zcfb.Append("<td><a href='dplxgls.aspx?WZ_ID=" + list[i].LW_ID + "'> " + HttpUtility.HtmlEncode(list[i].LW_Title) + "</a></td>");
+                zcfb.Append("<td>" + HttpUtility.HtmlEncode(list[i].LW_UserName) + "</td>");
                 zcfb.Append("<td>" + list[i].LW_Time + "</td>");
                 if (list[i].LW_IsRevert == 0)
                 {

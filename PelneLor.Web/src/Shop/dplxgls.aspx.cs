@@ -28,8 +28,8 @@ namespace PelneLor.Web.Shop
             int.TryParse(wzId, out id);
             string sqlwhere = " LW_ID = " + id;
             List<PelneLor.Model.PelneLor_LeaveWord> list = Bll.GetListtj(sqlwhere);
-            Label1.Text = list[0].LW_Title;
-            Label2.Text = list[0].LW_Content;
+            Label1.Text = HttpUtility.HtmlEncode(list[0].LW_Title);
+            Label2.Text = HttpUtility.HtmlEncode(list[0].LW_Content);
         }
 
         protected void Button1_Click(object sender, EventArgs e)
