@@ -411,6 +411,10 @@ namespace PelneLor.Tests
             new SiteClient().Ajax("PelneLor.Web.Shop.dplxgl", "GiftDel", "{\"id\":" + other + "}");
             site.Ajax("PelneLor.Web.Shop.dplxgl", "dels", "{\"plid\":\"" + other + " \",\"asdh\":\"\"}");
             Assert.NotNull(new PelneLor.BLL.PelneLor_LeaveWord().GetModel(other));
+
+            // more than a page of messages links the next page with the TypeId it was given, encoded
+            for (int i = 0; i < 11; i++) NewMessage(sid, t + "p" + i);
+            Assert.Contains("<a href='dplxgl.aspx?page=2&TypeId=it%27s'>", site.Get("Shop/dplxgl.aspx?TypeId=it's"));
         }
 
         [Fact]

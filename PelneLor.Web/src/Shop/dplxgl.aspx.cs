@@ -97,7 +97,7 @@ namespace PelneLor.Web.Shop
             }
             else 
             {
-                zcfb.Append("&nbsp;<a href='dplxgl.aspx?page=1&TypeId=" + HttpContext.Current.Request["TypeId"] + "'>首 页</a>&nbsp;&nbsp;&nbsp;<a href='dplxgl.aspx?page=" + (yema-1) + "&TypeId=" + HttpContext.Current.Request["TypeId"] + "'>上一页</a>&nbsp;&nbsp;&nbsp;");
+                zcfb.Append("&nbsp;<a href='dplxgl.aspx?page=1&TypeId=" + HttpUtility.UrlEncode(HttpContext.Current.Request["TypeId"]) + "'>首 页</a>&nbsp;&nbsp;&nbsp;<a href='dplxgl.aspx?page=" + (yema-1) + "&TypeId=" + HttpUtility.UrlEncode(HttpContext.Current.Request["TypeId"]) + "'>上一页</a>&nbsp;&nbsp;&nbsp;");
             }
              if(zs - yema <1)
              {
@@ -105,7 +105,7 @@ namespace PelneLor.Web.Shop
              }
              else
              {
-               zcfb.Append("<a href='dplxgl.aspx?page=" + (yema + 1) + "&TypeId=" + HttpContext.Current.Request["TypeId"] + "'>下一页</a>&nbsp;&nbsp;&nbsp;<a href='dplxgl.aspx?page=" + zs + "&TypeId=" + HttpContext.Current.Request["TypeId"] + "'>尾 页</a>");
+               zcfb.Append("<a href='dplxgl.aspx?page=" + (yema + 1) + "&TypeId=" + HttpUtility.UrlEncode(HttpContext.Current.Request["TypeId"]) + "'>下一页</a>&nbsp;&nbsp;&nbsp;<a href='dplxgl.aspx?page=" + zs + "&TypeId=" + HttpUtility.UrlEncode(HttpContext.Current.Request["TypeId"]) + "'>尾 页</a>");
              }
              zcfb.Append("</td>");
             zcfb.Append("</tr>");
