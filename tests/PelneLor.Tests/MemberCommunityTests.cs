@@ -145,6 +145,10 @@ namespace PelneLor.Tests
             Assert.Contains("\"good\"", alice.Ajax(Friend, "ExInfoasd", "{\"Gid\":\"" + team + "\",\"htcid\":\"bob" + tick + "\"}"));
             string pals = Regex.Match(carol.Get("Membercenter/friendfz.aspx"), "<option value=(\\d+)>Pals" + tick + "</option>").Groups[1].Value;
             Assert.Contains("\"good\"", carol.Ajax(Friend, "ExInfoasd", "{\"Gid\":\"" + pals + "\",\"htcid\":\"bob" + tick + "\"}"));
+
+            // more than a page of groups links the next page with the TypeId it was given, encoded
+            for (int i = 0; i < 10; i++) carol.Ajax(Group, "ExInfoasd", "{\"nameh\":\"Pals" + i + "x" + tick + "\",\"htcid\":null}");
+            Assert.Contains("<a href='friendManage.aspx?page=2&TypeId=it%27s'>", carol.Get("Membercenter/friendManage.aspx?TypeId=it's"));
         }
 
         [Fact]

@@ -78,7 +78,7 @@ namespace PelneLor.Web.Membercenter
             }
             else
             {
-                sb.Append("&nbsp;<a href='friendManage.aspx?page=1&TypeId=" + HttpContext.Current.Request["TypeId"] + "'>首 页</a>&nbsp;&nbsp;&nbsp;<a href='friendManage.aspx?page=" + (pageIndex - 1) + "&TypeId=" + HttpContext.Current.Request["TypeId"] + "'>上一页</a>&nbsp;&nbsp;&nbsp;");
+                sb.Append("&nbsp;<a href='friendManage.aspx?page=1&TypeId=" + HttpUtility.UrlEncode(HttpContext.Current.Request["TypeId"]) + "'>首 页</a>&nbsp;&nbsp;&nbsp;<a href='friendManage.aspx?page=" + (pageIndex - 1) + "&TypeId=" + HttpUtility.UrlEncode(HttpContext.Current.Request["TypeId"]) + "'>上一页</a>&nbsp;&nbsp;&nbsp;");
             }
             if (sumPageIndex - pageIndex < 1)
             {
@@ -86,7 +86,7 @@ namespace PelneLor.Web.Membercenter
             }
             else
             {
-                sb.Append("<a href='friendManage.aspx?page=" + (pageIndex + 1) + "&TypeId=" + HttpContext.Current.Request["TypeId"] + "'>下一页</a>&nbsp;&nbsp;&nbsp;<a href='friendManage.aspx?page=" + sumPageIndex + "&TypeId=" + HttpContext.Current.Request["TypeId"] + "'>尾 页</a>");
+                sb.Append("<a href='friendManage.aspx?page=" + (pageIndex + 1) + "&TypeId=" + HttpUtility.UrlEncode(HttpContext.Current.Request["TypeId"]) + "'>下一页</a>&nbsp;&nbsp;&nbsp;<a href='friendManage.aspx?page=" + sumPageIndex + "&TypeId=" + HttpUtility.UrlEncode(HttpContext.Current.Request["TypeId"]) + "'>尾 页</a>");
             }
 
             sb.Append("</td>");
