@@ -22,7 +22,7 @@ namespace PelneLor.Web.Membercenter.Orders
                 if (!string.IsNullOrEmpty(Request.QueryString["pwdstr"]))
                 {
                     string pwdstr = Request.QueryString["pwdstr"].Trim().ToString();
-                    if (pwdstr.Equals("testpwd"))
+                    if (pwdstr.Equals(System.Configuration.ConfigurationManager.AppSettings["PostageCheckPwd"]))
                     {
                         Response.Write("True");//当验正通过返回true否则返回false
                     }
