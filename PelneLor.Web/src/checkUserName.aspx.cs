@@ -48,7 +48,7 @@ namespace PelneLor.Web
             }
             mu.UserType = 0;
             mu.UserName = temp.InputText(Request.QueryString["uUserName"]);
-            mu.PassWord = FormsAuthentication.HashPasswordForStoringInConfigFile(temp.InputText(Request.QueryString["uUserPwd"]), "MD5");
+            mu.PassWord = FormsAuthentication.HashPasswordForStoringInConfigFile(temp.InputText(Request.Form["uUserPwd"]), "MD5");
             mu.UQuestion = temp.InputText(Request.QueryString["uQuestion"]);
             mu.USolution = temp.InputText(Request.QueryString["uAnswer"]);
             mu.UEmail = temp.InputText(Request.QueryString["uEMail"]);

@@ -85,7 +85,7 @@ namespace PelneLor.Tests
         {
             string name = "land" + DateTime.Now.Ticks;
             SiteClient site = new SiteClient();
-            Assert.Equal("success", site.Get(QuickRegistration(name, "pw1", "q", "a")));
+            Assert.Equal("success", QuickRegistration(site, name, "pw1", "q", "a"));
             SiteClient.Approve(name);
             site.Get("login.html");
             Assert.Contains("ajaxpro/PelneLor.Web.Membercenter.CustomerLand,PelneLor.Web.ashx", site.Html);
@@ -116,7 +116,7 @@ namespace PelneLor.Tests
         {
             string name = "pwd" + DateTime.Now.Ticks;
             SiteClient site = new SiteClient();
-            site.Get(QuickRegistration(name, "pw1", "colour", "blue"));
+            QuickRegistration(site, name, "pw1", "colour", "blue");
             SiteClient.Approve(name);
             Assert.Contains("找回密码", site.Get("Membercenter/PwdFind.aspx"));
             Assert.Equal("colour", site.Post("Membercenter/PwdFind.aspx", SiteClient.Form("Option", "UserName", "parameter1", name)));
@@ -189,7 +189,7 @@ namespace PelneLor.Tests
                 site.Get("ShoppingCart.aspx?addItem=" + cupId);
                 site.Get("Membercenter/submitOrder.aspx?MeId=0&MeTyId=0");
                 Assert.EndsWith("/login.aspx", site.Url.AbsolutePath);
-                site.Get(QuickRegistration(cup, "pw1", "q", "a"));
+                QuickRegistration(site, cup, "pw1", "q", "a");
                 SiteClient.Approve(cup);
                 // moved to VIP会员 (90%) as MoveMember moves a member: the cart takes the member's price at sign-in
                 int uid = new PelneLor.BLL.UserCommon().GetListByColumn("UserName", cup)[0].UID;
@@ -257,10 +257,10 @@ namespace PelneLor.Tests
         #region helpers
         private const string LoginPage = "PelneLor.Web.Membercenter.CustomerLand";
 
-        private static string QuickRegistration(string name, string password, string question, string answer)
+        private static string QuickRegistration(SiteClient site, string name, string password, string question, string answer)
         {
-            return "checkUserName.aspx?Event=Reg&uUserName=" + name + "&uUserPwd=" + password + "&uQuestion=" + question
-                + "&uAnswer=" + answer + "&uEMail=" + name + "%40example.com";
+            return site.Post("checkUserName.aspx?Event=Reg&uUserName=" + name + "&uQuestion=" + question
+                + "&uAnswer=" + answer + "&uEMail=" + name + "%40example.com", SiteClient.Form("uUserPwd", password));
         }
 
         private static string SignIn(string name, string password)

@@ -120,8 +120,8 @@ namespace PelneLor.Tests
         /// </summary>
         public string SignInMember(string user, string password)
         {
-            Get("checkUserName.aspx?Event=Reg&uUserName=" + Uri.EscapeDataString(user) + "&uUserPwd=" + Uri.EscapeDataString(password)
-                + "&uQuestion=q&uAnswer=a&uEMail=" + Uri.EscapeDataString(user) + "%40example.com");
+            Post("checkUserName.aspx?Event=Reg&uUserName=" + Uri.EscapeDataString(user)
+                + "&uQuestion=q&uAnswer=a&uEMail=" + Uri.EscapeDataString(user) + "%40example.com", Form("uUserPwd", password));
             Approve(user);
             return Post("Membercenter/requestLogo.aspx", new Dictionary<string, string>
             {
