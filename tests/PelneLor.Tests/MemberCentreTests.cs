@@ -120,6 +120,12 @@ namespace PelneLor.Tests
                 Assert.Contains("支付金额应为大于0的数", site.Html);
                 Assert.Equal(0, orders.GetId(second).PaymentStatus);
             }
+            // another member's pay page for the order pays nothing from the member's balance
+            string otherName; int otherId;
+            SiteClient stranger = SignedIn(out otherName, out otherId);
+            stranger.Get("Membercenter/Dynamic/myOrderPay1.aspx?OrderID=" + second);
+            stranger.PostBack(SiteClient.Form("TextBox4", "10", "saveInfo", "支付"));
+            Assert.Equal(0, orders.GetId(second).PaymentStatus);
             Assert.Equal(20m, new PelneLor.BLL.MemberInfo().GetListByColumn("UID", id)[0].fSurplusCapital);
             // more than the order's amount pays it and the excess stays in the balance
             string third = NewOrder(id, name, 5m);

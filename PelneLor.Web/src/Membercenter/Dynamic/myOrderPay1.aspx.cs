@@ -59,6 +59,10 @@ namespace PelneLor.Web.Membercenter.Dynamic
             var prepMoney = prepbll.GetModel(orderId);
             if (order.Count == 1)
             {
+                if (order[0].UserId != Session["MemberID"].ToString())
+                {
+                    Response.Redirect("myOrderList.aspx", true);
+                }
                 orderPrice = Convert.ToDecimal(order[0].TotalPrice);
                 remiPrice = Convert.ToDecimal(remiInfo == null ? 0 : remiInfo.RemittanceMoney);
                 paymPrice = Convert.ToDecimal(payMoney == null ? 0 : payMoney.GatheringMoney);
