@@ -277,9 +277,14 @@ namespace PelneLor.Tests
             Assert.Contains("<td>退货</td>", site.Get("Membercenter/Dynamic/orderGoodsInfo.aspx?OrderID=" + orderId));
             Assert.DoesNotContain("<td>退货</td>", new SiteClient().Get("Membercenter/Dynamic/orderGoodsInfo.aspx?OrderID=" + orderId));
             Assert.DoesNotContain("<td>退货</td>", Member("sx" + DateTime.Now.Ticks, out other).Get("Membercenter/Dynamic/orderGoodsInfo.aspx?OrderID=" + orderId));
+            SiteClient stranger = Member("sy" + DateTime.Now.Ticks, out other);
             Assert.Contains("发票成功", Record(site, "Invoice", orderId, "TextBox6", "NO1", "TextBox7", "个人", "TextBox9", "100"));
             Assert.Equal("NO1", Assert.Single(new PelneLor.BLL.InvoiceItem().GetListByColumn("OrderID", orderId)).InvoiceNumber);
 
+            // another member transfers none of the shop's orders
+            stranger.Get("Membercenter/Dynamic/OrderTransfer.aspx?OrderID=" + orderId);
+            Assert.DoesNotContain("订单过户成功", stranger.Submit(SiteClient.Form("TextBox1", receiverName, "TextBox2", "0", "okBtn", "过户")));
+            Assert.Equal(buyer.ToString(), orders.GetId(orderId).UserId);
             // the order goes to another member, who pays the fee; an unknown member is refused
             site.Get("Membercenter/Dynamic/OrderTransfer.aspx?OrderID=" + orderId);
             Assert.Contains("找不到指定的用户名", site.Submit(SiteClient.Form("TextBox1", "nobody" + DateTime.Now.Ticks, "TextBox2", "5", "okBtn", "过户")));

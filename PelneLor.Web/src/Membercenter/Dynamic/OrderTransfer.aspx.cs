@@ -77,6 +77,10 @@ namespace PelneLor.Web.Membercenter.Dynamic
             li = bll.GetListByColumn("OrderID", orderID);
             if (li.Count == 1)
             {
+                if (!(li[0].SaleUserType == 1 && li[0].SaleUserID.ToString() == Session["MemberID"].ToString()))
+                {
+                    Response.Redirect("orderList.aspx", true);
+                }
                 Label1.Text = li[0].OrderId;
                 Label2.Text = UserReal(li[0].UserId);
                 Label3.Text = UserName(li[0].UserId);
