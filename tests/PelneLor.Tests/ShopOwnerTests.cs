@@ -278,6 +278,8 @@ namespace PelneLor.Tests
             Assert.DoesNotContain("<td>退货</td>", new SiteClient().Get("Membercenter/Dynamic/orderGoodsInfo.aspx?OrderID=" + orderId));
             Assert.DoesNotContain("<td>退货</td>", Member("sx" + DateTime.Now.Ticks, out other).Get("Membercenter/Dynamic/orderGoodsInfo.aspx?OrderID=" + orderId));
             SiteClient stranger = Member("sy" + DateTime.Now.Ticks, out other);
+            // another member files no invoice for the shop's order
+            Assert.DoesNotContain("发票成功", Record(stranger, "Invoice", orderId, "TextBox6", "NO2", "TextBox7", "个人", "TextBox9", "100"));
             Assert.Contains("发票成功", Record(site, "Invoice", orderId, "TextBox6", "NO1", "TextBox7", "个人", "TextBox9", "100"));
             Assert.Equal("NO1", Assert.Single(new PelneLor.BLL.InvoiceItem().GetListByColumn("OrderID", orderId)).InvoiceNumber);
 

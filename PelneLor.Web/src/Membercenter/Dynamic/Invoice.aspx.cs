@@ -54,6 +54,10 @@ namespace PelneLor.Web.Membercenter.Dynamic
             PelneLor.Model.PrepayMoney prepMod = prepbll.GetModel(orderId);
             if (orderMod.Count == 1)
             {
+                if (!(orderMod[0].SaleUserType == 1 && orderMod[0].SaleUserID.ToString() == Session["MemberID"].ToString()))
+                {
+                    Response.Redirect("orderList.aspx", true);
+                }
                 orderPrice = Convert.ToDecimal(orderMod[0].FactPrice);
                 remiPrice = Convert.ToDecimal(RemiMod != null ? RemiMod.RemittanceMoney : 0);
                 paymPrice = Convert.ToDecimal(paymMod != null ? paymMod.GatheringMoney : 0);
