@@ -282,6 +282,11 @@ namespace PelneLor.Tests
             Assert.DoesNotContain("发票成功", Record(stranger, "Invoice", orderId, "TextBox6", "NO2", "TextBox7", "个人", "TextBox9", "100"));
             Assert.Contains("发票成功", Record(site, "Invoice", orderId, "TextBox6", "NO1", "TextBox7", "个人", "TextBox9", "100"));
             Assert.Equal("NO1", Assert.Single(new PelneLor.BLL.InvoiceItem().GetListByColumn("OrderID", orderId)).InvoiceNumber);
+            // the buyer and the shop read it on the 发票记录 page, neither a visitor nor another member
+            Assert.Contains("<td>NO1</td>", buyerSite.Get("Membercenter/Dynamic/showInvoInfo.aspx?OrderID=" + orderId));
+            Assert.Contains("<td>NO1</td>", site.Get("Membercenter/Dynamic/showInvoInfo.aspx?OrderID=" + orderId));
+            Assert.DoesNotContain("<td>NO1</td>", new SiteClient().Get("Membercenter/Dynamic/showInvoInfo.aspx?OrderID=" + orderId));
+            Assert.DoesNotContain("<td>NO1</td>", stranger.Get("Membercenter/Dynamic/showInvoInfo.aspx?OrderID=" + orderId));
 
             // another member transfers none of the shop's orders
             stranger.Get("Membercenter/Dynamic/OrderTransfer.aspx?OrderID=" + orderId);

@@ -4,6 +4,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using PelneLor.Common;
 using PelneLor.BLL;
+using System.Collections.Generic;
 
 namespace PelneLor.Web.Membercenter.Dynamic
 {
@@ -15,6 +16,7 @@ namespace PelneLor.Web.Membercenter.Dynamic
 
         protected void Page_Load(object sender, EventArgs e)
         {
+            PelneLor.DBUtility.ExitMemberCenter.ExitDynamic();
             if (!IsPostBack || (Request["Event"] != null && Request["Event"] != ""))
             {
                 if (!string.IsNullOrEmpty(Request.QueryString["OrderID"]))
@@ -31,6 +33,11 @@ namespace PelneLor.Web.Membercenter.Dynamic
         private void BindInvoInfo(string orderID)
         {
 
+            List<PelneLor.Model.Orders> own = new PelneLor.BLL.Orders().GetListByColumn("OrderID", orderID);
+            if (own.Count != 1 || (own[0].UserId != Session["MemberID"].ToString() && !(own[0].SaleUserType == 1 && own[0].SaleUserID.ToString() == Session["MemberID"].ToString())))
+            {
+                Response.Redirect("myOrderList.aspx", true);
+            }
             string where = string.Format(" OrderID = '{0}'", orderID.Replace("'", "''"));
             Repeater2.DataSource = invoBll.GetList(where);
             Repeater2.DataBind();
