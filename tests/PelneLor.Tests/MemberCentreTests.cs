@@ -249,6 +249,7 @@ namespace PelneLor.Tests
             Assert.Contains("赠送点券1<", site.Html);
             Assert.DoesNotContain("赠送点券11<", site.Html);
             Assert.Contains("<a href='OrderDetail.aspx?page=2&TypeId=", site.Html);
+            Assert.Contains("<a href='OrderDetail.aspx?page=2&TypeId=it%27s'>", site.Get("Membercenter/Dynamic/OrderDetail.aspx?TypeId=it's"));
             site.Get("Membercenter/Dynamic/OrderDetail.aspx?page=2");
             Assert.Contains("赠送点券11<", site.Html);
 

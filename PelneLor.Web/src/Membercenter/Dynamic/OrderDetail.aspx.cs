@@ -87,7 +87,7 @@ namespace PelneLor.Web.Membercenter.Dynamic
                 }
                 else
                 {
-                    sb.Append("&nbsp;<a href='OrderDetail.aspx?page=1&TypeId=" + HttpContext.Current.Request["TypeId"] + "'>首 页</a>&nbsp;&nbsp;&nbsp;<a href='OrderDetail.aspx?page=" + (Page_Ord - 1) + "&TypeId=" + HttpContext.Current.Request["TypeId"] + "'>上一页</a>&nbsp;&nbsp;&nbsp;");
+                    sb.Append("&nbsp;<a href='OrderDetail.aspx?page=1&TypeId=" + HttpUtility.UrlEncode(HttpContext.Current.Request["TypeId"]) + "'>首 页</a>&nbsp;&nbsp;&nbsp;<a href='OrderDetail.aspx?page=" + (Page_Ord - 1) + "&TypeId=" + HttpUtility.UrlEncode(HttpContext.Current.Request["TypeId"]) + "'>上一页</a>&nbsp;&nbsp;&nbsp;");
                 }
                 if (Page_Count - Page_Ord < 1)
                 {
@@ -95,7 +95,7 @@ namespace PelneLor.Web.Membercenter.Dynamic
                 }
                 else
                 {
-                    sb.Append("<a href='OrderDetail.aspx?page=" + (Page_Ord + 1) + "&TypeId=" + HttpContext.Current.Request["TypeId"] + "'>下一页</a>&nbsp;&nbsp;&nbsp;<a href='OrderDetail.aspx?page=" + (Page_Count) + "&TypeId=" + HttpContext.Current.Request["TypeId"] + "'>尾 页</a>");
+                    sb.Append("<a href='OrderDetail.aspx?page=" + (Page_Ord + 1) + "&TypeId=" + HttpUtility.UrlEncode(HttpContext.Current.Request["TypeId"]) + "'>下一页</a>&nbsp;&nbsp;&nbsp;<a href='OrderDetail.aspx?page=" + (Page_Count) + "&TypeId=" + HttpUtility.UrlEncode(HttpContext.Current.Request["TypeId"]) + "'>尾 页</a>");
                 }
                 sb.Append("</td>");
                 sb.Append("</tr>");
