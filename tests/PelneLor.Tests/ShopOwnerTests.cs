@@ -299,6 +299,10 @@ namespace PelneLor.Tests
             Assert.Contains("订单过户成功", site.Submit(SiteClient.Form("TextBox1", receiverName, "TextBox2", "5", "RadioButtonList1", "1", "okBtn", "过户")));
             Assert.Equal(receiver.ToString(), orders.GetId(orderId).UserId);
             Assert.Equal(5m, new PelneLor.BLL.MemberInfo().GetListByColumn("UID", receiver)[0].fSurplusCapital);
+            // with the order's member paying the fee (the default) it goes to the named member all the same
+            site.Get("Membercenter/Dynamic/OrderTransfer.aspx?OrderID=" + orderId);
+            Assert.Contains("订单过户成功", site.Submit(SiteClient.Form("TextBox1", buyerName, "TextBox2", "0", "okBtn", "过户")));
+            Assert.Equal(buyer.ToString(), orders.GetId(orderId).UserId);
 
             Assert.StartsWith("1%", site.Post("Membercenter/Dynamic/OrderList.aspx", SiteClient.Form("Option", "del", "ID", orderId + ",")));
             Assert.Null(orders.GetId(orderId));

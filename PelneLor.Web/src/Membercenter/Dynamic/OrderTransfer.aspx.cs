@@ -146,9 +146,10 @@ namespace PelneLor.Web.Membercenter.Dynamic
                     else
                     {
                         bool saved = false;
+                        List<PelneLor.Model.MemberInfo> tranList = membBll.GetListByColumn("UID", ucBll.GetListByColumn("UserName", userName)[0].UID);//过户后的会员，手续费另由 memberinfoList 的会员支付
                         try
                         {
-                            int uid = Convert.ToInt32(memberinfoList[0].Uid);
+                            int uid = Convert.ToInt32(tranList[0].Uid);
                             string userName1 = "";
                             string UEmail = "";
                             PelneLor.BLL.UserCommon ucBll = new BLL.UserCommon();
@@ -158,18 +159,18 @@ namespace PelneLor.Web.Membercenter.Dynamic
                                 userName1 = ucModel[0].UserName;
                                 UEmail = ucModel[0].UEmail;
                             }
-                            string cTrueName = memberinfoList[0].cTrueName;
-                            string cOfficePhone = memberinfoList[0].cOfficePhone;
-                            string cMobilePhone = memberinfoList[0].cMobilePhone;
+                            string cTrueName = tranList[0].cTrueName;
+                            string cOfficePhone = tranList[0].cOfficePhone;
+                            string cMobilePhone = tranList[0].cMobilePhone;
 
                             List<PelneLor.Model.Orders> ModelsOrders = bll.GetListByColumn("OrderID", orderId);
                             ModelsOrders[0].UserId = uid.ToString();
                             ModelsOrders[0].ConsigneeName = userName1;
                             ModelsOrders[0].ConsigneeRealName = cTrueName;
                             ModelsOrders[0].ConsigneeTel = cOfficePhone;
-                            ModelsOrders[0].ConsigneePhone = memberinfoList[0].cMobilePhone;
-                            ModelsOrders[0].ConsigneeAddress = memberinfoList[0].cAddrInfo;
-                            ModelsOrders[0].ConsigneeFax = memberinfoList[0].cFaxNumber;
+                            ModelsOrders[0].ConsigneePhone = tranList[0].cMobilePhone;
+                            ModelsOrders[0].ConsigneeAddress = tranList[0].cAddrInfo;
+                            ModelsOrders[0].ConsigneeFax = tranList[0].cFaxNumber;
                             ModelsOrders[0].ConsigneeEmail = UEmail;
                             ModelsOrders[0].Payment = "";
                             bll.Amend(ModelsOrders[0]);
@@ -177,7 +178,7 @@ namespace PelneLor.Web.Membercenter.Dynamic
                             {
                                 decimal fSurplusCapital = Convert.ToDecimal(memberinfoList[0].fSurplusCapital - Min);//用户余额款
                                 decimal fCostFund = Convert.ToDecimal(memberinfoList[0].fCostFund + Min);//用户交易款
-                                membBll.Amend(uid.ToString(), "fSurplusCapital", fSurplusCapital, "fCostFund", fCostFund);
+                                membBll.Amend(memberinfoList[0].Uid.ToString(), "fSurplusCapital", fSurplusCapital, "fCostFund", fCostFund);
                             }
                             tranBll.Add(tran);
                             saved = true;
