@@ -107,6 +107,10 @@ namespace PelneLor.Tests
             Assert.Contains("<td>130.00</td>", site.Html);
             Assert.Contains("<td>140.00</td>", site.Html);
             int bidId = new AuctionPrice().GetListByColumn("UserName", name, 1, 20, out int rows, out int pages)[0].ID;
+            // neither a visitor nor another member deletes the bid
+            foreach (SiteClient client in new[] { new SiteClient(), Member("nob", 0m, out int otherId, out string otherName) })
+                client.Post("Membercenter/Dynamic/AuctionPriceManage.aspx", SiteClient.Form("Option", "del", "ID", bidId + ","));
+            Assert.Equal(name, new AuctionPrice().GetId(bidId).UserName);
             Assert.Equal("1%成功删除1条信息！", site.Post("Membercenter/Dynamic/AuctionPriceManage.aspx", SiteClient.Form("Option", "del", "ID", bidId + ",")));
             site.Get("Membercenter/Dynamic/AuctionPriceManage.aspx");
             Assert.DoesNotContain("<td>140.00</td>", site.Html);

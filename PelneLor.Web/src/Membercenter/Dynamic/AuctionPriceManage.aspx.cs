@@ -21,6 +21,7 @@ namespace PelneLor.Web.Membercenter.Dynamic
         PelneLor.BLL.AuctionPrice data = new PelneLor.BLL.AuctionPrice();//操作类
         protected void Page_Load(object sender, EventArgs e)
         {
+            PelneLor.DBUtility.ExitMemberCenter.ExitDynamic();
             PageNavigator1.OnPageChange += new Admin.Control.PageChangeHandler(this.PageNavigator1_PageChange);
             if (Request.Form["Option"] != null && !Request.Form["Option"].Trim().Equals("") && Request.Form["ID"] != null && !Request.Form["ID"].Trim().Equals(""))
             {
@@ -99,8 +100,11 @@ namespace PelneLor.Web.Membercenter.Dynamic
                 {
                     try
                     {
-                        Cnews.Delete(Convert.ToInt32(ids[i]));
-                        k++;
+                        if (Cnews.GetId(Convert.ToInt32(ids[i])).UserName == Convert.ToString(Session["MemberName"]))
+                        {
+                            Cnews.Delete(Convert.ToInt32(ids[i]));
+                            k++;
+                        }
                     }
                     catch (Exception e)
                     {
