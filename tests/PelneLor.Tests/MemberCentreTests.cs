@@ -233,6 +233,11 @@ namespace PelneLor.Tests
             PelneLor.Model.UserInAndExp record = new PelneLor.BLL.UserInAndExp().GetList("UserID=" + id)[0];
             site.Get("Membercenter/Dynamic/fundlook.aspx?Pro_ID=" + id + "&Pro_IDi=" + record.ID);
             Assert.Contains("客户名称： " + name, site.Html);
+            // neither a visitor nor another member reads the member's funds
+            string other; int otherId;
+            SiteClient stranger = SignedIn(out other, out otherId);
+            foreach (SiteClient client in new[] { new SiteClient(), stranger })
+                Assert.DoesNotContain("向账户充50", client.Get("Membercenter/Dynamic/fundlook.aspx?Pro_ID=" + id + "&Pro_IDi=" + record.ID));
         }
 
         [Fact]

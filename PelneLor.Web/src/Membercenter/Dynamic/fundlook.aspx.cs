@@ -17,6 +17,7 @@ namespace PelneLor.Web.Membercenter.Dynamic
 
         protected void Page_Load(object sender, EventArgs e)
         {
+            PelneLor.DBUtility.ExitMemberCenter.ExitDynamic();
             if (!Page.IsPostBack)
             {
                 if (Request["Pro_ID"] != null && Request["Pro_IDi"] != null)
@@ -33,15 +34,19 @@ namespace PelneLor.Web.Membercenter.Dynamic
             int.TryParse(Request["Pro_IDi"].ToString(), out id);
             string where = "ID=" + id;
             List<PelneLor.Model.UserInAndExp> userbll = bll.GetList(where);
+            if (userbll.Count == 0 || Convert.ToString(userbll[0].UserID) != Convert.ToString(Session["MemberID"]))
+            {
+                Response.Redirect("Fundsdetail.aspx", true);
+            }
             BLL.MemberInfo bllmember = new BLL.MemberInfo();
-            List<PelneLor.Model.MemberInfo> Memlist = bllmember.GetListByColumn("UID", Request["Pro_ID"]);
+            List<PelneLor.Model.MemberInfo> Memlist = bllmember.GetListByColumn("UID", Session["MemberID"]);
             string username = "";//客户名称
             if (Memlist.Count > 0)
             {
                 username = Memlist[0].cTrueName;
             }
             BLL.UserCommon bllCom = new BLL.UserCommon();
-            List<PelneLor.Model.UserCommon> RegisterUser = bllCom.GetListByColumn("UID", Request["Pro_ID"]);
+            List<PelneLor.Model.UserCommon> RegisterUser = bllCom.GetListByColumn("UID", Session["MemberID"]);
             string Rusername = "";
             if (RegisterUser.Count > 0)
             {
