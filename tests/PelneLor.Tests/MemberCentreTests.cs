@@ -106,6 +106,11 @@ namespace PelneLor.Tests
             Assert.Equal(20m, new PelneLor.BLL.MemberInfo().GetListByColumn("UID", id)[0].fSurplusCapital);
             site.Get("Membercenter/Dynamic/MoneyInfo.aspx?OrderID=" + first);
             Assert.Contains("预付款支付", site.Html);
+            // neither a visitor nor another member reads the order's payments
+            string other; int otherId;
+            SiteClient stranger = SignedIn(out other, out otherId);
+            foreach (SiteClient client in new[] { new SiteClient(), stranger })
+                Assert.DoesNotContain("预付款支付", client.Get("Membercenter/Dynamic/MoneyInfo.aspx?OrderID=" + first));
 
             // more than the balance is refused and the order stays unpaid
             site.Get("Membercenter/Dynamic/myOrderPay1.aspx?OrderID=" + second);
@@ -121,8 +126,6 @@ namespace PelneLor.Tests
                 Assert.Equal(0, orders.GetId(second).PaymentStatus);
             }
             // another member's pay page for the order pays nothing from the member's balance
-            string otherName; int otherId;
-            SiteClient stranger = SignedIn(out otherName, out otherId);
             stranger.Get("Membercenter/Dynamic/myOrderPay1.aspx?OrderID=" + second);
             stranger.PostBack(SiteClient.Form("TextBox4", "10", "saveInfo", "支付"));
             Assert.Equal(0, orders.GetId(second).PaymentStatus);

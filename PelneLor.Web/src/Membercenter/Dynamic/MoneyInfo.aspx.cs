@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using PelneLor.DBUtility;
 using PelneLor.BLL;
 using PelneLor.Common;
@@ -33,6 +34,11 @@ namespace PelneLor.Web.Membercenter.Dynamic
         /// <param name="orderID">订单ID</param>
         private void BindMoneyInfo(string orderID)
         {
+            List<PelneLor.Model.Orders> own = new PelneLor.BLL.Orders().GetListByColumn("OrderID", orderID);
+            if (own.Count != 1 || (own[0].UserId != Session["MemberID"].ToString() && !(own[0].SaleUserType == 1 && own[0].SaleUserID.ToString() == Session["MemberID"].ToString())))
+            {
+                Response.Redirect("myOrderList.aspx", true);
+            }
             Repeater1.DataSource = remiBll.GetDT(orderID);
             Repeater2.DataSource = prepBll.GetDT(orderID);
             Repeater3.DataSource = paymBll.GetDT(orderID);
