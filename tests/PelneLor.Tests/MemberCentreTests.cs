@@ -106,11 +106,16 @@ namespace PelneLor.Tests
             Assert.Equal(20m, new PelneLor.BLL.MemberInfo().GetListByColumn("UID", id)[0].fSurplusCapital);
             site.Get("Membercenter/Dynamic/MoneyInfo.aspx?OrderID=" + first);
             Assert.Contains("预付款支付", site.Html);
+            string record = System.Text.RegularExpressions.Regex.Match(site.Html, "LookMoneyInfo.aspx\\?type=prep&amp;id=(\\d+)").Groups[1].Value;
+            Assert.Contains("预付款支付详细信息", site.Get("Membercenter/Dynamic/LookMoneyInfo.aspx?type=prep&id=" + record));
             // neither a visitor nor another member reads the order's payments
             string other; int otherId;
             SiteClient stranger = SignedIn(out other, out otherId);
             foreach (SiteClient client in new[] { new SiteClient(), stranger })
+            {
                 Assert.DoesNotContain("预付款支付", client.Get("Membercenter/Dynamic/MoneyInfo.aspx?OrderID=" + first));
+                Assert.DoesNotContain("预付款支付详细信息", client.Get("Membercenter/Dynamic/LookMoneyInfo.aspx?type=prep&id=" + record));
+            }
 
             // more than the balance is refused and the order stays unpaid
             site.Get("Membercenter/Dynamic/myOrderPay1.aspx?OrderID=" + second);

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
@@ -41,6 +42,7 @@ namespace PelneLor.Web.Membercenter.Dynamic
             PelneLor.Model.RemittanceInfo model = bll.GetModel(ID);
             if (model != null)
             {
+                OwnOrder(model.OrderID);
                 Label1.Text = "银行汇款支付详细信息";
                 Label2.Text = model.UserName;
                 Label3.Text = model.RemittanceMoney.ToString();
@@ -56,6 +58,7 @@ namespace PelneLor.Web.Membercenter.Dynamic
             PelneLor.Model.PrepayMoney model = bll.GetModel(ID);
             if (model != null)
             {
+                OwnOrder(model.OrderID);
                 Label1.Text = "预付款支付详细信息";
                 Label2.Text = model.UserName;
                 Label3.Text = model.PayoutMoney.ToString();
@@ -71,6 +74,7 @@ namespace PelneLor.Web.Membercenter.Dynamic
             PelneLor.Model.PaymentMoney model = bll.GetModel(ID);
             if (model != null)
             {
+                OwnOrder(model.OrderID);
                 Label1.Text = "现金款支付详细信息";
                 Label2.Text = model.UserName;
                 Label3.Text = model.GatheringMoney.ToString();
@@ -78,6 +82,17 @@ namespace PelneLor.Web.Membercenter.Dynamic
                 Label5.Text = model.Remark;
                 Label6.Text = model.NoteName;
                 Label7.Text = Convert.ToDateTime(model.NoteDate).ToShortDateString();
+            }
+        }
+        /// <summary>
+        /// 付款记录只给订单的买家或卖出的店铺看，否则转到订单列表
+        /// </summary>
+        private void OwnOrder(string orderID)
+        {
+            List<PelneLor.Model.Orders> own = new PelneLor.BLL.Orders().GetListByColumn("OrderID", orderID);
+            if (own.Count != 1 || (own[0].UserId != Session["MemberID"].ToString() && !(own[0].SaleUserType == 1 && own[0].SaleUserID.ToString() == Session["MemberID"].ToString())))
+            {
+                Response.Redirect("myOrderList.aspx", true);
             }
         }
 
