@@ -241,6 +241,8 @@ namespace PelneLor.Tests
             PelneLor.Model.UserInAndExp record = new PelneLor.BLL.UserInAndExp().GetList("UserID=" + id)[0];
             site.Get("Membercenter/Dynamic/fundlook.aspx?Pro_ID=" + id + "&Pro_IDi=" + record.ID);
             Assert.Contains("客户名称： " + name, site.Html);
+            // the recharge is income, not also an expense, as the funds history lists it
+            Assert.Contains("支出金额： </td>", site.Html);
             // neither a visitor nor another member reads the member's funds
             string other; int otherId;
             SiteClient stranger = SignedIn(out other, out otherId);

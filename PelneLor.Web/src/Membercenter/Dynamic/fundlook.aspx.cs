@@ -82,8 +82,8 @@ namespace PelneLor.Web.Membercenter.Dynamic
             sb.Append(string.Format("<tr><td>用户名： " + HttpUtility.HtmlEncode(username) + "</td></tr>"));
             sb.Append(string.Format("<tr><td>交易方式： " + RemitJoinModeReturn + "</td></tr> "));
             sb.Append(string.Format("<tr><td>币种： 人民币</td></tr>"));
-            sb.Append(string.Format("<tr><td>收入金额： " + userbll[0].AdsumMoney.ToString() + "</td></tr>"));
-            sb.Append(string.Format("<tr><td >支出金额： " + userbll[0].AdsumMoney.ToString() + "</td></tr>"));
+            sb.Append(string.Format("<tr><td>收入金额： " + (userbll[0].incomeAndExpStatus.ToString() == "0" ? userbll[0].AdsumMoney.ToString() : "") + "</td></tr>"));
+            sb.Append(string.Format("<tr><td >支出金额： " + (userbll[0].incomeAndExpStatus.ToString() == "1" ? userbll[0].AdsumMoney.ToString() : "") + "</td></tr>"));
             sb.Append(string.Format("<tr><td >银行名称： " + HttpUtility.HtmlEncode(userbll[0].RemitJoinBank) + "</td></tr>"));
             sb.Append(string.Format("<tr><td >资金明细状态： " + StatusRemit + "</td></tr>"));
             sb.Append(string.Format("<tr><td>录入者： " + HttpUtility.HtmlEncode(userbll[0].NoteName) + "</td></tr>"));
