@@ -169,6 +169,9 @@ namespace PelneLor.Tests
             new MemberInfo().Amend(id, "fSurplusCapital", 100m);
             Assert.Contains("alert('发起团购成功.')", site.Post("GroupBuy/execCreate.aspx?Type=Add", form));
             Assert.Equal(63m, Balance(id));
+            // the browser loading the URL (a link or picture of another site) starts none
+            site.Get("GroupBuy/execCreate.aspx?Type=Add&proid=" + data.GroupProID + "&proname=Kettle" + data.Tick + "&activityename=Group" + data.Tick);
+            Assert.Equal(63m, Balance(id));
             PelneLor.Model.PelneLor_GroupBuy1 group = new PelneLor_GroupBuy1().GetList("MemID=" + id)[0];
             Assert.Equal(37m, group.BailScalar);
 

@@ -21,7 +21,7 @@ namespace PelneLor.Web.GroupBuy
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-            if(!string.IsNullOrEmpty(Request.Params["Type"]) && Request.Params["Type"] == "Add")
+            if(Request.HttpMethod == "POST" && !string.IsNullOrEmpty(Request.Params["Type"]) && Request.Params["Type"] == "Add")
             {
                 CreateGroupBuy();
             }
@@ -161,7 +161,7 @@ namespace PelneLor.Web.GroupBuy
         }
         /// <summary>
         /// 发起原采用前台静态页面填写信息，提交form表单来完成信息添加。
-        /// 后优化为前台JS文件根据页面中的控件值合并用URL传到后台处理生成
+        /// 现由前台模板的表单POST到本页处理生成
         /// </summary>
         void CreateGroupBuy()
         {
