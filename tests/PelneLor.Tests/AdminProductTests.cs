@@ -224,6 +224,10 @@ namespace PelneLor.Tests
             Match row = Regex.Match(site.Html, "<td>" + id + "</td><td>" + name + "</td>.*?name=\"(gvProduct\\$ctl\\d+\\$ImageButton2)\"", RegexOptions.Singleline);
             site.PostBack(new Dictionary<string, string> { { row.Groups[1].Value + ".x", "1" }, { row.Groups[1].Value + ".y", "1" } });
             Assert.Equal(1, new BLL.Product().GetIdModel(id).Pro_Audit);
+            // the data layer's restore from the recycle bin (command 5) puts the chosen product back as well
+            new BLL.Product().operatePro(id.ToString(), 1);
+            Assert.Equal(1, new BLL.Product().operatePro(id.ToString(), 5));
+            Assert.Equal(1, new BLL.Product().GetIdModel(id).Pro_Audit);
 
             Assert.StartsWith("1%", site.Post("Admin/Product/Product_List.aspx", new Dictionary<string, string> { { "Option", "del" }, { "ID", id + "," } }));
             Assert.Equal(0, new BLL.Product().GetId(id).Count);
