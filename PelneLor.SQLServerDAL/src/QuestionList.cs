@@ -134,7 +134,7 @@ namespace PelneLor.SQLServerDAL
 				sb.Append("<li class=\"voteTitle\">" + Convert.ToString(sqldrr["QA_Describe"]).Replace("\n", "<br />") + "</li>");
 
 				//获得复选题的信息
-				string strs = "select ID,QuestionContent,QuestionType from  PelneLor_QuestionList where QuestionID=@QuestionID and QuestionArea=@Area  or QuestionArea is null";
+				string strs = "select ID,QuestionContent,QuestionType from  PelneLor_QuestionList where QuestionID=@QuestionID and (QuestionArea=@Area  or QuestionArea is null)";
 				SqlParameter[] prams =
 					{
 						new SqlParameter("@QuestionID", Convert.ToString(sqldrr["QA_ID"])),
@@ -196,8 +196,8 @@ namespace PelneLor.SQLServerDAL
 			{
 				
 				//从投票题目表读取题目信息
-				string strs = "select ID,QuestionContent,QuestionType,QuestionVoteNum from  PelneLor_QuestionList where QuestionID=@QuestionID and QuestionArea=@Area  or QuestionArea is null";
-				string count="select sum(QuestionVoteNum) from  PelneLor_QuestionList where QuestionID=@QuestionID and QuestionArea=@Area  or QuestionArea is null";
+				string strs = "select ID,QuestionContent,QuestionType,QuestionVoteNum from  PelneLor_QuestionList where QuestionID=@QuestionID and (QuestionArea=@Area  or QuestionArea is null)";
+				string count="select sum(QuestionVoteNum) from  PelneLor_QuestionList where QuestionID=@QuestionID and (QuestionArea=@Area  or QuestionArea is null)";
 				SqlParameter[] pramsCount =
 					{
 						new SqlParameter("@QuestionID", Convert.ToString(sqldr["QA_ID"])),

@@ -33,6 +33,9 @@ namespace PelneLor.Tests
 
             AddQuestion(admin, survey.QA_ID, "最喜欢哪类商品", "rbSingleOption", "服装|数码");
             AddQuestion(admin, survey.QA_ID, "您的建议", "rbMunitText", "");
+            // the vote label and its result list the questions of the survey in use (the seeded one), not this survey's
+            Assert.DoesNotContain("最喜欢哪类商品", new PelneLor.BLL.QuestionList().PelneLor_vote(""));
+            Assert.DoesNotContain("最喜欢哪类商品", new PelneLor.BLL.QuestionList().PelneLor_voteResult(""));
             int total, pages;
             List<PelneLor.Model.QuestionList> questions = new PelneLor.BLL.QuestionList().GetListByColumn("QuestionID", survey.QA_ID, 1, 20, out total, out pages);
             Assert.Equal(2, total);
