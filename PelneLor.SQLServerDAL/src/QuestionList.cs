@@ -197,7 +197,7 @@ namespace PelneLor.SQLServerDAL
 				
 				//从投票题目表读取题目信息
 				string strs = "select ID,QuestionContent,QuestionType,QuestionVoteNum from  PelneLor_QuestionList where QuestionID=@QuestionID and (QuestionArea=@Area  or QuestionArea is null)";
-				string count="select sum(QuestionVoteNum) from  PelneLor_QuestionList where QuestionID=@QuestionID and (QuestionArea=@Area  or QuestionArea is null)";
+				string count="select isnull(sum(QuestionVoteNum),0) from  PelneLor_QuestionList where QuestionID=@QuestionID and (QuestionArea=@Area  or QuestionArea is null)";
 				SqlParameter[] pramsCount =
 					{
 						new SqlParameter("@QuestionID", Convert.ToString(sqldr["QA_ID"])),

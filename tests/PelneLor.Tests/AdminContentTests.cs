@@ -36,6 +36,8 @@ namespace PelneLor.Tests
             // the vote label and its result list the questions of the survey in use (the seeded one), not this survey's
             Assert.DoesNotContain("最喜欢哪类商品", new PelneLor.BLL.QuestionList().PelneLor_vote(""));
             Assert.DoesNotContain("最喜欢哪类商品", new PelneLor.BLL.QuestionList().PelneLor_voteResult(""));
+            // in an area where the survey in use has no question the result shows no votes
+            Assert.Contains("暂无投票", new PelneLor.BLL.QuestionList().PelneLor_voteResult("1"));
             int total, pages;
             List<PelneLor.Model.QuestionList> questions = new PelneLor.BLL.QuestionList().GetListByColumn("QuestionID", survey.QA_ID, 1, 20, out total, out pages);
             Assert.Equal(2, total);
