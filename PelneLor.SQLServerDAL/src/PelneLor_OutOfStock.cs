@@ -179,6 +179,8 @@ namespace PelneLor.SQLServerDAL
 		{
 			string columns="[OOS_ID],[Pro_ID],[OOS_ClassAndName],[OOS_Addtime],[OOS_AddIP],[OOS_Name],[OOS_IsRegUser],[OOS_Telephone],[OOS_Mobile],[OOS_QQ],[OOS_Email],[OOS_MSN],[OOS_NeedNum],[OOS_Content],[OOS_State],[OOS_IsDeal],[OOS_DealTime],[OOS_DealRemark], 1 PersistStatus";
 			string tableName="PelneLor_OutOfStock ";
+			if (!string.IsNullOrEmpty(strWhere))
+				tableName += "where " + strWhere;
 			string primaryKey="OOS_ID";
 			string sortField="order by OOS_ID Desc";
             DataTable dt = DbHelper.ExecutePage(columns, tableName, primaryKey, sortField, PageIndex, PageSize, out RecordCount, out PageCount, (System.Data.Common.DbParameter[])null);

@@ -465,6 +465,8 @@ namespace PelneLor.Tests
             BLL.PelneLor_OutOfStock bll = new BLL.PelneLor_OutOfStock();
             bll.Create(new Model.PelneLor_OutOfStock { OOS_ClassAndName = cid + "|冰箱", OOS_Name = "缺货甲" + Tick, OOS_IsRegUser = 0, OOS_Telephone = "123", OOS_Content = "请补货" });
             bll.Create(new Model.PelneLor_OutOfStock { OOS_ClassAndName = cid + "|冰箱", OOS_Name = "缺货乙" + Tick, OOS_IsRegUser = 0, OOS_Telephone = "456", OOS_Content = "请补货" });
+            // a condition keeps the other registrations out of the list
+            Assert.Equal("缺货甲" + Tick, Assert.Single(bll.GetList("OOS_Name='缺货甲" + Tick + "'", 1, 10, out int rows, out int pages)).OOS_Name);
             site.Get("Admin/Product/outStock_List.aspx");
             Assert.Contains("缺货类" + Tick + "==》冰箱", site.Html);
             string first = Regex.Match(site.Html, "value=\"(\\d+)\" /></td>\\s*<td>缺货甲" + Tick).Groups[1].Value;
