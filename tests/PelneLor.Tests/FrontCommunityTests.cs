@@ -158,6 +158,8 @@ namespace PelneLor.Tests
             for (int i = 0; i < 11; i++) NewCircle("Page" + i + "x" + Top, "many" + Tick, category, "0", 0);
             joiner.Get("Circle/CircleJoin.aspx?gjz=x" + Top + "&TypeId=it's");
             Assert.Contains("<a href='CircleJoin.aspx?page=2&TypeId=it%27s'>", joiner.Html);
+            joiner.Get("Garrenix/GarrenixSS.aspx?lx=0&gjz=x" + Top + "&TypeId=it's");
+            Assert.Contains("<a href='MessageList.aspx?page=2&TypeId=it%27s'>", joiner.Html);
             joiner.Get("Garrenix/GarrenixSS.aspx?lx=0&gjz=" + open);
             Assert.Contains("<img src=\"/" + first.Picture + "\">", joiner.Html);
             joiner.Get("Garrenix/Garrenixxx.aspx?qz_ID=" + first.ID);

@@ -98,7 +98,7 @@ namespace PelneLor.Web.Garrenix
             }
             else
             {
-                Str.Append("&nbsp;<a href='MessageList.aspx?page=1&TypeId=" + HttpContext.Current.Request["TypeId"] + "'>首 页</a>&nbsp;&nbsp;&nbsp;<a href='MessageList.aspx?page=" + (pageIndex - 1).ToString() + "&TypeId=" + HttpContext.Current.Request["TypeId"] + "'>上一页</a>&nbsp;&nbsp;&nbsp;");
+                Str.Append("&nbsp;<a href='MessageList.aspx?page=1&TypeId=" + HttpUtility.UrlEncode(HttpContext.Current.Request["TypeId"]) + "'>首 页</a>&nbsp;&nbsp;&nbsp;<a href='MessageList.aspx?page=" + (pageIndex - 1).ToString() + "&TypeId=" + HttpUtility.UrlEncode(HttpContext.Current.Request["TypeId"]) + "'>上一页</a>&nbsp;&nbsp;&nbsp;");
             }
 
             if ((totlePage - pageIndex) < 1)
@@ -107,7 +107,7 @@ namespace PelneLor.Web.Garrenix
             }
             else
             {
-                Str.Append("<a href='MessageList.aspx?page=" + (pageIndex + 1).ToString() + "&TypeId=" + HttpContext.Current.Request["TypeId"] + "'>下一页</a>&nbsp;&nbsp;&nbsp;<a href='MessageList.aspx?page=" + totlePage.ToString() + "&TypeId=" + HttpContext.Current.Request["TypeId"] + "'>尾 页</a>");
+                Str.Append("<a href='MessageList.aspx?page=" + (pageIndex + 1).ToString() + "&TypeId=" + HttpUtility.UrlEncode(HttpContext.Current.Request["TypeId"]) + "'>下一页</a>&nbsp;&nbsp;&nbsp;<a href='MessageList.aspx?page=" + totlePage.ToString() + "&TypeId=" + HttpUtility.UrlEncode(HttpContext.Current.Request["TypeId"]) + "'>尾 页</a>");
             }
             Str.Append("</td>");
             Str.Append("</tr>");
