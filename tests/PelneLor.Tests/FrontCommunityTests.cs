@@ -214,9 +214,12 @@ namespace PelneLor.Tests
             Assert.Equal("0", new GarrenixHy().GetId(membership).Pass);
             Assert.Equal(0, new GarrenixHy().GetId(membership).Legalpower);
 
+            // a member whose name holds markup is listed by that name as text
+            new GarrenixHy().Create(new PelneLor.Model.GarrenixHy { GarrenixID = circle.ID, Member = "<b>" + name, Pass = "0", Datetime1 = DateTime.Today });
             SiteClient site = Member(owner);
             site.Get("Circle/Circlemember.aspx?qz_ID=" + circle.ID);
             Assert.Contains("<td valign='middle'>" + name + "</td>", site.Html);
+            Assert.Contains("<td valign='middle'>&lt;b&gt;" + name + "</td>", site.Html);
             Assert.Contains("未通过", site.Html);
             site.Ajax("PelneLor.Web.Circle.Circlemember", "xg", "{\"plid\":\"" + membership + " \"}");
             Assert.Contains("\"OK\"", site.Ajax("PelneLor.Web.Circle.Circlemember", "hyglh", "{\"id\":" + membership + "}"));

@@ -79,7 +79,7 @@ namespace PelneLor.Web.Circle
             {
                 sb.Append("<tr class='Tr' align='center' height='25' onmouseover='overColor(this)' onmouseout='outColor(this)'>");
                 sb.Append("<td valign='middle'><input id='chkItem' name='chkItem' type='checkbox' value=\"" + tycommopnlist[i].ID+"\" /></td>");
-                sb.Append("<td valign='middle'>" + tycommopnlist[i].Member + "</td>");
+                sb.Append("<td valign='middle'>" + HttpUtility.HtmlEncode(tycommopnlist[i].Member) + "</td>");
                 sb.Append("<td valign='middle'>" + tycommopnlist[i].Datetime1 + "</td>");
                 sb.Append("<td valign='middle'>" + tycommopnlist[i].hairnumber + "</td>");
                 if (tycommopnlist[i].Pass.ToString() == "0")
