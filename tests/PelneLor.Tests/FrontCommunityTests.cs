@@ -275,6 +275,12 @@ namespace PelneLor.Tests
             Assert.Equal(2, new GarrenixEstablish().GetId(circle.ID).sticksnumber);
             member.Get("Circle/Circlecard.aspx?qz_ID=" + d);
             Assert.Contains("Text of PostD" + Tick, member.Html);
+            // a post of a member whose name holds markup is listed with that name as text
+            NewPost(circle.ID, "<b>pmem" + Tick, "PostE" + Tick);
+            member.Get("Circle/CircleJoinjr.aspx?qz_ID=" + circle.ID);
+            Assert.Contains("<td>&lt;b&gt;pmem" + Tick + "</td>", member.Html);
+            site.Get("Circle/Circlegl.aspx?qz_ID=" + circle.ID);
+            Assert.Contains("<td>&lt;b&gt;pmem" + Tick + "</td>", site.Html);
         }
     }
 

@@ -75,7 +75,7 @@ namespace PelneLor.Web.Circle
             {
                 sb.Append("<tr class='Tr' align='center' height='25' onmouseover='overColor(this)' onmouseout='outColor(this)'>");
                 sb.Append("<td><a href='Circlecard.aspx?qz_ID=" + g[i].ID + "'> " + HttpUtility.HtmlEncode(g[i].Headline) + "</a></td>");
-                    sb.Append("<td>" + g[i].Member + "</td>");
+                    sb.Append("<td>" + HttpUtility.HtmlEncode(g[i].Member) + "</td>");
                 sb.Append("<td>" + g[i].Sctime + "</td>");
                 sb.Append("<td>" + g[i].Number + "</td>");
                 sb.Append("</tr>");

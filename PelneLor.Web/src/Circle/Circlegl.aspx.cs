@@ -69,7 +69,7 @@ namespace PelneLor.Web.Circle {
             for (int i = pageStart - 1; i < pageEnd; i++) {
                 ktoh.Append("<tr class='Tr' align='center' height='25' onmouseover='overColor(this)' onmouseout='outColor(this)'>");
                 ktoh.Append("<td><a href='Circlecard.aspx?qz_ID=" + LX[i].ID + "'> " + HttpUtility.HtmlEncode(LX[i].Headline) + "</a></td>");
-                ktoh.Append("<td>" + LX[i].Member + "</td>");
+                ktoh.Append("<td>" + HttpUtility.HtmlEncode(LX[i].Member) + "</td>");
                 ktoh.Append("<td>" + LX[i].Sctime + "</td>");
                 ktoh.Append("<td>" + LX[i].Number + "</td>");
                 ktoh.Append("<td> <input id='Button1' style='background:#f6f6f6;border:0;border-bottom:1px solid silver;border-right:1px solid silver;' type='button' value='删除' onclick='sc(" + LX[i].ID + ")'/></td>");

@@ -100,7 +100,7 @@ namespace PelneLor.Web.Circle
                 sb.Append(@"<tr class=""Tr"" align=""center"" height=""25"" onmouseover=""overColor(this)"" onmouseout=""outColor(this)"">");
                 sb.Append(@"<td><input id=""chkItem"" name=""chkItem"" type=""checkbox"" value=""" + tr_list[k].ID + @""" /></td>");
                 sb.Append("<td><a href='MemberInfo.aspx?tz_ID=" + tr_list[k].ID + "'> " + HttpUtility.HtmlEncode(tr_list[k].Headline) + "</a></td>");
-                sb.Append("<td>" + tr_list[k].Member + "</td>");
+                sb.Append("<td>" + HttpUtility.HtmlEncode(tr_list[k].Member) + "</td>");
                 sb.Append("<td>" + tr_list[k].Sctime + "</td>");
                 sb.Append("<td>" + tr_list[k].Number + "</td>");
                 sb.Append(@"<td> <input id=""Button99"" style=""background:#f6f6f6;border:0;border-bottom:1px solid silver;border-right:1px solid silver;"" type=""button"" value=""删除"" onclick=""hydele(" + tr_list[k].ID + @")""/></td>");
