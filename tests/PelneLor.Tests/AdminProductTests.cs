@@ -421,6 +421,15 @@ namespace PelneLor.Tests
             site.PostBack(new Dictionary<string, string> { { "op", "yes" }, { "cbID", id }, { "btnOpreate", "执行" } });
             Assert.Contains("操作成功", site.Html);
 
+            // an administrator without rights neither replies nor takes the approval back
+            string none = "cn" + DateTime.Now.Ticks;
+            AdminSettingsTests.CreateAdministrator(none, "");
+            SiteClient other = new SiteClient();
+            other.SignInAdmin(none, "a");
+            other.Get("Admin/Product/comment.aspx?ID=" + id + "&title=" + Uri.EscapeDataString("评论" + Tick));
+            other.PostBack(new Dictionary<string, string> { { P + "txtContent", "不" + Tick }, { P + "Button1", "回复" } });
+            Assert.Equal(1, new BLL.PelneLor_Comment().GetListByWhere(" cmt_ID=" + id)[0].Cmt_AuditingState);
+
             site.Get("Admin/Product/comment.aspx?ID=" + id + "&title=" + Uri.EscapeDataString("评论" + Tick));
             Assert.Contains("checked=\"checked\"", site.Html);
             site.PostBack(new Dictionary<string, string> { { P + "txtContent", "谢谢" + Tick }, { P + "CheckBox1", "on" }, { P + "Button1", "回复" } });

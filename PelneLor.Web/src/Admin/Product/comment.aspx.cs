@@ -15,6 +15,10 @@ namespace PelneLor.Web.Admin.Product
     {
         protected void Page_Load(object sender, EventArgs e)
         {
+            if (!PowerPass.isPass("013005001", PowerPanel.PowerType.View))  //判断是否有查看权限
+            {
+                new BasePage().PageError("对不起，你没有查看此页面的权限！", "../index.aspx");
+            }
             if (!IsPostBack)
             {
                 PelneLor.BLL.PelneLor_Comment bll = new PelneLor.BLL.PelneLor_Comment();
