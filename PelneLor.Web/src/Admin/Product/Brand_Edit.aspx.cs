@@ -2,6 +2,7 @@ using System;
 using PelneLor.BLL;
 using PelneLor.Model;
 using System.Text;
+using System.Web;
 using AjaxPro;
 using PelneLor.Common;
 using Shop.Web.UI;
@@ -83,7 +84,7 @@ namespace PelneLor.Web.Admin.Product
                 tbProductClass.Text = TotalName;
 
                 ClassID.Value = list[0].Brand_ProCategoriesID.ToString();
-                StairCategories = list[0].Brand_Name;
+                StairCategories = HttpUtility.HtmlEncode(list[0].Brand_Name);
                 if (Convert.ToBoolean(list[0].Brand_WhetherCa))
                 {
                     cdType = "<input id=\"cbType\" name=\"cbType\" type=\"checkbox\" onclick=\"javascript:this.checked==true?document.getElementById('LlCategories').style.display='':document.getElementById('LlCategories').style.display='none';\" checked/>";
@@ -288,12 +289,12 @@ namespace PelneLor.Web.Admin.Product
                     {
                         if (SecondaryList.Count > 0)
                         {
-                            sb.Append("<option value=" + ProBS.Brand_ID + "  selected>" + ProBS.Brand_Name + "<span style='color:#303030'>&nbsp;&nbsp;&gt;&gt;</span></option>")
+                            sb.Append("<option value=" + ProBS.Brand_ID + "  selected>" + HttpUtility.HtmlEncode(ProBS.Brand_Name) + "<span style='color:#303030'>&nbsp;&nbsp;&gt;&gt;</span></option>")
 ;
                         }
                         else
                         {
-                            sb.Append("<option value=" + ProBS.Brand_ID + " selected>" + ProBS.Brand_Name + "</option>")
+                            sb.Append("<option value=" + ProBS.Brand_ID + " selected>" + HttpUtility.HtmlEncode(ProBS.Brand_Name) + "</option>")
 ;
                         }
                     }
@@ -301,12 +302,12 @@ namespace PelneLor.Web.Admin.Product
                     {
                         if (SecondaryList.Count > 0)
                         {
-                            sb.Append("<option value=" + ProBS.Brand_ID + " >" + ProBS.Brand_Name + "<span style='color:#303030'>&nbsp;&nbsp;&gt;&gt;</span></option>")
+                            sb.Append("<option value=" + ProBS.Brand_ID + " >" + HttpUtility.HtmlEncode(ProBS.Brand_Name) + "<span style='color:#303030'>&nbsp;&nbsp;&gt;&gt;</span></option>")
 ;
                         }
                         else
                         {
-                            sb.Append("<option value=" + ProBS.Brand_ID + " >" + ProBS.Brand_Name + "</option>")
+                            sb.Append("<option value=" + ProBS.Brand_ID + " >" + HttpUtility.HtmlEncode(ProBS.Brand_Name) + "</option>")
 ;
                         }
                     }
@@ -338,12 +339,12 @@ namespace PelneLor.Web.Admin.Product
                         {
                             if (ThirdClassList.Count > 0)
                             {
-                                sb.Append("<option value=" + ProBS.Brand_ID + "  selected>" + ProBS.Brand_Name + "<span style='color:#303030'>&nbsp;&nbsp;&gt;&gt;</span></option>")
+                                sb.Append("<option value=" + ProBS.Brand_ID + "  selected>" + HttpUtility.HtmlEncode(ProBS.Brand_Name) + "<span style='color:#303030'>&nbsp;&nbsp;&gt;&gt;</span></option>")
     ;
                             }
                             else
                             {
-                                sb.Append("<option value=" + ProBS.Brand_ID + " selected>" + ProBS.Brand_Name + "</option>")
+                                sb.Append("<option value=" + ProBS.Brand_ID + " selected>" + HttpUtility.HtmlEncode(ProBS.Brand_Name) + "</option>")
     ;
                             }
                         }
@@ -351,12 +352,12 @@ namespace PelneLor.Web.Admin.Product
                         {
                             if (ThirdClassList.Count > 0)
                             {
-                                sb.Append("<option value=" + ProBS.Brand_ID + " >" + ProBS.Brand_Name + "<span style='color:#303030'>&nbsp;&nbsp;&gt;&gt;</span></option>")
+                                sb.Append("<option value=" + ProBS.Brand_ID + " >" + HttpUtility.HtmlEncode(ProBS.Brand_Name) + "<span style='color:#303030'>&nbsp;&nbsp;&gt;&gt;</span></option>")
     ;
                             }
                             else
                             {
-                                sb.Append("<option value=" + ProBS.Brand_ID + " >" + ProBS.Brand_Name + "</option>")
+                                sb.Append("<option value=" + ProBS.Brand_ID + " >" + HttpUtility.HtmlEncode(ProBS.Brand_Name) + "</option>")
     ;
                             }
                         }
@@ -365,12 +366,12 @@ namespace PelneLor.Web.Admin.Product
                     {
                         if (ThirdClassList.Count > 0)
                         {
-                            sb.Append("<option value=" + ProBS.Brand_ID + " >" + ProBS.Brand_Name + "<span style='color:#303030'>&nbsp;&nbsp;&gt;&gt;</span></option>")
+                            sb.Append("<option value=" + ProBS.Brand_ID + " >" + HttpUtility.HtmlEncode(ProBS.Brand_Name) + "<span style='color:#303030'>&nbsp;&nbsp;&gt;&gt;</span></option>")
 ;
                         }
                         else
                         {
-                            sb.Append("<option value=" + ProBS.Brand_ID + " >" + ProBS.Brand_Name + "</option>")
+                            sb.Append("<option value=" + ProBS.Brand_ID + " >" + HttpUtility.HtmlEncode(ProBS.Brand_Name) + "</option>")
 ;
                         }
                     }
@@ -396,12 +397,12 @@ namespace PelneLor.Web.Admin.Product
                     List<PelneLor.Model.Pro_Brand> FourthClassList = ProB.GetListByColumn("Brand_CategoriesID", Convert.ToInt32(ProBS.Brand_ID));
                     if (FourthClassList.Count > 0)
                     {
-                        sb.Append("<option value=" + ProBS.Brand_ID + " >" + ProBS.Brand_Name + "&nbsp;&nbsp;&gt;&gt;</span></option>")
+                        sb.Append("<option value=" + ProBS.Brand_ID + " >" + HttpUtility.HtmlEncode(ProBS.Brand_Name) + "&nbsp;&nbsp;&gt;&gt;</span></option>")
 ;
                     }
                     else
                     {
-                        sb.Append("<option value=" + ProBS.Brand_ID + " >" + ProBS.Brand_Name + "</option>")
+                        sb.Append("<option value=" + ProBS.Brand_ID + " >" + HttpUtility.HtmlEncode(ProBS.Brand_Name) + "</option>")
 ;
                     }
                 }
