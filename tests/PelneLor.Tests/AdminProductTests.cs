@@ -164,12 +164,13 @@ namespace PelneLor.Tests
 
             site.Get("Admin/Product/Brand_List.aspx");
             Assert.Contains(child.Brand_ID + "," + leaf + "," + topId, site.Html);
-            // a name with markup is shown as text on the edit page
+            // a name with markup is shown as text on the edit page and in the parent lists of both forms
             site.Get("Admin/Product/Brand_Edit.aspx?id=" + topId + "_" + child.Brand_ID);
             site.PostBackFiles(new Dictionary<string, string> { { "StairCategories", leaf + "<b>" }, { "StairCategoriesSel", topId.ToString() }, { "tbDescription", "" }, { "Button1", "修改" } }, Files("FileUpload"));
             site.Get("Admin/Product/Brand_Edit.aspx?id=" + topId + "_" + child.Brand_ID);
             Assert.Contains("value=\"" + leaf + "&lt;b&gt;\"", site.Html);
             Assert.Contains(" >" + leaf + "&lt;b&gt;</option>", site.Html);
+            Assert.Contains(leaf + "&lt;b&gt;\\u003c/option", site.Ajax("PelneLor.Web.Admin.Product.Pro_Brand_Add", "SecondaryCategories", "{\"CatagoriesID\":" + topId + "}"));
             Assert.Contains("不能删除根模块", site.Post("Admin/Product/Brand_List.aspx", new Dictionary<string, string> { { "Option", "BrandDel" }, { "ID", "0_" + topId } }));
             site.Post("Admin/Product/Brand_List.aspx", new Dictionary<string, string> { { "Option", "BrandDel" }, { "ID", topId + "_" + child.Brand_ID } });
             site.Post("Admin/Product/Brand_List.aspx", new Dictionary<string, string> { { "Option", "BrandDel" }, { "ID", "0_" + topId } });

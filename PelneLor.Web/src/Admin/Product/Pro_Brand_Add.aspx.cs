@@ -187,10 +187,10 @@ namespace PelneLor.Web.Admin.Product
                     List<PelneLor.Model.Pro_Brand> Lists2 = ProB.GetListByColumn("Brand_CategoriesID", Convert.ToInt32(dr.Brand_ID));
                     if (Lists2.Count > 0)
                     {
-                        sbStr.Append("<option value=" + dr.Brand_ID + " >" + dr.Brand_Name + "&nbsp;&nbsp;&gt;&gt;</span></option>");
+                        sbStr.Append("<option value=" + dr.Brand_ID + " >" + HttpUtility.HtmlEncode(dr.Brand_Name) + "&nbsp;&nbsp;&gt;&gt;</span></option>");
                     }
                     else
-                        sbStr.Append("<option value=" + dr.Brand_ID + " >" + dr.Brand_Name + "</option>");
+                        sbStr.Append("<option value=" + dr.Brand_ID + " >" + HttpUtility.HtmlEncode(dr.Brand_Name) + "</option>");
                 }
             }
             sbStr.Append("</select>");
@@ -213,10 +213,10 @@ namespace PelneLor.Web.Admin.Product
                     List<PelneLor.Model.Pro_Brand> Lists2 = ProB.GetListByColumn("Brand_CategoriesID", Convert.ToInt32(dr.Brand_ID));
                     if (Lists2.Count > 0)
                     {
-                        sbStr.Append("<option value=" + dr.Brand_ID + " >" + dr.Brand_Name + "&nbsp;&nbsp;&gt;&gt;</span></option>");
+                        sbStr.Append("<option value=" + dr.Brand_ID + " >" + HttpUtility.HtmlEncode(dr.Brand_Name) + "&nbsp;&nbsp;&gt;&gt;</span></option>");
                     }
                     else
-                        sbStr.Append("<option value=" + dr.Brand_ID + " >" + dr.Brand_Name + "</option>");
+                        sbStr.Append("<option value=" + dr.Brand_ID + " >" + HttpUtility.HtmlEncode(dr.Brand_Name) + "</option>");
                 }
             }
             sbStr.Append("</select>");
