@@ -68,7 +68,7 @@ namespace PelneLor.Web.Admin.Product
         }
 
         #region 删除
-        [AjaxPro.AjaxMethod()]
+        [AjaxPro.AjaxMethod(AjaxPro.HttpSessionStateRequirement.Read)]
         public string UnitDel(int id)
         {
             if (!PowerPass.isPass("001004003", PowerPanel.PowerType.删除))
