@@ -2066,15 +2066,15 @@ namespace PelneLor.Web.Admin.Product
                             }
                             if (Leavel == 1)
                             {
-                                sb_Options.Append(">" + modelRow.Brand_Name + "</option>");
+                                sb_Options.Append(">" + HttpUtility.HtmlEncode(modelRow.Brand_Name) + "</option>");
                             }
                             else if (Leavel == 2)
                             {
-                                sb_Options.Append(">&nbsp;&nbsp;" + modelRow.Brand_Name + "</option>");
+                                sb_Options.Append(">&nbsp;&nbsp;" + HttpUtility.HtmlEncode(modelRow.Brand_Name) + "</option>");
                             }
                             else
                             {
-                                sb_Options.Append(">&nbsp;&nbsp;&nbsp;&nbsp;" + modelRow.Brand_Name + "</option>");
+                                sb_Options.Append(">&nbsp;&nbsp;&nbsp;&nbsp;" + HttpUtility.HtmlEncode(modelRow.Brand_Name) + "</option>");
                             }
                         }
                         sb_Options.Append("</select>");
@@ -2102,15 +2102,15 @@ namespace PelneLor.Web.Admin.Product
                                     }
                                     if (Leavel == 1)
                                     {
-                                        sb_Options.Append(">" + modelRow.Brand_Name + "</option>");
+                                        sb_Options.Append(">" + HttpUtility.HtmlEncode(modelRow.Brand_Name) + "</option>");
                                     }
                                     else if (Leavel == 2)
                                     {
-                                        sb_Options.Append(">&nbsp;&nbsp;" + modelRow.Brand_Name + "</option>");
+                                        sb_Options.Append(">&nbsp;&nbsp;" + HttpUtility.HtmlEncode(modelRow.Brand_Name) + "</option>");
                                     }
                                     else
                                     {
-                                        sb_Options.Append(">&nbsp;&nbsp;&nbsp;&nbsp;" + modelRow.Brand_Name + "</option>");
+                                        sb_Options.Append(">&nbsp;&nbsp;&nbsp;&nbsp;" + HttpUtility.HtmlEncode(modelRow.Brand_Name) + "</option>");
                                     }
 
                                 }

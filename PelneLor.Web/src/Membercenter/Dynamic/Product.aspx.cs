@@ -1567,16 +1567,16 @@ namespace PelneLor.Web.Membercenter.Dynamic
 
                             if (leavel == 1)
                             {
-                                sb.Append(">" + brandModel.Brand_Name + "</option>");
+                                sb.Append(">" + HttpUtility.HtmlEncode(brandModel.Brand_Name) + "</option>");
                             }
                             else if (leavel == 2)
                             {
-                                sb.Append(">&nbsp;&nbsp;" + brandModel.Brand_Name + "</option>");
+                                sb.Append(">&nbsp;&nbsp;" + HttpUtility.HtmlEncode(brandModel.Brand_Name) + "</option>");
 
                             }
                             else
                             {
-                                sb.Append(">&nbsp;&nbsp;&nbsp;&nbsp;" + brandModel.Brand_Name + "</option>");
+                                sb.Append(">&nbsp;&nbsp;&nbsp;&nbsp;" + HttpUtility.HtmlEncode(brandModel.Brand_Name) + "</option>");
 
                             }
                         }
@@ -1604,16 +1604,16 @@ namespace PelneLor.Web.Membercenter.Dynamic
 
                                     if (leavel == 1)
                                     {
-                                        sb.Append(">" + brandModel.Brand_Name + "</option>");
+                                        sb.Append(">" + HttpUtility.HtmlEncode(brandModel.Brand_Name) + "</option>");
                                     }
                                     else if (leavel == 2)
                                     {
-                                        sb.Append(">&nbsp;&nbsp;" + brandModel.Brand_Name + "</option>");
+                                        sb.Append(">&nbsp;&nbsp;" + HttpUtility.HtmlEncode(brandModel.Brand_Name) + "</option>");
 
                                     }
                                     else
                                     {
-                                        sb.Append(">&nbsp;&nbsp;&nbsp;&nbsp;" + brandModel.Brand_Name + "</option>");
+                                        sb.Append(">&nbsp;&nbsp;&nbsp;&nbsp;" + HttpUtility.HtmlEncode(brandModel.Brand_Name) + "</option>");
 
                                     }
                                 }
