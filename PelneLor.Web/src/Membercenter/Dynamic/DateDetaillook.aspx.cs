@@ -31,9 +31,9 @@ namespace PelneLor.Web.Membercenter.Dynamic
         protected string zjmx()
         {
             PelneLor.BLL.UserInfoNote usernew = new PelneLor.BLL.UserInfoNote();
-            string StrTO = "ID=" + Convert.ToInt32(Request["Pro_IDi"]) + " and UserID=" + Convert.ToInt32(Session["MemberID"]) + " and NoteType = 2";
+            string StrTO = "ID=" + Convert.ToInt32(Request["Pro_IDi"]) + " and NoteType = 2";
             List<PelneLor.Model.UserInfoNote> usernewListInfo = usernew.GetList(StrTO);
-            if (usernewListInfo.Count == 0)
+            if (usernewListInfo.Count == 0 || Convert.ToString(usernewListInfo[0].UserID) != Convert.ToString(Session["MemberID"]))
             {
                 Response.Redirect("DateDetail.aspx", true);
             }

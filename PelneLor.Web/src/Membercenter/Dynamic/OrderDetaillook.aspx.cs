@@ -34,9 +34,9 @@ namespace PelneLor.Web.Membercenter.Dynamic
             BLL.UserInfoNote Cpay = new BLL.UserInfoNote();
             int noteId;
             int.TryParse(Request["Pro_IDi"], out noteId);
-            string ord = "ID=" + noteId + " and UserID=" + Convert.ToInt32(Session["MemberID"]) + " and NoteType = 0";
+            string ord = "ID=" + noteId + " and NoteType = 0";
             List<PelneLor.Model.UserInfoNote> PS = Cpay.GetList(ord);
-            if (PS.Count == 0)
+            if (PS.Count == 0 || Convert.ToString(PS[0].UserID) != Convert.ToString(Session["MemberID"]))
             {
                 Response.Redirect("OrderDetail.aspx", true);
             }
