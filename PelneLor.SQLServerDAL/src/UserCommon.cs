@@ -105,9 +105,9 @@ namespace PelneLor.SQLServerDAL
         {
             List<PelneLor.Model.UserCommon> cols = new List<PelneLor.Model.UserCommon>();
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("SELECT * ");
+            strSql.Append("SELECT *, 1 PersistStatus ");
             strSql.Append("FROM PelneLor_UserCommon ");
-            strSql.Append("WHERE uQuestion = @uQuestion and uAnswer = @uAnswer and uUserName=@uUserName");
+            strSql.Append("WHERE UQuestion = @uQuestion and USolution = @uAnswer and UserName=@uUserName");
             SqlParameter[] parameters = {
 					new SqlParameter("@uQuestion", wt),
 					new SqlParameter("@uAnswer", hd),

@@ -120,6 +120,8 @@ namespace PelneLor.Tests
             SiteClient.Approve(name);
             Assert.Contains("找回密码", site.Get("Membercenter/PwdFind.aspx"));
             Assert.Equal("colour", site.Post("Membercenter/PwdFind.aspx", SiteClient.Form("Option", "UserName", "parameter1", name)));
+            // the data layer finds the member by question, answer and name as well
+            Assert.Single(new PelneLor.BLL.UserCommon().Getwt("colour", "blue", name));
 
             site.Post("Membercenter/PwdFind.aspx", SiteClient.Form("Option", "PW", "parameter1", name, "PW", "pw2"));
             Assert.Equal("", site.Post("Membercenter/PwdFind.aspx", SiteClient.Form("Option", "Qu", "parameter1", name, "hd", "red")));
