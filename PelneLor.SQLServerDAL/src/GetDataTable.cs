@@ -88,7 +88,7 @@ namespace PelneLor.SQLServerDAL
             if (dbEqules.Length == 2)
             {
 
-                rebkSql = string.Format("use Master;ALTER DATABASE {0} SET OFFLINE WITH ROLLBACK IMMEDIATE;RESTORE DATABASE {0} from disk=@Path WITH NORECOVERY;", dbEqules[1]);
+                rebkSql = string.Format("use Master;ALTER DATABASE {0} SET OFFLINE WITH ROLLBACK IMMEDIATE;RESTORE DATABASE {0} from disk=@Path WITH RECOVERY;", dbEqules[1]);
             }
             if (!string.IsNullOrEmpty(rebkSql))
             {
