@@ -94,7 +94,7 @@ namespace PelneLor.SQLServerDAL
             {
                 SqlParameter[] parameters = { new SqlParameter("@Path", url) };
                 int c = SqlHelper.ExecuteNonQuery(Configuration.ConnectionString, CommandType.Text, rebkSql, parameters);
-                if (c > 0) result = true;
+                if (c == -1) result = true;
             }
             return result;
         }
