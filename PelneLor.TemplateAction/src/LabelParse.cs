@@ -321,9 +321,9 @@ namespace PelneLor.TemplateAction
                 {
                     string key = attributeValue.Substring(0, attributeValue.IndexOf("_"));
                     string value = attributeValue.Substring(attributeValue.IndexOf("_") + 1, attributeValue.Length - attributeValue.IndexOf("_") - 1);
-                    whereStrProperty = whereStrProperty + "'%" + key.Replace("'", "''") + "va_space%" + value.Replace("'", "''") + "%gro_space'";
+                    whereStrProperty = whereStrProperty + " and pro_Property like '%" + key.Replace("'", "''") + "va_space%" + value.Replace("'", "''") + "%gro_space'";
                 }
-                sqlWhere = sqlWhere + " and like " + whereStrProperty;
+                sqlWhere = sqlWhere + whereStrProperty;
             }
             #endregion
 
