@@ -26,11 +26,13 @@ namespace PelneLor.TemplateAction
         protected string _modelname;
         protected string _temppath;
 
-        protected static Boolean _whethereidtLable = false;
+        // These three are kept per request in HttpContext.Items, so that a label-edit request
+        // sets neither the edit frames nor the template path of another request.
+        protected static Boolean _whethereidtLable { get { return HttpContext.Current.Items["Template._whethereidtLable"] is bool && (bool)HttpContext.Current.Items["Template._whethereidtLable"]; } set { HttpContext.Current.Items["Template._whethereidtLable"] = value; } }
         //模板文件名用于设置标签
-        protected static string _templatefilename = string.Empty;
+        protected static string _templatefilename { get { return HttpContext.Current.Items["Template._templatefilename"] as string ?? string.Empty; } set { HttpContext.Current.Items["Template._templatefilename"] = value; } }
         //模板路径用于设置标签
-        protected static string _templatepath = string.Empty;
+        protected static string _templatepath { get { return HttpContext.Current.Items["Template._templatepath"] as string ?? string.Empty; } set { HttpContext.Current.Items["Template._templatepath"] = value; } }
         //自由区域用
         protected DataTable _FinalDateTable;
 
