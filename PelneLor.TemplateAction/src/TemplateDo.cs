@@ -895,7 +895,7 @@ namespace PelneLor.TemplateAction
 								sb = sb.Replace(dynamictag, shop.ShopGroupBuy(Convert.ToString(strarr[0]), Convert.ToString(strarr[1]), Convert.ToInt32(strarr[2]), Convert.ToString(strarr[3]), Convert.ToString(strarr[4])));
 								break;
 							case "ShopAuction":
-								sb = sb.Replace(dynamictag, shop.ShopGroupBuy(Convert.ToString(strarr[0]), Convert.ToString(strarr[1]), Convert.ToInt32(strarr[2]), Convert.ToString(strarr[3]), Convert.ToString(strarr[4])));
+								sb = sb.Replace(dynamictag, shop.ShopAuction(Convert.ToString(strarr[0]), Convert.ToString(strarr[1]), Convert.ToInt32(strarr[2]), Convert.ToString(strarr[3])));
 								break;
 							case "ProBrandList":
 								sb = sb.Replace(dynamictag, PelneLor_ProBrand.ProBrandList(Convert.ToString(strarr[0]), Convert.ToInt32(strarr[1]), Convert.ToString(strarr[2]), Convert.ToString(strarr[3])));

@@ -377,6 +377,13 @@ namespace PelneLor.Tests
             Assert.Contains("<td>Type0" + Tick + "</td>", site.Html);
             site.Get("Storeshop/shop.aspx");
             Assert.Contains("shopindex.aspx?ID=" + shops.SID[1] + "&ShopID=" + shops.UID[1] + "\">Shop1" + Tick, site.Html);
+            // a shop's auction, in the list of the ShopAuction tag that the administrator adds to the shop channel's template
+            new Pro_Auction().Create(new PelneLor.Model.Pro_Auction { Pro_ID = new Product().getcolumn("Pro_Name", "Teapot1" + Tick)[0].Pro_ID, Auc_ActName = "A" + Tick, AUc_ActDescription = "",
+                Auc_StartTime = DateTime.Now.AddDays(-1), Auc_EndTime = DateTime.Now.AddDays(7), Auc_Price = 66m, Auc_PriceRange = 1m, Auc_Deposit = 0m, PutoutID = shops.UID[1], PutouttyID = 1 });
+            string tag = "update YX_Templates set Mo_Content=replace(Mo_Content, '{0}', '{1}') where Mo_Channel=10 and Mo_Type=9";
+            PelneLor.DBUtility.SqlHelper.ExecuteNonQuery(PelneLor.DBUtility.SqlHelper.ConnectionStringLocalTransaction, System.Data.CommandType.Text, string.Format(tag, "</body>", "{#ShopAuction*Defaultlb,Pro_ID,1,#}</body>"));
+            try { Assert.Contains(">Teapot1" + Tick + "</a></li><li class=\"price\">拍卖价:￥<span style=\"color:#FF6600\">66.00</span>", site.Get("Storeshop/shop.aspx")); }
+            finally { PelneLor.DBUtility.SqlHelper.ExecuteNonQuery(PelneLor.DBUtility.SqlHelper.ConnectionStringLocalTransaction, System.Data.CommandType.Text, string.Format(tag, "{#ShopAuction*Defaultlb,Pro_ID,1,#}</body>", "</body>")); }
         }
 
         [Fact]
