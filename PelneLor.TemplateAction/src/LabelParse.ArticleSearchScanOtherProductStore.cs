@@ -208,6 +208,7 @@ namespace PelneLor.TemplateAction
             string showRows = GetParamValue("YX:ShowRows");//table显示的行数
             string scanType = GetParamValue("YX:ScanType");//扫描类型 0：浏览记录    1:购买记录
             string whetherOmit = GetParamValue("YX:WhetherOmit");//是否省略
+            string nameCharacter = GetParamValue("YX:NameCharacter");//名称字符数
             int RowsInt = 1;
             if (!string.IsNullOrEmpty(showRows))
             {
@@ -267,11 +268,11 @@ namespace PelneLor.TemplateAction
                         if (strReturn.IndexOf("[#Product_No]") > -1) strReturn = strReturn.Replace("[#Product_No]", productList[k].pro_NO.ToString());
                         if (strReturn.IndexOf("[#Product_Unit]") > -1) strReturn = strReturn.Replace("[#Product_Unit]", productList[k].pro_Unit.ToString());
                         int name = 8;
-                        if (!string.IsNullOrEmpty(showNumber))
+                        if (!string.IsNullOrEmpty(nameCharacter))
                         {
-                            if (ValidateHelper.IsNumber(showNumber))
+                            if (ValidateHelper.IsNumber(nameCharacter))
                             {
-                                name = Convert.ToInt32(showNumber);
+                                name = Convert.ToInt32(nameCharacter);
                             }
                         }
                         string strAppend = "...";
