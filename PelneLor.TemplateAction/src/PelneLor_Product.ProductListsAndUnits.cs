@@ -29,13 +29,13 @@ namespace PelneLor.TemplateAction
             switch (order)
             {
                 case "hit":
-                    sqlstr += " Pro_onClicks";
+                    sqlstr += " Pro_onClicks desc";
                     break;
                 case "saleNum":
-                    sqlstr += " Pro_SaleNum";
+                    sqlstr += " Pro_SaleNum desc";
                     break;
                 case "upTime":
-                    sqlstr += " Pro_AutoUp";
+                    sqlstr += " Pro_AutoUp desc";
                     break;
                 case "price":
                     sqlstr += " Pro_Shopprice";
@@ -45,7 +45,7 @@ namespace PelneLor.TemplateAction
                     break;
                 default:
                     //推荐产品显示
-                    sqlstr += " Pro_onClicks";
+                    sqlstr += " Pro_onClicks desc";
                     break;
             }
             DataSet DataList = SqlHelper.ExecuteDataSet(PelneLor.SQLServerDAL.Configuration.ConnectionString, CommandType.Text, sqlstr, new SqlParameter[0]);

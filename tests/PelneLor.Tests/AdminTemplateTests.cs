@@ -207,8 +207,11 @@ namespace PelneLor.Tests
             site.Get("help/" + Find(site.Html, "href=\"(list.aspx)\""));
             Assert.Matches("<h1>全部帮助</h1>\\s*<ul class=\"news\">", site.Html);
             Assert.DoesNotMatch("警告|\\{#|\\[\\$", site.Html);
+            // its top list by clicks (推荐排行台, of the products with the 3rd and 11th state character set) shows the more clicked first
+            foreach (int hits in new[] { 1, 2 })
+                new PelneLor.BLL.Product().Create(new PelneLor.Model.Product { Pro_Name = folder + "hit" + hits, Pro_ShopPrice = 1, Pro_MarketPrice = 1, Pro_Audit = 1, Pro_IsAuto = 0, Pro_State = "0|1|0|0|0|1|", Pro_onClicks = hits });
             site.Get("Admin/Article/InforChannel/CTAdd.aspx");
-            site.PostBack(SiteClient.Form(Admin + "ddlChannelName", id, Admin + "ddlType", "1", Admin + "txtContent", "<h1>" + folder + " [$WebName$]</h1>\n{#NewsList*news,1,#}", Admin + "submit", "提交"));
+            site.PostBack(SiteClient.Form(Admin + "ddlChannelName", id, Admin + "ddlType", "1", Admin + "txtContent", "<h1>" + folder + " [$WebName$]</h1>\n{#NewsList*news,1,#}\n{#PelneLor_topCommandPro*1000,50,,hit#}", Admin + "submit", "提交"));
             site.Get("Admin/Article/InforChannel/ChannelTemplates.aspx?id=" + id);
             site.PostBack(SiteClient.Form("__EVENTTARGET", Find(site.Html, "__doPostBack\\(&#39;([^&]*\\$Operate)&#39;"), "__EVENTARGUMENT", ""));
             Assert.Contains("设置成功", site.Html);
@@ -217,6 +220,7 @@ namespace PelneLor.Tests
             Assert.StartsWith("<h1>" + folder + " ", site.Html);
             Assert.DoesNotContain("[$WebName$]", site.Html);
             Assert.DoesNotContain("{#NewsList", site.Html);
+            Assert.Matches(folder + "hit2[\\s\\S]*" + folder + "hit1", site.Html);
 
             // its 启用 link turns it off (ChannelManage's Use sends a simple CASE)
             site.Get("Admin/Article/InforChannel/ChannelManage.aspx");
