@@ -76,12 +76,12 @@ namespace PelneLor.SQLServerDAL
                            + " order by";
             switch (order)
             {
-                case "hit": sqlText += " Pro_onClicks"; break;  //按人气排序
-                case "saleNum": sqlText += " Pro_SaleNum"; break;  //按销量
-                case "upTime": sqlText += " Pro_AutoUp"; break;  //按上架时间排序
+                case "hit": sqlText += " Pro_onClicks desc"; break;  //按人气排序
+                case "saleNum": sqlText += " Pro_SaleNum desc"; break;  //按销量
+                case "upTime": sqlText += " Pro_AutoUp desc"; break;  //按上架时间排序
                 case "price": sqlText += " Pro_Shopprice"; break;  //按商城价
                 case "name": sqlText += " Pro_Name"; break;  //按名称
-                default: sqlText += " Pro_onClicks"; break;  //默认按人气
+                default: sqlText += " Pro_onClicks desc"; break;  //默认按人气
             }
             DataSet ds = SqlHelper.ExecuteDataSet(Configuration.ConnectionString, CommandType.Text, sqlText);
             if (ds.Tables[0].Rows.Count > 0)

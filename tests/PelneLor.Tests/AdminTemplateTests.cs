@@ -221,6 +221,11 @@ namespace PelneLor.Tests
             Assert.DoesNotContain("[$WebName$]", site.Html);
             Assert.DoesNotContain("{#NewsList", site.Html);
             Assert.Matches(folder + "hit2[\\s\\S]*" + folder + "hit1", site.Html);
+            // so does the same tag in a page template (TemplateDo), here the shop channel's
+            string tag = "update YX_Templates set Mo_Content=replace(Mo_Content, '{0}', '{1}') where Mo_Channel=10 and Mo_Type=9";
+            PelneLor.DBUtility.SqlHelper.ExecuteNonQuery(PelneLor.DBUtility.SqlHelper.ConnectionStringLocalTransaction, System.Data.CommandType.Text, string.Format(tag, "</body>", "{#PelneLor_topCommandPro*1000,50,,hit#}</body>"));
+            try { Assert.Matches(folder + "hit2[\\s\\S]*" + folder + "hit1", site.Get("Storeshop/shop.aspx")); }
+            finally { PelneLor.DBUtility.SqlHelper.ExecuteNonQuery(PelneLor.DBUtility.SqlHelper.ConnectionStringLocalTransaction, System.Data.CommandType.Text, string.Format(tag, "{#PelneLor_topCommandPro*1000,50,,hit#}</body>", "</body>")); }
 
             // its 启用 link turns it off (ChannelManage's Use sends a simple CASE)
             site.Get("Admin/Article/InforChannel/ChannelManage.aspx");
