@@ -43,7 +43,7 @@ namespace PelneLor.TemplateAction
                     post = Li_model.zip.ToString();
                     phone = Li_model.cMobile.ToString();
                     email = Li_model.cEmail.ToString();
-                    Province = "0";
+                    Province = Li_model.state.ToString();
                     City = Li_model.city.ToString();
                     Borough = Li_model.county.ToString();
 

@@ -321,6 +321,9 @@ namespace PelneLor.Tests
             Assert.Contains("value=\"" + wang + "\" onclick=\"chooseLinkman(this.value)\" />王五 解放路3号", site.Html);
             site.Post("Membercenter/submitOrder.aspx", SiteClient.Form("Option", "Consignee", "PrID", wang.ToString()));
             Assert.Contains("value='解放路3号'", site.Html);
+            // with its province and city chosen: the city list is the province's
+            Assert.Contains("<option value=1  selected=\"selected\">", site.Html);
+            Assert.Contains("<option value=5  selected=\"selected\">", site.Html);
         }
     }
 }
