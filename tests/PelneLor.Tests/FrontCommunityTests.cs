@@ -373,6 +373,13 @@ namespace PelneLor.Tests
             site.Get("Shop/ShopSearch.aspx?Type=1&City=0&Key=Shop1" + Tick);
             Assert.Contains(">Shop1" + Tick + "</a>", site.Html);
             Assert.DoesNotContain("Shop0" + Tick, site.Html);
+            // 20 a page: with 20 newer (unapproved) shops of keeper1, his first shop is on the second page
+            for (int k = 0; k < 20; k++)
+                new PelneLor.BLL.PelneLor_Shop().Create(new PelneLor.Model.PelneLor_Shop { UID = shops.UID[1], ShopName = "More" + k + Tick, ShopType = 0, Categories = 0, ShopRank = 0, Affiche = "",
+                    Discription = "", State = 0, ShopSign = "", ShopStyle = 1, TWODomainName = "", AttestationPic = "", AttestationState = 0, VisitNo = 0, Attribute = "", AddTime = DateTime.Now.AddSeconds(-k), ShopState = 0, ShopNum = "", AreatID = "" });
+            site.Get("Shop/ShopSearch.aspx?Type=2&City=0&Key=keeper1" + Tick + "&Page=2");
+            Assert.Contains(">Shop1" + Tick + "</a>", site.Html);
+            Assert.DoesNotContain("More19" + Tick, site.Html);
             site.Get("Shop/ShopTypeList.aspx");
             Assert.Contains("<td>Type0" + Tick + "</td>", site.Html);
             site.Get("Storeshop/shop.aspx");
