@@ -278,7 +278,7 @@ namespace PelneLor.TemplateAction
 				pageindex = Convert.ToInt32(System.Web.HttpContext.Current.Request["Page"]);
 			}
 			strWhere += " and C.Province=" + city;
-			strWhere += " and C.Province=" + city;
+			if (Category > 0) strWhere += " and S.Categories=" + Category;
 			switch (type)
 			{
 				case 1:

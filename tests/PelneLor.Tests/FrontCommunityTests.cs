@@ -380,6 +380,9 @@ namespace PelneLor.Tests
             site.Get("Shop/ShopSearch.aspx?Type=2&City=0&Key=keeper1" + Tick + "&Page=2");
             Assert.Contains(">Shop1" + Tick + "</a>", site.Html);
             Assert.DoesNotContain("More19" + Tick, site.Html);
+            // a category narrows it: the one shop of keeper1 in his first shop's category
+            site.Get("Shop/ShopSearch.aspx?Type=2&City=0&Key=keeper1" + Tick + "&Category=" + new PelneLor.BLL.PelneLor_Shop().GetListByColumn("SID", shops.SID[1])[0].Categories);
+            Assert.Contains("<span class=\"searchResultCountStyle\">1</span>", site.Html);
             site.Get("Shop/ShopTypeList.aspx");
             Assert.Contains("<td>Type0" + Tick + "</td>", site.Html);
             site.Get("Storeshop/shop.aspx");
