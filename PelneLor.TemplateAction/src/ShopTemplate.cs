@@ -299,7 +299,7 @@ namespace PelneLor.TemplateAction
 			int totalCount=0;
 			int pageCount=0;
 			System.Data.DataSet ds = Shop.GetPages(strWhere, pageindex, 20, out totalCount, out pageCount,order);
-			page = "[$WebUrl$]ShopSearch.aspx?City=" + city + "&Category=" + Category + "&Key=" + System.Web.HttpUtility.UrlEncode(Key) + "&Type=" + type;
+			page = "[$WebUrl$]Shop/ShopSearch.aspx?City=" + city + "&Category=" + Category + "&Key=" + System.Web.HttpUtility.UrlEncode(Key) + "&Type=" + type;
 
 			if (ds.Tables != null && ds.Tables[0] != null && ds.Tables[0].Rows.Count > 0)
 			{
