@@ -256,7 +256,7 @@ namespace PelneLor.TemplateAction
 			int Category = 0;
 			string Key = "";
 			int type = 0;
-			int pageindex = 0;
+			int pageindex = 1;
 			if (!string.IsNullOrEmpty(System.Web.HttpContext.Current.Request["City"]))
 			{
 				city = Convert.ToInt32(System.Web.HttpContext.Current.Request["City"]);

@@ -380,8 +380,10 @@ namespace PelneLor.Tests
             site.Get("Shop/ShopSearch.aspx?Type=2&City=0&Key=keeper1" + Tick + "&Page=2");
             Assert.Contains(">Shop1" + Tick + "</a>", site.Html);
             Assert.DoesNotContain("More19" + Tick, site.Html);
-            // and so does the link of the first page to the last
+            // and so do the links of the first page to the last and the next page
             site.Get(Regex.Match(site.Get("Shop/ShopSearch.aspx?Type=2&City=0&Key=keeper1" + Tick), "href=\"([^\"]*)\" title=\"查看最后一页\"").Groups[1].Value);
+            Assert.Contains(">Shop1" + Tick + "</a>", site.Html);
+            site.Get(Regex.Match(site.Get("Shop/ShopSearch.aspx?Type=2&City=0&Key=keeper1" + Tick), "href=\"([^\"]*)\" title=\"查看下一页\"").Groups[1].Value);
             Assert.Contains(">Shop1" + Tick + "</a>", site.Html);
             // a category narrows it: the one shop of keeper1 in his first shop's category
             site.Get("Shop/ShopSearch.aspx?Type=2&City=0&Key=keeper1" + Tick + "&Category=" + new PelneLor.BLL.PelneLor_Shop().GetListByColumn("SID", shops.SID[1])[0].Categories);
