@@ -228,9 +228,9 @@ namespace PelneLor.Tests
             string orderId = NewOrder(NewMember(), 70m);
             SiteClient admin = SiteClient.Admin();
 
-            Transfer(admin, orderId, "nobody" + orderId, "0");
+            Transfer(admin, orderId, "nobody" + orderId, "0", "1");
             Assert.Contains("找不到指定的用户名", admin.Html);
-            Transfer(admin, orderId, receiver, "20");
+            Transfer(admin, orderId, receiver, "20", "1");
             Assert.Contains("订单过户成功", admin.Html);
 
             Assert.Equal(receiverId.ToString(), new PelneLor.BLL.Orders().GetId(orderId).UserId);
@@ -238,6 +238,12 @@ namespace PelneLor.Tests
             admin.Get("Admin/Shop/OrderTranManage.aspx");
             Assert.Contains(orderId, admin.PostBack(new Dictionary<string, string> { { "Event", "page" }, { "pageIndex", "9999" } }));
             Assert.Contains(receiver, admin.Get("Admin/Orders/tranInfo.aspx?OrderID=" + orderId));
+            // with the order's member paying (the default), the fee comes from him and the order goes on to the named member
+            string third = "th" + DateTime.Now.Ticks;
+            int thirdId = NewMember(third);
+            Transfer(admin, orderId, third, "5", "0");
+            Assert.Equal(thirdId.ToString(), new PelneLor.BLL.Orders().GetId(orderId).UserId);
+            Assert.Equal(25m, new PelneLor.BLL.MemberInfo().GetListByColumn("UID", receiverId)[0].fSurplusCapital.Value);
         }
 
         [Fact]
@@ -354,12 +360,12 @@ namespace PelneLor.Tests
             admin.PostBack(fields);
         }
 
-        private static void Transfer(SiteClient admin, string orderId, string toUser, string fee)
+        private static void Transfer(SiteClient admin, string orderId, string toUser, string fee, string payer)
         {
             admin.Get("Admin/Orders/orderTransfer.aspx?OrderID=" + orderId);
             admin.PostBack(new Dictionary<string, string>
             {
-                { "TextBox1", toUser }, { "TextBox2", fee }, { "RadioButtonList1", "0" }, { "TextBox3", "" }, { "okBtn", "过户" }
+                { "TextBox1", toUser }, { "TextBox2", fee }, { "RadioButtonList1", payer }, { "TextBox3", "" }, { "okBtn", "过户" }
             });
         }
     }

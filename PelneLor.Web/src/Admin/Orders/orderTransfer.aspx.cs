@@ -144,7 +144,7 @@ namespace PelneLor.Web.Admin.Orders
             {
                 if (RadioButtonList1.SelectedIndex == 0)
                 {
-                    memberInfoY = membBll.GetListByColumn("UID", cmm[0].UID);
+                    memberInfoY = membBll.GetListByColumn("UID", ucBll.GetListByColumn("UserName", Label3.Text)[0].UID);
                 }
                 else
                 {
@@ -157,9 +157,10 @@ namespace PelneLor.Web.Admin.Orders
                         bp.PageError("用户余额不足!", "orderInfo.aspx?OrderID=" + orderId);
                         Response.End();
                     }
+                    List<PelneLor.Model.MemberInfo> tranList = membBll.GetListByColumn("UID", cmm[0].UID);//接收订单人，手续费另由 memberInfoY 的会员支付
                     try
                     {
-                        int UID = Convert.ToInt32(memberInfoY[0].Uid);
+                        int UID = Convert.ToInt32(tranList[0].Uid);
                         string userName = "";
                         string Email = "";
                         PelneLor.BLL.UserCommon user = new PelneLor.BLL.UserCommon();
@@ -169,16 +170,16 @@ namespace PelneLor.Web.Admin.Orders
                             userName = UCommon[0].UserName;
                             Email = UCommon[0].UEmail;
                         }
-                        string realName = memberInfoY[0].cTrueName;
-                        string tel = memberInfoY[0].cOfficePhone;
+                        string realName = tranList[0].cTrueName;
+                        string tel = tranList[0].cOfficePhone;
                         List<PelneLor.Model.Orders> order = bll.GetListByColumn("OrderID", orderId);//当前订单
                         order[0].UserId = UID.ToString();     //更新当前订单对应用户ID为接收订单用户ID
                         order[0].ConsigneeName = userName;   //Sso用户名
                         order[0].ConsigneeRealName = realName;
                         order[0].ConsigneeTel = tel;
-                        order[0].ConsigneePhone = memberInfoY[0].cMobilePhone;
-                        order[0].ConsigneeAddress = memberInfoY[0].cAddrInfo;
-                        order[0].ConsigneeFax = memberInfoY[0].cFaxNumber;
+                        order[0].ConsigneePhone = tranList[0].cMobilePhone;
+                        order[0].ConsigneeAddress = tranList[0].cAddrInfo;
+                        order[0].ConsigneeFax = tranList[0].cFaxNumber;
                         order[0].ConsigneeEmail = Email;
                         order[0].Payment = "";      //清空订单的送货方式
                         bll.Amend(order[0]);
@@ -189,7 +190,7 @@ namespace PelneLor.Web.Admin.Orders
                             //具体修改。负责 手续费的用户被扣了钱,具体支付者的预存款，和支出款要更改          
                             decimal a = Convert.ToDecimal(memberInfoY[0].fSurplusCapital - poundagePaymentPerson);
                             decimal b = Convert.ToDecimal(memberInfoY[0].fCostFund + poundagePaymentPerson);
-                            membBll.Amend(UID.ToString(), "fSurplusCapital", a, "fCostFund", b);
+                            membBll.Amend(memberInfoY[0].Uid.ToString(), "fSurplusCapital", a, "fCostFund", b);
                         }
                         tranBll.Add(model);  //添加过户信息
 
