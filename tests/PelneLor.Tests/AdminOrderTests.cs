@@ -24,14 +24,18 @@ namespace PelneLor.Tests
             admin.Get("Admin/Orders/orderList.aspx");
             admin.PostBack(new Dictionary<string, string> { { M + "AddBtn", "添加订单" } });
             Assert.EndsWith("/Admin/Orders/OrderAdd.aspx", admin.Url.AbsolutePath);
+            string bank = Regex.Match(admin.Html, "value=\"([^\"]*)\">中国工商银行<").Groups[1].Value;
             admin.PostBack(new Dictionary<string, string>
             {
                 { "SelUserNameCode", uid.ToString() }, { "tbName", "王五" }, { "tbLinkman", "王五" }, { "Provinces", "1" }, { "City", "4" },
-                { "tbAddress", "长安街1号" }, { "tbZip", "100000" }, { "tbTel", "010-1234" }, { "ddDeliverymode", "1" }, { "ddAccount", "1" },
+                { "tbAddress", "长安街1号" }, { "tbZip", "100000" }, { "tbTel", "010-1234" }, { "ddDeliverymode", "1" }, { "ddAccount", bank },
                 { "rbInvoice", "" }, { "tbDescript", "电话下单" }, { "Button1", "添加订单" }
             });
             Assert.Contains("订单添加成功", admin.Html);
             PelneLor.Model.Orders order = Assert.Single(new PelneLor.BLL.Orders().GetListByColumn("UserId", uid.ToString()));
+            // the seeded bank account is stored by its id as a bank transfer (PaymentType 1), as Membercenter/getOrders.aspx stores it
+            Assert.Equal(1, order.PaymentType);
+            Assert.Equal("1", order.Payment);
             Assert.Contains(order.OrderId, admin.Get("Admin/Orders/orderList.aspx"));
 
             // an online payment, as Membercenter/getOrders.aspx stores it (0 prepayment, 1 bank transfer, 2 online), stays one

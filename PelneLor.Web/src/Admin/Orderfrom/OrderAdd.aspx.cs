@@ -156,14 +156,14 @@ namespace PelneLor.Web.Admin.Orderfrom
             {
                 foreach (PelneLor.Model.BankAccount Bac in acoonts)
                 {
-                    ddAccount.Items.Add(new ListItem(Bac.BC_Bankac.ToString(), Bac.BC_Id.ToString()));
+                    ddAccount.Items.Add(new ListItem(Bac.BC_Bankac.ToString(), "1|" + Bac.BC_Id.ToString()));//1 银行汇款，同会员中心 getOrders 的 PaymentType
                 }
             }
             if (traceracc.Count > 0)
             {
                 foreach (PelneLor.Model.TerraceManage TM in traceracc)
                 {
-                    ddAccount.Items.Add(new ListItem(TM.TM_name.ToString(), TM.TM_ID.ToString()));
+                    ddAccount.Items.Add(new ListItem(TM.TM_name.ToString(), "2|" + TM.TM_ID.ToString()));//2 在线支付
                 }
             }
         }
@@ -188,7 +188,9 @@ namespace PelneLor.Web.Admin.Orderfrom
             model.ConsigneeFax = tbFax.Text;
             model.ConsigneeEmail = tbEmail.Text;
             model.Courier = ddDeliverymode.SelectedValue.ToString();
-            model.Payment = ddAccount.SelectedValue.ToString();
+            string[] pay = ddAccount.SelectedValue.ToString().Split('|');
+            model.Payment = pay[pay.Length - 1];
+            model.PaymentType = pay.Length > 1 ? Convert.ToInt32(pay[0]) : 0;
             if (Request.Form["rbInvoice"] != string.Empty && Request.Form["rbInvoice"] != null)
             {
                 modelInvoice.OrderId = Num;
