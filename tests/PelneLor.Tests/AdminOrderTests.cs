@@ -116,6 +116,7 @@ namespace PelneLor.Tests
             Pay(admin, "prepPay.aspx", orderId, "", "40", null);
             Assert.Contains("预付款支付成功", admin.Html);
             Assert.Equal(2, new PelneLor.BLL.Orders().GetId(orderId).PaymentStatus);
+            Assert.Equal(10m, new PelneLor.BLL.MemberInfo().GetListByColumn("UID", uid)[0].fSurplusCapital.Value);// the prepayment comes off the balance
 
             Pay(admin, "refundment.aspx", orderId, M, "100", new Dictionary<string, string> { { M + "TextBox6", "0" }, { M + "RadioButtonList1", "0" } });
             Assert.Contains("退款成功", admin.Html);

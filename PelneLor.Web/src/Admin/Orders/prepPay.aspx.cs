@@ -190,6 +190,7 @@ namespace PelneLor.Web.Admin.Orders
                     bll.UpdateOrders("PaymentStatus", StatuEnum.PaymentStatu.部分付款.GetHashCode(), orderId);
                     bll.UpdateOrders("OrderStatus", StatuEnum.OrderStatu.已确定.GetHashCode(), orderId);
                 }
+                membBll.Amend(commonList[0].UID, "fSurplusCapital", netNoney - pp);//预付款从用户余额中扣除
                 if (outPrice > 0)
                 {
                     membBll.addUserMoney(userID, outPrice);
