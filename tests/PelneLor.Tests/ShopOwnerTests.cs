@@ -335,6 +335,10 @@ namespace PelneLor.Tests
             Assert.Contains("退款成功", Record(site, "Refundment", orderId, "TextBox4", "10"));
             Assert.Equal(50m, new PelneLor.BLL.RemittanceInfo().GetModel(orderId).RemittanceMoney);
             Assert.Equal(40m, new PelneLor.BLL.PaymentMoney().GetModel(orderId).GatheringMoney);
+            // a prepayment of the other order comes off the buyer's balance
+            new PelneLor.BLL.MemberInfo().addUserMoney(buyer, 20m);
+            Assert.Contains("预付款支付成功", Record(site, "PrepPay", otherOrder, "TextBox4", "20"));
+            Assert.Equal(0m, new PelneLor.BLL.MemberInfo().GetListByColumn("UID", buyer)[0].fSurplusCapital);
         }
 
         /// <summary>收款方式 of Admin/WebsiteInstall/WebsitePro.aspx: "1" the platform takes the payments (seeded), "0" each shop.</summary>

@@ -195,6 +195,7 @@ namespace PelneLor.Web.Membercenter.Dynamic
                     bll.UpdateOrders("PaymentStatus", StatuEnum.PaymentStatu.部分付款.GetHashCode(), orderId);
                     bll.UpdateOrders("OrderStatus", StatuEnum.OrderStatu.已确定.GetHashCode(), orderId);//订单状态设为已确认
                 }
+                membBll.Amend(userID, "fSurplusCapital", nowMoney - tempMoney);//预付款从用户余额中扣除
                 //若有退款，网站向用户退款
                 if (outPrice > 0)
                 {
