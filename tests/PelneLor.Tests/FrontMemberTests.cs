@@ -141,7 +141,8 @@ namespace PelneLor.Tests
         {
             string cup = "cup" + DateTime.Now.Ticks, pot = "pot" + DateTime.Now.Ticks;
             int cupId = NewProduct(cup, 10.5m, 500), potId = NewProduct(pot, 30m, 1200);
-            SiteClient site = new SiteClient();
+            SiteClient site = new SiteClient(), other = new SiteClient();
+            other.Get("ShoppingCartFirst.aspx?addItem=" + cupId); // another visitor's cart, which the order leaves alone
             // a product list's 购买 link (ShoppingCart.aspx?addItem=) puts the product in the cart
             site.Get("search.aspx?ProKeyword=" + cup + "&ID=0");
             site.Get(Regex.Match(site.Html, "href=\"/(ShoppingCart.aspx\\?addItem=" + cupId + ")\">购买</a>").Groups[1].Value);
@@ -176,6 +177,7 @@ namespace PelneLor.Tests
             Assert.Equal(0, order.PaymentStatus);
             Assert.Equal(2, new PelneLor.BLL.LineItem().GetListByColumn("OrderId", orderId).Count);
             Assert.DoesNotContain(cup, site.Get("ShoppingCart.aspx"));
+            Assert.Contains(cup, other.Get("ShoppingCart.aspx"));
         }
 
         [Fact]

@@ -328,9 +328,11 @@ namespace PelneLor.Web.Membercenter
                         pro.Amend(Convert.ToInt32(Sitem.ProductId), "Pro_Stock", Sitem.Quantity, "-");
                         #region 清除数据
                         //删除购物车中该商品的信息
-                        string sql = "DELETE FROM PelneLor_Cart WHERE ProductId = @ProductId";
+                        string sql = "DELETE FROM PelneLor_Cart WHERE ProductId = @ProductId AND UniqueID IN (SELECT UniqueID FROM PelneLor_Profiles WHERE Username = @Username AND ApplicationName = @ApplicationName)";
                         SqlParameter[] par = new SqlParameter[]{
-                new SqlParameter("@ProductId",System.Data.SqlDbType.VarChar,10)
+                new SqlParameter("@ProductId",System.Data.SqlDbType.VarChar,10),
+                new SqlParameter("@Username",Context.Profile.UserName),
+                new SqlParameter("@ApplicationName",System.Web.Profile.ProfileManager.ApplicationName)
                 };
                         par[0].Value = Sitem.ProductId;
                         SqlHelper.ExecuteNonQuery(PelneLor.SQLProfileDAL.Configuration.ConnectionString, CommandType.Text, sql, par);
