@@ -362,9 +362,16 @@ namespace PelneLor.Tests
                 Pro_VirtualCurrencies = 0, Pro_Weight = 100, Pro_WeightUnit = 0, Pro_Stock = 10, Pro_Audit = 1, Pro_SmallImages = "",
                 Pro_PutoutID = id, Pro_PutoutTypeId = 1, Pro_CreateTime = DateTime.Now
             });
+            int mall = new PelneLor.BLL.Product().Create(new PelneLor.Model.Product
+            {
+                Pro_Name = shop.ShopName + "商城货", Pro_CID = "1", Pro_ShopPrice = 5m, Pro_MarketPrice = 6m, Pro_Integral = 0, Pro_IntegralPrice = 0,
+                Pro_VirtualCurrencies = 0, Pro_Weight = 100, Pro_WeightUnit = 0, Pro_Stock = 10, Pro_Audit = 1, Pro_SmallImages = "",
+                Pro_PutoutID = 0, Pro_PutoutTypeId = 0, Pro_CreateTime = DateTime.Now
+            });
             PaymentsTakenBy("0");
             try
             {
+                site.Get("ShoppingCart.aspx?addItem=" + mall); // the mall's product, which the shop's order leaves in the cart
                 // the cart writes a checkout link per seller, the template none of its own (of seller 0); the shop's carries the owner
                 site.Get("ShoppingCart.aspx?addItem=" + product);
                 Assert.DoesNotContain("去结算</a>", site.Html);
@@ -377,6 +384,8 @@ namespace PelneLor.Tests
                 Assert.NotEqual("", form["OrderID"]);
                 site.Post("Membercenter/getOrders.aspx", form);
                 Assert.Contains(form["OrderID"], owner.Get("Membercenter/Dynamic/OrderList.aspx"));
+                Assert.Contains(shop.ShopName + "商城货", site.Get("ShoppingCart.aspx"));
+                Assert.Equal(10, new PelneLor.BLL.Product().GetId(mall)[0].Pro_Stock);
             }
             finally
             {

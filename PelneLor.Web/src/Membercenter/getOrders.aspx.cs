@@ -325,6 +325,11 @@ namespace PelneLor.Web.Membercenter
                             }
                         }
 
+                        //其他卖家的商品不在本订单中，留在购物车
+                        if (PelneLor.Common.SystemicParameter.GeldMode != 1 && (SMTID.ToString() == "0" ? Sitem.PutoutTyID != 0 : (Sitem.PutoutID.ToString() != SMID || Sitem.PutoutTyID.ToString() != SMTID)))
+                        {
+                            continue;
+                        }
                         pro.Amend(Convert.ToInt32(Sitem.ProductId), "Pro_Stock", Sitem.Quantity, "-");
                         #region 清除数据
                         //删除购物车中该商品的信息
